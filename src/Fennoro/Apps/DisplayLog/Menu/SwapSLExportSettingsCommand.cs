@@ -1,0 +1,102 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows.Controls;
+using Fennoro.Apps.DisplayLog.Plane2D;
+
+namespace Fennoro.Apps.DisplayLog.Menu
+{
+    /// <summary>
+    /// Enabled only while the target is visible and is an ILGraphContainer; a null target leaves it
+    /// disabled.
+    /// </summary>
+    public class SwapSLExportSettingsCommand : MenuAction
+    {
+        IGraphContainer graphContainer;
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SwapSLExportSettingsCommand SetTarget(IGraphContainer graphContainer)
+        {
+            Target = graphContainer;
+            return this;
+        }
+
+        public IGraphContainer Target
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return graphContainer;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // Evaluate before swapping, because CanExecute still reads the old target;
+                // listeners hear only when enablement flips.
+                bool changed = CanExecute != this.IsT(value);
+
+                if (graphContainer != null)
+                {
+                    // Unhook the old target so its events stop reaching this command; setting the
+                    // same target again still ends with a single handler.
+                    graphContainer.ContentVisibleChanged -= OnContentVisibleChanged;
+                    graphContainer = null;
+                }
+
+                graphContainer = value;
+
+                if (graphContainer != null)
+                    graphContainer.ContentVisibleChanged += OnContentVisibleChanged;
+
+                if (changed)
+                    OnCanExecuteChanged();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnContentVisibleChanged(object sender, EventArgs e)
+        {
+            // ContentVisible feeds CanExecute, so a visibility change can flip enablement.
+            OnCanExecuteChanged();
+        }
+
+        public override bool CanExecute
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return IsT(graphContainer);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        bool IsT(IGraphContainer graphContainer)
+        {
+            return graphContainer != null
+                && graphContainer.ContentVisible
+                && graphContainer is ILGraphContainer;
+        }
+
+
+        public override string Caption
+        { get { return l("Import Graph Export Settings..."); } }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Execute()
+        {
+            // Check again because Execute can be called while disabled.
+            if (!CanExecute)
+                return;
+
+            var plog = graphContainer as ILGraphContainer;
+
+            if (plog != null)
+            {
+                plog.LogGraph.ExportDefaultGraphSettings();
+                return;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,80 @@
+namespace Fennoro.Log.Graph
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	
+	[Serializable()]
+	public struct DefaultGraphInfo : IEquatable<DefaultGraphInfo>
+	{
+		public string PriSeriesTypeKey;
+		public string AltSeriesTypeKey;
+		public float Proportion;
+		public bool Logarithmic;
+		public Fennoro.Log.Data.ColumnDisplayType GraphType;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+	    public DefaultGraphInfo(string priKey, string altKey, float prop, bool log, Fennoro.Log.Data.ColumnDisplayType type)
+		{
+			PriSeriesTypeKey = priKey;
+			AltSeriesTypeKey = altKey;
+			Proportion = prop;
+			Logarithmic = log;
+			GraphType = type;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static bool nanEqual(float a, float b)
+		{
+	        if (Single.IsNaN(a))
+	        {
+	            return Single.IsNaN(b);
+	        }
+
+	        if (Single.IsNaN(b))
+	        {
+	            return false;
+	        }
+
+			return a == b;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+	    public static bool operator ==(DefaultGraphInfo a, DefaultGraphInfo b)
+		{
+			return a.PriSeriesTypeKey == b.PriSeriesTypeKey &&
+				a.AltSeriesTypeKey == b.AltSeriesTypeKey &&
+				nanEqual(a.Proportion, b.Proportion);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool operator !=(DefaultGraphInfo a, DefaultGraphInfo b)
+		{
+			return !(a == b);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool Equals(DefaultGraphInfo other)
+		{
+			return this == other;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool Equals(Object obj)
+		{
+			if (!(obj is DefaultGraphInfo))
+				return false;
+			return this == (DefaultGraphInfo)obj;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override int GetHashCode()
+		{
+			int hash = 0;
+			if (PriSeriesTypeKey != null)
+				hash ^= PriSeriesTypeKey.GetHashCode();
+			if (AltSeriesTypeKey != null)
+				hash ^= AltSeriesTypeKey.GetHashCode();
+			return hash;
+		}
+	}
+}

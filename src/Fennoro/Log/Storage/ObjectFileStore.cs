@@ -1,0 +1,100 @@
+namespace Fennoro.Log.Storage
+{
+    using System;
+    using System.Windows.Forms;
+    using System.IO;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.Serialization;
+    using System.Runtime.Serialization.Formatters.Binary;
+
+    public static class ObjectFileStore
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static object LoadFromFile()
+        {
+            var formatter = new BinaryFormatter();
+            formatter.Binder = new RestrictedBinder();
+
+            string filename;
+            using (OpenFileDialog fileDialog = new OpenFileDialog())
+            {
+                if(fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+                    return null;
+
+                filename = fileDialog.FileName;
+            }
+
+
+            using (FileStream fs = new FileStream(filename, FileMode.OpenOrCreate))
+            {
+                return formatter.Deserialize(fs);
+            }
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void SaveToFile(object save)
+        {
+            var formatter = new BinaryFormatter();
+            
+            string filename;
+            using (SaveFileDialog fileDialog = new SaveFileDialog())
+            {
+                if(fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+                    return;
+
+                filename = fileDialog.FileName;
+            }
+            
+            using (FileStream fs = new FileStream(filename, FileMode.OpenOrCreate))
+            {
+                formatter.Serialize(fs, save);
+                fs.Close();
+            }
+        }
+
+        private static bool IsAllowedType(Type type)
+        {
+            if (type.IsArray)
+                return IsAllowedType(type.GetElementType());
+
+            if (type.IsGenericType && !type.IsGenericTypeDefinition)
+            {
+                foreach (Type argument in type.GetGenericArguments())
+                {
+                    if (!IsAllowedType(argument))
+                        return false;
+                }
+                type = type.GetGenericTypeDefinition();
+            }
+
+            if (typeof(Delegate).IsAssignableFrom(type))
+                return false;
+
+            if (type.Assembly == typeof(ObjectFileStore).Assembly)
+                return true;
+
+            string ns = type.Namespace ?? string.Empty;
+            if (ns.StartsWith("Fennoro.", StringComparison.Ordinal))
+                return true;
+
+            if (ns == "System")
+                return type.FullName != "System.DelegateSerializationHolder";
+
+            return ns == "System.Collections" ||
+                ns == "System.Collections.Generic" ||
+                ns == "System.Globalization" ||
+                ns == "System.Drawing";
+        }
+
+        private sealed class RestrictedBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, true);
+                if (!IsAllowedType(type))
+                    throw new SerializationException("Type not permitted: " + typeName);
+                return type;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Fennoro.Log.Graph;
+
+namespace GARRARIX
+{
+    using OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD;
+
+    /// <summary>
+    /// Print view for a graph labelled by a base attribute name.
+    /// </summary>
+    public interface IGraphPrintView : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
+    {
+        MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph { get; set; }
+        
+        string BaseAttributeName { get; set; }
+    }
+}

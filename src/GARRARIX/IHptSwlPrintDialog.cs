@@ -1,0 +1,12 @@
+namespace GARRARIX
+{
+    using Fennoro.Log.Graph;
+
+    /// <summary>
+    /// Dialog that prints a shear-wave graph together with its document.
+    /// </summary>
+    public interface IHptSwlPrintDialog
+    {
+        void Show(MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK graph, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NFMMKEEABNMBDGEKINJNJLJFIDNEIPIKNCIP doc);
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace GARRARIX
+{
+    /// <summary>
+    /// Owns an MIP response form and disposes it with itself.
+    /// </summary>
+    public interface IMipResponseFormHost : IDisposable
+    {
+        IMipResponseForm Form { get; }
+    }
+}

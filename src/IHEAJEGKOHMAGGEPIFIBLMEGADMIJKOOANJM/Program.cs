@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Practices.Unity;
+namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
+{
+	public static class Program
+	{
+		private static EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.GGBKOIFFMPLLMOPCOBPMLIEHGDGPLFACHOMN _bootstrapper;
+
+		public static IUnityContainer Container
+		{
+			get
+			{
+				// Usable only after Main has created the bootstrapper.
+				return _bootstrapper.Container;
+			}
+		}
+
+		[STAThread]
+		public static void Main()
+		{
+			// Runs first so the bootstrapper finds all referenced assemblies already loaded.
+			LoadReferencedAssemblies();
+			_bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
+			IUnityContainer container = _bootstrapper.Container;
+			Application.EnableVisualStyles();
+			container.Resolve<FMONIIHIDEHANHCPAAGOLKAODHAJAOHLOEDO>().Show();
+		}
+
+		private static void LoadReferencedAssemblies()
+		{
+			AppDomain appDomain = AppDomain.CurrentDomain;
+			IEnumerable<AssemblyName> unloadedRefs = null;
+			Func<IEnumerable<AssemblyName>> getUnloadedRefs = () =>
+			{
+				List<string> loadedNames = new List<string>(from a in AppDomain.CurrentDomain.GetAssemblies()
+															select a.FullName);
+				unloadedRefs = from an in typeof(Program).Assembly.GetReferencedAssemblies()
+							   where !loadedNames.Contains(an.FullName)
+							   select an;
+				return unloadedRefs;
+			};
+			// Each pass rebuilds the loaded-name list, so the loop ends only when every direct
+			// reference of this assembly matches a loaded one by full name.
+			while (getUnloadedRefs().Any())
+			{
+				AssemblyName assemblyName = unloadedRefs.First();
+				appDomain.Load(assemblyName);
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
+{
+    /// <summary>
+    /// For objects that need an explicit setup step after construction.
+    /// </summary>
+    public interface IInitializable
+    {
+        void Initialize();
+    }
+}

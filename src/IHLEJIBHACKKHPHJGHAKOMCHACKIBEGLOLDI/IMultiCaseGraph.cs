@@ -1,0 +1,35 @@
+using MELTALIO;
+using DRARENEX;
+using System;
+namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
+{
+    // abstracted version of 'MultiCaseGraph' in HLogGraph
+    public interface IMultiCaseGraph :
+        NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK,
+        IDisposable
+    {
+        // HLogGraph.Graph.  Had to make this accessible.
+        DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        {
+            get;
+        }
+        /* attach/detach from a graph
+        * * specifically to attach predicted
+        * * log traces to an actual trace. */
+        void AttachToGraph(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA p0);
+        void DetachFromGraph();
+        KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// The depth index chosen within the graph's depth rows.
+        /// </summary>
+        int DepthInd
+        {
+            get;
+            set;
+        }
+    }
+}

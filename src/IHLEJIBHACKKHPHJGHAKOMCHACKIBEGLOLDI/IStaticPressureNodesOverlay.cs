@@ -1,0 +1,13 @@
+using MELTALIO;
+using DRARENEX;
+namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
+{
+    public interface IStaticPressureNodesOverlay
+    {
+        void Attach(ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC p0);
+        /// <summary>
+        /// Redraws static pressure node marks on the graph for the two value types given.
+        /// </summary>
+        void UpdateStaticPressureNodesOverlay(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA p0, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD p1, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD p2, KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG p3);
+    }
+}

@@ -1,0 +1,23 @@
+using DRARENEX;
+using Fennoro.Log.Data;
+using System.Runtime.CompilerServices;
+
+namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
+{
+    /// <summary>
+    /// Adds the position of the changed value to the base change record; kind, value and source are
+    /// kept by the base.
+    /// </summary>
+    public class IndexedValueTypeChange : IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IndexedValueTypeChange(int index, LogValueTypeChangedKind kind, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG value, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD source)
+			: base(kind, value, source)
+		{
+            // The index is stored unchecked, so its range depends on the caller.
+            Index = index;
+		}
+
+		public int Index { get; private set; }
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
+
+namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
+{
+	public class CKPJPDCODGLENONCMNALABOHEBLBFANHOPBC<TOwner, T> : DFAAEAHCABDCCBHGJCPCNNADJNAPDKLGNIMP<TOwner, T>
+	{
+		private readonly DCJILJKBBDKMDMLKGNDPAADGABFPDGBLBBLG<TOwner, NEEGCNLEHDHDLCNLHLLKJEMKBBDOAJKFFFDJ<T>> _initParams;
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public CKPJPDCODGLENONCMNALABOHEBLBFANHOPBC(DCJILJKBBDKMDMLKGNDPAADGABFPDGBLBBLG<TOwner, NEEGCNLEHDHDLCNLHLLKJEMKBBDOAJKFFFDJ<T>> initParams)
+		{
+			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
+			if (initParams == null)
+			{
+				throw new ArgumentNullException();
+			}
+			_initParams = initParams;
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public AAMPLENNKJJBDCHLKGIKOCCKJDABKIOKONNB<TOwner, T> To(Expression<Func<T>> targetExpr)
+		{
+			// The new object is built from the current one, so the source expression is copied in
+			// before the initializer adds the target expression.
+			return new IELBFGBLHAEHKFDMJPHPOLAGPHOHKHOBNCOG<TOwner, T>(_initParams.OMIOMDILDIMBPKNHNJGOAAGPHGBDMMAJFJJK<DOJLBAJCBAIOPHIDEKDKHLBKPJCEFCBGLOFC<T>>(source => source.MDMADLJMDGBOJGJIDPFFALKBJBJIKKGGBOCA<DOJLBAJCBAIOPHIDEKDKHLBKPJCEFCBGLOFC<T>>(x =>
+			{
+				x.BKJBKMFLIKFKOEBHJHJICCKFMOBLEEBGJGMO = targetExpr;
+			})));
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public AAMPLENNKJJBDCHLKGIKOCCKJDABKIOKONNB<TOwner, T> To(Expression<Func<TOwner, T>> targetExpr)
+		{
+			// Binds the expression to the stored owner, the same way the owner-based From does.
+			return To(_initParams.KHAPAANPPHLFCDDLOIMPHFCFFABECJBOEMCD.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB(targetExpr, _initParams.MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG));
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace LogStitcher.Files
+{
+    /// <summary>
+    /// Opens a file chooser of the given kind.
+    /// </summary>
+    public interface IFileBrowseCommand 
+    {
+        void Browse( BrowseType type );
+    }
+}

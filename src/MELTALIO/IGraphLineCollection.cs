@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using MELTALIO;
+
+namespace MELTALIO
+{
+    /// <summary>
+    /// Ordered list of graph lines with add, remove, clear and sort events.
+    /// </summary>
+    public interface IGraphLineCollection : ICollection<MELTALIO.IGraphLine>, IList<MELTALIO.IGraphLine>, System.Collections.IEnumerable, IEnumerable<MELTALIO.IGraphLine>
+    {
+        event EventHandler<ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IGraphLine>> ItemAdded;
+        event EventHandler<ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IGraphLine>> ItemRemoved;
+        event EventHandler Cleared;
+        /// <summary>
+        /// Clearing is raised before removal and Cleared after, so handlers can still reach the
+        /// lines.
+        /// </summary>
+        event EventHandler Clearing;
+        event EventHandler Sorted;
+        MELTALIO.IXYGraph Parent { get; }
+        /// <summary>
+        /// Creates a new line, adds it and returns it.
+        /// </summary>
+        MELTALIO.IGraphLine Add();
+        void AddPoints(float x, params float[] y);
+        void Sort();
+        /// <summary>
+        /// Undoes Sort and restores the earlier order.
+        /// </summary>
+        void ResetOrder();
+    }
+}
