@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using Ionic.Utils.Zip; // Requires DotNetZip library
+using Ionic.Zip; // Requires DotNetZip library
 
 namespace DataPacker
 {

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using Fennoro.Log.Data;
 using RatioHpt.Logs;
 using RatioHpt.LogTypes;

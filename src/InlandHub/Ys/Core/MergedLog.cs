@@ -43,7 +43,7 @@ namespace InlandHub.Ys.Core {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void WriteMergedLog(LogModel.ILog logTypeInstance, LogModel.ILog newInstance, string source, string leftDataFile, string fullPath, float creationTime) {
             System.IO.FileStream fileStream = null;
-            Ionic.Utils.Zip.ZipFile zipFile = null;
+            Ionic.Zip.ZipFile zipFile = null;
             string oldLogsFileExtension = "";
 
             // fullPath is switched to the per-type extension only when both inputs have the stored
@@ -69,7 +69,7 @@ namespace InlandHub.Ys.Core {
                 
                 if (System.IO.Path.GetExtension(source) == Protection.StringStore.Get(8392) && System.IO.Path.GetExtension(leftDataFile) == Protection.StringStore.Get(8404)) {
                     fileStream = new System.IO.FileStream(System.IO.Path.ChangeExtension(fullPath, Protection.StringStore.Get(8416)), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.Write);
-                    zipFile = new Ionic.Utils.Zip.ZipFile(fileStream);
+                    zipFile = new Ionic.Zip.ZipFile(fileStream);
                     // An empty directory name puts the entry at the root of the archive.
                     zipFile.AddFile(fullPath, "");
                 }
@@ -630,7 +630,7 @@ namespace InlandHub.Ys.Core {
                 System.IO.Directory.CreateDirectory(path);
             } while (path == null);
 
-            Ionic.Utils.Zip.ZipFile zip = new Ionic.Utils.Zip.ZipFile(filePath);
+            Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile(filePath);
             zip.ExtractAll(path, true);
             return path;
         }
