@@ -313,10 +313,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             {
                 // A loaded list replaces all current manual entries rather than adding to them.
                 // When nothing is loaded, the existing entries stay.
-                parentLogGraph.HydrostaticData.KLHGFBOEBHEIOJFELDIEDNAOLGBBPGEINGKM().Clear();
+                parentLogGraph.HydrostaticData.GetUserPressureNodes().Clear();
                 foreach (ManualSwlData item in list)
                 {
-                    parentLogGraph.HydrostaticData.KLHGFBOEBHEIOJFELDIEDNAOLGBBPGEINGKM().Add(new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(item.Depth, item.Value, true));
+                    parentLogGraph.HydrostaticData.GetUserPressureNodes().Add(new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(item.Depth, item.Value, true));
                 }
             }
         }

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
-    public interface IDetectorList :
+    public interface JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC :
         ICollection<string>,
         IList<string>,
         IEnumerable,

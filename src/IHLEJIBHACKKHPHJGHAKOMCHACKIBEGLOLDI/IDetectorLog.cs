@@ -4,11 +4,11 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// <summary>
     /// A log that carries a detector list along with pre and post response data.
     /// </summary>
-    public interface IDetectorLog :
+    public interface GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD :
         NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG,
         KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
     {
-        IDetectorList Detectors
+        JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC Detectors
         {
             get;
         }

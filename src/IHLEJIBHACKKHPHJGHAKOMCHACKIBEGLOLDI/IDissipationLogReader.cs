@@ -5,8 +5,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// Builds a dissipation log from a path, linked to its parent set, using the given number
     /// format.
     /// </summary>
-    public interface IDissipationLogReader
+    public interface MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL
     {
-        NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK ReadDissipationLog(string p0, IDissipationLogSet p1, NumberFormatInfo p2);
+        NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK HHDNGPGKIIPCGHCNHAFCAOFEMCHCMDPICLEL(string p0, FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH p1, NumberFormatInfo p2);
     }
 }

@@ -4,7 +4,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     /* interface to abstract the DYNAMIC_L8 log ver 5.10 format
      * * from the InvGraph UC */
-    public interface IDissipationLogSet :
+    public interface FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH :
         NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG,
         KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
     {
@@ -15,7 +15,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         {
             get;
         }
-        IHydrostaticData HydrostaticData
+        IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF HydrostaticData
         {
             get;
         }

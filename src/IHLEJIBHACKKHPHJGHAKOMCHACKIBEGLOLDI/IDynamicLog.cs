@@ -8,7 +8,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     /* interface for 'abstracting' a DynamicLog. Examples
      * * include the the HL1603 and HL8610 log types */
-    public interface IDynamicLog :
+    public interface FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH :
         ILogStackedGraph,
         KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG,
         NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG,

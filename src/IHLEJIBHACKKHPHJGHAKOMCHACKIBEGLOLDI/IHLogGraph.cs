@@ -7,17 +7,17 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     /* this interface simply serves as a convenient type for storing
         * * references to HLog graphs */
-    public interface IHLogGraph : KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, ILogStackedGraph, IDynamicLog, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, LDCDDKAFEBIAKDNPAPPAHNCCMAFPLKEMHJCB, INotifyPropertyChanged, IDetectorLog, JHIKJFCCALHDPFPPBCKNDGJNGGLLBIOGKHLP, IDisposable
+    public interface KEBPOOAIBFGMNDDHDOPCFIGBINOEBBPBFKLO : KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, ILogStackedGraph, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, LDCDDKAFEBIAKDNPAPPAHNCCMAFPLKEMHJCB, INotifyPropertyChanged, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD, JHIKJFCCALHDPFPPBCKNDGJNGGLLBIOGKHLP, IDisposable
     {
         /// <summary>
         /// Predicted and measured response traces held by the log, kept apart from its depth
         /// graphs.
         /// </summary>
-        IResponseGraph PreResponseGraph
+        LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ PreResponseGraph
         {
             get;
         }
-        IResponseGraph PostResponseGraph
+        LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ PostResponseGraph
         {
             get;
         }

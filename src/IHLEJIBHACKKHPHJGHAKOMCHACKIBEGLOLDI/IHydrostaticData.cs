@@ -6,9 +6,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// Holds pressure nodes and static pressure nodes; the static water level is computed from
     /// them.
     /// </summary>
-    public interface IHydrostaticData
+    public interface IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF
     {
-        IDissipationLogSet ParentLog
+        FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH ParentLog
         {
             get;
         }
@@ -16,15 +16,12 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         {
             get;
         }
-        IList<NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB> StaticPressureNodes
-        {
-            get;
-        }
+        IList<NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB> GetUserPressureNodes();
         /// <summary>
         /// Raised when the node lists change, so values based on the static water level should be
         /// worked out again.
         /// </summary>
         event EventHandler PressureNodesChanged;
-        float GetStaticWaterLevel();
+        float GetSurfacePressure();
     }
 }

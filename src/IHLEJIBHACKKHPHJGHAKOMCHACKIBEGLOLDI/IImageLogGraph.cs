@@ -5,10 +5,10 @@ using System;
 using System.ComponentModel;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
-    public interface IImageLogGraph :
+    public interface JGOCAKBFJDHIDCADKHBCONJLDEOCPKEIGHDB :
         KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG,
         ILogStackedGraph,
-        IDynamicLog,
+        FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH,
         NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG,
         IDisposable,
         INotifyPropertyChanged,

@@ -3,7 +3,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// <summary>
     /// For objects that need an explicit setup step after construction.
     /// </summary>
-    public interface IInitializable
+    public interface GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB
     {
         void Initialize();
     }

@@ -12,7 +12,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// A list of logs that raises events for swaps, clearing, inserts, removals and value type or
     /// log type changes, so views can stay in step with it.
     /// </summary>
-    public interface ILogCollection<T> :
+    public interface GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<T> :
         ICollection<T>,
         IList<T>,
         IEnumerable,

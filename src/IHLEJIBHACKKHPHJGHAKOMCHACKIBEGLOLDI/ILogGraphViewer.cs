@@ -6,9 +6,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// <summary>
     /// Binds a log collection to one graph and detaches from it when done.
     /// </summary>
-    public interface ILogGraphViewer : IDisposable
+    public interface HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO : IDisposable
     {
-        ILogCollection<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG> Logs
+        GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG> Logs
         {
             get;
         }

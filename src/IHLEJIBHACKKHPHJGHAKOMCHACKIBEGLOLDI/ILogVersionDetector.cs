@@ -7,13 +7,13 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// Resolves which format version a log file uses so callers can choose a matching reader;
     /// GetLogVersion returns the version held by the detector.
     /// </summary>
-    public interface ILogVersionDetector
+    public interface BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM
     {
         /// <summary>
         /// hasHeadersModifier lets the caller adjust a count based on whether the file carries
         /// headers, so detection does not assume one fixed layout.
         /// </summary>
-        GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI DetectLogVersion(string p0, LogType p1, Func<bool, int> hasHeadersModifier);
-        GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI GetLogVersion();
+        GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(string p0, LogType p1, Func<bool, int> hasHeadersModifier);
+        GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI HGKIBGDIHLBOKNEDIEACDKPJBLOJNEKGMOML();
     }
 }

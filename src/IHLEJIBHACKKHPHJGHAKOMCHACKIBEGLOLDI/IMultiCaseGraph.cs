@@ -4,7 +4,7 @@ using System;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     // abstracted version of 'MultiCaseGraph' in HLogGraph
-    public interface IMultiCaseGraph :
+    public interface JOCGJBNBIBOEINFHDCNIJLOPPNJPOLINEIOM :
         NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK,
         IDisposable
     {

@@ -2,20 +2,14 @@ using DRARENEX;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     // abstraction for HL8610 'I' Type 'Pressure Nodes'
-    public interface IPressureNode : BNFBGPHLJIPGHKKGKBHNJHCKOEEOHGEEFCNF
+    public interface FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO : BNFBGPHLJIPGHKKGKBHNJHCKOEEOHGEEFCNF
     {
         /// <summary>
         /// Pressure and NodeIndex are read-only here, so SetPressure is the only way to change both
         /// together.
         /// </summary>
-        float Pressure
-        {
-            get;
-        }
-        int NodeIndex
-        {
-            get;
-        }
-        void SetPressure(float p0, int p1);
+        float LHEAABALKMBFKCAFOIECGKLIGLICMPINAFEK();
+        int FDMCLAJJEIJMEKJOGPILOAGPMHPAJIFMFCIH();
+        void JDJIKBEEPDPFGAPINJHHDPHDKLLMCGLFHHPD(float p0, int p1);
     }
 }

@@ -10,7 +10,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// Call Detach before attaching to another graph so the overlay does not stay bound to the
         /// old one.
         /// </summary>
-        void Attach(IResponseGraph p0);
+        void Attach(LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ p0);
         void Detach();
     }
 }

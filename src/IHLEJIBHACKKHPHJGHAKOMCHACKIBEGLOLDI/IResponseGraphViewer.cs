@@ -12,7 +12,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         {
             get;
         }
-        ILogCollection<IResponseGraph> Logs
+        GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> Logs
         {
             get;
         }

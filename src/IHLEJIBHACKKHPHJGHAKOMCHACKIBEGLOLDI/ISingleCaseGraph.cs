@@ -3,8 +3,8 @@ using System;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     // abstracted version of SingleCaseGraph
-    public interface ISingleCaseGraph :
-        IMultiCaseGraph,
+    public interface IGKOLJBDCJAEKIJOOPEJMPHBEJKJACCDGOEA :
+        JOCGJBNBIBOEINFHDCNIJLOPPNJPOLINEIOM,
         NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK,
         IDisposable
     {

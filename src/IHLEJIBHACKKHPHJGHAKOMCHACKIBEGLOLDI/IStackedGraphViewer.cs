@@ -5,8 +5,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     // viewer for stacked depth line graphs that support modification of individual cases
 	// and quick changing of value types
-    public interface IStackedGraphViewer :
-        ILogGraphViewer,
+    public interface DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII :
+        HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO,
         IDisposable
     {
         /// <summary>

@@ -2,9 +2,9 @@ using MELTALIO;
 using DRARENEX;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
-    public interface IStaticPressureNodesOverlay
+    public interface MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE
     {
-        void Attach(ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC p0);
+        void ILAMLJFDHFKLPMJBCCNDKLIFKDOEGCLDGMBD(ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC p0);
         /// <summary>
         /// Redraws static pressure node marks on the graph for the two value types given.
         /// </summary>

@@ -2,7 +2,7 @@ using DRARENEX;
 using Fennoro.Apps.DisplayLog.Log;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
-    public interface ISwlGraphTypeInfo :
+    public interface NGNCCFCNCDKGOGHJGPFMJIPICJJNLHFAACEC :
         FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF
     {
         /// <summary>

@@ -9,15 +9,15 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// A static water level log that owns a single-case graph and a multi-case graph and keeps its
     /// form's size, location and window state.
     /// </summary>
-    public interface ISwlLog :
+    public interface DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC :
         NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK,
         IDisposable
     {
-        ISingleCaseGraph SingleCaseGraph
+        IGKOLJBDCJAEKIJOOPEJMPHBEJKJACCDGOEA SingleCaseGraph
         {
             get;
         }
-        IMultiCaseGraph MultiCaseGraph
+        JOCGJBNBIBOEINFHDCNIJLOPPNJPOLINEIOM MultiCaseGraph
         {
             get;
         }

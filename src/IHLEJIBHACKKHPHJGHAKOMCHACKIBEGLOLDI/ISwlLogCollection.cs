@@ -7,9 +7,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     // abstract a collection of DL7800 graphs.  We need these for 'Manver' and 'Resid' graph types which
     // will NOT be available otherwise in interface.
-    public interface ISwlLogCollection : IDisposable
+    public interface NFMMKEEABNMBDGEKINJNJLJFIDNEIPIKNCIP : IDisposable
     {
-        IList<ISwlLog> Logs
+        IList<DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC> Logs
         {
             get;
         }
@@ -30,7 +30,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /* gets the current graph type's guaranteed 'datapointscount' value,
          * * which can be used to identify/verify an injected log as one of
          * * the current's principal logs. */
-        ISwlGraphTypeInfo GraphTypeInfo
+        NGNCCFCNCDKGOGHJGPFMJIPICJJNLHFAACEC GraphTypeInfo
         {
             get;
         }
@@ -47,7 +47,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// Compares the log's point count with DataPointsCount to decide whether it is a principal
         /// or a secondary log.
         /// </summary>
-        void AddLog(ISwlLog p0);
+        void AddLog(DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC p0);
         void AttachToGraph(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA p0);
         void DetachFromGraph();
         /// <summary>

@@ -7,7 +7,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// A log that supplies one static water level point, with events for when the point is set,
     /// changed or cleared.
     /// </summary>
-    public interface ISwlPointSource :
+    public interface KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI :
         KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
     {
         float Depth
@@ -26,16 +26,13 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// SetSwlPoint stores a point at a value and ClearSwlPoint removes it; each raises its own
         /// event.
         /// </summary>
-        void SetSwlPoint(float p0);
-        void ClearSwlPoint();
+        void KFAIKNHEMGICCGPFNJIHDLJLCAIHPHPFAHLN(float p0);
+        void JMFOCOBGLGHMCKHLLEDBMEEHFIGKNAOKPKOD();
         /// <summary>
         /// The point's position on screen in pixels, kept separately from its data Value.
         /// </summary>
-        Point SwlPointLocation
-        {
-            get;
-            set;
-        }
+        Point CIAFFBBNBCMAHIBIFAAJEPNENMCFGCFFFOCC();
+        void IGDOABHFCACCJODMJJOKMFELPLLEMIDGKCJD(Point p0);
         float Value
         {
             get;

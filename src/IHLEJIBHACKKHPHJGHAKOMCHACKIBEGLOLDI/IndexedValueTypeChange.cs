@@ -8,10 +8,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// Adds the position of the changed value to the base change record; kind, value and source are
     /// kept by the base.
     /// </summary>
-    public class IndexedValueTypeChange : IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA
+    public class FINDKFNCJCPBLCANLGPMMAHAIJEPGPDONADN : IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public IndexedValueTypeChange(int index, LogValueTypeChangedKind kind, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG value, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD source)
+		public FINDKFNCJCPBLCANLGPMMAHAIJEPGPDONADN(int index, LogValueTypeChangedKind kind, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG value, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD source)
 			: base(kind, value, source)
 		{
             // The index is stored unchecked, so its range depends on the caller.

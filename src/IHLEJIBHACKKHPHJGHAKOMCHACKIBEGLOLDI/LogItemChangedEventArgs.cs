@@ -9,7 +9,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// Carries both sides of a change in one event; either side may be null, for example an entry
     /// only added or only removed.
     /// </summary>
-    public class LogItemChangedEventArgs : EventArgs// just combine OLD and NEW EventArgs
+    public class CBNODKDNGOCIAJLFLFKFAEDAJIPBOOGEMLFH : EventArgs// just combine OLD and NEW EventArgs
 	{
 		public readonly GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI NewItem;
 
@@ -72,7 +72,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public LogItemChangedEventArgs(GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI oldItem, GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI newItem)
+		public CBNODKDNGOCIAJLFLFKFAEDAJIPBOOGEMLFH(GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI oldItem, GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI newItem)
 		{
 			// The constructor takes old before new, while the fields are stored new first; keep
 			// the argument order when calling.

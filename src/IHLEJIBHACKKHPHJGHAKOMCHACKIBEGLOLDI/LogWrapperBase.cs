@@ -12,7 +12,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 	/// Forwards every read to the wrapped log, so values always reflect its current state;
 	/// subclasses override the protected On* methods to change how notices are re-raised.
 	/// </summary>
-	public abstract class LogWrapperBase : NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK
+	public abstract class HCMHEIJNABBIGCMKFEEPCFMMOLIJDMJKDAPK : NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK
 	{
 		private NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK _inner;
 
@@ -21,7 +21,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 		private EventHandler _swlPointsChanged;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected LogWrapperBase(NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK spWell)
+		protected HCMHEIJNABBIGCMKFEEPCFMMOLIJDMJKDAPK(NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK spWell)
 		{
 			IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
 			// A null log is rejected here, so every member can read _inner without a null check.

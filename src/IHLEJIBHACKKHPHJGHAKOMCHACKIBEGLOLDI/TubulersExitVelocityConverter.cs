@@ -114,7 +114,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			// This cast throws InvalidCastException if the row's log is of another type.
 			FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH log = (FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH)row.Log;
 			IList<NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB> pressureNodes = log.HydrostaticData.PressureNodes;
-			log.HydrostaticData.KLHGFBOEBHEIOJFELDIEDNAOLGBBPGEINGKM();
+			log.HydrostaticData.GetUserPressureNodes();
 			// If there are fewer than two pressure nodes, or the depth is smaller than the second
 			// node's CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE, the method returns NaN instead of a
 			// velocity.
@@ -123,7 +123,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 				return float.NaN;
 			}
 			// Either pressure reference is enough; NaN is returned only when both are NaN.
-			if (float.IsNaN(log.AtmosphericPsi) && float.IsNaN(log.HydrostaticData.GLJEGGFBCKNPPFAFCFNIAOBCMOJPDJBAHLKE()))
+			if (float.IsNaN(log.AtmosphericPsi) && float.IsNaN(log.HydrostaticData.GetSurfacePressure()))
 			{
 				return float.NaN;
 			}

@@ -1,0 +1,9 @@
+namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
+{
+    /// <summary>
+    /// The graph of a MIP-HPT log: response graphs and the HPT parts together.
+    /// </summary>
+    public interface EBJBEKEHDHNJACMBKHILCCDKHLNFECGHAOHB : KEBPOOAIBFGMNDDHDOPCFIGBINOEBBPBFKLO, ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
+{
+    /// <summary>
+    /// Marks the log of a tool whose depth column reads 0.49 deeper.
+    /// </summary>
+    public interface ENKNCJMPCFMIAAFDFNFBIIJBJIKLOOIJALDO : DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
+    {
+    }
+}
