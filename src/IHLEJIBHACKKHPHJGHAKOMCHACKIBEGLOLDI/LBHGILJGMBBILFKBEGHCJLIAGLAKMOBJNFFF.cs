@@ -64,7 +64,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			static HeaderKeys()
 			{
 				HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
-				Prefixes = new List<string> { "MINING COMPANY:", "NAME OF SURVEY:", "PROJECT LEADER:", "CLIENT:", "DATA ACQUISITION:", "LOCATION:", "DATE:" }.AsReadOnly();
+				Prefixes = new List<string> { Latitude, Longitude, Company, Operator, ProjectId, Client, Location }.AsReadOnly();
 			}
 		}
 
@@ -194,7 +194,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 		static LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF()
 		{
 			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
-			// Group 1 is the matched prefix, colon included. Group 2 is the rest of the line after
+			// Group 1 is the matched key, the one the switch in ParseInfText compares. Group 2 is the rest of the line after
 			// any further colons. It keeps a trailing '\r' when the text has CRLF line ends,
 			// because the lines are split on '\n' only.
 			HeaderEntryRegex = new Regex("^(" + string.Join("|", HeaderKeys.Prefixes.ToArray<string>()) + "):*(.*)$", RegexOptions.Multiline | RegexOptions.Compiled);

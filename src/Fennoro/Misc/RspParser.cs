@@ -8,7 +8,7 @@ using System.Linq;
 using Fennoro.Apps.DisplayLog.Log;
 
 namespace Fennoro.Misc {
-public class RspParser {
+public class RspParser : IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC {
 	private enum PrePostState { None, Pre, Post };
 
 	private static readonly Regex PreRegex = new Regex(EncryptedStrings_Probe.ABC0001, RegexOptions.Compiled | RegexOptions.IgnoreCase); 

@@ -30,7 +30,8 @@ namespace Fennoro.Apps.DisplayLog.Log {
         K4520,
         OH6570,
         OH6720,
-        SnorkleProbe
+        SnorkleProbe,
+        Unknown
     }
 
     /// <summary>
