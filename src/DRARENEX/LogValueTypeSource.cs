@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.Runtime.CompilerServices;
-
-
+using DataLog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using LogValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using ValueTypeCatalog = DRARENEX.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE;
+using ValueTypeChangedEventArgs = DRARENEX.IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA;
 
 namespace DRARENEX
 {

@@ -1,5 +1,4 @@
 namespace Fennoro.Log.Data {
-    using Fennoro.CollectionExtensions;
 
     /// <summary>
     /// Invalid is -1, so default(LogType) is EC; values ending in Time are time-based variants of

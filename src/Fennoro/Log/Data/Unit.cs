@@ -1,5 +1,4 @@
 namespace Fennoro.Log.Data {
-    using Fennoro.Unit.Atomic;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

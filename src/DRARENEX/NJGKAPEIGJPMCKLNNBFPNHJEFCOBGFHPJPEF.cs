@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using Fennoro.Log.Data;
+
+namespace DRARENEX
+{
+	/// <summary>
+	/// Base of value types: a value type is available for a log whose layout holds its required
+	/// columns, its default unit follows the unit system, and each converter it hands out comes
+	/// from the factory given at construction. Changes of its values are reported through the
+	/// value-change sources it depends on.
+	/// </summary>
+	public abstract class NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF : KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD
+	{
+		private static readonly IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG> NoUnitParams =
+			new System.Collections.ObjectModel.ReadOnlyDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG>(
+				new Dictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG>());
+
+		private readonly Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory;
+		private readonly List<IValueChangeSource> changeSources = new List<IValueChangeSource>();
+
+		protected NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF(Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory)
+		{
+			if (converterFactory == null) throw new ArgumentNullException("converterFactory");
+			this.converterFactory = converterFactory;
+		}
+
+		public abstract string Name { get; }
+
+		public abstract UnitType UnitType { get; }
+
+		public abstract EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC EnglishUnit { get; }
+
+		public abstract EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC MetricUnit { get; }
+
+		public abstract IList<ColumnType> RequiredColumns { get; }
+
+		public abstract float GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL row);
+
+		public virtual string ValueTypeKey
+		{
+			get { return Name; }
+		}
+
+		public virtual string SortKey
+		{
+			get { return ValueTypeKey; }
+		}
+
+		public virtual string UnitHandlerKey
+		{
+			get { return ValueTypeKey; }
+		}
+
+		public virtual bool AcqGraphAnchoredAtZero
+		{
+			get { return false; }
+		}
+
+		public virtual IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG> UnitParams
+		{
+			get { return NoUnitParams; }
+		}
+
+		public virtual EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetDefaultUnit(UnitSystem unitSystem)
+		{
+			return unitSystem == UnitSystem.Metric ? MetricUnit : EnglishUnit;
+		}
+
+		public HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter()
+		{
+			return converterFactory(this);
+		}
+
+		public virtual bool IsAvailableForLog(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log)
+		{
+			return log != null && log.LogTypeSpecific.MEEJKBJHLJBLNLJDJKDBGOAIEPOFJGNCHEBI(this);
+		}
+
+		public void RequestUpdatesForLog(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log, EventHandler<IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA> handler)
+		{
+			foreach (var source in changeSources) source.Subscribe(log, handler);
+		}
+
+		public void StopUpdatesForLog(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log, EventHandler<IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA> handler)
+		{
+			foreach (var source in changeSources) source.Unsubscribe(log, handler);
+		}
+
+		/// <summary>Makes the value type report the changes the source reports.</summary>
+		protected void NJIIMNBAIICDIIBLCLDEEAPLFCEOEGMGJIAI(IValueChangeSource source)
+		{
+			if (source == null) throw new ArgumentNullException("source");
+			source.ValueType = this;
+			changeSources.Add(source);
+		}
+	}
+}

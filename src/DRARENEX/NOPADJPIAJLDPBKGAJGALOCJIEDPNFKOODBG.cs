@@ -1,0 +1,30 @@
+using System;
+
+namespace DRARENEX
+{
+	/// <summary>
+	/// A log read from a file, with the project header of that file.
+	/// </summary>
+	public interface NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG : KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
+	{
+		double Longitude { get; }
+
+		double Latitude { get; }
+
+		DateTime Date { get; }
+
+		string Company { get; }
+
+		string Operator { get; }
+
+		string ProjectID { get; }
+
+		string Client { get; }
+
+		string Location { get; }
+
+		string Version { get; }
+
+		string GetFormattedLatLong();
+	}
+}
