@@ -17,6 +17,20 @@ namespace ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM
 		private readonly MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<T> first;
 		private readonly MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<T> second;
 
+		public CombinedList(MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<T> first, MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<T> second)
+		{
+			this.first = first;
+			this.second = second;
+			first.ItemChanged += First_ItemChanged;
+			first.ItemInserted += First_ItemInserted;
+			first.ItemRemoved += First_ItemRemoved;
+			first.CollectionChanged += First_CollectionChanged;
+			second.ItemChanged += Second_ItemChanged;
+			second.ItemInserted += Second_ItemInserted;
+			second.ItemRemoved += Second_ItemRemoved;
+			second.CollectionChanged += Second_CollectionChanged;
+		}
+
 		[method: MethodImpl( MethodImplOptions.NoInlining )]
         public event EventHandler Clearing;
         [MethodImpl( MethodImplOptions.NoInlining )]

@@ -9,7 +9,7 @@ namespace ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<System.Collections.Generic.KeyValuePair<TKey, TValue>> GNKODNEHGHANALAONECEIPJDGLGBCINHBLKI<TKey, TValue>(this AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<TKey, TValue> dict) {
-            return new IKNIBBIDAHGIDLMNHLOGJGMNEONJJKDNKOOG<TKey, TValue>(dict);
+            return new ObservableDictionary<TKey, TValue>(dict);
         }
     }
 }

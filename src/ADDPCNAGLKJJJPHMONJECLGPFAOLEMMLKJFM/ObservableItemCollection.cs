@@ -20,7 +20,7 @@ namespace ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM
 
 		private EventHandler<LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<T>> itemInserted;
 
-		private EventHandler<ItemChangedEventArgs<T>> itemChanged;
+		private EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>> itemChanged;
 
 		private NotifyCollectionChangedEventHandler collectionChanged;
 
@@ -210,17 +210,17 @@ namespace ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM
 			OnItemsChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, e.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(), e.INHNAONBMGCFAJCBHGADCCGEDLJHDOIEEGFE()));
 		}
 
-		public event EventHandler<ItemChangedEventArgs<T>> ItemChanged
+		public event EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>> ItemChanged
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				EventHandler<ItemChangedEventArgs<T>> eventHandler = itemChanged;
-				EventHandler<ItemChangedEventArgs<T>> eventHandler2;
+				EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>> eventHandler = itemChanged;
+				EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<ItemChangedEventArgs<T>> value2 = (EventHandler<ItemChangedEventArgs<T>>)Delegate.Combine(eventHandler2, value);
+					EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>> value2 = (EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>>)Delegate.Combine(eventHandler2, value);
 					eventHandler = System.Threading.Interlocked.CompareExchange(ref itemChanged, value2, eventHandler2);
 				}
 				while ((object)eventHandler != eventHandler2);
@@ -228,12 +228,12 @@ namespace ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
-				EventHandler<ItemChangedEventArgs<T>> eventHandler = itemChanged;
-				EventHandler<ItemChangedEventArgs<T>> eventHandler2;
+				EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>> eventHandler = itemChanged;
+				EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<ItemChangedEventArgs<T>> value2 = (EventHandler<ItemChangedEventArgs<T>>)Delegate.Remove(eventHandler2, value);
+					EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>> value2 = (EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>>)Delegate.Remove(eventHandler2, value);
 					eventHandler = System.Threading.Interlocked.CompareExchange(ref itemChanged, value2, eventHandler2);
 				}
 				while ((object)eventHandler != eventHandler2);
@@ -245,7 +245,7 @@ namespace ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM
 		/// can swap one entry without reloading.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected virtual void OnItemChanged(ItemChangedEventArgs<T> e)
+		protected virtual void OnItemChanged(DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T> e)
 		{
 			if (itemChanged != null)
 			{
@@ -337,7 +337,7 @@ namespace ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM
 			// index.
 			T oldItem = base[index];
 			base.SetItem(index, item);
-			OnItemChanged(new ItemChangedEventArgs<T>(item, oldItem, index));
+			OnItemChanged(new DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<T>(item, oldItem, index));
 		}
 	}
 }

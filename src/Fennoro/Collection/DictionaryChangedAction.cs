@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM;
 
 namespace Fennoro.Collection
 {
@@ -13,10 +14,35 @@ namespace Fennoro.Collection
     /// Keeps key-value pairs both in a notifying dictionary for lookup and in an observable list
     /// for order, and passes events from these on to its own listeners.
     /// </summary>
-    public class ObservableDictionary<TKey, TValue> : Collection<KeyValuePair<TKey, TValue>>, IObservableList<KeyValuePair<TKey, TValue>>, INotifyCollectionChanged
+    public class ObservableDictionary<TKey, TValue> : Collection<KeyValuePair<TKey, TValue>>, MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<KeyValuePair<TKey, TValue>>, INotifyCollectionChanged
     {
-        readonly NotifyingDictionary<TKey, TValue> internalDictionary;
-        readonly IObservableList<KeyValuePair<TKey, TValue>> internalList;
+        readonly AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<TKey, TValue> internalDictionary;
+        readonly MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<KeyValuePair<TKey, TValue>> internalList;
+
+        /// <summary>
+        /// The pairs of the dictionary in the order they were added, kept in step with it; the
+        /// list's own events are passed on with this collection as the sender.
+        /// </summary>
+        public ObservableDictionary(AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<TKey, TValue> dictionary)
+            : this(dictionary, new ObservableItemCollection<KeyValuePair<TKey, TValue>>())
+        {
+        }
+
+        ObservableDictionary(AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<TKey, TValue> dictionary, MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<KeyValuePair<TKey, TValue>> list)
+            : base(list)
+        {
+            internalDictionary = dictionary;
+            internalList = list;
+            foreach (var pair in dictionary)
+                list.Add(pair);
+            list.Clearing += HANDLE_OnClearing;
+            list.Cleared += HANDLE_OnCleared;
+            list.ItemRemoved += HANDLE_OnItemRemoved;
+            list.ItemInserted += HANDLE_OnItemInserted;
+            list.ItemChanged += HANDLE_OnItemChanged;
+            list.CollectionChanged += HANDLE_OnCollectionChanged;
+            dictionary.DictionaryChanged += HANDLE_OnInternalDictionaryChanged;
+        }
 
         #region Events
 
@@ -36,22 +62,22 @@ namespace Fennoro.Collection
         }
 
         
-        public event EventHandler<ItemArgs<KeyValuePair<TKey, TValue>>> ItemRemoved;
-        protected virtual void OnItemRemoved(ItemArgs<KeyValuePair<TKey, TValue>> e)
+        public event EventHandler<LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<KeyValuePair<TKey, TValue>>> ItemRemoved;
+        protected virtual void OnItemRemoved(LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<KeyValuePair<TKey, TValue>> e)
         {
             if (this.ItemRemoved != null)
                 this.ItemRemoved(this, e);
         }
 
-        public event EventHandler<ItemArgs<KeyValuePair<TKey, TValue>>> ItemInserted;
-        protected virtual void OnItemInserted(ItemArgs<KeyValuePair<TKey, TValue>> e)
+        public event EventHandler<LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<KeyValuePair<TKey, TValue>>> ItemInserted;
+        protected virtual void OnItemInserted(LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<KeyValuePair<TKey, TValue>> e)
         {
             if (this.ItemInserted != null)
                 this.ItemInserted(this, e);
         }
 
-        public event EventHandler<ChangedItemArgs<KeyValuePair<TKey, TValue>>> ItemChanged;
-        protected virtual void OnItemChanged(ChangedItemArgs<KeyValuePair<TKey, TValue>> e)
+        public event EventHandler<DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<KeyValuePair<TKey, TValue>>> ItemChanged;
+        protected virtual void OnItemChanged(DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<KeyValuePair<TKey, TValue>> e)
         {
             if (this.ItemChanged != null)
                 this.ItemChanged(this, e);
@@ -79,17 +105,17 @@ namespace Fennoro.Collection
             this.OnCleared();
         }
 
-        void HANDLE_OnItemRemoved(object sender, ItemArgs<KeyValuePair<TKey, TValue>> e)
+        void HANDLE_OnItemRemoved(object sender, LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<KeyValuePair<TKey, TValue>> e)
         {
             this.OnItemRemoved(e);
         }
 
-        void HANDLE_OnItemInserted(object sender, ItemArgs<KeyValuePair<TKey, TValue>> e)
+        void HANDLE_OnItemInserted(object sender, LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<KeyValuePair<TKey, TValue>> e)
         {
             this.OnItemInserted(e);
         }
 
-        void HANDLE_OnItemChanged(object sender, ChangedItemArgs<KeyValuePair<TKey, TValue>> e)
+        void HANDLE_OnItemChanged(object sender, DPKDIILJOPEHPMNLABLDCCDOBICKGPADAGFA<KeyValuePair<TKey, TValue>> e)
         {
             this.OnItemChanged(e);
         }
@@ -117,7 +143,7 @@ namespace Fennoro.Collection
                 // A changed value replaces the pair in place, so its position in the list stays
                 // the same; a new pair is needed because KeyValuePair cannot be modified.
                 case DictionaryChangedAction.ChangeKeyValue:
-                    ((IList<KeyValuePair<TKey, TValue>>)internalList)[internalList.IndexOf(kvp => kvp.Key.Equals(e.Key))] = new KeyValuePair< TKey, TValue>(e.Key, e.Value);
+                    ((IList<KeyValuePair<TKey, TValue>>)internalList)[internalList.DAEGNKJLNEKOIBDKMIKGEPFNEEFKMOHFBNFN(kvp => kvp.Key.Equals(e.Key))] = new KeyValuePair< TKey, TValue>(e.Key, e.Value);
                     return;
                 case DictionaryChangedAction.Clear:
                     internalList.Clear();
@@ -126,7 +152,7 @@ namespace Fennoro.Collection
                     // The key is found by Equals on the list's keys, not the dictionary comparer;
                     // RemoveAt throws if no entry matches, since IndexOf would give a negative
                     // index.
-                    internalList.RemoveAt(internalList.IndexOf(kvp => kvp.Key.Equals(e.Key)));
+                    internalList.RemoveAt(internalList.DAEGNKJLNEKOIBDKMIKGEPFNEEFKMOHFBNFN(kvp => kvp.Key.Equals(e.Key)));
                     return;
             }
         }
@@ -142,7 +168,7 @@ namespace Fennoro.Collection
         /// Adds the items one by one, raising one event per item, and returns the same list so
         /// calls can be chained.
         /// </summary>
-        public static IObservableList<T> AddItems<T>(this IObservableList<T> list, IEnumerable<T> items)
+        public static MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<T> AddItems<T>(this MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<T> list, IEnumerable<T> items)
         {
             foreach (T s in items)
                 list.Add(s);
