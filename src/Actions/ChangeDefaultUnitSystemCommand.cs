@@ -1,6 +1,9 @@
 using System;
 using Core;
 using Fennoro.Log.Data;
+using CommandBase = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase;
+using UnitSettings = DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH;
+using UnitTypeChangedEventArgs = DRARENEX.BALIKHFOFNOGGALGJABICOAJCPMNFNFGGFAH;
 
 namespace Actions {
 	public class ChangeDefaultUnitSystemCommand : CommandBase {

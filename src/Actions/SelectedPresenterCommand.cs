@@ -1,11 +1,15 @@
 using System;
 using Core;
-using Presentation.Commands;
-using Presentation;
+using CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI;
+using CommandBase = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase;
+using IExecutableCommand = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.PCOJDCHNADFPLPIEHCMLLCKNGEODJKFNLCGH;
+using ISelectableCommand = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO;
+using ICaptionCommand = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA;
+using IPresenter = IXDAREN.PMCBFKDGHKCJOIPLHLBNMBGIMIIJHOPANEGM;
 
 namespace Actions {
-	public class SelectedPresenterCommand<T> : CommandBase, IExecutableCommand, ISelectedPresenterCommand<T>, ISelectableCommand, ICaptionCommand where T : class {
-		private PresenterSelector<T> selector;
+	public class SelectedPresenterCommand<T> : CommandBase, IExecutableCommand, CABEBNEBKNJCBDMEKMDEHKDNNEPLGAALHNHC<T>, ISelectableCommand, ICaptionCommand where T : class {
+		private IXDAREN.POBHOGNKCPPFLJDGPCEBCFHANFJFODFBLIPH<T> selector;
 		private T presenter;
 
 		public SelectedPresenterCommand() {
@@ -35,7 +39,7 @@ namespace Actions {
 		/// One-shot setup: a non-null selector marks it done, so a second call throws. Before it
 		/// runs, Execute, IsSelected and Caption dereference null.
 		/// </summary>
-		public ISelectedPresenterCommand<T> Initialize(PresenterSelector<T> selector, T presenter) {
+		public CABEBNEBKNJCBDMEKMDEHKDNNEPLGAALHNHC<T> Initialize(IXDAREN.POBHOGNKCPPFLJDGPCEBCFHANFJFODFBLIPH<T> selector, T presenter) {
 			if(this.selector != null) {
 				throw new InvalidOperationException();
 			}

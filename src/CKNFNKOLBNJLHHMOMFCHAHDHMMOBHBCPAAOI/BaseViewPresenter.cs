@@ -1,5 +1,4 @@
 using Fennoro.Mvp.Command;
-using Fennoro.Mvp.Logic;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -63,6 +62,32 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
             }
 
             commandFactory = factory;
+        }
+
+        /// <summary>
+        /// Binds the View > Select commands to the presenter selector and registry: one command for
+        /// each presenter already there, then one for each presenter added later.
+        /// </summary>
+        public void Initialize(IXDAREN.POBHOGNKCPPFLJDGPCEBCFHANFJFODFBLIPH<T> selector, IKLNHBLBIIEPJBJEDDEIJADJLIEKHDMFJHKG commands)
+        {
+            if (logic != null)
+            {
+                throw new InvalidOperationException();
+            }
+            if (selector == null || commands == null)
+            {
+                throw new ArgumentNullException();
+            }
+            logic = selector;
+            commandController = commands;
+            foreach (T item in logic.Presenters)
+            {
+                RegisterItem(item);
+            }
+            logic.Presenters.ItemInserted += OnItemAdded;
+            logic.Presenters.ItemRemoved += OnItemRemoved;
+            logic.Presenters.ItemChanged += OnItemReplaced;
+            logic.Presenters.Cleared += OnReverted;
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
     /// Links commands to controls and tool strip items through each item's Tag, and keeps the
     /// items' text and state in step with the command's change events.
     /// </summary>
-    public sealed class CommandManager
+    public class CommandManager
     {
         Dictionary<JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO, List<object>> bindings;
         List<CommandShortcut> shortcuts;

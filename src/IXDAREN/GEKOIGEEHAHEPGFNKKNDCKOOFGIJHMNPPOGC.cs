@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 namespace IXDAREN {
 
 	public class GEKOIGEEHAHEPGFNKKNDCKOOFGIJHMNPPOGC : Form,
-		HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH {
+		EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH {
 
 		readonly ToolStrip toolStrip;
 
@@ -65,7 +65,7 @@ namespace IXDAREN {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		void HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Show() {
+		void EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Show() {
 			if (disposed) {
 				throw new ObjectDisposedException("G");
 			}
@@ -239,7 +239,7 @@ namespace IXDAREN {
 			Hide();
 		}
 
-		Size HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Size {
+		Size EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Size {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.Size;
@@ -250,7 +250,7 @@ namespace IXDAREN {
 			}
 		}
 
-		FormWindowState HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.WindowState {
+		FormWindowState EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.WindowState {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.WindowState;
@@ -262,7 +262,7 @@ namespace IXDAREN {
 		}
 
 		event EventHandler
-				 HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.SizeChanged {
+				 EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.SizeChanged {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add {
 				this.SizeChanged += value;
@@ -273,7 +273,7 @@ namespace IXDAREN {
 			}
 		}
 
-		Point HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Location {
+		Point EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Location {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return this.Location;
@@ -285,7 +285,7 @@ namespace IXDAREN {
 		}
 
 		event EventHandler
-				 HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.LocationChanged {
+				 EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.LocationChanged {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add {
 				this.LocationChanged += value;
@@ -297,12 +297,12 @@ namespace IXDAREN {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		bool HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Focus() {
+		bool EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Focus() {
 			return this.Focus();
 		}
 
 		event CancelEventHandler
-				HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Closing {
+				EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Closing {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add {
 				this.Closing += value;
