@@ -3,6 +3,7 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
     using DRARENEX;
     using System;
     using System.Linq;
+    using IMKHLGDMJGMHEEDAIJKGJFGLMDPIMFIDMHJG = ISoilLayerBuilder;
     using System.Runtime.CompilerServices;
 
     public class IDGAHHLFGLCCFJBDIFCHGLJJGFKANLIJBPMF : LLBEMEOJKFIGCNFHJFBIIFLMCIPNHPNEEKLE

@@ -1,3 +1,4 @@
+using EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP = Model.ThickSegment;
 using Fennoro.Log;
 using Fennoro.Log.Data.Cpt;
 

@@ -10,6 +10,6 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
     public interface ISoilClassificationChart
     {
         void Initialize(System.Windows.Controls.Canvas canvas, double minX, double maxX, double minY, double maxY);
-        CptSoilType Classify(double x, double y);
+        CptSoilType GetSoilType(double x, double y);
     }
 }

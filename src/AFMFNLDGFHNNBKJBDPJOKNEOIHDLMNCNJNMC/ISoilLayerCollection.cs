@@ -6,7 +6,7 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
     /// <summary>
     /// Layers in order; GetSoilType reads the type of the layer at a position.
     /// </summary>
-    public interface ISoilLayerCollection : IEnumerable<AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP>
+    public interface ISoilLayerCollection : IEnumerable<Model.ThickSegment>
     {
         int GetSoilType(int index);
     }

@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using IMKHLGDMJGMHEEDAIJKGJFGLMDPIMFIDMHJG = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilLayerBuilder;
+using MGIMBPEBCGGDGGCHGAFCDHLPGPDEEPOJJBBI = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilLayerDetector;
+using NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilLayerCollection;
+using OJMEKHMBLMGNMOGCLLGNHBKPAPFBKLLCKGNL = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilClassificationChart;
 
 namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 {
@@ -69,14 +73,14 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
                 this.minLayerThicknessChanged(this, System.EventArgs.Empty);
             }
         }
-        public NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI BHENAMJAKMJECPNHNOMHCGEKBPCMEBBKCAKL(DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB cone)
+        public NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI BuildLayers(DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB cone)
         {
             if (cone == null) { throw new ArgumentNullException(); }
             NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI result = null;
             // A stored result, even null, is returned without asking the inner provider again.
             if (!this.cache.TryGetValue(cone, out result))
             {
-                result = this.innerProvider.BHENAMJAKMJECPNHNOMHCGEKBPCMEBBKCAKL(cone);
+                result = this.innerProvider.BuildLayers(cone);
                 this.cache.Add(cone, result);
                 // Subscribe only when the entry is first added, so each cached cone holds one
                 // handler; it is detached when that entry is dropped.

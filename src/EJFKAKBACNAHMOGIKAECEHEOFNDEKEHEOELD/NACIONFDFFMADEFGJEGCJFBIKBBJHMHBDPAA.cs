@@ -44,7 +44,7 @@ namespace EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD
             return AppDomain.CurrentDomain.GetAssemblies()
                 .Where(a => !a.IsDynamic && (a == declaring || a.GetReferencedAssemblies().Any(r => r.Name == name)))
                 .SelectMany(LoadableTypes)
-                .SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .SelectMany(LoadableMethods)
                 .Where(m => m.IsDefined(typeof(UnityConfigurerAttribute), false))
                 .ToArray();
         }
@@ -58,6 +58,20 @@ namespace EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD
             catch (ReflectionTypeLoadException e)
             {
                 return e.Types.Where(t => t != null).ToArray();
+            }
+        }
+
+        private static MethodInfo[] LoadableMethods(Type type)
+        {
+            // A type whose signatures name an assembly Mono lacks (WPF) can't list its methods;
+            // it holds no configurer, so it is skipped.
+            try
+            {
+                return type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            }
+            catch (TypeLoadException)
+            {
+                return new MethodInfo[0];
             }
         }
     }

@@ -10,6 +10,9 @@ namespace InsituValueTypes {
   public struct IntPair {
     public int First;
     public int Second;
+    // The names the soil layer detector reads: depth (x 1000) and soil type.
+    public int CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE { get { return First; } set { First = value; } }
+    public int IHPOOCDCLJIMELPHMOPCEFGKMKPOFKFLPBHI { get { return Second; } set { Second = value; } }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public IntPair(int first, int second) {
       ModuleInitializer.Initialize();

@@ -1,5 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
+using IBinaryNode = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.GCJBIFJNLFDNOFFHEDIBJMCDPFMGGJLOAKIK;
+using Interval = Model.ThickSegment;
 
 namespace IntervalTrees
 {

@@ -1,5 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
+using IBinaryNode = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.GCJBIFJNLFDNOFFHEDIBJMCDPFMGGJLOAKIK;
+using Interval = Model.ThickSegment;
+using IIntervalCollection = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.IEditableSoilLayerCollection;
 
 namespace IntervalTrees
 {

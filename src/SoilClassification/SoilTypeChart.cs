@@ -5,6 +5,7 @@ namespace SoilClassification
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;
+    using ISoilTypeChart = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilClassificationChart;
 
     public class SoilTypeChart : ISoilTypeChart
     {

@@ -4,6 +4,8 @@ namespace Analytica.Calculations
     using System.Drawing;
     using System.Linq;
     using Fennoro.Log.Data.Cpt;
+    using ICptSoilTypeCatalog = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilTypeCatalog;
+    using ICptSoilTypeInfo = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilTypeInfo;
     using TerminalML.Collections;
     using static Protection.StringTable;
 

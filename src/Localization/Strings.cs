@@ -1,0 +1,8 @@
+namespace Localization
+{
+    /// <summary>Another name of the string table.</summary>
+    public static class Strings
+    {
+        public static string Choose(int id) => EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(id);
+    }
+}
