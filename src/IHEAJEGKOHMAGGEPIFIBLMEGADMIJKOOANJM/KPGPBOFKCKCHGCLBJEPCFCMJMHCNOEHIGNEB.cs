@@ -9,17 +9,17 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Fennoro.Components.Graphing;
 using Fennoro.Log.Data;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.MELTALIO;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.NCBJKHIABCEHLCOCHFDMIAEIELDCBBIPNCOD;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.OJHHEIOHICJFGNEEEJAIIAFCAEPDIILOCNCH;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.EMDNGJBHABKMHDFPEEHPPFMHFFGCBCCLOILP;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.BGKFHGFLBAPJGACFHEOIFJPILFFLCHBAHJNF;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.AOHICPEJMBGPELJEJNECMEFBPCHCGBOIPLBH;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.EDOHAKNGBFMKO.HLAABMPCJINPKMLMLKKCDBGCOCIEPLFMNLJC;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.DRARENEX;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE;
-using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.IXDAREN;
+using MELTALIO;
+using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
+using DRARENEX;
+using BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE;
+using IXDAREN;
+// The view contracts this form implements, under the names the stitch presenter uses.
+using JGPHBEOHNKCJMMNGFFJNKOODPCNLGEAEAOKO = LogStitcher.Files.ILogFileBase;
+using JFBCOONGPCFPNDDKBLNLFOBBADHKJAICBIHE = LogStitcher.Views.ILogStitcherWindow;
+using KIJGOKCBHGEPDOLPBLADAPADGJIIMMDBOKEP = LogStitcher.Files.IFileBrowseCommand;
+using NNICHDJPJABOFBPJECHHEFOKGICCEIAFNMLK = LogStitcher.Files.IStitchRunner;
+using BOEPPGMOIBPCOEHFBELPNHHBMCMPAOBDNDKA = IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB;
 
 namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 {
@@ -666,9 +666,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleLog1DataChanged(object sender, EventArgs e)
         {
-            // The sender is the new log 1 value; the count check that follows assumes it is a log
-            // object and not null.
+            // The sender is the new log 1 value; null (a cleared log) only clears its line.
             currentLog1 = sender as KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+            if (currentLog1 == null) { overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1).Clear(); UpdateStitchedGraph(); return; }
             if (currentLog1.DataTable.Count == 0)
             {
                 return;
@@ -721,6 +721,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
             // Log 2 has no empty check and does not move the marker, so the marker stays where log
             // 1 or the user left it.
             currentLog2 = sender as KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+            if (currentLog2 == null) { overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).Clear(); UpdateStitchedGraph(); return; }
 
             KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0);
 
@@ -940,7 +941,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         private void Log1Browse_Click(object sender, EventArgs e)
         {
             // These handlers assume FileBrowseCommand has been set before the form is shown.
-            FileBrowseCommand.LCEGLAFALLHAIJNBOGHPLACAFMLEFPOFIJKK(LogStitcher.BrowseType.Log1);
+            FileBrowseCommand.LogMapBrowse(LogStitcher.BrowseType.Log1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WireLog2Browse(Button button)
@@ -950,7 +951,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Log2Browse_Click(object sender, EventArgs e)
         {
-            FileBrowseCommand.LCEGLAFALLHAIJNBOGHPLACAFMLEFPOFIJKK(LogStitcher.BrowseType.Log2);
+            FileBrowseCommand.LogMapBrowse(LogStitcher.BrowseType.Log2);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WireOutputBrowse(Button button)
@@ -960,7 +961,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OutputBrowse_Click(object sender, EventArgs e)
         {
-            FileBrowseCommand.LCEGLAFALLHAIJNBOGHPLACAFMLEFPOFIJKK(LogStitcher.BrowseType.Output);
+            FileBrowseCommand.LogMapBrowse(LogStitcher.BrowseType.Output);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WireStitch(Button button)
@@ -971,16 +972,16 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         private void Stitch_Click(object sender, EventArgs e)
         {
             // The output path is compared with its extension already replaced, so choosing an
-            // input file's name with another extension is still caught. Both logs must be loaded
-            // before this is clicked.
-            if (Log1Data.FilePath == OutputPath || Log2Data.FilePath == OutputPath)
+            // input file's name with another extension is still caught. A missing log or output
+            // is left to the stitcher to report.
+            if (OutputPath != null && (Log1Data?.FilePath == OutputPath || Log2Data?.FilePath == OutputPath))
             {
                 MessageBox.Show("Output file cannot be the same as the Log1 or Log2 files.", "",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            StitchRunner.GJKCDMFEKCOEODJIGONKCCJOKCOFBLIELJJI();
+            StitchRunner.Stitch();
         }
     }
 }

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Practices.Unity;
+// What this start shows: the stitch tool's presenter.
+using FMONIIHIDEHANHCPAAGOLKAODHAJAOHLOEDO = LogStitcher.Views.ILogStitcherPresenter;
 namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 {
 	public static class Program

@@ -5,6 +5,6 @@ namespace LogStitcher.Files
     /// </summary>
     public interface IFileBrowseCommand 
     {
-        void Browse( BrowseType type );
+        void LogMapBrowse( BrowseType type );
     }
 }

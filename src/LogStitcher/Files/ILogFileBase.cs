@@ -1,4 +1,5 @@
-using LogStitcher.Logs;
+// LogStitcher.Logs.ILog is the program's log.
+using ILog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
 using System;
 
 namespace LogStitcher.Files

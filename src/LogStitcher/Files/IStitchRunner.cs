@@ -8,6 +8,6 @@ namespace LogStitcher.Files
         /// <summary>
         /// Runs the merge of the two logs.
         /// </summary>
-        void Run();
+        void Stitch();
     }
 }

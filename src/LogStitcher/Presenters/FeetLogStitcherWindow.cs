@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using LogStitcher;
 using LogStitcher.Readers;
+// LogStitcher.Readers.FixedIntervalLog is the program's log.
+using FixedIntervalLog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
 
 namespace LogStitcher.Presenters
 {

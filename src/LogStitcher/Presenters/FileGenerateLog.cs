@@ -2,7 +2,16 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using LogStitcher.Readers;
-using LogStitcher.Logs;
+using LogStitcher.Files;
+// The program's own types under the readable names this presenter uses.
+using FixedIntervalLog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using LoadedLog = DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG;
+using FixedDepthLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH;
+using ILogType = DRARENEX.IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP;
+using IMergedLog = DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL;
+using ILogMapRunner = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG;
+using ILogStitchRunner = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM;
+using LogTypeForm = GARRARIX.EJJGEGGDKLBAKOCPHHCOEFKNJPGKFBOHEEBG;
 using LogStitcher.Views;
 
 namespace LogStitcher.Presenters
@@ -180,20 +189,20 @@ namespace LogStitcher.Presenters
             // and a null result there is an error rather than a fallback.
             if (file.EndsWith(".fileMarker", StringComparison.OrdinalIgnoreCase))
             {
-                log = LogMapRunner.InitFromFileMarker(file);
+                log = LogMapRunner.NPHELJPBDNDDGABCGHNOLJAPABBPAMOONHKG(file);
                 if (log == null)
                     throw new System.IO.InvalidDataException("Provided file marker format is not supported");
             }
             else
             {
-                if (LogMapRunner.IsImage(file))
-                    log = LogMapRunner.LoadPictureFile(file);
+                if (LogMapRunner.EKDALNFENNNGIMIOJPIIMNDAENBCAGNINHGN(file))
+                    log = LogMapRunner.HLMBLAPLEEEKHEDAMEHANJEEKDGBJEMEJCHC(file);
                 else
-                    log = LogMapRunner.LoadJsonFile(file);
+                    log = LogMapRunner.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(file);
                 // Retry with a user-chosen log type when the first load returns null; this also
                 // happens after a null picture load.
                 if (log == null)
-                    log = LogMapRunner.LoadJsonFile(file, logTypeGet().LogType);
+                    log = LogMapRunner.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(file, logTypeGet().LogType);
 
                 // Only fixed depth logs go through the data quality check.
                 if (log != null && log is FixedDepthLog)
@@ -264,10 +273,9 @@ namespace LogStitcher.Presenters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Stitch()
         {
-            // Log1Path and Log2Path are passed as the file names. In this class only the Stitch
-            // method sets them, so the stitch window reports null unless some other caller has
-            // assigned them.
-            if (StitchWindow.Stitch(Log1Data, Log2Data, Log1Path, Log2Path, OutputPath, Depth))
+            // The loaded logs' own paths are passed as the file names, so a missing log is reported
+            // by the stitch window as a missing name.
+            if (StitchWindow.Stitch(Log1Data, Log2Data, Log1Data?.FilePath, Log2Data?.FilePath, OutputPath, Depth))
             {
                 // After a success the paths are reset to empty strings, not null, while the loaded
                 // log data stays selected.
@@ -285,9 +293,9 @@ namespace LogStitcher.Presenters
             // quietly.
             if (window.ShowDialog() != DialogResult.OK)
                 throw new System.OperationCanceledException();
-            // The selected index is used directly on the available log type list, so the form's
-            // list order has to match that list.
-            return MergedLog.AvailableLogTypes()[window.GetSelectedIndex()];
+            // The dialog gives the chosen log type, which is looked up in the catalogue of log
+            // types.
+            return MergedLog.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[window.GIOGDAPLPKCJNIMCJHMKFKELDHNFIOGCLMNG()];
         }
     }
 }

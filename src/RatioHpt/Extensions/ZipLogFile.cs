@@ -79,7 +79,8 @@ namespace RatioHpt.Extensions
             float offset = Offset(convertedLog, beforeLog, RPMColumnIndex); // RPM offset
             bool no_axial = IsNotAxialLog(beforeLog);
 
-            // Only a .hpt paired with an .xls gets the type-specific extension and a zip archive.
+            // Only a .hpt paired with an .xls gets the type-specific extension; every pair with an
+            // .xls gets the zip archive below.
             // The extension stays empty for types missing from CopyOptLogHandler.
             if (Path.GetExtension(convertedLog.FilePath) == ".hpt" && Path.GetExtension(beforeLog.FilePath) == ".xls")
             {
@@ -118,12 +119,12 @@ namespace RatioHpt.Extensions
                 FileWriter.Close();
             }
 
-            if (Path.GetExtension(convertedLog.FilePath) == ".hpt" && Path.GetExtension(beforeLog.FilePath) == ".xls")
+            if (Path.GetExtension(convertedLog.FilePath) == ".xls" || Path.GetExtension(beforeLog.FilePath) == ".xls")
             {
                 // OpenOrCreate does not truncate an existing file, so leftover bytes from an
                 // earlier, longer archive could remain past the new end.
                 zipZipFileStream = new FileStream(Path.ChangeExtension(outputLogFile, ".zip"), FileMode.OpenOrCreate, FileAccess.Write, FileShare.Write);
-                afterZipFile = new ZipFile(zipZipFileStream);
+                afterZipFile = new ZipFile();
                 afterZipFile.AddFile(outputLogFile, "");
             }
 
@@ -180,7 +181,7 @@ namespace RatioHpt.Extensions
 
             // The archive is saved before the stream is closed, otherwise its contents would be
             // lost.
-            afterZipFile.Save();
+            afterZipFile.Save(zipZipFileStream);
             zipZipFileStream.Close();
             afterZipFile.Dispose();
             zipZipFileStream.Dispose();
@@ -728,7 +729,7 @@ namespace RatioHpt.Extensions
                 {
                     if (!Regex.IsMatch(entry.FileName.ToLower(), ConvertedExcludePattern) && IsInsideFolder(ZipObj.TempFileFolder, entry.FileName))
                     {
-                        entry.Extract(ZipObj.TempFileFolder, true);
+                        entry.Extract(ZipObj.TempFileFolder, ExtractExistingFileAction.OverwriteSilently);
                         ZipObj.AddFile(Path.Combine(ZipObj.TempFileFolder, entry.FileName), "");
                     }
                 }
@@ -737,7 +738,7 @@ namespace RatioHpt.Extensions
                 IEnumerable<ZipEntry> namedEntries = convertedZipFile.Where(x => x.FileName == ConvertedEntryName);
                 if (namedEntries.Count() > 0 && IsInsideFolder(ZipObj.TempFileFolder, ConvertedEntryName))
                 {
-                    namedEntries.First().Extract(ZipObj.TempFileFolder, true);
+                    namedEntries.First().Extract(ZipObj.TempFileFolder, ExtractExistingFileAction.OverwriteSilently);
                     ZipObj.AddFile(Path.Combine(ZipObj.TempFileFolder, ConvertedEntryName), "");
                 }
             }
@@ -851,7 +852,7 @@ namespace RatioHpt.Extensions
             {
                 if (IsInsideFolder(folderPath, entry.FileName))
                 {
-                    entry.Extract(folderPath, true);
+                    entry.Extract(folderPath, ExtractExistingFileAction.OverwriteSilently);
                 }
             }
 
@@ -1272,7 +1273,7 @@ namespace RatioHpt.Extensions
             string beforeLogFileName = Path.GetFileNameWithoutExtension(beforeLogPath);
             string outputFileName = Path.GetFileName(outputFile);
 
-            StreamReader inputReader = new StreamReader(convertedLogPath);
+            StreamReader inputReader = null;
             StreamWriter outputStreamWriter = new StreamWriter(outputFile);
 
             outputStreamWriter.WriteLine("'File Name: {0}", outputFileName);
@@ -1282,27 +1283,27 @@ namespace RatioHpt.Extensions
             outputStreamWriter.WriteLine("'Below are data from:");
             if (File.Exists(convertedLogPath))
             {
-                outputStreamWriter.Write(inputReader.ReadToEnd());
+                outputStreamWriter.Write((inputReader = new StreamReader(convertedLogPath)).ReadToEnd());
             }
             else
             {
                 outputStreamWriter.WriteLine("'File Not Found");
             }
-            inputReader.Close();
+            inputReader?.Close();
             outputStreamWriter.WriteLine();
             outputStreamWriter.WriteLine();
-            inputReader = new StreamReader(beforeLogPath);
+            inputReader = null;
 
             outputStreamWriter.WriteLine("'Below are anonymized data from:");
             if (File.Exists(beforeLogPath))
             {
-                outputStreamWriter.Write(inputReader.ReadToEnd());
+                outputStreamWriter.Write((inputReader = new StreamReader(beforeLogPath)).ReadToEnd());
             }
             else
             {
                 outputStreamWriter.WriteLine("'File Not Found");
             }
-            inputReader.Close();
+            inputReader?.Close();
             outputStreamWriter.Close();
         }
     }
