@@ -60,9 +60,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			// The cast throws InvalidCastException if the log does not also implement the
 			// interface the factory expects.
 			this.logStackedGraph = this.logGraphFactory((KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG)log);
-			// Columns are cached and autoscale is switched on before the layout handler is
+			// The inner graph is bound as the module this wrapper forwards to, and autoscale is switched on before the layout handler is
 			// attached, so this setup raises nothing through GraphLayoutChanged.
-			this.CashLogColumns(this.logStackedGraph);
+			this.ILAMLJFDHFKLPMJBCCNDKLIFKDOEGCLDGMBD(this.logStackedGraph);
 			this.logStackedGraph.AutoscaleWholeGraphOnAddOrChange = true;
 			this.logStackedGraph.GraphLayoutChanged += this.OnGraphLayoutChanged;
 			this.ReloadCustomData();
