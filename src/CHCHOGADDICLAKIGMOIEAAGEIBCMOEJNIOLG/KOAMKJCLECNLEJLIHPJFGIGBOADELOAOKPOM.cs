@@ -22,12 +22,12 @@ namespace CHCHOGADDICLAKIGMOIEAAGEIBCMOEJNIOLG
         public static void Configure(IUnityContainer container)
         {
             // The region is read when this singleton is first resolved, not when Configure runs.
-            // Metric regions give Metric and all others give Imperial, and a later region change
+            // Metric regions give Metric and all others give English, and a later region change
             // does not reach the cached instance.
             container
                 .RegisterSingleton<IUnitSettingsCore, UnitSettingsCore>()
                 .RegisterSingleton<HBJBDBOGFMLIIPFEBPLEHBKMOFBKGMGJHCDI>(c => c.Resolve<KOEPNDCMJKFHFJNMLLALOMGNLJDMPCOCDDPF>()
-                    .HHKCPGCGEDONNNKFJLJFJGFFMKENLIFOBLHH(RegionInfo.CurrentRegion.IsMetric ? UnitSystem.Metric : UnitSystem.Imperial))
+                    .HHKCPGCGEDONNNKFJLJFJGFFMKENLIFOBLHH(RegionInfo.CurrentRegion.IsMetric ? UnitSystem.Metric : UnitSystem.English))
                 .RegisterSingleton<OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE, JOCEIAONJEIIOFPHMLHECKIGKAIIMKDCJMHJ>()
                 .RegisterSingleton<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH, PCNPINMKLLBKGGJELPEFICELLPKMNPBHJGHJ>()
                 .RegisterSingleton<OEAEJDAPFEHFIHACLJFEFPBHADFKCNHHFFHN, FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH>()

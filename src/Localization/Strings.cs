@@ -4,5 +4,7 @@ namespace Localization
     public static class Strings
     {
         public static string Choose(int id) => EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(id);
+
+        public static string Get(int id) => Choose(id);
     }
 }
