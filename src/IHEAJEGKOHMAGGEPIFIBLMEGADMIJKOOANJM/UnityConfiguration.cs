@@ -1,3 +1,4 @@
+using LogStitcher.Files;
 using LogStitcher.Presenters;
 using LogStitcher.Readers;
 using LogStitcher.Views;
@@ -15,7 +16,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         public static void Configure(IUnityContainer container)
         {
             container.RegisterType<ILogStitcherPresenter, FileGenerateLog>();
-            container.RegisterType<ILogStitcherWindow, KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB>();
+            container.RegisterType<IDepthLogFile, KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB>();
             container.RegisterType<ILogStitcher, StitchingFile>();
         }
     }
