@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using LogStitcher;
@@ -44,10 +45,10 @@ namespace LogStitcher.Presenters
             // stitches.
             LogStitcherView = StitchingFileFactory();
 
-            // Both the log type and the file marker string must be equal; either difference blocks
-            // the whole write and returns false.
+            // Both the log type and the file's column layout must be equal; either difference
+            // blocks the whole write and returns false.
             if (log1.LogType == log2.LogType &&
-                log1.LogTypeSpecific.GetExactFileMarkerString() == log2.LogTypeSpecific.GetExactFileMarkerString())
+                log1.LogTypeSpecific.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().SequenceEqual(log2.LogTypeSpecific.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP()))
             {
                 // The writer is set up with the first log's type-specific data, which the check
                 // above shows matches the second log's.

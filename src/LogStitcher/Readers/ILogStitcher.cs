@@ -8,7 +8,7 @@ namespace LogStitcher.Readers
     /// </summary>
     public interface ILogStitcher
     {
-        void InitLog(FixedIntervalLog log1, FixedIntervalLog log2, object logTypeSpecific);
+        void InitLog(FixedIntervalLog log1, FixedIntervalLog log2, DRARENEX.GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI logTypeSpecific);
         void FlipTwo(FixedIntervalLog log1, FixedIntervalLog log2, float depth);
         void WriteStitch(FixedIntervalLog log1, FixedIntervalLog log2, string fileName1, string fileName2, string outputFile, float depth);
     }

@@ -18,7 +18,7 @@ namespace LogStitcher.Readers
         private List<bool> takeFromLog1 = new List<bool>();
         private List<bool> takeFromLog2 = new List<bool>();
 
-        public void InitLog(FixedIntervalLog log1, FixedIntervalLog log2, object logTypeSpecific)
+        public void InitLog(FixedIntervalLog log1, FixedIntervalLog log2, DRARENEX.GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI logTypeSpecific)
         {
             takeFromLog1 = new List<bool>();
             takeFromLog2 = new List<bool>();
