@@ -40,7 +40,7 @@ namespace CALLETO
 
         protected HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ FBAJLMPBCCOFNCHGMJHBEMENMNGDINKBOEOF()
         {
-            return graphSource.FBAJLMPBCCOFNCHGMJHBEMENMNGDINKBOEOF();
+            return graphSource.Converter;
         }
 
         protected DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB LONHGELKBHBGNONECMPGJCJPACKJKMDJBGKI()
@@ -50,12 +50,12 @@ namespace CALLETO
 
         protected float BMBIBMJPOFGJEIFGCHPBIJJJEABLOKACJOIJ()
         {
-            return graphSource.BMBIBMJPOFGJEIFGCHPBIJJJEABLOKACJOIJ();
+            return graphSource.LineWidth;
         }
 
         protected void ODDFPILLHGCAIKFIALNEBAFMODLNBEBMODAI(float value)
         {
-            graphSource.ODDFPILLHGCAIKFIALNEBAFMODLNBEBMODAI(value);
+            graphSource.LineWidth = value;
         }
 
         /// <summary>
@@ -84,10 +84,10 @@ namespace CALLETO
             this.graphSource = graphSource;
             this.dispatcher = dispatcher;
             this.context = context;
-            unitProvider = this.graphSource.LKPOPKBMOLBIIFGOIKMAMFCFANIKPBAFNAAL ();
+            unitProvider = this.graphSource.Scale;
             // The handler is never removed, so the unit provider keeps this log reachable until
             // the provider itself is released.
-            this.graphSource.LKPOPKBMOLBIIFGOIKMAMFCFANIKPBAFNAAL ().UnitChanged += (object sender, ENNCNLDJILGNALEJGKKNHKHEEHPIHFJELONC e) =>
+            this.graphSource.Scale.UnitChanged += (object sender, ENNCNLDJILGNALEJGKKNHKHEEHPIHFJELONC e) =>
             {
                 // Passing the event's queries as delegates lets overrides ask per value type
                 // without depending on the event args type.
@@ -107,7 +107,7 @@ namespace CALLETO
 
         protected void LEPJIOKMKKFEFCJMHMOFNDOOCDFHIKKKHKPD(IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
         {
-            graphSource.LEPJIOKMKKFEFCJMHMOFNDOOCDFHIKKKHKPD(axis, oldUnit, newUnit);
+            graphSource.UpdateAxisUnit(axis, oldUnit, newUnit);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace CALLETO
         /// </summary>
         protected void DLFICIJCIEFMMKLKKNAOHMCOAFNINEOEOOLC(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType, float value)
         {
-            graphSource.BMKJEGMDECGGMBOCDNAPFPAHCGCALMHIIOFJ (GetGraphOffset (valueType));
+            graphSource.AnchorPoint = GetGraphOffset (valueType);
             graphSource.UpdateGraphLine (line, valueType, value);
         }
 
@@ -176,7 +176,7 @@ namespace CALLETO
 
         public void PopulateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
         {
-            graphSource.BMKJEGMDECGGMBOCDNAPFPAHCGCALMHIIOFJ (GetGraphOffset (valueType));
+            graphSource.AnchorPoint = GetGraphOffset (valueType);
             graphSource.PopulateGraphLine (line, valueType);
         }
 
@@ -185,7 +185,7 @@ namespace CALLETO
         /// </summary>
         public void UpdateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
         {
-            graphSource.BMKJEGMDECGGMBOCDNAPFPAHCGCALMHIIOFJ (GetGraphOffset (valueType));
+            graphSource.AnchorPoint = GetGraphOffset (valueType);
             graphSource.PopulateGraphLine (line, valueType);
         }
 

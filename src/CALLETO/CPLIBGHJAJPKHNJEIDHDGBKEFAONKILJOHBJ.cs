@@ -1,0 +1,22 @@
+using System;
+using DRARENEX;
+using MELTALIO;
+
+namespace CALLETO
+{
+    /// <summary>
+    /// The axis-range policy while data are acquired: follow the newest value or expand from zero,
+    /// and fit value axes to their data. UpdateNeeded asks for a rescale after a setting changed.
+    /// </summary>
+    public interface CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ
+    {
+        bool NewDataFollow { get; set; }
+        int NewDataFollowRange { get; set; }
+        int NewDataExpandIncrement { get; set; }
+        int NewDataExpandMinRange { get; set; }
+        event EventHandler UpdateNeeded;
+        bool CHGNMMNENDFDMFILPDHJNGJFJJILPGCEJCHI(IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD channel);
+        bool JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, float value);
+        void JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using DRARENEX;
+using MELTALIO;
+
+namespace CALLETO
+{
+    /// <summary>
+    /// A log drawn on a single XY graph as one line of the chosen value type.
+    /// </summary>
+    public interface GKEGPMAAJMGLPNOJCJMBLJMBPDEOLKFHCIPJ : JHIKJFCCALHDPFPPBCKNDGJNGGLLBIOGKHLP
+    {
+        new DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph { get; }
+        void AttachToGraph(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph);
+        KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD GraphDataType { get; set; }
+        event EventHandler GraphDataTypeChanged;
+    }
+}
