@@ -3,6 +3,19 @@ using System.Runtime.CompilerServices;
 
 namespace IXDAREN {
 	public class ComboBoxPresenter<T> : OJALJJDPCLEJPCCIKNKIAELMEOJKFBCHCKEE<T> {
+		public ComboBoxPresenter(NDGFLFMLMLCBJDJJKAFPAJBBEGHOBPGFAPOP view, BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN executor) {
+			if (view == null || executor == null) {
+				throw new ArgumentNullException();
+			}
+			this.view = view;
+			this.executor = executor;
+			items = new ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.ObservableItemCollection<T>();
+			items.ItemInserted += OnItemAdded;
+			items.ItemRemoved += OnItemRemoved;
+			items.Cleared += OnItemsCleared;
+			view.SelectedIndexChanged += OnViewSelectedIndexChanged;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public OJALJJDPCLEJPCCIKNKIAELMEOJKFBCHCKEE<T> Initialize(Func<T, string> displayFunc) {
 			// The display function can be set only once; a second call throws.

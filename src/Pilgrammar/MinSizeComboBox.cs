@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 namespace Pilgrammar {
-    public class MinSizeComboBox : ComboBox, IDesiredMinSize {
+    public class MinSizeComboBox : ComboBox, IDesiredMinSize, IXDAREN.NDGFLFMLMLCBJDJJKAFPAJBBEGHOBPGFAPOP {
         public MinSizeComboBox() {
             // DropDownList allows picking only existing entries, so typed text never needs
             // measuring.
@@ -33,6 +33,10 @@ namespace Pilgrammar {
 
         public void DesiredMinSizeChangedAufrufen() {
             if (DesiredMinSizeChanged != null) { DesiredMinSizeChanged(this, EventArgs.Empty); }
+        }
+
+        void IXDAREN.NDGFLFMLMLCBJDJJKAFPAJBBEGHOBPGFAPOP.BBMALKHDBAMGIBGILFPMLBFHEPECFIIPCGDH() {
+            DesiredMinSizeChangedAufrufen();
         }
 
         private int TextBreite(string a)
