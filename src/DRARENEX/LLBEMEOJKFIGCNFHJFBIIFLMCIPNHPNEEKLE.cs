@@ -43,6 +43,12 @@ namespace DRARENEX
 			ANMBJCPFHCCIKMOHMOBEPECPHKNICJOGPAAE(log);
 		}
 
+		/// <summary>The logs watched now (those with subscribers).</summary>
+		protected IEnumerable<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG> INAJEJKNKHBJFGIGFPANKMODADOMAMMPCJLA()
+		{
+			return new List<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG>(handlers.Keys);
+		}
+
 		/// <summary>Starts watching a log.</summary>
 		protected abstract void NJMJJLMLCHCJKCHJBPOMLINDHNNJHFOJOBGK(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log);
 

@@ -161,6 +161,15 @@ namespace Fennoro.Log.Data {
         ShearWaveMin,
         ShearWaveMax,
         ShearWaveAvg,
+        WindlassLoad,
+        CompressionPeak,
+        TractionPeak,
+        ResidualTension,
+        DistanceForward,
+        MIPPressureAvg,
+        DissipationMotorSpeed,
+        DissipationPressureAvg,
+        MeanValveState,
 
         /// <summary>
         /// None is -1 so it never collides with a real column index.
