@@ -64,9 +64,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP InitBaseLog(DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG baseLog)
         {
-            // Casts through object to pick the typed overload. A base log of another runtime type
+            // Casts through object to pick the typed initialiser. A base log of another runtime type
             // throws InvalidCastException.
-            return InitBaseLog((PCMHAODOJFGFDJOIKFPOMJFPAFCAGEGPGNFF)(object)baseLog);
+            return NALHPOOIGBALFOFPHAPNCBJINFGCJICFGFMM((JLKAGLMOHOEMCMLHGJAOBPNDCHHMGBDJGDBE)(object)baseLog);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
