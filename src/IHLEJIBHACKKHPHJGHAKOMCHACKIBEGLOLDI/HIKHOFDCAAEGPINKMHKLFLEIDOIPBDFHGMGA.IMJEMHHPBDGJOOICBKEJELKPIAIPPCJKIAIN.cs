@@ -19,6 +19,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     using ValueTypeProvider = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
     using ValueTypeSupport = DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG;
     using ValueTypeTitleChangedEventArgs = DRARENEX.EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK;
+    using ValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
 
     /// <summary>
     /// Synchronizes a stack of XYGraph charts with the log list: one chart per log, at the same

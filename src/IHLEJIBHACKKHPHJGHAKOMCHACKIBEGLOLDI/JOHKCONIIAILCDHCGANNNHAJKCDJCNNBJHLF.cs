@@ -490,8 +490,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
                         }
                     });
                 }
-
-                if (e.INHNAONBMGCFAJCBHGADCCGEDLJHDOIEEGFE() < this.lineProps.Count) {
+                else if (e.INHNAONBMGCFAJCBHGADCCGEDLJHDOIEEGFE() < this.lineProps.Count) {
                     this.lineProps.RemoveAt(e.INHNAONBMGCFAJCBHGADCCGEDLJHDOIEEGFE());
                 }
             });

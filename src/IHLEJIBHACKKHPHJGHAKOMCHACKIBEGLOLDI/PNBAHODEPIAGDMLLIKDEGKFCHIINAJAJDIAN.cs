@@ -190,11 +190,11 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 {
                     float parsedNumber;
 
-                    if ((match.Groups[1].Value == "A") && float.TryParse(match.Groups[2].Value, NumberStyles.Float | NumberStyles.AllowThousands, NDKEHGHMAAMGIJELOBGCDDAKNANAOECMODPP(), out parsedNumber))
+                    if ((match.Groups["col"].Value == "A") && float.TryParse(match.Groups["val"].Value, NumberStyles.Float | NumberStyles.AllowThousands, NDKEHGHMAAMGIJELOBGCDDAKNANAOECMODPP(), out parsedNumber))
                     {
                         c = parsedNumber;
                     }
-                    if ((match.Groups[1].Value == "B") && float.TryParse(match.Groups[2].Value, NumberStyles.Float | NumberStyles.AllowThousands, NDKEHGHMAAMGIJELOBGCDDAKNANAOECMODPP(), out parsedNumber))
+                    if ((match.Groups["col"].Value == "B") && float.TryParse(match.Groups["val"].Value, NumberStyles.Float | NumberStyles.AllowThousands, NDKEHGHMAAMGIJELOBGCDDAKNANAOECMODPP(), out parsedNumber))
                     {
                         d = parsedNumber;
                     }
@@ -249,10 +249,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                     throw new InvalidDataException("Invalid Cpt data format");
                 }
 
-                float val = float.Parse(match.Groups[2].Value, NDKEHGHMAAMGIJELOBGCDDAKNANAOECMODPP());
+                float val = float.Parse(match.Groups["val"].Value, NDKEHGHMAAMGIJELOBGCDDAKNANAOECMODPP());
 
                 // A repeated key overwrites the earlier value in the same row.
-                switch (match.Groups[1].Value)
+                switch (match.Groups["col"].Value)
                 {
                     case "D":
                         tableLine[columnIndices[ColumnType.Depth]] = val;
@@ -288,7 +288,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         static PNBAHODEPIAGDMLLIKDEGKFCHIINAJAJDIAN()
         {
             // Compiled once for the type and shared by header and data parsing.
-            KeyValuePattern = new Regex(@"\s*(?<col>[DUQIqfumtp]|Fs|Qs)(_(?<meta>v|s))?=\s*(?<val>[+-]?\d*(\.\d+)?([eE][+-]?\d+)?)\s*", RegexOptions.Compiled);
+            KeyValuePattern = new Regex(@"\s*(?<col>[ABDUQIqfumtp]|Fs|Qs)(_(?<meta>v|s))?=\s*(?<val>[+-]?\d*(\.\d+)?([eE][+-]?\d+)?)\s*", RegexOptions.Compiled);
         }
     }
 }
