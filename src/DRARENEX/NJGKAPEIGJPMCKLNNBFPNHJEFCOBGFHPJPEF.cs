@@ -27,11 +27,23 @@ namespace DRARENEX
 
 		public abstract string Name { get; }
 
-		public abstract UnitType UnitType { get; }
+		/// <summary>The column this value type stands in for, whose units it shows (see BindHiddenColumnToSource).</summary>
+		protected FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ HiddenColumn { get; private set; }
 
-		public abstract EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC EnglishUnit { get; }
+		public virtual UnitType UnitType
+		{
+			get { return HiddenColumnOrThrow().UnitType; }
+		}
 
-		public abstract EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC MetricUnit { get; }
+		public virtual EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC EnglishUnit
+		{
+			get { return HiddenColumnOrThrow().EnglishUnit; }
+		}
+
+		public virtual EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC MetricUnit
+		{
+			get { return HiddenColumnOrThrow().MetricUnit; }
+		}
 
 		public abstract IList<ColumnType> RequiredColumns { get; }
 
@@ -49,7 +61,7 @@ namespace DRARENEX
 
 		public virtual string UnitHandlerKey
 		{
-			get { return ValueTypeKey; }
+			get { return HiddenColumn != null ? HiddenColumn.UnitHandlerKey : ValueTypeKey; }
 		}
 
 		public virtual bool AcqGraphAnchoredAtZero
@@ -59,7 +71,7 @@ namespace DRARENEX
 
 		public virtual IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG> UnitParams
 		{
-			get { return NoUnitParams; }
+			get { return HiddenColumn != null ? HiddenColumn.UnitParams : NoUnitParams; }
 		}
 
 		public virtual EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetDefaultUnit(UnitSystem unitSystem)
@@ -85,6 +97,28 @@ namespace DRARENEX
 		public void StopUpdatesForLog(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log, EventHandler<IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA> handler)
 		{
 			foreach (var source in changeSources) source.Unsubscribe(log, handler);
+		}
+
+		/// <summary>
+		/// Makes the value type stand in for a data column (a corrected value of that column): it
+		/// shows the column's kind of unit, its units and unit parameters.
+		/// </summary>
+		protected void BindHiddenColumnToSource(FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ column)
+		{
+			if (column == null) throw new ArgumentNullException("column");
+			HiddenColumn = column;
+		}
+
+		/// <summary>Makes the value type report the changes the settings source reports.</summary>
+		protected void BindToSource(IValueChangeSource source)
+		{
+			NJIIMNBAIICDIIBLCLDEEAPLFCEOEGMGJIAI(source);
+		}
+
+		private FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ HiddenColumnOrThrow()
+		{
+			if (HiddenColumn == null) throw new InvalidOperationException(Name);
+			return HiddenColumn;
 		}
 
 		/// <summary>Makes the value type report the changes the source reports.</summary>

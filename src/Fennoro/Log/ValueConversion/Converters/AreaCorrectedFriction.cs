@@ -2,6 +2,17 @@ using Fennoro.Log;
 using Fennoro.Log.Data;
 using System;
 using System.Collections.Generic;
+using ILogValueConverter = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using LogValueConverter = DRARENEX.NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF;
+using DependentConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+using FmObject = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using IFmObject = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using FmElog = DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB;
+using DataPoint = DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL;
+using LocalSettings = DRARENEX.IValueChangeSource;
+using UnitName = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+using UnitParams = DRARENEX.FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG;
+using UnitNames = DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE;
 
 namespace Fennoro.Log.ValueConversion.Converters
 {
@@ -32,7 +43,7 @@ namespace Fennoro.Log.ValueConversion.Converters
             {
                 throw new ArgumentNullException();
             }
-            this.BindHiddenColumnToSource(fmObject.GetColumns()[ColumnType.TipPress]);
+            this.BindHiddenColumnToSource(fmObject.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Friction]);
             this.BindToSource(settings);
         }
 

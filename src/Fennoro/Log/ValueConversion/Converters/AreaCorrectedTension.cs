@@ -1,8 +1,18 @@
 using Fennoro.Log;
 using Fennoro.Log.Data;
-using Fennoro.Log.Metric.Resources;
 using System;
 using System.Collections.Generic;
+using ILogValueConverter = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using LogValueConverter = DRARENEX.NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF;
+using DependentConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+using FmObject = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using IFmObject = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using FmElog = DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB;
+using DataPoint = DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL;
+using LocalSettings = DRARENEX.IValueChangeSource;
+using UnitName = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+using UnitParams = DRARENEX.FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG;
+using UnitNames = DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE;
 
 namespace Fennoro.Log.ValueConversion.Converters
 {
@@ -49,7 +59,7 @@ namespace Fennoro.Log.ValueConversion.Converters
             // Both dependencies are resolved once, here, by value type key. They stay fixed for
             // the life of this instance. "Friction" is the same key that AreaCorrectedFriction
             // reports as its ValueTypeKey.
-            this._areaConverter = valueTypeFactory("Source3");
+            this._areaConverter = valueTypeFactory("Tip");
             this._frictionConverter = valueTypeFactory("Friction");
         }
 
@@ -97,7 +107,7 @@ namespace Fennoro.Log.ValueConversion.Converters
             {
                 // The result is a dimensionless ratio, so the English and metric units are the
                 // same.
-                return UnitNames.ByKey["Ratio"];
+                return UnitNames.Ratio;
             }
         }
 
@@ -111,7 +121,7 @@ namespace Fennoro.Log.ValueConversion.Converters
         {
             get
             {
-                return UnitNames.ByKey["Ratio"];
+                return UnitNames.Ratio;
             }
         }
 
@@ -181,9 +191,9 @@ namespace Fennoro.Log.ValueConversion.Converters
         /// <returns></returns>
         public override float GetNativeValue(DataPoint dataPoint)
         {
-            // Friction is divided by 1000 and then by the "Source3" value. Example: friction 110
-            // and a Source3 value of 2.2 give 110 / 1000 / 2.2 = 0.05. With float division, a zero
-            // Source3 value gives Infinity, or NaN when friction is also zero, rather than
+            // Friction is divided by 1000 and then by the corrected tip. Example: friction 110
+            // and a tip of 2.2 give 110 / 1000 / 2.2 = 0.05. With float division, a zero
+            // tip gives Infinity, or NaN when friction is also zero, rather than
             // throwing.
             return _frictionConverter.GetNativeValue(dataPoint) / 1000.0f / _areaConverter.GetNativeValue(dataPoint);
         }

@@ -2,6 +2,17 @@ using Fennoro.Log;
 using Fennoro.Log.Data;
 using System;
 using System.Collections.Generic;
+using ILogValueConverter = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using LogValueConverter = DRARENEX.NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF;
+using DependentConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+using FmObject = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using IFmObject = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using FmElog = DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB;
+using DataPoint = DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL;
+using LocalSettings = DRARENEX.IValueChangeSource;
+using UnitName = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+using UnitParams = DRARENEX.FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG;
+using UnitNames = DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE;
 
 namespace Fennoro.Log.ValueConversion.Converters
 {
@@ -12,7 +23,7 @@ namespace Fennoro.Log.ValueConversion.Converters
     {
         #region Private Fields
 
-        private static readonly IList<ColumnType> _requiredColumns = new List<ColumnType> { ColumnType.PorePress, ColumnType.Friction }.AsReadOnly();
+        private static readonly IList<ColumnType> _requiredColumns = new List<ColumnType> { ColumnType.TipPress, ColumnType.PorePress }.AsReadOnly();
 
         #endregion Private Fields
 
@@ -29,7 +40,7 @@ namespace Fennoro.Log.ValueConversion.Converters
         {
             // No null check is made here, so a null fmObject throws NullReferenceException on this
             // call.
-            this.BindHiddenColumnToSource(fmObject.GetColumns()[ColumnType.Friction]);
+            this.BindHiddenColumnToSource(fmObject.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.TipPress]);
             this.BindToSource(settings);
         }
 
