@@ -6,6 +6,8 @@ using Fennoro.Log.Data.Cpt;
 using InsituValueTypes;
 using IntervalTrees;
 using Model;
+using DRARENEX;
+using Fennoro.Log.Data;
 using Xunit;
 
 public class SoilLayerTests
@@ -62,5 +64,87 @@ public class SoilLayerTests
         Assert.Equal(9, layers.GetSoilType(169));
         Assert.Equal((int)CptSoilType.Invalid, layers.GetSoilType(170));
         Assert.Throws<InvalidOperationException>(() => tree.Insert(new ThickSegment(60, 80, 2)));
+    }
+
+    private class Cone : MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB
+    {
+        public string Name => "cone";
+        public string InfText => "";
+        public string TimInfText => "";
+        public string FilePath { get; set; }
+        public IList<FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL> DataTable { get; } = new List<FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL>();
+        public LogType LogType => LogType.Cpt;
+        public IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP LogTypeGeneral => null;
+        public GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI LogTypeSpecific => null;
+        public KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG SecondaryLog { get; set; }
+        public event EventHandler SecondaryLogChanged;
+        public event EventHandler<EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK> ValueTypeTitleChanged;
+        public event EventHandler<DFBBDLKFHICNBMHLOFMBBDIIPOBPMNNANCLF> RowAdded;
+        public string GetValueTypeTitle(KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType) => "";
+        public bool LogDataMatches(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG other) => other == this;
+        public float AreaFactorA { get; private set; }
+        public float AreaFactorB { get; private set; }
+        public void SetAreaFactors(float a, float b)
+        {
+            AreaFactorA = a;
+            AreaFactorB = b;
+            ConeAreaFactorsChanged?.Invoke(this, EventArgs.Empty);
+        }
+        public event EventHandler ConeAreaFactorsChanged;
+        public event EventHandler ConeAreaFactorsInitialize;
+    }
+
+    private class CountingDetector : ISoilLayerDetector
+    {
+        public int Builds;
+        public void Initialize(ISoilClassificationChart chart) { }
+        public int MinLayerThickness { get; set; }
+        public ISoilLayerCollection BuildLayers(MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB data)
+        {
+            Builds++;
+            var tree = new IntervalTree();
+            tree.Insert(new ThickSegment(0, 100 + MinLayerThickness, 3));
+            return new HADLDLKIGIGFOFKOBNPFBGODBCNCLLDKNNEG(tree);
+        }
+    }
+
+    [Fact]
+    public void LayerBuilderKeepsLayersUntilThicknessOrAreaFactorsChange()
+    {
+        var detector = new CountingDetector();
+        var builder = new LPGAKDOFGBEJGJJFHCPGANHEDJKFCJJABIKP(detector);
+        var cone = new Cone();
+        int thicknessChanges = 0;
+        builder.MinLayerThicknessChanged += (s, e) => thicknessChanges++;
+
+        var first = builder.BuildLayers(cone);
+        Assert.Same(first, builder.BuildLayers(cone));
+        Assert.Equal(1, detector.Builds);
+
+        builder.MinLayerThickness = 20;
+        Assert.Equal(20, detector.MinLayerThickness);
+        Assert.Equal(1, thicknessChanges);
+        Assert.Equal(3, builder.BuildLayers(cone).GetSoilType(110));
+        Assert.Equal(2, detector.Builds);
+
+        cone.SetAreaFactors(0.8f, 0.01f);
+        builder.BuildLayers(cone);
+        builder.BuildLayers(cone);
+        Assert.Equal(3, detector.Builds);
+        Assert.Throws<ArgumentNullException>(() => builder.BuildLayers(null));
+    }
+
+    [Fact]
+    public void AreaFactorChangeOfAWatchedConeReportsItsValuesChanged()
+    {
+        var source = new PFFMIPNHGGFLEJBAGPBKKAHIHJLGAMPDPAFB();
+        var cone = new Cone();
+        var kinds = new List<LogValueTypeChangedKind>();
+        EventHandler<IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA> handler = (s, e) => kinds.Add(e.Kind);
+        source.Subscribe(cone, handler);
+        cone.SetAreaFactors(0.8f, 0.01f);
+        source.Unsubscribe(cone, handler);
+        cone.SetAreaFactors(0.7f, 0.01f);
+        Assert.Equal(LogValueTypeChangedKind.Values, Assert.Single(kinds));
     }
 }
