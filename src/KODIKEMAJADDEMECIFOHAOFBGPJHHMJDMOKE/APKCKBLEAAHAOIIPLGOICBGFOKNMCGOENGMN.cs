@@ -1,3 +1,4 @@
+using Fennoro.DataBinder;
 using System;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
@@ -8,12 +9,12 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 	/// First step of the two-way chain: From stores the source expression and passes the owner and
 	/// context on to the next step.
 	/// </summary>
-	public class APKCKBLEAAHAOIIPLGOICBGFOKNMCGOENGMN<TOwner> : OCPEBOIDFBFANJHECMLJPIPDAPMGDOCMMPJE<TOwner>
+	public class APKCKBLEAAHAOIIPLGOICBGFOKNMCGOENGMN<TOwner> : IPropertyBindingSource<TOwner>
 	{
-		private readonly CIFHIKALGDAADIJPGLCNKAMFMGFJPMHGECOD<TOwner> _initParams;
+		private readonly BindingBuilder<TOwner> _initParams;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public APKCKBLEAAHAOIIPLGOICBGFOKNMCGOENGMN(CIFHIKALGDAADIJPGLCNKAMFMGFJPMHGECOD<TOwner> initParams)
+		public APKCKBLEAAHAOIIPLGOICBGFOKNMCGOENGMN(BindingBuilder<TOwner> initParams)
 		{
 			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
 			if (initParams == null)
@@ -24,22 +25,22 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public DFAAEAHCABDCCBHGJCPCNNADJNAPDKLGNIMP<TOwner, T> From<T>(Expression<Func<T>> sourceExpr)
+		public IPropertyBindingFrom<TOwner, T> From<T>(Expression<Func<T>> sourceExpr)
 		{
-			return new CKPJPDCODGLENONCMNALABOHEBLBFANHOPBC<TOwner, T>(_initParams.MDMADLJMDGBOJGJIDPFFALKBJBJIKKGGBOCA<DCJILJKBBDKMDMLKGNDPAADGABFPDGBLBBLG<TOwner, NEEGCNLEHDHDLCNLHLLKJEMKBBDOAJKFFFDJ<T>>>(x =>
+			return new CKPJPDCODGLENONCMNALABOHEBLBFANHOPBC<TOwner, T>(_initParams.Create<ExpressionBindingBuilder<TOwner, NEEGCNLEHDHDLCNLHLLKJEMKBBDOAJKFFFDJ<T>>>(x =>
 			{
-				x.HFCDJLKKOOBKDOEMPEGDCODOIONNBIAKEECF = new NEEGCNLEHDHDLCNLHLLKJEMKBBDOAJKFFFDJ<T> {
+				x.ExpressionInfo = new NEEGCNLEHDHDLCNLHLLKJEMKBBDOAJKFFFDJ<T> {
 					PHBCIGHFDCLJPGHKOOAPHFEFACJAMOJIGPHG = sourceExpr
 				};
 			}));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public DFAAEAHCABDCCBHGJCPCNNADJNAPDKLGNIMP<TOwner, T> From<T>(Expression<Func<TOwner, T>> sourceExpr)
+		public IPropertyBindingFrom<TOwner, T> From<T>(Expression<Func<TOwner, T>> sourceExpr)
 		{
 			// An owner-based expression is bound to the stored owner through the context, which
 			// gives a parameterless expression, and is then passed to the other overload.
-			return From(_initParams.KHAPAANPPHLFCDDLOIMPHFCFFABECJBOEMCD.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB(sourceExpr, _initParams.MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG));
+			return From(_initParams.Context.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB(sourceExpr, _initParams.Owner));
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
     public class BindingExpressionBuilder : JKCHOFKFNDOJKOKJPKBGNKHICOFJKDMODPMO
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public System.Linq.Expressions.Expression<Func<TRet>> ApplyParameter<TParam, TRet>(System.Linq.Expressions.Expression<Func<TParam, TRet>> expr, TParam value)
+        public System.Linq.Expressions.Expression<Func<TRet>> GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB<TParam, TRet>(System.Linq.Expressions.Expression<Func<TParam, TRet>> expr, TParam value)
         {
             // Only a member-access body is accepted: x => x.A.B qualifies, while x => x, x =>
             // x.M() or a conversion do not.

@@ -95,6 +95,21 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         }
 
 
+        /// <summary>
+        /// The target is bound first, so a source that is copied once lands in the target list.
+        /// </summary>
+        public CollectionBinding(CollectionBindingInfo<TSrc, TDst> info)
+            : this(info.Converter)
+        {
+            if (info.TargetProperty != null)
+                BindTarget(info.TargetProperty);
+            else
+                synchronizer.SetTarget(info.TargetCollection);
+            if (info.SourceProperty != null)
+                BindSource(info.SourceProperty);
+            else
+                synchronizer.NINHECFAKJOAJCKGOPDDHOAAFOEHDLKIHBII(info.SourceCollection);
+        }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private IList<TDst> GetTargetList()
         {

@@ -1,3 +1,4 @@
+using Fennoro.DataBinder;
 using System;
 
 namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
@@ -24,7 +25,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// The computed result already has type TDst, so an identity conversion is passed along and
         /// the target setter receives it unchanged.
         /// </summary>
-        protected NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TDst, TDst> CDLBPCCOPKJHFCGMIMDIABNGNKMJPAKDJMDF(
+        protected IPropertyBinding<TOwner, TDst, TDst> CDLBPCCOPKJHFCGMIMDIABNGNKMJPAKDJMDF(
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TDst> funcResult)
         {
             return new MLEMKNHANBNKFBPGIAOHHHLKDLIJOLOEPEMO<TOwner, TDst, TDst>(_owner, funcResult, v =>
@@ -35,7 +36,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 
 
     public class KPFKFBGAPPCLBFKBOFDHCCGFEEMELAICLMNA<TOwner, TIn1, TIn2, TDst> : JLJKKJEMINEDCHHAPEFBIBKBCAFNPKEOAJIE<TOwner, TDst>,
-        PAFPMOFNAFGNICIFEBNNEGIFKIAGAFJLBICD<TOwner, TIn1, TIn2, TDst>
+        IFuncBinding2<TOwner, TIn1, TIn2, TDst>
     {
         private readonly ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TIn1> _param1;
         private readonly ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TIn2> _param2;
@@ -62,14 +63,14 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// Mutates this stage and returns the same instance, so it must be called before WithFunc;
         /// a condition set afterwards is not seen by an element already built.
         /// </summary>
-        public PAFPMOFNAFGNICIFEBNNEGIFKIAGAFJLBICD<TOwner, TIn1, TIn2, TDst> WithUpdateCondition(
+        public IFuncBinding2<TOwner, TIn1, TIn2, TDst> WithUpdateCondition(
             Func<TIn1, TIn2, bool> predicate)
         {
             _updateCondition = predicate;
             return this;
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TDst, TDst>
+        public IPropertyBinding<TOwner, TDst, TDst>
             WithFunc(Func<TIn1, TIn2, TDst> func)
         {
             return CDLBPCCOPKJHFCGMIMDIABNGNKMJPAKDJMDF(new DMPKCJJLILJALDCAOPCKFAJHPOCCLHCDEKGG<TIn1, TIn2, TDst>(func, _updateCondition, _param1, _param2));
@@ -78,7 +79,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
     }
 
     public class BGFKCFLEJAJMLOFNMCLIPJJGDBEEKELAINOD<TOwner, TIn1, TIn2, TIn3, TDst> : JLJKKJEMINEDCHHAPEFBIBKBCAFNPKEOAJIE<TOwner, TDst>,
-        LHPHFJHOICFPJNLKJDDAFJKLCIFALGJFCJBA<TOwner, TIn1, TIn2, TIn3, TDst>
+        IFuncBinding3<TOwner, TIn1, TIn2, TIn3, TDst>
     {
 
         private readonly ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TIn1> _param1;
@@ -99,7 +100,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// <summary>
         /// No update condition is accepted or passed for three sources; every change runs func.
         /// </summary>
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TDst, TDst>
+        public IPropertyBinding<TOwner, TDst, TDst>
             WithFunc(Func<TIn1, TIn2, TIn3, TDst> func)
         {
             return CDLBPCCOPKJHFCGMIMDIABNGNKMJPAKDJMDF(new POJMBHDOFHOEGEKIFCGKICNMKGLFCAHINNPP<TIn1, TIn2, TIn3, TDst>(func, _param1, _param2, _param3));

@@ -1,3 +1,4 @@
+using Fennoro.DataBinder;
 using System;
 
 namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
@@ -25,7 +26,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// Same-type source with no conversion step; the returned stage writes each source value
         /// straight into the target.
         /// </summary>
-        public NGDHPEDBLJHBMNFFJIIFBEIIONFFPLDPFOHG<TOwner, TDst, TDst> From(
+        public IConvertiblePropertyBinding<TOwner, TDst, TDst> From(
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TDst> sourceElement)
         {
             return new GFBPCBGHKADLLEMMBJPHCNHMELABFDEBFBLJ<TOwner, TDst>(_owner, sourceElement, v => _target.SetValue(v), _factory);
@@ -35,7 +36,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// Parameterless expressions go through a static helper, so they never see the owner;
         /// expressions that read from the owner use the overloads taking Func&lt;TOwner, ...&gt;.
         /// </summary>
-        public NGDHPEDBLJHBMNFFJIIFBEIIONFFPLDPFOHG<TOwner, TDst, TDst> From(System.Linq.Expressions.Expression<Func<TDst>> sourceExpr)
+        public IConvertiblePropertyBinding<TOwner, TDst, TDst> From(System.Linq.Expressions.Expression<Func<TDst>> sourceExpr)
         {
             return From(OHMMIJMFMBGFHLLCHOMOEPCMDPOGFHOEIIIL.ENJPNOFBMJLFMLPHOJHOIOPFHLEJJMGLCPNI(sourceExpr));
         }
@@ -44,7 +45,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// The factory turns the expression into a source element bound to the owner passed in at
         /// construction, so later changes to which object the caller holds do not rebind it.
         /// </summary>
-        public NGDHPEDBLJHBMNFFJIIFBEIIONFFPLDPFOHG<TOwner, TDst, TDst> From(System.Linq.Expressions.Expression<Func<TOwner, TDst>> sourceExpr)
+        public IConvertiblePropertyBinding<TOwner, TDst, TDst> From(System.Linq.Expressions.Expression<Func<TOwner, TDst>> sourceExpr)
         {
             return From(_factory.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB(sourceExpr, _owner));
         }
@@ -53,18 +54,18 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// Source of a different type; unlike the TDst overload, this builds a different stage
         /// type, and how a TSrc value becomes a TDst is left to that stage.
         /// </summary>
-        public NGDHPEDBLJHBMNFFJIIFBEIIONFFPLDPFOHG<TOwner, TSrc, TDst> From<TSrc>(
+        public IConvertiblePropertyBinding<TOwner, TSrc, TDst> From<TSrc>(
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TSrc> source)
         {
             return new JAMDPNLLCFJAEGMLJGBEKHJCDOJPLGKBGAIK<TOwner, TSrc, TDst>(_owner, source, v => _target.SetValue(v), _factory);
         }
 
-        public NGDHPEDBLJHBMNFFJIIFBEIIONFFPLDPFOHG<TOwner, TSrc, TDst> From<TSrc>(System.Linq.Expressions.Expression<Func<TSrc>> sourceExpr)
+        public IConvertiblePropertyBinding<TOwner, TSrc, TDst> From<TSrc>(System.Linq.Expressions.Expression<Func<TSrc>> sourceExpr)
         {
             return From<TSrc>(OHMMIJMFMBGFHLLCHOMOEPCMDPOGFHOEIIIL.ENJPNOFBMJLFMLPHOJHOIOPFHLEJJMGLCPNI(sourceExpr));
         }
 
-        public NGDHPEDBLJHBMNFFJIIFBEIIONFFPLDPFOHG<TOwner, TSrc, TDst> From<TSrc>(System.Linq.Expressions.Expression<Func<TOwner, TSrc>> sourceExpr)
+        public IConvertiblePropertyBinding<TOwner, TSrc, TDst> From<TSrc>(System.Linq.Expressions.Expression<Func<TOwner, TSrc>> sourceExpr)
         {
             return From<TSrc>(_factory.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB(sourceExpr, _owner));
         }
@@ -74,14 +75,14 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// lambda, because the multi-source stages combine values first and only then write the
         /// result.
         /// </summary>
-        public PAFPMOFNAFGNICIFEBNNEGIFKIAGAFJLBICD<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
+        public IFuncBinding2<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TIn1> param1,
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TIn2> param2)
         {
             return new KPFKFBGAPPCLBFKBOFDHCCGFEEMELAICLMNA<TOwner, TIn1, TIn2, TDst>(_owner, _target, _factory, param1, param2);
         }
 
-        public LHPHFJHOICFPJNLKJDDAFJKLCIFALGJFCJBA<TOwner, TIn1, TIn2, TIn3, TDst> From<TIn1, TIn2, TIn3>(
+        public IFuncBinding3<TOwner, TIn1, TIn2, TIn3, TDst> From<TIn1, TIn2, TIn3>(
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TIn1> param1, ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TIn2> param2,
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TIn3> param3)
         {
@@ -92,7 +93,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// Only the first parameter may be owner-based in the three-source form; for any other mix,
         /// every expression has to be converted beforehand or passed as a source element.
         /// </summary>
-        public LHPHFJHOICFPJNLKJDDAFJKLCIFALGJFCJBA<TOwner, TIn1, TIn2, TIn3, TDst> From<TIn1, TIn2, TIn3>(
+        public IFuncBinding3<TOwner, TIn1, TIn2, TIn3, TDst> From<TIn1, TIn2, TIn3>(
             System.Linq.Expressions.Expression<Func<TOwner, TIn1>> param1Expr,
             System.Linq.Expressions.Expression<Func<TIn2>> param2Expr,
             System.Linq.Expressions.Expression<Func<TIn3>> param3Expr)
@@ -116,7 +117,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// These four two-source expression overloads resolve each owner-based expression one at a
         /// time and re-dispatch, until both arguments are source elements.
         /// </summary>
-        public PAFPMOFNAFGNICIFEBNNEGIFKIAGAFJLBICD<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
+        public IFuncBinding2<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
             System.Linq.Expressions.Expression<Func<TIn1>> param1Expr,
             System.Linq.Expressions.Expression<Func<TIn2>> param2Expr)
         {
@@ -125,7 +126,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 
         }
 
-        public PAFPMOFNAFGNICIFEBNNEGIFKIAGAFJLBICD<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
+        public IFuncBinding2<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
             System.Linq.Expressions.Expression<Func<TIn1>> param1Expr,
             System.Linq.Expressions.Expression<Func<TOwner, TIn2>> param2Expr)
         {
@@ -133,14 +134,14 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 
         }
 
-        public PAFPMOFNAFGNICIFEBNNEGIFKIAGAFJLBICD<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
+        public IFuncBinding2<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
             System.Linq.Expressions.Expression<Func<TOwner, TIn1>> param1Expr,
             System.Linq.Expressions.Expression<Func<TIn2>> param2Expr)
         {
             return From<TIn1, TIn2>(_factory.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB(param1Expr, _owner), param2Expr);
         }
 
-        public PAFPMOFNAFGNICIFEBNNEGIFKIAGAFJLBICD<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
+        public IFuncBinding2<TOwner, TIn1, TIn2, TDst> From<TIn1, TIn2>(
             System.Linq.Expressions.Expression<Func<TOwner, TIn1>> param1Expr,
             System.Linq.Expressions.Expression<Func<TOwner, TIn2>> param2Expr)
         {
@@ -150,7 +151,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         }
 
 
-        public LHPHFJHOICFPJNLKJDDAFJKLCIFALGJFCJBA<TOwner, TIn1, TIn2, TIn3, TDst> From<TIn1, TIn2, TIn3>(
+        public IFuncBinding3<TOwner, TIn1, TIn2, TIn3, TDst> From<TIn1, TIn2, TIn3>(
             System.Linq.Expressions.Expression<Func<TIn1>> param1Expr,
             System.Linq.Expressions.Expression<Func<TIn2>> param2Expr,
             System.Linq.Expressions.Expression<Func<TIn3>> param3Expr)

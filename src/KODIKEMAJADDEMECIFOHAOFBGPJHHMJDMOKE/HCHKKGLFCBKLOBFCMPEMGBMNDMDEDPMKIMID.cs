@@ -1,10 +1,11 @@
 namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 {
+using Fennoro.DataBinder;
     /// <summary>
     /// Final step of the chain. It creates the binding lazily and returns the binding owner so
     /// further calls can be chained.
     /// </summary>
-    public class HCHKKGLFCBKLOBFCMPEMGBMNDMDEDPMKIMID<TBindingOwner, TEventOwner> : ANBPCEDAHIDNCNHOCJBGLLHHKHLMLDPHNICA<TBindingOwner, TEventOwner> where TEventOwner : class
+    public class HCHKKGLFCBKLOBFCMPEMGBMNDMDEDPMKIMID<TBindingOwner, TEventOwner> : IEventBindingHandler<TBindingOwner, TEventOwner> where TEventOwner : class
     {
         private System.IDisposable _binding;
         

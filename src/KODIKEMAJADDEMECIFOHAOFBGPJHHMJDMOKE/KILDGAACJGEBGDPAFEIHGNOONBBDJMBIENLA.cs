@@ -1,10 +1,11 @@
 namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 {
+using Fennoro.DataBinder;
     /// <summary>
     /// Second step of the chain. It pairs the binding owner with the monitor of the event owner
     /// until handlers are supplied.
     /// </summary>
-    public class KILDGAACJGEBGDPAFEIHGNOONBBDJMBIENLA<TBindingOwner, TEventOwner> : PEINDKACKMHPLALHCJANJEJLBFBMMFAIIANF<TBindingOwner, TEventOwner> where TEventOwner : class
+    public class KILDGAACJGEBGDPAFEIHGNOONBBDJMBIENLA<TBindingOwner, TEventOwner> : IEventBindingOwner<TBindingOwner, TEventOwner> where TEventOwner : class
     {
         private readonly TBindingOwner _bindingOwner;
         private readonly ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TEventOwner> _eventOwnerMonitor;
@@ -26,7 +27,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ANBPCEDAHIDNCNHOCJBGLLHHKHLMLDPHNICA<TBindingOwner, TEventOwner> Handler(System.Action<TEventOwner> attachHandler, System.Action<TEventOwner> detachHandler)
+        public IEventBindingHandler<TBindingOwner, TEventOwner> Handler(System.Action<TEventOwner> attachHandler, System.Action<TEventOwner> detachHandler)
         {
             // Each call returns a new step, so calling Handler twice on one instance produces two
             // independent bindings.

@@ -1,3 +1,4 @@
+using Fennoro.DataBinder;
 using System;
 using System.Linq.Expressions;
 using System.Windows.Media.Animation;
@@ -50,7 +51,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// Packs the function, the current condition and the four sources into one computed source
         /// and continues with the base builder.
         /// </summary>
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TDst, TDst> WithFunc(Func<TIn1, TIn2, TIn3, TIn4, TDst> func)
+        public IPropertyBinding<TOwner, TDst, TDst> WithFunc(Func<TIn1, TIn2, TIn3, TIn4, TDst> func)
         {
             return CDLBPCCOPKJHFCGMIMDIABNGNKMJPAKDJMDF(
                 new DMNMCKEPGOLJEOLGAJAPNNNOALKNPFADOMMM<TIn1, TIn2, TIn3, TIn4, TDst>(

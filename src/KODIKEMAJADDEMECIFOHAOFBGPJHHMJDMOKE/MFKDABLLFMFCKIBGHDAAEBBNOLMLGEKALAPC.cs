@@ -1,3 +1,4 @@
+using Fennoro.DataBinder;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
@@ -27,14 +28,14 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public LCKIMNINEILAIBONCEOKHDMIPIHNDFDJFOAA<TOwner> GetListBindingExpression<TOwner>(TOwner owner)
+		public IListBindingSource<TOwner> GetListBindingExpression<TOwner>(TOwner owner)
 		{
 			// List binding expressions get AddBinding as a callback, so every binding they
 			// register is stored here and released with this holder.
-			return new DKLCJAJLMNFEEPEFIGIAKIGCNGKMFILGCLDF<TOwner>(new CIFHIKALGDAADIJPGLCNKAMFMGFJPMHGECOD<TOwner>
+			return new DKLCJAJLMNFEEPEFIGIAKIGCNGKMFILGCLDF<TOwner>(new BindingBuilder<TOwner>
 			{
-				HCIJHNJPBAAILFMICBBEFLICLKHOMNGONIDD = AddBinding<TOwner>,
-				MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG = owner, KHAPAANPPHLFCDDLOIMPHFCFFABECJBOEMCD = _expressionContext
+				RegisterDisposable = AddBinding<TOwner>,
+				Owner = owner, Context = _expressionContext
 			});
 		}
 
@@ -45,9 +46,9 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public IDisposable CreateSimpleListBinding<TSrc, TDst>(ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<TSrc> sourceList, IList<TDst> targetList, Func<TSrc, TDst> converter)
 		{
-			return new HCGILGHNHKHFNBGHMCCKKNOMAMGKBFFINFDD<TSrc, TDst>(new OEMCAMENIBBCKKMCPCGMFLGMLLEDGDDDFHJD<TSrc, TDst>
+			return new CollectionBinding<TSrc, TDst>(new CollectionBindingInfo<TSrc, TDst>
 			{
-				BDKBNEJPCLOCMDPMBMKEHNEGMNBOPPMBJNOE = sourceList, NDKNPGBHBNHDMAKJNPLLCOFHAAGLJEAFEOEF = targetList, LDDELACOILAFDDDLNJGNLAHLLBGHMKGBMOKK = converter
+				SourceCollection = sourceList, TargetCollection = targetList, Converter = converter
 			});
 		}
 
@@ -58,13 +59,13 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public OCPEBOIDFBFANJHECMLJPIPDAPMGDOCMMPJE<TOwner> GetTwoWayBindingExpression<TOwner>(TOwner owner)
+		public IPropertyBindingSource<TOwner> GetTwoWayBindingExpression<TOwner>(TOwner owner)
 		{
 			// Two-way expressions get no callback from this holder, so whoever calls Add at the
 			// end of that chain decides who owns the binding.
-			return new APKCKBLEAAHAOIIPLGOICBGFOKNMCGOENGMN<TOwner>(new CIFHIKALGDAADIJPGLCNKAMFMGFJPMHGECOD<TOwner>
+			return new APKCKBLEAAHAOIIPLGOICBGFOKNMCGOENGMN<TOwner>(new BindingBuilder<TOwner>
 			{
-				MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG = owner, KHAPAANPPHLFCDDLOIMPHFCFFABECJBOEMCD = _expressionContext
+				Owner = owner, Context = _expressionContext
 			});
 		}
 
@@ -75,13 +76,13 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public MDGNIOPCLBBJCPJOHINELPNMPHMFBCFJHJEK<TBindingOwner> GetEventBindingExpression<TBindingOwner>(TBindingOwner owner)
+		public IEventBindingSource<TBindingOwner> GetEventBindingExpression<TBindingOwner>(TBindingOwner owner)
 		{
 			return new KLPFJLKIELABKFLDDJANFONMDLCOFOEGCLJO<TBindingOwner>(owner, _expressionContext);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public KLMCMCJPIEOGANGHGKNEMDFOIGPLIIOPINDM<TBindingOwner> GetDictionaryItemsEventBindingExpression<TBindingOwner>(TBindingOwner owner)
+		public IDictionaryBindingSource<TBindingOwner> GetDictionaryItemsEventBindingExpression<TBindingOwner>(TBindingOwner owner)
 		{
 			return new FIDJKKHIFDIFGKOBIKOANHEKAPOOJAKDLKOB<TBindingOwner>(owner, _expressionContext);
 		}

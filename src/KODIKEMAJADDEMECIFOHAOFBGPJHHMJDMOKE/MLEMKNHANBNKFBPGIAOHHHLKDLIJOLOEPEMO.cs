@@ -1,3 +1,4 @@
+using Fennoro.DataBinder;
 using System;
 using System.Linq.Expressions;
 using System.Collections.Generic;
@@ -9,7 +10,7 @@ using System.Linq;
 
 namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 {
-    public class MLEMKNHANBNKFBPGIAOHHHLKDLIJOLOEPEMO<TOwner, TSrc, TDst> : NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst>
+    public class MLEMKNHANBNKFBPGIAOHHHLKDLIJOLOEPEMO<TOwner, TSrc, TDst> : IPropertyBinding<TOwner, TSrc, TDst>
     {
         protected readonly TOwner MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG;
         readonly ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TSrc> sourceMonitor;
@@ -21,10 +22,10 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         List<INPHNIMJMAMAMEIALJKFAPLHFDEAHNAMPGON> pendingTriggers;
         System.ComponentModel.ISynchronizeInvoke synchronizingObject;
 
-        protected NJLNAOLFCGMDFHHPPOCLNEDLBNGHJCLNDLOL<TSrc, TDst> BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL() { return binding; }
-        NJLNAOLFCGMDFHHPPOCLNEDLBNGHJCLNDLOL<TSrc, TDst> binding;
+        protected ExpressionObserver<TSrc, TDst> BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL() { return binding; }
+        ExpressionObserver<TSrc, TDst> binding;
 
-        void SetBinding(NJLNAOLFCGMDFHHPPOCLNEDLBNGHJCLNDLOL<TSrc, TDst> value) { binding = value; }
+        void SetBinding(ExpressionObserver<TSrc, TDst> value) { binding = value; }
 
         /// <summary>
         /// The lists are created before the null check, so a thrown exception leaves nothing
@@ -54,13 +55,13 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
             binding = null;
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> WithTrigger<TTrigger>(Expression<Func<TTrigger>> triggerExpr)
+        public IPropertyBinding<TOwner, TSrc, TDst> WithTrigger<TTrigger>(Expression<Func<TTrigger>> triggerExpr)
         {
             // After the binding is built, a new trigger is attached directly instead of being
             // queued.
             if (BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL() != null)
             {
-                BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL().IPJADHBMADPBBEBHBMGJOAJCIHNPKCDBJEGA(OHMMIJMFMBGFHLLCHOMOEPCMDPOGFHOEIIIL.ENJPNOFBMJLFMLPHOJHOIOPFHLEJJMGLCPNI<TTrigger>(triggerExpr));
+                BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL().AddSource(OHMMIJMFMBGFHLLCHOMOEPCMDPOGFHOEIIIL.ENJPNOFBMJLFMLPHOJHOIOPFHLEJJMGLCPNI<TTrigger>(triggerExpr));
             }
             else
             {
@@ -70,12 +71,12 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
             return this;
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> WithTrigger<TTrigger>(Expression<Func<TOwner, TTrigger>> triggerExpr)
+        public IPropertyBinding<TOwner, TSrc, TDst> WithTrigger<TTrigger>(Expression<Func<TOwner, TTrigger>> triggerExpr)
         {
             return WithTrigger(expressionBinder.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB(triggerExpr, MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG));
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> WithDefault(TSrc defaultValue)
+        public IPropertyBinding<TOwner, TSrc, TDst> WithDefault(TSrc defaultValue)
         {
             if (BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL() != null)
             {
@@ -100,25 +101,25 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
             return MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG;
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> AndTarget(Expression<Func<TDst>> targetExpr)
+        public IPropertyBinding<TOwner, TSrc, TDst> AndTarget(Expression<Func<TDst>> targetExpr)
         {
             var monitor = OHMMIJMFMBGFHLLCHOMOEPCMDPOGFHOEIIIL.CKKAHPGHIFHJMBHMLDEPOBFHIOPAKADMPLIG(targetExpr);
             // The monitor is created once here and reused by every call of the setter.
             return AndTarget((TDst v) => monitor.SetValue(v));
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> AndTarget(Expression<Func<TOwner, TDst>> targetExpr)
+        public IPropertyBinding<TOwner, TSrc, TDst> AndTarget(Expression<Func<TOwner, TDst>> targetExpr)
         {
             return AndTarget(expressionBinder.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB(targetExpr, MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG));
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> AndTarget(Action<TDst> targetSetter)
+        public IPropertyBinding<TOwner, TSrc, TDst> AndTarget(Action<TDst> targetSetter)
         {
             targetSetters.Add(targetSetter);
             return this;
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> AndTarget(Action<TOwner, TDst> targetSetter)
+        public IPropertyBinding<TOwner, TSrc, TDst> AndTarget(Action<TOwner, TDst> targetSetter)
         {
             // The owner is captured now and passed on every update.
             return AndTarget((TDst v) => targetSetter(MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG, v));
@@ -127,7 +128,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// <summary>
         /// Adds one trigger per owner; an empty sequence adds none and a null sequence throws.
         /// </summary>
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> WithTriggers<TTriggerOwner, TTrigger>(IEnumerable<TTriggerOwner> owners, Expression<Func<TTriggerOwner, TTrigger>> triggerPropExpr)
+        public IPropertyBinding<TOwner, TSrc, TDst> WithTriggers<TTriggerOwner, TTrigger>(IEnumerable<TTriggerOwner> owners, Expression<Func<TTriggerOwner, TTrigger>> triggerPropExpr)
         {
             foreach (var o in owners)
             {
@@ -136,7 +137,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
             return this;
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> WithUpdateLatch(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN a)
+        public IPropertyBinding<TOwner, TSrc, TDst> WithUpdateLatch(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN a)
         {
             if (BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL() != null)
             {
@@ -146,7 +147,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
             return this;
         }
 
-        public NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> WithSynchronizingObject(ISynchronizeInvoke a)
+        public IPropertyBinding<TOwner, TSrc, TDst> WithSynchronizingObject(ISynchronizeInvoke a)
         {
             if (BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL() != null)
             {
@@ -182,7 +183,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 
             // Only the first setter goes to the constructor; the rest are attached afterwards, so
             // the list must never be empty, which the constructor guarantees.
-            SetBinding(new NJLNAOLFCGMDFHHPPOCLNEDLBNGHJCLNDLOL<TSrc, TDst>(
+            SetBinding(new ExpressionObserver<TSrc, TDst>(
                 sourceMonitor,
                 targetSetters[0],
                 retriever, updateLatch,
@@ -192,14 +193,14 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 			// added; later triggers go straight to the binding.
 			foreach (var t in pendingTriggers)
             {
-                BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL().IPJADHBMADPBBEBHBMGJOAJCIHNPKCDBJEGA(t);
+                BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL().AddSource(t);
             }
 
             // Setters added after the binding is built are only kept in the list, not attached,
             // since this method returns early once the binding exists.
             foreach (var setter in targetSetters.Skip(1))
             {
-                BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL().PMIKFNINIOLCHCFNPDBMEBDFPDDNMCIDFBAF(setter);
+                BEHCBJNCKOCAHDGBNIFAJJEFHDHIPLJBEHJL().AddTarget(setter);
             }
         }
     }

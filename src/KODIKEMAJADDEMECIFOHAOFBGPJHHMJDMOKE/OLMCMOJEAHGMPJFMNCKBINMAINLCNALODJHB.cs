@@ -1,10 +1,6 @@
+using Fennoro.DataBinder;
 using System;
-using FBBBEIAGOJHAJHACGIACJKFHODAFNPBHFKP.CNEMPCNJEJMNDMJCFMHAICPCNPADFBGFGAFB;
-using FBBBEIAGOJHAJHACGIACJKFHODAFNPBHFKP.HLNHHDMPKFAOBPFJOOGMAGFFGGDGPIHJKIJ;
 using System.Linq.Expressions;
-using HNNMMHJGLGPNCNGLCLPAKCDKJCENJEDGHFGA.GMGGAJGGHPDOOPFEBACJLPANCLPMMCPOPIMO;
-using GAHIMFNCMJPCIHCNPMBDFIPBABCPIIIOHKKA.HMHPOHCINAMKDHGBPNAHELMMKEIOLANFBBBPJ;
-using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.PNFEMKGGGHFOCEIDOHKJINNLAGLKOIMLBCKM;
 using System.Runtime.CompilerServices;
 namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 {
@@ -12,13 +8,13 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
     /// Holds the parameters for one binding and creates that binding lazily, at most once, the
     /// first time Add or GetBinding is called.
     /// </summary>
-    public class OLMCMOJEAHGMPJFMNCKBINMAINLCNALODJHB<TOwner, TSrc, TDst> : MBDOHFPJLKPHPJDHPOJJDMAGEFDIFFFBGLKF<TOwner, TSrc, TDst>
+    public class OLMCMOJEAHGMPJFMNCKBINMAINLCNALODJHB<TOwner, TSrc, TDst> : IListBindingEnd<TOwner, TSrc, TDst>
     {
-        private readonly DCJILJKBBDKMDMLKGNDPAADGABFPDGBLBBLG<TOwner, OEMCAMENIBBCKKMCPCGMFLGMLLEDGDDDFHJD<TSrc, TDst>> _bindingParams;
-        private HCGILGHNHKHFNBGHMCCKKNOMAMGKBFFINFDD<TSrc, TDst> _binding;
+        private readonly ExpressionBindingBuilder<TOwner, CollectionBindingInfo<TSrc, TDst>> _bindingParams;
+        private CollectionBinding<TSrc, TDst> _binding;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public OLMCMOJEAHGMPJFMNCKBINMAINLCNALODJHB(DCJILJKBBDKMDMLKGNDPAADGABFPDGBLBBLG<TOwner, OEMCAMENIBBCKKMCPCGMFLGMLLEDGDDDFHJD<TSrc, TDst>> bindingParams)
+        public OLMCMOJEAHGMPJFMNCKBINMAINLCNALODJHB(ExpressionBindingBuilder<TOwner, CollectionBindingInfo<TSrc, TDst>> bindingParams)
         {
 
             _bindingParams = bindingParams;
@@ -31,7 +27,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
             // handing another disposable to the owner.
             if (_binding == null)
                 CreateBinding();
-            return _bindingParams.MEIGDFKNNGLFDOOEKKKCFEANFKBHDGFIJBOG;
+            return _bindingParams.Owner;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,10 +45,10 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         {
             // The binding is assigned to the field before it is handed off, so the null checks
             // above never create it again on later calls.
-            _binding = new HCGILGHNHKHFNBGHMCCKKNOMAMGKBFFINFDD<TSrc, TDst>(_bindingParams.HFCDJLKKOOBKDOEMPEGDCODOIONNBIAKEECF);
+            _binding = new CollectionBinding<TSrc, TDst>(_bindingParams.ExpressionInfo);
             // The new binding is passed on as IDisposable so whoever receives it can dispose it;
             // this class keeps its own reference too.
-            _bindingParams.HCIJHNJPBAAILFMICBBEFLICLKHOMNGONIDD((IDisposable)_binding);
+            _bindingParams.RegisterDisposable((IDisposable)_binding);
         }
     }
 }

@@ -1,8 +1,5 @@
-using FBBBEIAGOJHAJHACGIACJKFHODAFNPBHFKP.CNEMPCNJEJMNDMJCFMHAICPCNPADFBGFGAFB;
-using FBBBEIAGOJHAJHACGIACJKFHODAFNPBHFKP.HLNHHDMPKFAOBPFJOOGMAGFFGGDGPIHJKIJ;
+using Fennoro.DataBinder;
 using System.Linq.Expressions;
-using HNNMMHJGLGPNCNGLCLPAKCDKJCENJEDGHFGA.GMGGAJGGHPDOOPFEBACJLPANCLPMMCPOPIMO;
-using GAHIMFNCMJPCIHCNPMBDFIPBABCPIIIOHKKA.HMHPOHCINAMKDHGBPNAHELMMKEIOLANFBBBPJ;
 using System.Runtime.CompilerServices;
 
 namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
@@ -13,7 +10,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         /// Finishes the chain by calling Add with null and returns the owner for further chaining.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static TOwner IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF<TOwner, TSrc, TDst>(this NBICKJHLLHKOACEFAMKGEJAHEPNADLFCCLPH<TOwner, TSrc, TDst> initializer)
+        public static TOwner IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF<TOwner, TSrc, TDst>(this IPropertyBinding<TOwner, TSrc, TDst> initializer)
         {
             // Null is passed as Add's single argument; what Add does with it depends on the
             // initializer's own implementation.

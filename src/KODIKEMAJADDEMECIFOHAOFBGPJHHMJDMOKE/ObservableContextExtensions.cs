@@ -1,12 +1,13 @@
 namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 {
+using Fennoro.DataBinder;
 using System;
 using System.Linq.Expressions;
 using System.Collections;
 using System.Collections.Generic;
 using ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM;
 
-public static class ObservableContextExtensions
+public static class KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC
 {
     /// <summary>
     /// initValue is assigned through Value after creation rather than passed to the factory.
@@ -22,13 +23,13 @@ public static class ObservableContextExtensions
     /// The new variable is both the binding owner and the value passed to To.
     /// </summary>
     public static DPJKOBFFJOGJKFNKCNFBLCCCFNONLGHNAJAJ<COFCHJLLEFHEEGANACFPPEOAEAEOINJMCKII<T>, T>
-        CreateBoundVariable<T>(this KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
+        AOIMAMBHIDGCGGMDOJHJNJHNPLOOEDPJAAAN<T>(this KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
     {
         var observable = context.CreateBindingVariable<T>();
-        return observable.BindProperty(context).To<T>(observable);
+        return observable.APGCHEDPAPAIKILJIJAGLKPJBEEHLAIMNDFB(context).To<T>(observable);
     }
 
-    public static KDEINEKIPILPGKJEGFELKBFLJLBLILOGMKIA<TOwner> BindProperty<TOwner>(
+    public static KDEINEKIPILPGKJEGFELKBFLJLBLILOGMKIA<TOwner> APGCHEDPAPAIKILJIJAGLKPJBEEHLAIMNDFB<TOwner>(
         this TOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
         => context.GetPropertyBindingExpression(owner);
@@ -37,7 +38,7 @@ public static class ObservableContextExtensions
         this TOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context,
         Expression<Func<TOwner, TDst>> targetExpr)
-        => owner.BindProperty(context)
+        => owner.APGCHEDPAPAIKILJIJAGLKPJBEEHLAIMNDFB(context)
             .To(targetExpr);
 
     public static TOwner BindPropertyFrom<TOwner, TProp>(
@@ -46,7 +47,7 @@ public static class ObservableContextExtensions
         Expression<Func<TOwner, TProp>> targetExpr,
         Expression<Func<TProp>> sourceExpr)
         => ONNGJOOMHDNNOMPCNENEONAECLBHOCIFHPEF.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF<TOwner, TProp, TProp>(
-            owner.BindProperty(context)
+            owner.APGCHEDPAPAIKILJIJAGLKPJBEEHLAIMNDFB(context)
                 .To(targetExpr)
                 .From(sourceExpr));
 
@@ -60,11 +61,11 @@ public static class ObservableContextExtensions
         Expression<Func<TOwner, TProp>> sourceExpr,
         Expression<Func<TProp>> targetExpr)
         => ONNGJOOMHDNNOMPCNENEONAECLBHOCIFHPEF.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF<TOwner, TProp, TProp>(
-            owner.BindProperty(context)
+            owner.APGCHEDPAPAIKILJIJAGLKPJBEEHLAIMNDFB(context)
                 .To(targetExpr)
                 .From(sourceExpr));
 
-    public static LCKIMNINEILAIBONCEOKHDMIPIHNDFDJFOAA<TOwner> BindList<TOwner>(
+    public static IListBindingSource<TOwner> FHANAPOOPCDCMPJJGCNDPBOELHDEKENEFNDN<TOwner>(
         this TOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
         => context.GetListBindingExpression(owner);
@@ -73,14 +74,14 @@ public static class ObservableContextExtensions
     /// owner is cast to the source list type; an owner that is not such a list throws
     /// InvalidCastException.
     /// </summary>
-    public static PJANGPHCEPGDHOGKJBBMCIMJDIPAFADLCDFL<TOwner, TSrc> BindListFromSelf<TOwner, TSrc>(
+    public static IListBindingFrom<TOwner, TSrc> BindListFromSelf<TOwner, TSrc>(
         this TOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
         where TOwner : class
-            => owner.BindList(context)
+            => owner.FHANAPOOPCDCMPJJGCNDPBOELHDEKENEFNDN(context)
                 .From<TSrc>((MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<TSrc>)(object)owner);
 
-    public static OCPEBOIDFBFANJHECMLJPIPDAPMGDOCMMPJE<TOwner> BindTwoWay<TOwner>(
+    public static IPropertyBindingSource<TOwner> DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<TOwner>(
         this TOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
         => context.GetTwoWayBindingExpression(owner);
@@ -94,9 +95,9 @@ public static class ObservableContextExtensions
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context,
         Func<TSrc, TDst> transform)
     {
-        MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<TDst> outList = new EMMHNLFEHDGPFGLPHGFLNALEFFIAMHHBGDAH<TDst>();
+        MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<TDst> outList = new ObservableItemCollection<TDst>();
 
-        outList.BindList(context)
+        outList.FHANAPOOPCDCMPJJGCNDPBOELHDEKENEFNDN(context)
             .From(() => list)
             .WithConversion(transform)
             .To(() => outList).Add();
@@ -110,7 +111,7 @@ public static class ObservableContextExtensions
         IList<TDst> targetList)
             => context.CreateSimpleListBinding(sourceList, targetList, null);
 
-    public static MDGNIOPCLBBJCPJOHINELPNMPHMFBCFJHJEK<TBindingOwner> BindEvent<TBindingOwner>(
+    public static IEventBindingSource<TBindingOwner> DLOMAFJBLOKACKKELFFCCGPKHLDEBIBGIKIN<TBindingOwner>(
         this TBindingOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
             => context.GetEventBindingExpression(owner);
@@ -118,7 +119,7 @@ public static class ObservableContextExtensions
     /// <summary>
     /// Binds the event expression to the owner itself through an identity lambda, x =&gt; x.
     /// </summary>
-    public static PEINDKACKMHPLALHCJANJEJLBFBMMFAIIANF<TBindingOwner, TBindingOwner> BindEventToSelf<TBindingOwner>(this
+    public static IEventBindingOwner<TBindingOwner, TBindingOwner> BindEventToSelf<TBindingOwner>(this
         TBindingOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
             where TBindingOwner : class
@@ -131,7 +132,7 @@ public static class ObservableContextExtensions
         return expr.ToOwner<TBindingOwner>(Expression.Lambda<Func<TBindingOwner, TBindingOwner>>(param, param));
     }
 
-    public static KLMCMCJPIEOGANGHGKNEMDFOIGPLIIOPINDM<TBindingOwner> BindDictionaryItemsEvent<TBindingOwner>(
+    public static IDictionaryBindingSource<TBindingOwner> BindDictionaryItemsEvent<TBindingOwner>(
         this TBindingOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
             => context.GetDictionaryItemsEventBindingExpression(owner);

@@ -1,7 +1,8 @@
 namespace Fennoro.DataBinder {
     using System;
     using System.Linq.Expressions;
-    using Fennoro.Observable;
+    using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
+    using ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM;
     using IDisp = System.IDisposable;
 
     /// <summary>
@@ -15,17 +16,17 @@ namespace Fennoro.DataBinder {
         /// swaps in a different dictionary instance.
         /// </summary>
         IDictionaryBindingTarget<TBindingOwner, TKey, TValue>
-        ToDict<TKey, TValue>(ValueMonitor<ObservableDictionary<TKey, TValue>> dictMonitor) where TValue : class;
+        ToDict<TKey, TValue>(ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<TKey, TValue>> dictMonitor) where TValue : class;
 
         IDictionaryBindingTarget<TBindingOwner, TKey, TValue>
-        ToDict<TKey, TValue>(Expression<Func<ObservableDictionary<TKey, TValue>>> dictExpr) where TValue : class;
+        ToDict<TKey, TValue>(Expression<Func<AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<TKey, TValue>>> dictExpr) where TValue : class;
 
         /// <summary>
         /// Source expression rooted at the binding owner, read against the owner instead of a
         /// captured closure.
         /// </summary>
         IDictionaryBindingTarget<TBindingOwner, TKey, TValue>
-        ToDict<TKey, TValue>(Expression<Func<TBindingOwner, ObservableDictionary<TKey, TValue>>> dictExpr) where TValue : class;
+        ToDict<TKey, TValue>(Expression<Func<TBindingOwner, AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<TKey, TValue>>> dictExpr) where TValue : class;
     }
 
     /// <summary>
@@ -35,19 +36,19 @@ namespace Fennoro.DataBinder {
     public interface
     IListBindingSource<TOwner> {
         IListBindingFrom<TOwner, TSrc>
-        From<TSrc>(Expression<Func<TOwner, ObservableList<TSrc>>> sourceExpr);
+        From<TSrc>(Expression<Func<TOwner, MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<TSrc>>> sourceExpr);
 
         IListBindingFrom<TOwner, TSrc>
-        From<TSrc>(Expression<Func<ObservableList<TSrc>>> sourceExpr);
+        From<TSrc>(Expression<Func<MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<TSrc>>> sourceExpr);
 
         IListBindingFrom<TOwner, TSrc>
-        From<TSrc>(ObservableList<TSrc> sourceList);
+        From<TSrc>(MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<TSrc> sourceList);
 
         /// <summary>
         /// Source is an enumerable inside a monitor, for sources that are not an ObservableList.
         /// </summary>
         IListBindingFrom<TOwner, TSrc>
-        From<TSrc>(ValueMonitor<System.Collections.Generic.IEnumerable<TSrc>> sourceBinding);
+        From<TSrc>(ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<System.Collections.Generic.IEnumerable<TSrc>> sourceBinding);
     }
 
     /// <summary>
@@ -98,7 +99,7 @@ namespace Fennoro.DataBinder {
         /// Routes updates through the given latch so they can be held back while it is engaged.
         /// </summary>
         IPropertyBinding<TOwner, TSrc, TDst>
-        WithUpdateLatch(Fennoro.Binding.UpdateLatch updateLatch);
+        WithUpdateLatch(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN updateLatch);
 
         /// <summary>
         /// Target updates are marshalled through this object, as needed when the targets are
@@ -249,7 +250,7 @@ namespace Fennoro.DataBinder {
     public interface 
     IEventBindingSource<TBindingOwner> {
         IEventBindingOwner<TBindingOwner, TEventOwner>
-        ToOwner<TEventOwner>(ValueMonitor<TEventOwner> eventOwnerMonitor)
+        ToOwner<TEventOwner>(ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<TEventOwner> eventOwnerMonitor)
             where TEventOwner : class;
 
         IEventBindingOwner<TBindingOwner, TEventOwner>
