@@ -25,8 +25,8 @@ namespace FKLPDCJMHCAEDAACFKFNMPIKANNFBLIOKPAM {
                 .RegisterType<DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB, GraphLineProperties>()
                 .RegisterFactory<DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB, KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(c => gl => new GraphLineProperties(gl))
                 .RegisterType<IOJKBPENMDJPCJMPCCKOCKEPCCIDACCMJAIE, AHLPCIAMHOGLFGHGEJPJFJKACHGCFMFPCPCE>()
-                .RegisterType<HBEGPKCHKCBGKAFOCIIBABMOEJBMEHAANDFA, JDMEEBAKFNFGPPJFNIFMDBPHKFCFCIEDOIMG>()
-                .RegisterType<DIPLOFBBDMNCALEDBLDMFJGFNFJOFEILPKNN, MCALCILEDPIGEKKBPFOGCPGPHNHOJGHNGFFI>();
+                .RegisterType<GraphLayouts.IStackedLineGraphSettings, GraphLayouts.StackedLineGraphSettings>()
+                .RegisterType<GraphLayouts.ILineGraphSettings, GraphLayouts.LineGraphSettings>();
             container.RegisterType<FKENJDNGPCHCDGAPDOOFEIKMNBMDADAMHBPA, EFNLGAGMBEAHINGLKELBGAGLLKEDNLLNAFAO>();
         }
     }
