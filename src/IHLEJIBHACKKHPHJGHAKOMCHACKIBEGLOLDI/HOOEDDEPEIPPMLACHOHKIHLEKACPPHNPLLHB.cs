@@ -48,7 +48,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [NonSerialized]
         private MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph;
 
-        private MELTALIO.MCALCILEDPIGEKKBPFOGCPGPHNHOJGHNGFFI graphAttachment;
+        private GraphLayouts.LineGraphSettings graphAttachment;
 
         private List<GraphLineProperties> graphLineProperties;
 
@@ -159,7 +159,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 
         private DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB columnsInfo;
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB ColumnsInfo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -479,7 +479,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             targetGraph.GraphLines.Clear();
             if (graphAttachment == null)
             {
-                graphAttachment = new MELTALIO.MCALCILEDPIGEKKBPFOGCPGPHNHOJGHNGFFI(targetGraph);
+                graphAttachment = new GraphLayouts.LineGraphSettings(targetGraph);
             }
             else
             {

@@ -2,7 +2,7 @@ using DRARENEX;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     // abstraction for HL8610 'I' Type 'Pressure Nodes'
-    public interface FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO : BNFBGPHLJIPGHKKGKBHNJHCKOEEOHGEEFCNF
+    public interface FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO : BNFBGPHLJIPGHKKGKBHNJHCKOEEOHGEEFCNF, IValueChangeSource
     {
         /// <summary>
         /// Pressure and NodeIndex are read-only here, so SetPressure is the only way to change both

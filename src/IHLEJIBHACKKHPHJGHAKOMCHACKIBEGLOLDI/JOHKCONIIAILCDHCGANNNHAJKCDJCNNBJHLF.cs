@@ -30,7 +30,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
         /// </summary>
         private IStackedLineGraph graph;
 
-        private MELTALIO.JDMEEBAKFNFGPPJFNIFMDBPHKFCFCIEDOIMG defaultGraphHelper;
+        private GraphLayouts.StackedLineGraphSettings defaultGraphHelper;
 
         private JOHKCONIIAILCDHCGANNNHAJKCDJCNNBJHLF.ValueTypeCollection valueTypes;
 
@@ -234,7 +234,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
             graph.Clear();
 
             if (this.defaultGraphHelper == null) {
-                this.defaultGraphHelper = new MELTALIO.JDMEEBAKFNFGPPJFNIFMDBPHKFCFCIEDOIMG(graph);
+                this.defaultGraphHelper = new GraphLayouts.StackedLineGraphSettings(graph);
             }
             else {
                 this.defaultGraphHelper.AttachToGraph(graph, false);

@@ -66,7 +66,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// <summary>
         /// The properties object bound to the attached graph.
         /// </summary>
-        private MELTALIO.MCALCILEDPIGEKKBPFOGCPGPHNHOJGHNGFFI graphProperties;
+        private GraphLayouts.LineGraphSettings graphProperties;
 
         /// <summary>
         /// The unit preferences used to look up the display unit of each value type.  Its unit change
@@ -163,7 +163,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// Thrown if an attempt is made to set the value of this property if the property already has a value (only the
         /// container should be able to set this value).
         /// </exception>
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB ColumnsInfo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -522,7 +522,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             {
                 // The properties object is created once and then moved between graphs, so settings
                 // carry over to each new graph.
-                graphProperties = new MELTALIO.MCALCILEDPIGEKKBPFOGCPGPHNHOJGHNGFFI(graph);
+                graphProperties = new GraphLayouts.LineGraphSettings(graph);
             }
             else
             {
@@ -660,7 +660,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// Thrown if an attempt is made to set the value of this property if the property already has a value (only the
         /// container should be able to set this value).
         /// </exception>
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE UnitsHandler
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -876,7 +876,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 		/// Thrown if an attempt is made to set the value of this property if the property already has a value (only the
 		/// container should be able to set this value).
 		/// </exception>
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public HJKKMCFDGCGBLBADKBAHELJMJDEDBOOMJPJG LogGrapher
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,7 +13,7 @@ namespace LogGraphs
 
         #region Constructors
 
-        public SingleLogStackedGraph(Func<ILogGraphSource, ILogStackedGraph> logGraphFactory, ISingleLogStackedGraphSettings settings, ILogGraphHost host, Microsoft.Practices.Unity.IUnityContainer container) : base(logGraphFactory, settings, host, container)
+        public SingleLogStackedGraph(Func<ILogGraphSource, ILogStackedGraph> logGraphFactory, ISingleLogStackedGraphSettings settings, ILogGraphHost host, IUnityContainer container) : base(logGraphFactory, settings, host, container)
         {
         }
 

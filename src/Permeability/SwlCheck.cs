@@ -106,7 +106,7 @@ namespace Permeability
                 {
                     // A new entry is resolved per loop pass and reads from the shared reader, so
                     // each InitLog call must advance the stream or the loop never ends.
-                    ISwlCorrect newEntry = Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<ISwlCorrect>(
+                    ISwlCorrect newEntry = UnityContainerExtensions.Resolve<ISwlCorrect>(
                         Dependencies.ContainerProvider.GetChildContainer());
                     
                     newEntry.InitLog(LogTypeSpecific, name, file, _numFormatter, this.ParentLog);
