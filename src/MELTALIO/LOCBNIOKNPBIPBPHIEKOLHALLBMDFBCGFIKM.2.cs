@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using Fennoro.Components.Graphing;
 using System.Runtime.CompilerServices;
 
-namespace MELTALIO {
+namespace Fennoro.Components.Graphing {
   /// <summary>
   /// Abstract base class for a graph control.
   /// </summary>
-  public abstract partial class LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM : Control, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK {
+  public abstract partial class Graph : Control, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK {
         /// <summary>
         /// Paginates the graph depending on which axes are being hovered.
         /// </summary>
@@ -18,33 +18,33 @@ namespace MELTALIO {
         private bool HandlePagination(System.Windows.Forms.MouseEventArgs e) {
       // Check if the mouse is hovering over a valid pagination area.
       var graph = (Fennoro.Components.Graphing.StackedLineGraph)(object)this;
-      if (GraphDragMode.NavNext == CJCKONAOBEGBMHHPIGHINPAEGHGBOOBBIKBM) {
-        if (ILPLPKNMPJODAOBHEFONAHBCHCBHJMFHMPJK) {
+      if (GraphDragMode.NavNext == dragMode) {
+        if (navNextHover) {
           // A negative pending start means no paging step is in progress, so paging begins from
           // the current viewport and the timer is started.
-          if (EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB < 0) {
+          if (scrollStep < 0) {
             int nextStart = graph.ViewportStart + 1;
             // The next start must leave a full ViewportLength inside Count. Example: Count 10,
             // length 4 allows starts 0 through 6.
             if (nextStart < graph.Count && nextStart + graph.ViewportLength <= graph.Count) {
-              EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB = nextStart;
-              IEFPCMGHGLNGOJEHPJFFKBNGAFNJFIJIGIDG.Start();
-              Invalidate(CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO);
+              scrollStep = nextStart;
+              scrollTimer.Start();
+              Invalidate(navNextButtonBounds);
             }
           }
           else {
             // While a step is pending, further requests add onto the pending start rather than the
             // viewport, so repeated hovers keep going forward.
-            int pendingStart = EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB + 1;
+            int pendingStart = scrollStep + 1;
             if (pendingStart < graph.Count && pendingStart + graph.ViewportLength <= graph.Count) {
-              EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB = pendingStart;
+              scrollStep = pendingStart;
               // When the timer has already stopped, the pending start is applied at once and reset
               // to -1 so the next request starts fresh.
-              if (!IEFPCMGHGLNGOJEHPJFFKBNGAFNJFIJIGIDG.Enabled) {
-                graph.SetViewport(EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB, graph.ViewportLength);
-                EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB = -1;
+              if (!scrollTimer.Enabled) {
+                graph.SetViewport(scrollStep, graph.ViewportLength);
+                scrollStep = -1;
               }
-              Invalidate(CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO);
+              Invalidate(navNextButtonBounds);
             }
           }
           // Returns true whenever the area is hovered, even when the edge is reached, so callers
@@ -53,22 +53,22 @@ namespace MELTALIO {
         }
         return false;
       }
-      else if (GraphDragMode.NavPrev == CJCKONAOBEGBMHHPIGHINPAEGHGBOOBBIKBM) {
-        if (MFICBCABMJAGJIKLGIDHNLOEBCGPJBNPBOBP) {
-          if (EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB < 0) {
+      else if (GraphDragMode.NavPrev == dragMode) {
+        if (navPrevHover) {
+          if (scrollStep < 0) {
             if (graph.ViewportStart > 0) {
-              EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB = graph.ViewportStart - 1;
-              IEFPCMGHGLNGOJEHPJFFKBNGAFNJFIJIGIDG.Start();
-              Invalidate(EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG);
+              scrollStep = graph.ViewportStart - 1;
+              scrollTimer.Start();
+              Invalidate(navPrevButtonBounds);
             }
           }
-          else if (EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB > 0) {
-            EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB--;
-            if (!IEFPCMGHGLNGOJEHPJFFKBNGAFNJFIJIGIDG.Enabled) {
-              graph.SetViewport(EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB, graph.ViewportLength);
-              EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB = -1;
+          else if (scrollStep > 0) {
+            scrollStep--;
+            if (!scrollTimer.Enabled) {
+              graph.SetViewport(scrollStep, graph.ViewportLength);
+              scrollStep = -1;
             }
-            Invalidate(CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO);
+            Invalidate(navNextButtonBounds);
           }
           return true;
         }
@@ -92,26 +92,26 @@ namespace MELTALIO {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleMouseClick(System.Windows.Forms.MouseEventArgs e) {
       // Attempt to retrieve the graph context.
-      GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP context = GetContext(new Point(e.X, e.Y));
+      GraphContext context = GetContext(new Point(e.X, e.Y));
 
       // Paging takes priority; when it handles the event, no zoom or cursor change happens.
       if (this is StackedLineGraph && HandlePagination(e))
         return;
 
       // Zoom in/out if the user is in zoom mode.
-      if (GraphDragMode.ZoomIn == CJCKONAOBEGBMHHPIGHINPAEGHGBOOBBIKBM) {
+      if (GraphDragMode.ZoomIn == dragMode) {
         ZoomIn(context);
       }
-      else if (GraphDragMode.ZoomOut == CJCKONAOBEGBMHHPIGHINPAEGHGBOOBBIKBM) {
+      else if (GraphDragMode.ZoomOut == dragMode) {
         ZoomOut(context);
       }
 
       // We might've zoomed with the mouse just now, so do a cursor update if needed.
-      if (context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD() == null) {
+      if (context.GetGraph() == null) {
         Cursor = System.Windows.Forms.Cursors.Default;
       }
       else {
-        Cursor = IOILPICELOHGCJCNEIIALAFEODGMONBPADNF;
+        Cursor = zoomCursor;
       }
     }
 
@@ -131,49 +131,49 @@ namespace MELTALIO {
     /// Zooms in or out.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void Zoom(GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP context, float factor) {
-      ZoomAxis(BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED, factor, context.MNLEBFADDNIDBGMJPFCDIPEPKBCELKEAHKBH().X);
-      ZoomAxis(context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().YAxis, factor, context.MNLEBFADDNIDBGMJPFCDIPEPKBCELKEAHKBH().Y);
-      if (context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().AltXAxisInUse)
-        ZoomAxis(NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF, factor, context.KHAACIKMLKAEPCIPFMOMFHMEMCFDEFIIFNKP().X);
-      if (context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().AltYAxisInUse)
-        ZoomAxis(context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().AltYAxis, factor, context.KHAACIKMLKAEPCIPFMOMFHMEMCFDEFIIFNKP().Y);
+    private void Zoom(GraphContext context, float factor) {
+      ZoomAxis(XAxis, factor, context.GetPrimaryValue().X);
+      ZoomAxis(context.GetGraph().YAxis, factor, context.GetPrimaryValue().Y);
+      if (context.GetGraph().AltXAxisInUse)
+        ZoomAxis(AltXAxis, factor, context.GetAlternateValue().X);
+      if (context.GetGraph().AltYAxisInUse)
+        ZoomAxis(context.GetGraph().AltYAxis, factor, context.GetAlternateValue().Y);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void ZoomIn(GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP context) {
+    private void ZoomIn(GraphContext context) {
       // A click on a plot other than the current one zooms using a stored context rather than the
       // clicked point.
-      if (context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD() != DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD())
-        context = LKKPFMPJLCLNNBDLOMONJFNDGGGBDBGIGABL;
-      var yAxis = DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().YAxis;
-      var altYAxis = DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().AltYAxis;
+      if (context.GetGraph() != dragStartContext.GetGraph())
+        context = dragCurrentContext;
+      var yAxis = dragStartContext.GetGraph().YAxis;
+      var altYAxis = dragStartContext.GetGraph().AltYAxis;
       // The axis limits are captured before any change so that ZoomOut can restore them and so
       // that an unchanged zoom can be detected below.
-      PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG state = new PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG(DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD(), BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min, BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max, yAxis.Min, yAxis.Max, NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Min, NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Max, altYAxis.Min, altYAxis.Max); if (DHIKHMIKADJBFMJDFKJPIFKFELDPOOLMFMEJ) {
+      PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG state = new PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG(dragStartContext.GetGraph(), XAxis.Min, XAxis.Max, yAxis.Min, yAxis.Max, AltXAxis.Min, AltXAxis.Max, altYAxis.Min, altYAxis.Max); if (zoomAtPoint) {
         // With this flag set, zooming scales every axis by 0.75 around the context point instead
         // of fitting the axes to a selected rectangle.
-        Zoom(DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN, 0.75f);
+        Zoom(dragStartContext, 0.75f);
       }
       else {
         // The new primary axis limits are taken from a rectangle between two points, so a drag
         // selection sets the visible area directly.
-        var bounds = GFDJAOHDNOIPGOHEMKBIJINIGOMJBGJGCJGC(DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.BFIJJFDILBFIOCPJBDLINPFJAEBHGPFJLNDO, context.BFIJJFDILBFIOCPJBDLINPFJAEBHGPFJLNDO);
-        BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min = bounds.Left;
-        BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max = bounds.Right;
-        BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.AdjustForMinRange();
+        var bounds = NormalizeRectangle(dragStartContext.PriPoint, context.PriPoint);
+        XAxis.Min = bounds.Left;
+        XAxis.Max = bounds.Right;
+        XAxis.AdjustForMinRange();
         yAxis.Min = bounds.Top;
         yAxis.Max = bounds.Bottom;
         yAxis.AdjustForMinRange();
         // The secondary bounds are only computed when at least one secondary axis is in use.
-        if (AltXAxisInUse || DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().AltYAxisInUse) {
-          var altBounds = GFDJAOHDNOIPGOHEMKBIJINIGOMJBGJGCJGC(DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.NANKLLEHDBFIJEPNFHOBOHBJBIBAKOKGJKIG, context.KHAACIKMLKAEPCIPFMOMFHMEMCFDEFIIFNKP());
+        if (AltXAxisInUse || dragStartContext.GetGraph().AltYAxisInUse) {
+          var altBounds = NormalizeRectangle(dragStartContext.AltPoint, context.GetAlternateValue());
           if (AltXAxisInUse) {
-            NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Min = altBounds.Left;
-            NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Max = altBounds.Right;
-            NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.AdjustForMinRange();
+            AltXAxis.Min = altBounds.Left;
+            AltXAxis.Max = altBounds.Right;
+            AltXAxis.AdjustForMinRange();
           }
-          if (DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().AltYAxisInUse) {
+          if (dragStartContext.GetGraph().AltYAxisInUse) {
             altYAxis.Min = altBounds.Top;
             altYAxis.Max = altBounds.Bottom;
             altYAxis.AdjustForMinRange();
@@ -182,41 +182,41 @@ namespace MELTALIO {
       }
       // A state is pushed only when some axis limit actually moved, so a click that changes
       // nothing does not add an extra step to undo.
-      var changed = BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min != state.MMAHKGLANAABJOFMKDEADIGEDGGJGJDHFDEC || BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max != state.EJJCFMFPPKNLFCMCEDNEDFKJNPOJMBNCEFGO || yAxis.Min != state.ADGAHKDNKMIONPIGGKECBJCLIECENAKEIAAF || yAxis.Max != state.OGLDNIMEKGMIJIKLAGPOPILEOOHJHMMHJGCJ || NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Min != state.ELNKLAJPCFMPMNLAAEBGBDOBGMDHDFFPPBFN || NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Max != state.NFIPFGDOHDANGFBOMOFKEJHOEOJPEEEMOHHB || altYAxis.Min != state.IIGJJGEMHNJFMHBELFCNAAGBKPOMAANDCCBK || altYAxis.Max != state.LEEAEJPKANACPMPIECPDFGKDGEOEKCMODEDG;
+      var changed = XAxis.Min != state.MMAHKGLANAABJOFMKDEADIGEDGGJGJDHFDEC || XAxis.Max != state.EJJCFMFPPKNLFCMCEDNEDFKJNPOJMBNCEFGO || yAxis.Min != state.ADGAHKDNKMIONPIGGKECBJCLIECENAKEIAAF || yAxis.Max != state.OGLDNIMEKGMIJIKLAGPOPILEOOHJHMMHJGCJ || AltXAxis.Min != state.ELNKLAJPCFMPMNLAAEBGBDOBGMDHDFFPPBFN || AltXAxis.Max != state.NFIPFGDOHDANGFBOMOFKEJHOEOJPEEEMOHHB || altYAxis.Min != state.IIGJJGEMHNJFMHBELFCNAAGBKPOMAANDCCBK || altYAxis.Max != state.LEEAEJPKANACPMPIECPDFGKDGEOEKCMODEDG;
       if (changed) {
         // A zoom-history stack only holds states from one plot: zooming a different plot drops the
         // older entries before this one is pushed.
-        if (GDNEJKMPJJFEEOLGKOBNCNLGCAIAMGOPJDGC.Count > 0 && ((PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG)GDNEJKMPJJFEEOLGKOBNCNLGCAIAMGOPJDGC.Peek()).MIEBDBPKICMKLFFJGMPJBHNBDMFBCIGODNGK != state.MIEBDBPKICMKLFFJGMPJBHNBDMFBCIGODNGK)
-          GDNEJKMPJJFEEOLGKOBNCNLGCAIAMGOPJDGC.Clear();
-        GDNEJKMPJJFEEOLGKOBNCNLGCAIAMGOPJDGC.Push(state);
+        if (zoomStack.Count > 0 && ((PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG)zoomStack.Peek()).MIEBDBPKICMKLFFJGMPJBHNBDMFBCIGODNGK != state.MIEBDBPKICMKLFFJGMPJBHNBDMFBCIGODNGK)
+          zoomStack.Clear();
+        zoomStack.Push(state);
       }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void ZoomOut(GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP context) {
+    private void ZoomOut(GraphContext context) {
       // Zooming out only affects the current plot; clicks on other plots are ignored.
-      if (context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD() == DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD()) {
-        var yAxis = context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().YAxis;
-        var altYAxis = context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().AltYAxis;
+      if (context.GetGraph() == dragStartContext.GetGraph()) {
+        var yAxis = context.GetGraph().YAxis;
+        var altYAxis = context.GetGraph().AltYAxis;
         // An empty stack yields null, which falls through to a plain zoom out by the inverse
         // factor.
-        PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG state = (PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG)(GDNEJKMPJJFEEOLGKOBNCNLGCAIAMGOPJDGC.Count > 0 ? GDNEJKMPJJFEEOLGKOBNCNLGCAIAMGOPJDGC.Pop() : null);
+        PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG state = (PAKFJIBCAIKOJKAPDIIICHNNHAHGCJECPKEG)(zoomStack.Count > 0 ? zoomStack.Pop() : null);
         // A saved state from another plot is not applied here; the popped entry is discarded and a
         // scaled zoom out is done instead.
-        if (state == null || state.MIEBDBPKICMKLFFJGMPJBHNBDMFBCIGODNGK != context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD())
+        if (state == null || state.MIEBDBPKICMKLFFJGMPJBHNBDMFBCIGODNGK != context.GetGraph())
           Zoom(context, 1.33333333f);
         else {
-          BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min = state.MMAHKGLANAABJOFMKDEADIGEDGGJGJDHFDEC;
-          BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max = state.EJJCFMFPPKNLFCMCEDNEDFKJNPOJMBNCEFGO;
+          XAxis.Min = state.MMAHKGLANAABJOFMKDEADIGEDGGJGJDHFDEC;
+          XAxis.Max = state.EJJCFMFPPKNLFCMCEDNEDFKJNPOJMBNCEFGO;
           yAxis.Min = state.ADGAHKDNKMIONPIGGKECBJCLIECENAKEIAAF;
           yAxis.Max = state.OGLDNIMEKGMIJIKLAGPOPILEOOHJHMMHJGCJ;
           // Secondary limits are restored only for axes still in use, so their saved values are
           // otherwise left unused.
           if (AltXAxisInUse) {
-            NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Min = state.ELNKLAJPCFMPMNLAAEBGBDOBGMDHDFFPPBFN;
-            NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Max = state.NFIPFGDOHDANGFBOMOFKEJHOEOJPEEEMOHHB;
+            AltXAxis.Min = state.ELNKLAJPCFMPMNLAAEBGBDOBGMDHDFFPPBFN;
+            AltXAxis.Max = state.NFIPFGDOHDANGFBOMOFKEJHOEOJPEEEMOHHB;
           }
-          if (context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD().AltYAxisInUse) {
+          if (context.GetGraph().AltYAxisInUse) {
             altYAxis.Min = state.IIGJJGEMHNJFMHBELFCNAAGBKPOMAANDCCBK;
             altYAxis.Max = state.LEEAEJPKANACPMPIECPDFGKDGEOEKCMODEDG;
           }
@@ -235,16 +235,16 @@ namespace MELTALIO {
         return;
 
       // Handle cursor.
-      if (!base.ClientRectangle.Contains(context.IIEOBBDCBHPELDNKLNHBEKHELBNNIDPNLHCH)) {
+      if (!base.ClientRectangle.Contains(context.Location)) {
         Cursor = Cursors.Default;
       }
-      else if (context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD() != null) {
+      else if (context.GetGraph() != null) {
         switch (MouseMode) {
           case GraphMouseMode.Zoom:
-            Cursor = IOILPICELOHGCJCNEIIALAFEODGMONBPADNF;
+            Cursor = zoomCursor;
             break;
           case GraphMouseMode.Drag:
-            Cursor = HGIALMDJIOCHHBDPPEJEDCECFGKFINAHNKNA;
+            Cursor = panCursor;
             break;
           default:
             Cursor = Cursors.Default;
@@ -256,23 +256,23 @@ namespace MELTALIO {
       }
 
       // Handle dragging if the user is dragging.
-      if (GraphDragMode.Drag == CJCKONAOBEGBMHHPIGHINPAEGHGBOOBBIKBM) {
+      if (GraphDragMode.Drag == dragMode) {
         SizeF primaryOffset, altOffset;
         // Offsets are worked out separately for the primary and secondary axes, as they may have
         // different scales.
-        LFNHNCNFDJKEBGAJGBPDHLOBKIPJDOEEMKOE(DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN, context, out primaryOffset, out altOffset);
+        CalculateContextOffsets(dragStartContext, context, out primaryOffset, out altOffset);
         // Panning only applies when the current plot is a SingleLineGraph.
-        if (DCJLNBHJPHDDGGIFNEONNIEOMLIKIKHKLDPN.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD() is SingleLineGraph graph) {
+        if (dragStartContext.GetGraph() is SingleLineGraph graph) {
           float min, max;
           // Min and Max move by the same offset, so the range is kept and only the position
           // changes.
-          min = graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min + primaryOffset.Width;
-          max = graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max + primaryOffset.Width;
-          graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min = min;
-          graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max = max;
+          min = graph.XAxis.Min + primaryOffset.Width;
+          max = graph.XAxis.Max + primaryOffset.Width;
+          graph.XAxis.Min = min;
+          graph.XAxis.Max = max;
           // Each axis is adjusted after panning so its range stays at or above the allowed
           // minimum.
-          graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.AdjustForMinRange();
+          graph.XAxis.AdjustForMinRange();
 
           // Update YAxis.
           min = graph.YAxis.Min + primaryOffset.Height;
@@ -282,11 +282,11 @@ namespace MELTALIO {
           graph.YAxis.AdjustForMinRange();
 
           // Update the alternate X axis.
-          min = graph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Min + altOffset.Width;
-          max = graph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Max + altOffset.Width;
-          graph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Min = min;
-          graph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Max = max;
-          graph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.AdjustForMinRange();
+          min = graph.AltXAxis.Min + altOffset.Width;
+          max = graph.AltXAxis.Max + altOffset.Width;
+          graph.AltXAxis.Min = min;
+          graph.AltXAxis.Max = max;
+          graph.AltXAxis.AdjustForMinRange();
 
           // Update AltYAxis.
           min = graph.AltYAxis.Min + altOffset.Height;
@@ -301,20 +301,20 @@ namespace MELTALIO {
     protected override bool IsInputKey(Keys keyData) {
       // Keys claimed by this handler reach the control as input instead of being used for focus
       // navigation.
-      if (BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.DLPPEJNHLLEJOJEEOMBAIBAGFDALCJMGCDIE(keyData))
+      if (labelEditor.WantsKey(keyData))
         return true;
       return base.IsInputKey(keyData);
     }
 
     protected override bool IsInputChar(char charCode) {
-      if (BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.LNMKJGLFLNFMHDAKJMNEPHMMNDMJEJKIJLGD(charCode))
+      if (labelEditor.WantsChar(charCode))
         return true;
       return base.IsInputChar(charCode);
     }
 
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
       // Returning true here marks the key as handled so the base class does not process it again.
-      if (BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.LGLECABLGKJDNLPJDJHHEKGLHNECFIMJOLDF(ref msg, keyData))
+      if (labelEditor.HandleCmdKey(ref msg, keyData))
         return true;
       return base.ProcessCmdKey(ref msg, keyData);
     }
@@ -328,16 +328,16 @@ namespace MELTALIO {
       // If this is being hosted within a StackedLineGraph we want to call UpdateRecommendedMargins() on our parent.
       if (!(Parent is StackedLineGraph)) {
         UpdateRecommendedMargins();
-        EFCKKIBNFLJKHJMGNMMHAOADLBIOGADCGODF();
+        InvalidateLayout();
       }
       else {
         var stackedGraph = Parent as StackedLineGraph;
-        if (stackedGraph != null) stackedGraph.EFCKKIBNFLJKHJMGNMMHAOADLBIOGADCGODF();
+        if (stackedGraph != null) stackedGraph.InvalidateLayout();
       }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP GetContextAt(Point p) {
+    public GraphContext GetContextAt(Point p) {
       return GetContext(p);
     }
   }

@@ -1,4 +1,4 @@
-namespace MELTALIO
+namespace Fennoro.Components.Graphing
 {
     using Fennoro.Components.Graphing;
     using System;
@@ -10,7 +10,7 @@ namespace MELTALIO
     /// <summary>
     /// Abstract graph
     /// </summary>
-    public abstract partial class LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM
+    public abstract partial class Graph
         : Control, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK
     {
 		/// <summary>
@@ -18,24 +18,24 @@ namespace MELTALIO
 		/// </summary>
 		/// <param name="graphics">Target graphics</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void IAGMFACLJELJLHBMAICGBAEHBEICPDBCIJFE(System.Drawing.Graphics graphics)
+		private void DrawViewportNavigation(System.Drawing.Graphics graphics)
 		{
 			// The cast yields null for any graph that is not a StackedLineGraph, and the members
 			// read below would then throw, so this routine assumes a stacked graph.
 			StackedLineGraph stackedGraph = this as StackedLineGraph;
 			Matrix transform = new Matrix();
-			GraphicsPath glyphPath = (GraphicsPath)PNMICHBHJFDAICCENHOKGDMMOFKGNDHPGHHK.Clone();
+			GraphicsPath glyphPath = (GraphicsPath)markerPath.Clone();
 			// A non-negative override takes precedence over the graph's own ViewportStart; any
 			// negative value means there is no override.
-			int viewportStart = (this.EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB >= 0)
-				? this.EIBIELOANLBEBEAFNHDDJNPBNCBPEDFNMDBB
+			int viewportStart = (this.scrollStep >= 0)
+				? this.scrollStep
 				: stackedGraph.ViewportStart;
 
 			// With navigation hidden or an empty viewport, both hover flags are cleared so that no
 			// button stays highlighted once navigation reappears.
 			if (!stackedGraph.ViewportNavigationVisible || stackedGraph.ViewportLength == 0)
 			{
-				this.ILPLPKNMPJODAOBHEFONAHBCHCBHJMFHMPJK = this.MFICBCABMJAGJIKLGIDHNLOEBCGPJBNPBOBP = false;
+				this.navNextHover = this.navPrevHover = false;
 				return;
 			}
 
@@ -47,48 +47,48 @@ namespace MELTALIO
 
 			// The next button is an 18x18 circle inset 3 pixels from the bottom-right corner of
 			// the plot area (21 = 18 + 3).
-			this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO = Rectangle.Round(
+			this.navNextButtonBounds = Rectangle.Round(
 				new RectangleF(graphArea.Right - 21f, graphArea.Bottom - 21f, 18f, 18f));
 			// With a vertical X axis the previous button sits on the same row at the left edge;
 			// otherwise it sits in the same column at the top edge.
 			if (this.XAxisVertical)
 			{
-				this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG = Rectangle.Round(
-					new RectangleF(graphArea.Left + 3f, this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO.Y, 18f, 18f));
+				this.navPrevButtonBounds = Rectangle.Round(
+					new RectangleF(graphArea.Left + 3f, this.navNextButtonBounds.Y, 18f, 18f));
 			}
 			else
 			{
-				this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG = Rectangle.Round(
-					new RectangleF(this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO.X, graphArea.Top + 3f, 18f, 18f));
+				this.navPrevButtonBounds = Rectangle.Round(
+					new RectangleF(this.navNextButtonBounds.X, graphArea.Top + 3f, 18f, 18f));
 			}
 
 			// Next button
-			transform.Translate(this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO.X + 9, this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO.Y + 9);
+			transform.Translate(this.navNextButtonBounds.X + 9, this.navNextButtonBounds.Y + 9);
 			SolidBrush arrowBrush, buttonBrush;
 			// Next is enabled only while data remains past the window, e.g. start 10 + length 20 <
 			// count 35.
 			if (viewportStart + stackedGraph.ViewportLength < stackedGraph.Count)
 			{
-				if (this.ILPLPKNMPJODAOBHEFONAHBCHCBHJMFHMPJK)
+				if (this.navNextHover)
 				{
-					arrowBrush = IMMHOGHBKBKGKCBPFGODEENIOBJDCGLNHAFD;
-					if (this.CJCKONAOBEGBMHHPIGHINPAEGHGBOOBBIKBM == GraphDragMode.NavNext)
+					arrowBrush = accentBrush;
+					if (this.dragMode == GraphDragMode.NavNext)
 					{
 						// While the button is held down, the arrow is shifted by this offset to
 						// give a pressed look.
-						transform.Translate(FGEKDIMKJKIFCFPCJBEOOPHEKHJECDCPMFOB.X, FGEKDIMKJKIFCFPCJBEOOPHEKHJECDCPMFOB.Y);
+						transform.Translate(shadowOffset.X, shadowOffset.Y);
 					}
 				}
 				else
 				{
-					arrowBrush = CPOCKLEPLGKNOLCMICOGMNNFFKBJEMJDLJOG;
+					arrowBrush = textBrush;
 				}
-				buttonBrush = GGNIKLIDLHBJPOEJOABJBCGAKAMJMILPIIIF;
+				buttonBrush = toolTipBackBrush;
 			}
 			else
 			{
-				arrowBrush = GJIHNFBPOHNGNANKKDIMAPJCJEIIDIEOOGPC;
-				buttonBrush = KNEJNEEKECHKPFMNCJNBLBGGKDLNCKGCLJCB;
+				arrowBrush = shadowBrush;
+				buttonBrush = highlightBrush;
 			}
 			// The glyph points right by default; a 90 degree turn makes it point down along a
 			// horizontal X axis.
@@ -97,7 +97,7 @@ namespace MELTALIO
 				transform.Rotate(90f);
 			}
 			glyphPath.Transform(transform);
-			graphics.FillEllipse(buttonBrush, this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO);
+			graphics.FillEllipse(buttonBrush, this.navNextButtonBounds);
 			graphics.FillPath(arrowBrush, glyphPath);
 
 			// Previous button
@@ -105,29 +105,29 @@ namespace MELTALIO
 			// The path was transformed in place for the next button, so it is reset and rebuilt
 			// from the shared template rather than reused.
 			glyphPath.Reset();
-			glyphPath.AddPath(PNMICHBHJFDAICCENHOKGDMMOFKGNDHPGHHK, false);
-			transform.Translate(this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG.X + 9, this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG.Y + 9);
+			glyphPath.AddPath(markerPath, false);
+			transform.Translate(this.navPrevButtonBounds.X + 9, this.navPrevButtonBounds.Y + 9);
 			// Previous is enabled only when the window does not start at the first item.
 			if (viewportStart > 0)
 			{
-				if (this.MFICBCABMJAGJIKLGIDHNLOEBCGPJBNPBOBP)
+				if (this.navPrevHover)
 				{
-					arrowBrush = IMMHOGHBKBKGKCBPFGODEENIOBJDCGLNHAFD;
-					if (this.CJCKONAOBEGBMHHPIGHINPAEGHGBOOBBIKBM == GraphDragMode.NavPrev)
+					arrowBrush = accentBrush;
+					if (this.dragMode == GraphDragMode.NavPrev)
 					{
-						transform.Translate(FGEKDIMKJKIFCFPCJBEOOPHEKHJECDCPMFOB.X, FGEKDIMKJKIFCFPCJBEOOPHEKHJECDCPMFOB.Y);
+						transform.Translate(shadowOffset.X, shadowOffset.Y);
 					}
 				}
 				else
 				{
-					arrowBrush = CPOCKLEPLGKNOLCMICOGMNNFFKBJEMJDLJOG;
+					arrowBrush = textBrush;
 				}
-				buttonBrush = GGNIKLIDLHBJPOEJOABJBCGAKAMJMILPIIIF;
+				buttonBrush = toolTipBackBrush;
 			}
 			else
 			{
-				arrowBrush = GJIHNFBPOHNGNANKKDIMAPJCJEIIDIEOOGPC;
-				buttonBrush = KNEJNEEKECHKPFMNCJNBLBGGKDLNCKGCLJCB;
+				arrowBrush = shadowBrush;
+				buttonBrush = highlightBrush;
 			}
 			// The arrow is mirrored or turned -90 degrees so that it points opposite to the next
 			// arrow.
@@ -140,7 +140,7 @@ namespace MELTALIO
 				transform.Rotate(-90f);
 			}
 			glyphPath.Transform(transform);
-			graphics.FillEllipse(buttonBrush, this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG);
+			graphics.FillEllipse(buttonBrush, this.navPrevButtonBounds);
 			graphics.FillPath(arrowBrush, glyphPath);
 
 			glyphPath.Dispose();
@@ -148,29 +148,29 @@ namespace MELTALIO
 
 			// When the stored rectangle equals that reference value, it is replaced by the union
 			// of both buttons; otherwise the buttons are merged into what is already stored.
-			if (this.NALPOAOHJDKDNKJAEDCFKMDGHHCNJELLNMND.Equals(NMMBMMIDEGIOEKDNNACLCMJMMCBLPLPNPGNA))
+			if (this.mViewportRect.Equals(emptyBounds))
 			{
-				this.NALPOAOHJDKDNKJAEDCFKMDGHHCNJELLNMND =
-					Rectangle.Union(this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO, this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG);
+				this.mViewportRect =
+					Rectangle.Union(this.navNextButtonBounds, this.navPrevButtonBounds);
 			}
 			else
 			{
-				this.NALPOAOHJDKDNKJAEDCFKMDGHHCNJELLNMND = Rectangle.Union(
-					Rectangle.Union(this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO, this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG),
-					this.NALPOAOHJDKDNKJAEDCFKMDGHHCNJELLNMND);
+				this.mViewportRect = Rectangle.Union(
+					Rectangle.Union(this.navNextButtonBounds, this.navPrevButtonBounds),
+					this.mViewportRect);
 			}
 			// The hit areas are the button bounds shrunk by 2 pixels on each side and grown by the
 			// press offset, so a shifted arrow stays inside them. For an 18x18 button with offset
 			// (1,1), that gives 15x15 starting at +2,+2.
-			this.FCMNCFHMFELGHOPNCPHNOMFOJLGEPAGNHPMK = new Rectangle(
-					this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO.X + 2, this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO.Y + 2,
-					this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO.Width - 4 + (int)FGEKDIMKJKIFCFPCJBEOOPHEKHJECDCPMFOB.X,
-					this.CCDNHINAGFOBNONBOOHAGGKNIBNNPDKEHEHO.Height - 4 + (int)FGEKDIMKJKIFCFPCJBEOOPHEKHJECDCPMFOB.Y);
+			this.navNextRedrawBounds = new Rectangle(
+					this.navNextButtonBounds.X + 2, this.navNextButtonBounds.Y + 2,
+					this.navNextButtonBounds.Width - 4 + (int)shadowOffset.X,
+					this.navNextButtonBounds.Height - 4 + (int)shadowOffset.Y);
 			// The previous hit area reuses the next area's size, so both buttons respond to areas
 			// of the same size.
-			this.NFIJKBDLHLKEHLJHEGNHPLLDAPEOMNOJEOPF = new Rectangle(
-					this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG.X + 2, this.EAMOFFBFPPMIKENOFMBMALAFGCAGPCIOGCMG.Y + 2,
-					this.FCMNCFHMFELGHOPNCPHNOMFOJLGEPAGNHPMK.Width, this.FCMNCFHMFELGHOPNCPHNOMFOJLGEPAGNHPMK.Height);
+			this.navPrevRedrawBounds = new Rectangle(
+					this.navPrevButtonBounds.X + 2, this.navPrevButtonBounds.Y + 2,
+					this.navNextRedrawBounds.Width, this.navNextRedrawBounds.Height);
 		}
 
 		/// <summary>
@@ -314,7 +314,7 @@ namespace MELTALIO
 		/// <param name="lg">Host graph</param>
 		/// <param name="gc">Accessed data point</param>
 		public delegate String HPHINMCJHFGOENCMJFBLJEBHDKDFKJBIOBPI(
-			LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM lg, GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP gc);
+			Graph lg, GraphContext gc);
 
 		/// <summary>
 		/// Holds four start/end pairs for a single line graph; each accessor below returns the span

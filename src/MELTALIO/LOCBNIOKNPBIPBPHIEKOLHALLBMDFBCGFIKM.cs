@@ -14,9 +14,9 @@ using Fennoro.Components.Graphing;
 using MELTALIO;
 using HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA;
 
-namespace MELTALIO
+namespace Fennoro.Components.Graphing
 {
-    public abstract partial class LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM : Control, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK
+    public abstract partial class Graph : Control, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK
     {
         #region Constants
         private const float MarkerLength = 10f;
@@ -72,7 +72,7 @@ namespace MELTALIO
         private SolidBrush zoomBrush;
         private string toolTipText;
         private Point lastMouseLocation;
-        private OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.HDGKFLPIKOGHHOKEPCEMADCHPCMOLHHLNDIJ hitInfo;
+        private AxisLabelEditor hitInfo;
 
         private DateTime lastClickTime;
         private DateTime lastUpdateTime;
@@ -81,8 +81,8 @@ namespace MELTALIO
         #region Fields
         protected Axis EALLOBAHFPCFBBCIDCHHMAOHNLGICKPNLCOG;
         protected Axis IABKLPFOGCGOPKMAFAGAFPGFAIDGEBAOAGKE;
-        protected GHCAHCMOIHFMNMAAMAMPPFAHGCHKEJLHFKFH JMKDNALFOOPIAAJDIGDGJPPPMOGMICKACIML;
-        protected List<JAAMMNHLENHBCLDHOMCLDGKKKMGKEFGBDJEB> MFDFFACBKFLPHALCKHANPEEMENPCOHFDLFMB;
+        protected GraphLines JMKDNALFOOPIAAJDIGDGJPPPMOGMICKACIML;
+        protected List<GraphChild> MFDFFACBKFLPHALCKHANPEEMENPCOHFDLFMB;
         #endregion
 
         #region Protected Fields
@@ -233,70 +233,70 @@ namespace MELTALIO
         #endregion
 
         #region Public Fields
-        public LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.HPHINMCJHFGOENCMJFBLJEBHDKDFKJBIOBPI EDPKJBBMGHJJICDBFHKBGDEKJHENDHDAGOOC;
+        public Graph.HPHINMCJHFGOENCMJFBLJEBHDKDFKJBIOBPI toolTipTextProvider;
 
         private const double IPKFLPAHPLNECAEAHNLADLOLBIOIPFBDPHBC = 100d;
         #endregion
 
         #region Static Constructor
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM()
+        static Graph()
         {
             HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
             // Equivalent to Rectangle.Empty.
             emptyBounds = new Rectangle(0, 0, 0, 0);
 
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.markerPath = null;
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.toolTipRenderer = null;
+            Graph.markerPath = null;
+            Graph.toolTipRenderer = null;
 
-            Assembly executingAssembly = typeof(LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM).Assembly;
+            Assembly executingAssembly = typeof(Graph).Assembly;
             // If a resource is missing, the stream is null and the Cursor constructor throws
             // inside the static constructor. That surfaces as a TypeInitializationException, and
             // every later use of this class fails.
             Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(101612));
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.zoomCursor = new Cursor(manifestResourceStream);
+            Graph.zoomCursor = new Cursor(manifestResourceStream);
             // The Cursor has already read the stream, so closing it right away is required and
             // leaves the cursor usable.
             manifestResourceStream.Close();
 
             manifestResourceStream = executingAssembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(101662));
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.zoomInCursor = new Cursor(manifestResourceStream);
+            Graph.zoomInCursor = new Cursor(manifestResourceStream);
             manifestResourceStream.Close();
 
             manifestResourceStream = executingAssembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(101718));
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.zoomOutCursor = new Cursor(manifestResourceStream);
+            Graph.zoomOutCursor = new Cursor(manifestResourceStream);
             manifestResourceStream.Close();
 
             manifestResourceStream = executingAssembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(101776));
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.panCursor = new Cursor(manifestResourceStream);
+            Graph.panCursor = new Cursor(manifestResourceStream);
             manifestResourceStream.Close();
 
             manifestResourceStream = executingAssembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(101836));
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.grabCursor = new Cursor(manifestResourceStream);
+            Graph.grabCursor = new Cursor(manifestResourceStream);
             manifestResourceStream.Close();
 
             // The marker path is built once from the constants above and shared by every chart
             // instance.
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.markerPath = LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.DLDEKGLAKGOMBDDJINBGNFDDIFDCFCGAGKKF(MarkerLength, MarkerWidth, MarkerTipSize);
+            Graph.markerPath = Graph.DLDEKGLAKGOMBDDJINBGNFDDIFDCFCGAGKKF(MarkerLength, MarkerWidth, MarkerTipSize);
             // These brushes are static and shared by every instance, so no instance may dispose or
             // recolour them.
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.textBrush = new SolidBrush(Color.Black);
+            Graph.textBrush = new SolidBrush(Color.Black);
             // Alpha 170 of 255, so the tooltip background is about 67% opaque and the chart shows
             // through.
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.toolTipBackBrush = new SolidBrush(Color.FromArgb(170, Color.White));
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.accentBrush = new SolidBrush(Color.FromArgb(0xe1, 0x71, 0));
+            Graph.toolTipBackBrush = new SolidBrush(Color.FromArgb(170, Color.White));
+            Graph.accentBrush = new SolidBrush(Color.FromArgb(0xe1, 0x71, 0));
             // Alpha 0x33 is 51 of 255, about 20% black.
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.shadowBrush = new SolidBrush(Color.FromArgb(0x33, Color.Black));
+            Graph.shadowBrush = new SolidBrush(Color.FromArgb(0x33, Color.Black));
             // Alpha 0x22 is 34 of 255, about 13% white.
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.highlightBrush = new SolidBrush(Color.FromArgb(0x22, Color.White));
+            Graph.highlightBrush = new SolidBrush(Color.FromArgb(0x22, Color.White));
             // The shadow is shifted one pixel right and one pixel down.
-            LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.shadowOffset = new PointF(1f, 1f);
+            Graph.shadowOffset = new PointF(1f, 1f);
 
             // When visual styles are off or the tooltip element is not defined, toolTipRenderer
             // stays null and callers must fall back to their own drawing.
             if (VisualStyleRenderer.IsSupported && VisualStyleRenderer.IsElementDefined(VisualStyleElement.ToolTip.Standard.Normal))
             {
-                LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.toolTipRenderer = new VisualStyleRenderer(VisualStyleElement.ToolTip.Standard.Normal);
+                Graph.toolTipRenderer = new VisualStyleRenderer(VisualStyleElement.ToolTip.Standard.Normal);
             }
         }
         #endregion
@@ -326,7 +326,7 @@ namespace MELTALIO
 
         #region Protected Constructors
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM(GHCAHCMOIHFMNMAAMAMPPFAHGCHKEJLHFKFH contextMode)
+        protected Graph(GraphLines contextMode)
         {
             HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
             // Both constructors set identical defaults, so a change to one must be made in the
@@ -357,11 +357,11 @@ namespace MELTALIO
 
             // Runs after every default is assigned, so it sees these values rather than zeros.
             // This overload passes no axes.
-            this.ODGBIBMFCCACOPMOAKIHGACHPPKBGLLJAMFE(null, null, contextMode);
+            this.InitGraphBase(null, null, contextMode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM(Axis firstAxis, Axis secondAxis, GHCAHCMOIHFMNMAAMAMPPFAHGCHKEJLHFKFH contextMode)
+        protected Graph(Axis firstAxis, Axis secondAxis, GraphLines contextMode)
         {
             HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
             this.redrawPending = true;
@@ -384,7 +384,7 @@ namespace MELTALIO
             this.lastUpdateTime = new DateTime(0L);
 
             // Same initialisation as the other constructor, with caller-supplied axes.
-            this.ODGBIBMFCCACOPMOAKIHGACHPPKBGLLJAMFE(firstAxis, secondAxis, contextMode);
+            this.InitGraphBase(firstAxis, secondAxis, contextMode);
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace MELTALIO
 
         #region Protected Methods
         /// <summary>
-        /// Renders the <see cref="LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM"/> derived class within the specified
+        /// Renders the <see cref="Graph"/> derived class within the specified
         /// <see cref="Graphics"/> context.
         /// </summary>
         /// <param name="g">The <see cref="Graphics"/> context in which to render.</param>
@@ -408,7 +408,7 @@ namespace MELTALIO
         abstract protected void Draw(Graphics g, Rectangle dataRect, Rectangle bounds);
 
         /// <summary>
-        /// Renders the <see cref="LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM"/> derived class within the specified
+        /// Renders the <see cref="Graph"/> derived class within the specified
         /// <see cref="Graphics"/> context.
         /// </summary>
         /// <param name="g">The <see cref="Graphics"/> context in which to render.</param>
@@ -433,7 +433,7 @@ namespace MELTALIO
         /// <summary>
         /// Each concrete chart decides what a point in client coordinates refers to.
         /// </summary>
-        abstract protected GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP GetContext(Point location);
+        abstract protected GraphContext GetContext(Point location);
         #endregion
 
         #region Private Fields
@@ -441,7 +441,7 @@ namespace MELTALIO
         private GraphContextType contextType;
         private ContextMenuStrip contextMenu;
         private List<ToolStripItem> contextMenuItems;
-        private GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP currentContext;
+        private GraphContext currentContext;
 
         private static Cursor zoomCursor;
         private static Cursor zoomInCursor;
@@ -451,15 +451,15 @@ namespace MELTALIO
 
         private GraphDragMode dragMode;
         private bool dragging;
-        private GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP dragStartContext;
-        private GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP dragEndContext;
+        private GraphContext dragStartContext;
+        private GraphContext dragCurrentContext;
         private float[] dashPattern;
         /// <summary>
         /// A non-generic Stack, so entries come back as object and must be cast on pop.
         /// </summary>
         private System.Collections.Stack zoomStack;
         private int zoomDepth;
-        private List<MAKEDDJCGACHEMHPMBFBDCPNGAEIBPNIKDJK> annotations;
+        protected List<IGraphAnnotation> annotations;
         #endregion
 
         #region Offset State

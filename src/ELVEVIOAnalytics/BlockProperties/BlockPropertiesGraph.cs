@@ -6,65 +6,65 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Fennoro.Components.Graphing;
 
-namespace ELVEVIOAnalytics.BlockProperties
+namespace Fennoro.Components.Graphing
 {
-	public abstract partial class BlockPropertiesGraph : Control, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK
+	public abstract partial class Graph : Control, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK
 	{
 		[SuppressMessage("Microsoft.Globalization", "CA1305:SpecifyIFormatProvider")]
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextMenuStripOnOpening() {
 			var count = 0;
-			JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Clear();
+			mContextMenuStrip.Items.Clear();
 
 			// Without a resolved context the menu is left empty after the clear, so no stale items
 			// from an earlier opening remain.
-			if (DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK == null) {
+			if (currentContext == null) {
 				return;
 			}
 
 			// Subscribers are notified before any items are built, and they are notified even when
 			// the click hit nothing.
-			if (AJBIABFEGLHDHGIGLMKBCABDOCMNMPHMGJHA != null) {
-				AJBIABFEGLHDHGIGLMKBCABDOCMNMPHMGJHA(this, EventArgs.Empty);
+			if (viewChangedHandler != null) {
+				viewChangedHandler(this, EventArgs.Empty);
 			}
 
 			// Was click made on a line?
-			CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line;
+			GraphLine line;
 			Axis axis;
-			if ((line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP()) != null) {
-				count = KENGGOPBOCJJDKFMDPFANHEBCHLEGPDNLKBM(line);
+			if ((line = currentContext.GetLine()) != null) {
+				count = GenerateAxisLabelContextMenu(line);
 			}
 			// Was click made on an axis?
-			else if ((axis = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.Axis) != null) {
+			else if ((axis = currentContext.Axis) != null) {
 				// If the axis hit carries no label of this type, a placeholder with an empty
 				// rectangle and a NaN value is passed instead. The builder therefore always
 				// receives a label, though not a usable value.
-				var label = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN() is OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG
-					? (OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG)DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN()
-					: new OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG(System.Drawing.RectangleF.Empty, HorizontalAlignment.Center, 0, Single.NaN, null);
-				count = EDIEFMDEMFBOBEBFELBCEDDFEHJLNOOMEDDO(DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.Type, axis, label);
+				var label = currentContext.Value is AxisLabelFormat
+					? (AxisLabelFormat)currentContext.Value
+					: new AxisLabelFormat(System.Drawing.RectangleF.Empty, HorizontalAlignment.Center, 0, Single.NaN, null);
+				count = AddAxisMenuItems(currentContext.ContextType, axis, label);
 			}
 
 			// A separator is added only when the line or axis part added items, so the graph
 			// section is set apart from them.
 			if (count > 0)
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripSeparator());
+				mContextMenuStrip.Items.Add(new ToolStripSeparator());
 
 			// Was click made on a graph?
-			var g = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+			var g = currentContext.GetGraph();
 			// Still images get their own item set. For other types, the graph falls back to
 			// another lookup when the context has none.
-			if (DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.Type == GraphContextType.StillImage) {
-				GPANNMDOMBGNIHOMIHIAGNJFMBHCHDABBMOH();
+			if (currentContext.ContextType == GraphContextType.StillImage) {
+				AddExtraMenuItems();
 			}
 			else {
-				NMEMEMALCJEAGGBDBGABLGDALKCHKOELNCOD((g == null) ? DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.CDPBJBHKBFKFCCKAMLCADDMCBLHOEGJLMNPN() : g);
+				AddGraphMenuItems((g == null) ? currentContext.GetSourceGraph() : g);
 			}
 
 			// Remove last separator
-			if (JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Count > 0 && JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items[JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Count - 1] is ToolStripSeparator) {
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.RemoveAt(JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Count - 1);
+			if (mContextMenuStrip.Items.Count > 0 && mContextMenuStrip.Items[mContextMenuStrip.Items.Count - 1] is ToolStripSeparator) {
+				mContextMenuStrip.Items.RemoveAt(mContextMenuStrip.Items.Count - 1);
 			}
 		}
 
@@ -82,68 +82,68 @@ namespace ELVEVIOAnalytics.BlockProperties
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextLineCommandsShow(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP();
+			var line = currentContext.GetLine();
 			line.LineVisible = !line.LineVisible;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextLineCommandsPoints(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP();
+			var line = currentContext.GetLine();
 			line.PointsVisible = !line.PointsVisible;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextLineCommandsFill(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP();
+			var line = currentContext.GetLine();
 			line.FillVisible = !line.FillVisible;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextLineCommandsMoveUp(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP();
-			var lines = line.DHJHAFOJEINOBKJPJJPFFNDABBFJMANOJDNE().GraphLines;
+			var line = currentContext.GetLine();
+			var lines = line.GetOwner().GraphLines;
 			// Moving up gives the line an Order one past the item at the last index, then
 			// ResetOrder renumbers the list. No Order is compared directly, so gaps or duplicates
 			// in the old numbering do not matter.
-			line.Order = lines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(lines.Count - 1).Order + 1;
+			line.Order = lines.GetItem(lines.Count - 1).Order + 1;
 			lines.ResetOrder();
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextLineCommandsMoveDown(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP();
-			var lines = line.DHJHAFOJEINOBKJPJJPFFNDABBFJMANOJDNE().GraphLines;
+			var line = currentContext.GetLine();
+			var lines = line.GetOwner().GraphLines;
 			// Moving down mirrors moving up: the line gets an Order one below the item at index 0
 			// before the renumbering.
-			line.Order = lines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).Order - 1;
+			line.Order = lines.GetItem(0).Order - 1;
 			lines.ResetOrder();
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextLineCommandsRemove(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP();
+			var line = currentContext.GetLine();
 			// The owner is fetched again after Remove, so the DataIsValid flag is cleared on the
 			// same object the line was removed from. Invalidate then repaints without it.
-			line.DHJHAFOJEINOBKJPJJPFFNDABBFJMANOJDNE().GraphLines.Remove(line);
-			line.DHJHAFOJEINOBKJPJJPFFNDABBFJMANOJDNE().DataIsValid = false;
+			line.GetOwner().GraphLines.Remove(line);
+			line.GetOwner().DataIsValid = false;
 			Invalidate();
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextLineCommandsProperties(object sender, EventArgs e) {
-			DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP().PropertiesDialog.ShowDialog(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GEHDMFALALHLPPHCPBCIILOBDCHDNHGCCMGK(this));
+			currentContext.GetLine().PropertiesDialog.ShowDialog(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GEHDMFALALHLPPHCPBCIILOBDCHDNHGCCMGK(this));
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextAxisCommandsProperties(object sender, EventArgs e) {
-			DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.Axis.PropertiesDialog.ShowDialog(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GEHDMFALALHLPPHCPBCIILOBDCHDNHGCCMGK(this));
+			currentContext.Axis.PropertiesDialog.ShowDialog(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GEHDMFALALHLPPHCPBCIILOBDCHDNHGCCMGK(this));
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -151,9 +151,9 @@ namespace ELVEVIOAnalytics.BlockProperties
 		private void ContextAxisCommandsMax(object sender, EventArgs e) {
 			// The label must be of this type for its value to be read. When the check fails, the
 			// command does nothing rather than throwing.
-			if (DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.Axis == null || !(DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN() is OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG))
+			if (currentContext.Axis == null || !(currentContext.Value is AxisLabelFormat))
 				return;
-			DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.Axis.Max = ((OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG)DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN()).IKJDOAIJLHBBPJJOGKLFIKCPIBEAKKPAHFOA;
+			currentContext.Axis.Max = ((AxisLabelFormat)currentContext.Value).Value;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -161,34 +161,34 @@ namespace ELVEVIOAnalytics.BlockProperties
 		private void ContextAxisCommandsMin(object sender, EventArgs e) {
 			// This uses the same guard as the Max command. No check against the opposite limit is
 			// made here, unlike in keyboard entry.
-			if (DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.Axis == null || !(DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN() is OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG))
+			if (currentContext.Axis == null || !(currentContext.Value is AxisLabelFormat))
 				return;
-			DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.Axis.Min = ((OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG)DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN()).IKJDOAIJLHBBPJJOGKLFIKCPIBEAKKPAHFOA;
+			currentContext.Axis.Min = ((AxisLabelFormat)currentContext.Value).Value;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextGraphCommandsShowInformation(object sender, EventArgs e) {
-			BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Visible = !BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Visible;
+			XAxis.Visible = !XAxis.Visible;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextGraphCommandsShowDetails(object sender, EventArgs e) {
-			NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Visible = !NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Visible;
+			AltXAxis.Visible = !AltXAxis.Visible;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextGraphCommandsShowGridlines(object sender, EventArgs e) {
-			var singleLineGraph = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+			var singleLineGraph = currentContext.GetGraph();
 			singleLineGraph.YAxis.Visible = !singleLineGraph.YAxis.Visible;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextGraphCommandsShowAltGridlines(object sender, EventArgs e) {
-			var singleLineGraph = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+			var singleLineGraph = currentContext.GetGraph();
 			singleLineGraph.AltYAxis.Visible = !singleLineGraph.AltYAxis.Visible;
 		}
 
@@ -201,7 +201,7 @@ namespace ELVEVIOAnalytics.BlockProperties
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextGraphCommandsMoveUp(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+			var line = currentContext.GetGraph();
 			// The cast goes through object so it compiles for this base type. It throws
 			// InvalidCastException when the control is not a StackedLineGraph.
 			var graph = (StackedLineGraph)(object)this;
@@ -216,7 +216,7 @@ namespace ELVEVIOAnalytics.BlockProperties
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextGraphCommandsMoveDown(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+			var line = currentContext.GetGraph();
 			var graph = (StackedLineGraph)(object)this;
 			var index = graph.IndexOf(line);
 
@@ -229,7 +229,7 @@ namespace ELVEVIOAnalytics.BlockProperties
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextGraphCommandsRemove(object sender, EventArgs e) {
-			var line = DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+			var line = currentContext.GetGraph();
 			var graph = (StackedLineGraph)(object)this;
 			graph.Remove(line);
 		}
@@ -237,18 +237,18 @@ namespace ELVEVIOAnalytics.BlockProperties
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ContextGraphCommandsProperties(object sender, EventArgs e) {
-			DEHEEKAMHAEHCFKPENDNIPIGJDDFDLNHFJNK.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO().PropertiesDialog.ShowDialog(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GEHDMFALALHLPPHCPBCIILOBDCHDNHGCCMGK(this));
+			currentContext.GetGraph().PropertiesDialog.ShowDialog(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GEHDMFALALHLPPHCPBCIILOBDCHDNHGCCMGK(this));
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void HandleKeyPress(object sender, OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.KIILCCHHLBHOBJNPFDIFCKHDPCIAHLKPDMLA e) {
-			var axis = EPFBCJIGNCPOIDJFDAKBJKMAHMIAOOGKIGFM as Axis;
+		private void HandleKeyPress(object sender, EditorDeactivatedEventArgs e) {
+			var axis = EditingObject as Axis;
 			// Any key event that does not commit, or one that arrives while the control is hidden
 			// or the context is not an axis limit, ends editing without changing the axis. The
 			// cast to Axis above is used only past this check.
-			if (e.FGHGPEDKNFIHELOIHELDDCHCJEOCPPNNEBCA() || !Visible || KDMBDCALIDNMKPJJFBEIDCPHCOIPLNPFCLJA != GraphContextType.AxisMax && KDMBDCALIDNMKPJJFBEIDCPHCOIPLNPFCLJA != GraphContextType.AxisMin) {
-				IODDAHMHPCLLBBGGJKBHEOLHJGCPGAPBDIOH = false;
+			if (e.IsCancelled() || !Visible || EditingType != GraphContextType.AxisMax && EditingType != GraphContextType.AxisMin) {
+				EditorIsActive = false;
 				Invalidate();
 				return;
 			}
@@ -257,13 +257,13 @@ namespace ELVEVIOAnalytics.BlockProperties
 			if (axis.CustomFormatter == null) {
 				// NaN is rejected explicitly because TryParse accepts "NaN" as a valid value, and
 				// a NaN limit would break the Min/Max comparisons below.
-				if (!Single.TryParse(BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.Text, out result) || Single.IsNaN(result)) {
-					DisplayErrorMessage(String.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104166), BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.Text), e);
+				if (!Single.TryParse(labelEditor.Text, out result) || Single.IsNaN(result)) {
+					DisplayErrorMessage(String.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104166), labelEditor.Text), e);
 					return;
 				}
 
 				// If this is not scientific, then we must adjust the number to an absolute number from the exponent that is displayed
-				if (BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.Text.IndexOfAny(new char[] { 'E', 'e' }) < 0) {
+				if (labelEditor.Text.IndexOfAny(new char[] { 'E', 'e' }) < 0) {
 					// Typed text without an 'E' or 'e' is read in the units the axis shows, so it
 					// is scaled by 10^Exponent. For example, "2.5" with Exponent 3 becomes 2500.
 					// Text such as "2.5E3" is taken as written and not scaled, so the exponent is
@@ -272,13 +272,13 @@ namespace ELVEVIOAnalytics.BlockProperties
 				}
 			}
 			else {
-				if (!axis.CustomFormatter.EICCMFEGFBCNHMLKKKCCNGGHMBHFOFHGPGAF(BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.Text, out result)) {
-					DisplayErrorMessage(String.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104242), BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.Text), e);
+				if (!axis.CustomFormatter.TryParseLabel(labelEditor.Text, out result)) {
+					DisplayErrorMessage(String.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104242), labelEditor.Text), e);
 					return;
 				}
 			}
 
-			if (KDMBDCALIDNMKPJJFBEIDCPHCOIPLNPFCLJA == GraphContextType.AxisMax) {
+			if (EditingType == GraphContextType.AxisMax) {
 				// The comparison is strict, so a Max equal to Min is rejected too; the axis range
 				// must stay positive.
 				if (result <= axis.Min) {
@@ -300,90 +300,90 @@ namespace ELVEVIOAnalytics.BlockProperties
 			// never inverted.
 			axis.AdjustForMinRange();
 
-			IODDAHMHPCLLBBGGJKBHEOLHJGCPGAPBDIOH = false;
+			EditorIsActive = false;
 			Invalidate();
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void DisplayErrorMessage(string message, OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.KIILCCHHLBHOBJNPFDIFCKHDPCIAHLKPDMLA e) {
+		private void DisplayErrorMessage(string message, EditorDeactivatedEventArgs e) {
 			// The message box, refocus and the call on the edit box happen only when this returns
 			// zero. In every case editing ends and the control repaints.
-			if (e.JCACOBGJJMLJFECIBELCCLGFABGLFDPDHAAP() == 0) {
+			if (e.GetCause() == 0) {
 				MessageBox.Show(message, EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104544), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				Focus();
-				BJFKLNIDJMDDJEPEMBFICLKGDPBIKJIDBBKL.ADBKADLCEELBLMKIFFOIAFIICGMJIOCCIMME();
+				labelEditor.Reactivate();
 			}
 
-			IODDAHMHPCLLBBGGJKBHEOLHJGCPGAPBDIOH = false;
+			EditorIsActive = false;
 			Invalidate();
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected static void ResolveAxisContext(ref GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP newContext, ref GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP oldContext, Axis axis, Graphics g, System.Drawing.RectangleF graphArea, System.Drawing.RectangleF primaryArea, System.Drawing.RectangleF secondaryArea, object data) {
+		protected static void ResolveAxisContext(ref GraphContext newContext, ref GraphContext oldContext, Axis axis, Graphics g, System.Drawing.RectangleF graphArea, System.Drawing.RectangleF primaryArea, System.Drawing.RectangleF secondaryArea, object data) {
 			ResolveAxisContext(newContext, axis, g, graphArea, primaryArea, secondaryArea, data);
 			// The new context is kept as it stands when it is Invalid, an axis limit, or carries a
 			// label whose value is not NaN. Otherwise it becomes the old context, and the new
 			// context is rebuilt from it and marked Invalid.
-			if (newContext.BLHDFDENKLKCDOBEFEFELHBNOPKCLIMGILDF == GraphContextType.Invalid || newContext.BLHDFDENKLKCDOBEFEFELHBNOPKCLIMGILDF == GraphContextType.AxisMax || newContext.BLHDFDENKLKCDOBEFEFELHBNOPKCLIMGILDF == GraphContextType.AxisMin || (newContext.OCOLPLGPBMFNNEIJIGAJDNPDGCNOAIHOCODH is OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG && !Single.IsNaN(((OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG)newContext.OCOLPLGPBMFNNEIJIGAJDNPDGCNOAIHOCODH).IKJDOAIJLHBBPJJOGKLFIKCPIBEAKKPAHFOA)))
+			if (newContext.ContextType == GraphContextType.Invalid || newContext.ContextType == GraphContextType.AxisMax || newContext.ContextType == GraphContextType.AxisMin || (newContext.Value is AxisLabelFormat && !Single.IsNaN(((AxisLabelFormat)newContext.Value).Value)))
 				return;
 			oldContext = newContext;
-			newContext = new GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP(oldContext.KJONFKJBEBFOPOMOIGOMPGCILFIAHPBJABFL());
-			newContext.BLHDFDENKLKCDOBEFEFELHBNOPKCLIMGILDF = GraphContextType.Invalid;
+			newContext = new GraphContext(oldContext.GetLocation());
+			newContext.ContextType = GraphContextType.Invalid;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected static void ResolveAxisContext(GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP context, Axis axis, Graphics g, System.Drawing.RectangleF graphArea, System.Drawing.RectangleF primaryArea, System.Drawing.RectangleF secondaryArea, object data) {
+		protected static void ResolveAxisContext(GraphContext context, Axis axis, Graphics g, System.Drawing.RectangleF graphArea, System.Drawing.RectangleF primaryArea, System.Drawing.RectangleF secondaryArea, object data) {
 			// Points outside the secondary area are always Invalid; the axis is not consulted for
 			// them.
-			if (secondaryArea.Contains(context.IIEOBBDCBHPELDNKLNHBEKHELBNNIDPNLHCH)) {
-				OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG axisLabel;
-				context.BLHDFDENKLKCDOBEFEFELHBNOPKCLIMGILDF = axis.GetContext(g, graphArea, context.IIEOBBDCBHPELDNKLNHBEKHELBNNIDPNLHCH, out axisLabel);
+			if (secondaryArea.Contains(context.Location)) {
+				AxisLabelFormat axisLabel;
+				context.ContextType = axis.GetContext(g, graphArea, context.Location, out axisLabel);
 				// The default GraphContextType means the axis reported no part of itself at the
 				// point. The hit then counts only if it lies inside the primary area, and then it
 				// carries the caller's data instead of the axis.
-				if (context.BLHDFDENKLKCDOBEFEFELHBNOPKCLIMGILDF == default(GraphContextType)) {
-					if (!primaryArea.Contains(context.IIEOBBDCBHPELDNKLNHBEKHELBNNIDPNLHCH)) {
-						context.BLHDFDENKLKCDOBEFEFELHBNOPKCLIMGILDF = GraphContextType.Invalid;
+				if (context.ContextType == default(GraphContextType)) {
+					if (!primaryArea.Contains(context.Location)) {
+						context.ContextType = GraphContextType.Invalid;
 						return;
 					}
-					context.DEHOOBKHFEPODOHAHPNFJHNLPJJGNILDBGOJ = data;
+					context.ContextObject = data;
 				}
 				else {
-					context.DEHOOBKHFEPODOHAHPNFJHNLPJJGNILDBGOJ = axis;
-					context.OCOLPLGPBMFNNEIJIGAJDNPDGCNOAIHOCODH = axisLabel;
+					context.ContextObject = axis;
+					context.Value = axisLabel;
 				}
 			}
 			else {
-				context.BLHDFDENKLKCDOBEFEFELHBNOPKCLIMGILDF = GraphContextType.Invalid;
+				context.ContextType = GraphContextType.Invalid;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected void CalculateContextOffsets(GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP context, GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP contextPopUpTypeToChange, out SizeF resizeBottomLeftRight, out SizeF resizeTopRight) {
-			var singleLineGraph = context.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD();
+		protected void CalculateContextOffsets(GraphContext context, GraphContext contextPopUpTypeToChange, out SizeF resizeBottomLeftRight, out SizeF resizeTopRight) {
+			var singleLineGraph = context.GetGraph();
 			System.Drawing.PointF pointF01, pointF02;
 
 			// When both contexts belong to the same graph, their stored points are used directly.
 			// Otherwise the mouse location is mapped into this graph once per axis side, so the
 			// offsets are taken in this graph's coordinates.
-			if (singleLineGraph == contextPopUpTypeToChange.MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD()) {
-				pointF01 = contextPopUpTypeToChange.MNLEBFADDNIDBGMJPFCDIPEPKBCELKEAHKBH();
-				pointF02 = contextPopUpTypeToChange.KHAACIKMLKAEPCIPFMOMFHMEMCFDEFIIFNKP();
+			if (singleLineGraph == contextPopUpTypeToChange.GetGraph()) {
+				pointF01 = contextPopUpTypeToChange.GetPrimaryValue();
+				pointF02 = contextPopUpTypeToChange.GetAlternateValue();
 			}
 			else {
 				var ga = singleLineGraph.GraphArea;
 				var szf = new System.Drawing.RectangleF(ga.X, ga.Y, ga.Width, ga.Height);
-				pointF01 = singleLineGraph.MouseLocToGraphPoint(contextPopUpTypeToChange.IIEOBBDCBHPELDNKLNHBEKHELBNNIDPNLHCH, AxisSide.Primary, AxisSide.Primary, szf);
-				pointF02 = singleLineGraph.MouseLocToGraphPoint(contextPopUpTypeToChange.IIEOBBDCBHPELDNKLNHBEKHELBNNIDPNLHCH, AxisSide.Secondary, AxisSide.Secondary, szf);
+				pointF01 = singleLineGraph.MouseLocToGraphPoint(contextPopUpTypeToChange.Location, AxisSide.Primary, AxisSide.Primary, szf);
+				pointF02 = singleLineGraph.MouseLocToGraphPoint(contextPopUpTypeToChange.Location, AxisSide.Secondary, AxisSide.Secondary, szf);
 			}
 
 			// The offset is this context's point minus the other point. For example, 10,40 against
 			// 4,25 gives a size of 6,15.
-			resizeBottomLeftRight = new SizeF(context.MNLEBFADDNIDBGMJPFCDIPEPKBCELKEAHKBH().X - pointF01.X, context.MNLEBFADDNIDBGMJPFCDIPEPKBCELKEAHKBH().Y - pointF01.Y);
-			resizeTopRight = new SizeF(context.KHAACIKMLKAEPCIPFMOMFHMEMCFDEFIIFNKP().X - pointF02.X, context.KHAACIKMLKAEPCIPFMOMFHMEMCFDEFIIFNKP().Y - pointF02.Y);
+			resizeBottomLeftRight = new SizeF(context.GetPrimaryValue().X - pointF01.X, context.GetPrimaryValue().Y - pointF01.Y);
+			resizeTopRight = new SizeF(context.GetAlternateValue().X - pointF02.X, context.GetAlternateValue().Y - pointF02.Y);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

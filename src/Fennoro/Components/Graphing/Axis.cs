@@ -1,4 +1,6 @@
 using System;
+using MELTALIO;
+using AxisRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
@@ -42,13 +44,13 @@ namespace Fennoro.Components.Graphing
 		private bool _visible;
 		private AxisType _axisType;
 		private AxisSide _side;
-		protected LineGraph _parent;
+		protected Graph _parent;
 		private Color _foreColor;
 
 		private bool _usesAutoPrecision;
 		private int _precision;
 		private AxisPropertiesEditor _propertiesEditor;
-		private FennoroPropertiesDialog _propertiesDialog;
+		private DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC _propertiesDialog;
 
 		protected AxisDirection _direction;
 
@@ -462,7 +464,7 @@ namespace Fennoro.Components.Graphing
 		/// Parent graph object
 		/// </summary>
 		[Browsable(false)]
-		public LineGraph Parent
+		public Graph Parent
 		{
 			get
 			{
@@ -589,7 +591,7 @@ namespace Fennoro.Components.Graphing
 		/// Properties editor for the axis object.
 		/// </summary>
 		[Browsable(false)]
-		public IFennoroPropertiesEditor PropertiesEditor
+		public DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditor PropertiesEditor
 		{
 			get
 			{
@@ -601,24 +603,24 @@ namespace Fennoro.Components.Graphing
 		/// Properties Dialog for the axis object.
 		/// </summary>
 		[Browsable(false)]
-		public FennoroPropertiesDialog PropertiesDialog
+		public DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC PropertiesDialog
 		{
 			get
 			{
 				if (null == _propertiesDialog)
 				{
-					_propertiesDialog = new FennoroPropertiesDialog(_propertiesEditor);
+					_propertiesDialog = new DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC(_propertiesEditor);
 				}
 
 				return _propertiesDialog;
 			}
 		}
 
-		public PortalUserPermissions UserPermissions
+		public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI UserPermissions
 		{
 			get
 			{
-				PortalUserPermissions permsParent = _parent.UserPermissions;
+				NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI permsParent = _parent.UserPermissions;
 
 				if (AxisType.XAxis == _axisType)
 				{
@@ -759,7 +761,7 @@ namespace Fennoro.Components.Graphing
 		/// and maximum values of 0 and 10 with no text.
 		/// </summary>
 		/// <param name="orient">Indicates whether the axis is horizontal or vertical.</param>
-		public Axis(LineGraph parent, AxisType type) : this(parent, "", DefaultMin, DefaultMax, type, AxisSide.Primary)
+		public Axis(Graph parent, AxisType type) : this(parent, "", DefaultMin, DefaultMax, type, AxisSide.Primary)
 		{
 		}
 
@@ -768,7 +770,7 @@ namespace Fennoro.Components.Graphing
 		/// and maximum values of 0 and 10 with no text.
 		/// </summary>
 		/// <param name="orient">Indicates whether the axis is horizontal or vertical.</param>
-		public Axis(LineGraph parent, AxisType type, AxisSide side) : this(parent, "", DefaultMin, DefaultMax, type, side)
+		public Axis(Graph parent, AxisType type, AxisSide side) : this(parent, "", DefaultMin, DefaultMax, type, side)
 		{
 		}
 
@@ -779,7 +781,7 @@ namespace Fennoro.Components.Graphing
 		/// <param name="min">Minimum value of the axis.</param>
 		/// <param name="max">Maximum value of the axis</param>
 		/// <param name="orient">Indicates whether the axis is horizontal or vertical.</param>
-		public Axis(LineGraph parent, string text, float min, float max, AxisType dir, AxisSide side)
+		public Axis(Graph parent, string text, float min, float max, AxisType dir, AxisSide side)
 		{
 			_usesAutoPrecision = true;
 
@@ -1105,7 +1107,7 @@ namespace Fennoro.Components.Graphing
 			// allow 2.5 label heights per division and horizontal axes allow two estimated label
 			// widths. Example: 300 px with a 12 px label height gives floor(300 / 30) = 10.
 			if (AxisDirection.Vertical == _direction)
-				fontHeight = (int)Math.Floor(drawLength / (Graph_Tools.MeasureMinSize(g, Parent.Font) * 2.5));
+				fontHeight = (int)Math.Floor(drawLength / (TextMeasurer.GetLineHeight(g, Parent.Font) * 2.5));
 			else
 				fontHeight = (int)Math.Floor(drawLength / (EstimateMaxLabelLength(g) * 2));
 
@@ -1291,7 +1293,7 @@ namespace Fennoro.Components.Graphing
 			Region oldClip = g.Clip.Clone();
 
 			//	Determine the length of the ticks based on the tick label's height
-			float bottomTickLength = Graph_Tools.MeasureMinSize(g, Parent.Font);
+			float bottomTickLength = TextMeasurer.GetLineHeight(g, Parent.Font);
 
 			// Pixels per axis unit. The matrix below maps (value, tick fraction) to device space,
 			// where fraction 1 is a full tick length from axisEdge.
@@ -1559,9 +1561,9 @@ namespace Fennoro.Components.Graphing
 		{
 			if (_parent.Logarithmic && this.AxisType != AxisType.XAxis)
 			{
-				// Log labels show the exponent behind the LineGraph.XML_POWER prefix. Linear
+				// Log labels show the exponent behind the Graph.XML_POWER prefix. Linear
 				// labels show the value divided by labelMult.
-				return _processNumLabel(g, xform, value, LineGraph.XML_POWER + value.ToString(formatStr), measureOnly);
+				return _processNumLabel(g, xform, value, Graph.XML_POWER + value.ToString(formatStr), measureOnly);
 			}
 			else
 			{
@@ -1579,7 +1581,7 @@ namespace Fennoro.Components.Graphing
 		{
 			//	Needed for calculation
 			float axisMappingFactor = (endAlong - startAlong) / (Max - Min);
-			float fontHeight = Graph_Tools.MeasureMinSize(g, Parent.Font);
+			float fontHeight = TextMeasurer.GetLineHeight(g, Parent.Font);
 			SizeF	TextSize = new SizeF( 0, 0 );
 						//	Needed for calculation of the longest label and offsets
 			float maxLabelLength = 0;
@@ -2061,7 +2063,7 @@ namespace Fennoro.Components.Graphing
 			if (!_visible || _min >= _max)
 				return 0;
 
-			float fontHeight = Graph_Tools.MeasureMinSize(g, Parent.Font);
+			float fontHeight = TextMeasurer.GetLineHeight(g, Parent.Font);
 			if (GraphicsUnit.Pixel == g.PageUnit)
 				fontHeight = (float)Math.Round(fontHeight);
 			float thickness = fontHeight * 1.6f;
@@ -2214,17 +2216,17 @@ namespace Fennoro.Components.Graphing
 		/// a click maps to the label drawn there. Interior labels are tested first, then Min, then
 		/// Max.
 		/// </summary>
-		public virtual GraphContextType GetContext(Graphics g, RectangleF graphArea, Point loc, out GraphContext contextSecondary)
+		public virtual GraphContextType GetContext(Graphics g, RectangleF graphArea, Point loc, out AxisLabelFormat contextSecondary)
 		{
-			float fontHeight = Graph_Tools.MeasureMinSize(g, _parent.Font);
+			float fontHeight = TextMeasurer.GetLineHeight(g, _parent.Font);
 			string formatStr = null;
 
-			GraphContext contextRet = new GraphContext();
+			AxisLabelFormat contextRet = new AxisLabelFormat();
 			contextRet.Value = float.NaN;
 
 			if (!_visible)
 			{
-				contextSecondary = new GraphContext(new RectangleF(0, 0, 0, 0), HorizontalAlignment.Left, 0, float.NaN, null);
+				contextSecondary = new AxisLabelFormat(new RectangleF(0, 0, 0, 0), HorizontalAlignment.Left, 0, float.NaN, null);
 				return GraphContextType.None;
 			}
 

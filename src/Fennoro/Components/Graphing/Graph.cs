@@ -14,53 +14,53 @@ namespace Fennoro.Components.Graphing
 	public abstract partial class Graph : Control, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private int GenerateAxisLabelContextMenu(CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line)
+		private int GenerateAxisLabelContextMenu(GraphLine line)
 		{
 			// Each permission flag that is set adds one item, and the item text reflects the
 			// line's current visibility state.
-			KGHBJPAJPGNJBAEFJFOFAGHJHEMFLBIELCDL options = line.KALGCOKIPPGGNHFLBGGKKKHFEFBGIPJOLEDI();
+			KGHBJPAJPGNJBAEFJFOFAGHJHEMFLBIELCDL options = line.GetPermissions();
 			int num = 0;
 			string text;
 			if (options.NFHDFJNPDEALOAHBKBHBNDBNMHDEBCAEPBMI)
 			{
 				text = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(102846), line.LineVisible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(102904) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(102892), line.Name);
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text, null, PPADIGDICOGOCJKONGGGKCIDBLDCAJJIDBFM));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(text, null, ContextLineCommandsShow));
 				num++;
 			}
 			if (options.KJBEKGAFEJPDLGNCIJBFGCHDNMBNDOGJDBNM)
 			{
 				text = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(102916), line.PointsVisible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(102978) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(102966), line.Name);
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text, null, DKNFPFBCLALJELGFODNAKJJEMMMPEEBNIALI));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(text, null, ContextLineCommandsPoints));
 				num++;
 			}
 			if (options.MLHDFJPDDDBLAMANOMAPKAGHNDDBBBCPCFOI)
 			{
 				text = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(102990), line.FillVisible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103048) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103036), line.Name);
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text, null, KONFGBBKPOFEIPJABJMEPPNKMBHDKBBGMAJA));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(text, null, ContextLineCommandsFill));
 				num++;
 			}
 			// Both the line menu item and the one after it need more than one line in the
 			// container, so this branch adds two items and counts both.
-			if (options.LFPJLHIIIDACHGGGLNDMACONAGANCEGBPCPP && line.DHJHAFOJEINOBKJPJJPFFNDABBFJMANOJDNE().GraphLines.Count > 1)
+			if (options.LFPJLHIIIDACHGGGLNDMACONAGANCEGBPCPP && line.GetOwner().GraphLines.Count > 1)
 			{
 				text = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103060), line.Name);
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text, null, KGFPHFGNDKGJJNBPOBFNDCBNCCJAIJALMECD));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(text, null, ContextLineCommandsMoveUp));
 				num++;
 				text = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103116), line.Name);
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text, null, ODAEODNHEKHAPKONPGDGOJFHGPFNGANKDPBE));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(text, null, ContextLineCommandsMoveDown));
 				num++;
 			}
 			// As above, this item is offered only when the container holds more than one line.
-			if (options.IIMOGKCGFOFKGEGJADCKAOHHHFIFCBDLLCIH && line.DHJHAFOJEINOBKJPJJPFFNDABBFJMANOJDNE().GraphLines.Count > 1)
+			if (options.IIMOGKCGFOFKGEGJADCKAOHHHFIFCBDLLCIH && line.GetOwner().GraphLines.Count > 1)
 			{
 				text = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103170), line.Name);
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text, null, NKKHBNFHHFKDHOAIGPNANAEAKMGDJDLLNKLE));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(text, null, ContextLineCommandsRemove));
 				num++;
 			}
 			if (options.PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG)
 			{
 				text = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103212), line.Name);
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text, null, NOOHJHIIBBHGLHODDMMPLGPGNALMPGOFAKNI));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(text, null, ContextLineCommandsProperties));
 				num++;
 			}
 			// Returns how many items this method added, zero when no option is enabled.
@@ -68,7 +68,7 @@ namespace Fennoro.Components.Graphing
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private int AddAxisMenuItems(GraphContextType contextType, Axis axis, OLLNOLLIHALHIBDHLIKKICMJMLHLKIFJOOGG hitInfo)
+		private int AddAxisMenuItems(GraphContextType contextType, Axis axis, AxisLabelFormat hitInfo)
 		{
 			int num = 0;
 			// Without this permission, no axis items are added and the method returns 0.
@@ -84,7 +84,7 @@ namespace Fennoro.Components.Graphing
 					if (!(parent.Text != ""))
 					{
 						// The +1 makes the position 1-based, so the first sub-chart reads as 1.
-						int num2 = ((StackedLineGraph)this).IndexOf((DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA)axis.Parent) + 1;
+						int num2 = ((StackedLineGraph)this).IndexOf((IXYGraph)axis.Parent) + 1;
 						text = num2.ToString();
 					}
 					else
@@ -101,15 +101,15 @@ namespace Fennoro.Components.Graphing
 				// These two items are added before the axis suffix is appended below, so their
 				// label carries only the sub-chart and side prefix. They are not included in the
 				// returned count.
-				if (!float.IsNaN(hitInfo.IKJDOAIJLHBBPJJOGKLFIKCPIBEAKKPAHFOA) && contextType == GraphContextType.Axis)
+				if (!float.IsNaN(hitInfo.Value) && contextType == GraphContextType.Axis)
 				{
 					string arg2 = (AxisType.XAxis != axis.AxisType) ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103328) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103334);
-					JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103340), stringBuilder.ToString(), arg2, hitInfo.KOIHFKPIHLLNLFCLPBPKKOGGDOEAGHIKIDPH), null, LOMDDACBJLOFNPLFGKBBHKHEICKBAFDHABNF);
-					JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103394), stringBuilder.ToString(), arg2, hitInfo.KOIHFKPIHLLNLFCLPBPKKOGGDOEAGHIKIDPH), null, HELKPPEEJNLGPGACKALACNADMJGEKPAIBHPJ);
+					mContextMenuStrip.Items.Add(string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103340), stringBuilder.ToString(), arg2, hitInfo.ValueAsString), null, ContextAxisCommandsMin);
+					mContextMenuStrip.Items.Add(string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103394), stringBuilder.ToString(), arg2, hitInfo.ValueAsString), null, ContextAxisCommandsMax);
 				}
 				// Appended after the range items so that only the final item gets the axis suffix.
 				stringBuilder.Append((AxisType.XAxis == axis.AxisType) ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103492) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103448));
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(stringBuilder.ToString(), null, OFNLEOFMMKPKKMIFGLBHCEPMPPIBMHMONHCJ));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(stringBuilder.ToString(), null, ContextAxisCommandsProperties));
 				num++;
 			}
 			return num;
@@ -143,39 +143,39 @@ namespace Fennoro.Components.Graphing
 			string text2;
 			// An is-test on null is false, so graphs that are not single-line graphs also enter
 			// this block.
-			if (!(singleLineGraph is PGJJCLOLFDKBOKIPDJKBKHPFLJMPDDNFABMH))
+			if (!(singleLineGraph is IImageDisplay))
 			{
-				if (permissions.PGHHLABJLCKPEBIJKAMGHMIMCEKIPCBLJAIP().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK)
+				if (permissions.XAxisPrimaryPermissions.BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK)
 				{
-					text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103664), graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Visible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103700) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103688));
-					JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text2, null, DNMCPEFDFLFMHGPCHNPNEBMBFAHLLOICKMLO));
+					text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103664), graph.XAxis.Visible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103700) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103688));
+					mContextMenuStrip.Items.Add(new ToolStripMenuItem(text2, null, ContextGraphCommandsShowInformation));
 					num++;
 				}
-				if (permissions.LGOOFCBMLHKBCAHDGJGBIAGCOBGBCODNMLPP().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK && graph != null && graph.AltXAxisInUse && !(graph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF is JELLFMEANJOKMAHALEJDDNECKMLHIOPDELPO))
+				if (permissions.XAxisSecondaryPermissions.BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK && graph != null && graph.AltXAxisInUse && !(graph.AltXAxis is LinkedAxis))
 				{
-					text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103712), graph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Visible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103768) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103756));
-					JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text2, null, OHOACJKPHCHFBCMBFEOFIFIJNKADHOECPAOO));
+					text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103712), graph.AltXAxis.Visible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103768) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103756));
+					mContextMenuStrip.Items.Add(new ToolStripMenuItem(text2, null, ContextGraphCommandsShowDetails));
 					num++;
 				}
 				if (singleLineGraph != null)
 				{
-					if (permissions.FHEDNPKOOGOGNDJPJPIBLLALOPPKFNNGNFOA().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK)
+					if (permissions.YAxisPrimaryPermissions.BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK)
 					{
 						// Outside a stacked graph the name is null and formats as an empty string.
 						text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103780), singleLineGraph.YAxis.Visible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103824) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103812), text ?? "");
-						JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text2, null, OIEFEMKLBONFPLOHBKPHLDPEOMECMOCEKPIJ));
+						mContextMenuStrip.Items.Add(new ToolStripMenuItem(text2, null, ContextGraphCommandsShowGridlines));
 						num++;
 					}
-					if (permissions.KDKPEIKKFKMMFIBJIBPGFNLOHMIBBBFOIOJA().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK && singleLineGraph.AltYAxisInUse)
+					if (permissions.YAxisSecondaryPermissions.BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK && singleLineGraph.AltYAxisInUse)
 					{
 						text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103836), singleLineGraph.AltYAxis.Visible ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103900) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103888), text ?? "");
-						JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text2, null, MBLFMDPBDDGEOHEJEINCMLOILBBOFONLPDNJ));
+						mContextMenuStrip.Items.Add(new ToolStripMenuItem(text2, null, ContextGraphCommandsShowAltGridlines));
 						num++;
 					}
 				}
-				if (permissions.AKFDNEBCDNCMLIDFCLNDNEFKNHADLIMFJKEL)
+				if (permissions.AutoScale)
 				{
-					JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103912), null, ENDBPFHAOEFLPKHJDFDHDIMBAFHMDAEAKMKM));
+					mContextMenuStrip.Items.Add(new ToolStripMenuItem(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103912), null, ContextGraphCommandsAutoscale));
 					num++;
 				}
 			}
@@ -183,13 +183,13 @@ namespace Fennoro.Components.Graphing
 			// keeps the stackedLineGraph cast result from being dereferenced when it is null.
 			if (text != null && stackedLineGraph.Count > 1)
 			{
-				if (permissions.BCFLBNDAJDPLADBHHFNLCHBMJALCPEDBGBMK().BLMJONIPANOGNFIDFGEMDCEDNHEJBGELHAIJ)
+				if (permissions.GraphAreaPermissions.BLMJONIPANOGNFIDFGEMDCEDNHEJBGELHAIJ)
 				{
 					// A sub-chart can only move toward the start when it is not already first.
 					if (stackedLineGraph.IndexOf(singleLineGraph) > 0)
 					{
 						text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103934), text, XAxisVertical ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103970) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103962));
-						JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text2, null, MOKKMAJKKLGKNJDDAOOBAPMJCDKIGBEABFGM));
+						mContextMenuStrip.Items.Add(new ToolStripMenuItem(text2, null, ContextGraphCommandsMoveUp));
 						num++;
 					}
 					// It can only move toward the end when it is not already last. With Count
@@ -197,29 +197,29 @@ namespace Fennoro.Components.Graphing
 					if (stackedLineGraph.IndexOf(singleLineGraph) < stackedLineGraph.Count - 1)
 					{
 						text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(103982), text, XAxisVertical ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104022) : HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104010));
-						JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text2, null, LMKHALAMCFICONCPONBADNJEBODHCIGIOOCA));
+						mContextMenuStrip.Items.Add(new ToolStripMenuItem(text2, null, ContextGraphCommandsMoveDown));
 						num++;
 					}
 				}
-				if (permissions.BCFLBNDAJDPLADBHHFNLCHBMJALCPEDBGBMK().ODJCBEBHGCPHHJNKMMJMBAEMDPECCLDGBNPO)
+				if (permissions.GraphAreaPermissions.ODJCBEBHGCPHHJNKMMJMBAEMDPECCLDGBNPO)
 				{
 					text2 = string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104036), text);
-					JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text2, null, DILPCLGODDNNKNEECMABEEOJLBKDGBMLGKOB));
+					mContextMenuStrip.Items.Add(new ToolStripMenuItem(text2, null, ContextGraphCommandsRemove));
 					num++;
 				}
 			}
 			// These items are added to the menu as they are and are not included in the returned
 			// count. In Windows Forms, adding an item to a ToolStrip removes it from any ToolStrip
 			// it belonged to before.
-			if (PDCGFBDDMKLNGDEKGFAEEJOKOCCFFFIMMEGB != null)
+			if (mUsersToolStripItems != null)
 			{
-				List<ToolStripItem>.Enumerator enumerator = PDCGFBDDMKLNGDEKGFAEEJOKOCCFFFIMMEGB.GetEnumerator();
+				List<ToolStripItem>.Enumerator enumerator = mUsersToolStripItems.GetEnumerator();
 				try
 				{
 					while (enumerator.MoveNext())
 					{
 						ToolStripItem current = enumerator.Current;
-						JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(current);
+						mContextMenuStrip.Items.Add(current);
 					}
 				}
 				finally
@@ -227,12 +227,12 @@ namespace Fennoro.Components.Graphing
 					((IDisposable)enumerator).Dispose();
 				}
 			}
-			if (permissions.PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG && singleLineGraph != null && !(singleLineGraph is BPEDKOCEAHEOFCDGFIJHEHABNJAMOJPMBAHL))
+			if (permissions.PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG && singleLineGraph != null && !(singleLineGraph is MultiImageDisplay))
 			{
 				// Single-image displays get a fixed label. Any other display falls back to a fixed
 				// string when it has no stacked name.
 				text2 = ((singleLineGraph.DisplayType == ColumnDisplayType.OipSingleImageDisplay) ? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104114) : string.Format(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104060), text ?? HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(104098)));
-				JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(new ToolStripMenuItem(text2, null, AGNNIBMFEANDOFOFFNMFEHGMJFHCDJFJKEKJ));
+				mContextMenuStrip.Items.Add(new ToolStripMenuItem(text2, null, ContextGraphCommandsProperties));
 				num++;
 			}
 			return num;
@@ -243,15 +243,15 @@ namespace Fennoro.Components.Graphing
 		{
 			// The same extra items as in AddGraphMenuItems. Nothing is added when the list is
 			// null.
-			if (PDCGFBDDMKLNGDEKGFAEEJOKOCCFFFIMMEGB != null)
+			if (mUsersToolStripItems != null)
 			{
-				List<ToolStripItem>.Enumerator enumerator = PDCGFBDDMKLNGDEKGFAEEJOKOCCFFFIMMEGB.GetEnumerator();
+				List<ToolStripItem>.Enumerator enumerator = mUsersToolStripItems.GetEnumerator();
 				try
 				{
 					while (enumerator.MoveNext())
 					{
 						ToolStripItem current = enumerator.Current;
-						JDJCOFHKJOONGFDDHBFALJKBLKGDNCALNPPK.Items.Add(current);
+						mContextMenuStrip.Items.Add(current);
 					}
 				}
 				finally

@@ -1,4 +1,5 @@
 using System;
+using MELTALIO;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,21 +10,21 @@ using Fennoro.Components.Graphing;
 
 namespace Fennoro.Components.Graphing
 {
-    public abstract partial class GraphBase : Control, IGraphLinesUser, IAxisUser
+    public abstract partial class Graph : Control, IGraphLinesUser, IAxisUser
     {
         private void InitGraphBase(Axis pXAxis, Axis pAltXAxis, GraphLines graphLines)
         {
             this.DoubleBuffered = true;
-            this.mXAxis = (pXAxis == null) ? new Axis(this, AxisType.XAxis) : pXAxis;
-            this.mAltXAxis = (pAltXAxis == null) ? new Axis(this, AxisType.XAxis, AxisSide.Secondary) : pAltXAxis;
-            this.mGraphLines = graphLines;
+            this._xAxis = (pXAxis == null) ? new Axis(this, AxisType.XAxis) : pXAxis;
+            this._altXAxis = (pAltXAxis == null) ? new Axis(this, AxisType.XAxis, AxisSide.Secondary) : pAltXAxis;
+            this._graphLines = graphLines;
 
             // Redraw hooks are attached only when no primary X axis is passed in. In that case
             // both axes are hooked, including a passed-in alternate axis.
             if (pXAxis == null)
             {
-                mXAxis.RangeChanged += InvalidateDelegate;
-                mAltXAxis.RangeChanged += InvalidateDelegate;
+                _xAxis.RangeChanged += InvalidateDelegate;
+                _altXAxis.RangeChanged += InvalidateDelegate;
             }
 
             // Margin and RecommendedMargin both start at 0.7.
@@ -44,15 +45,15 @@ namespace Fennoro.Components.Graphing
             mDragging = new FennoroUI.Dragging.DragHandler(this);
             mDragging.DragOffsetsChanged += mDragging_DragOffsetsChanged;
 
-            // Only a StackedLineGraph gets a hover timer. On other graphs mHoverTimer stays null.
+            // Only a StackedLineGraph gets a hover timer. On other graphs scrollTimer stays null.
             if (this is StackedLineGraph)
             {
-                mHoverTimer = new Timer();
-                mHoverTimer.Interval = 1;
-                mHoverTimer.Tick += mHoverTimer_Tick;
+                scrollTimer = new Timer();
+                scrollTimer.Interval = 1;
+                scrollTimer.Tick += mHoverTimer_Tick;
             }
 
-            mAnnotations = new List<Annotation>();
+            annotations = new List<IGraphAnnotation>();
             mAnnotationStack = new Stack();
             mAnnotationMouseCaptureHandlers = new List<IGraphAnnotationMouseCaptureHandler>();
 
@@ -63,15 +64,14 @@ namespace Fennoro.Components.Graphing
         }
 
         //Annotations
-        List<Annotation> mAnnotations;
-        public IList<Annotation> Annotations
+        public IList<IGraphAnnotation> Annotations
         {
             get
             {
                 // A read-only wrapper makes callers go through Add, Insert and Remove, which keep
                 // the ParametersChanged hooks in step with the list. Null is returned only before
                 // InitGraphBase has run.
-                if (mAnnotations != null) return mAnnotations.AsReadOnly();
+                if (annotations != null) return annotations.AsReadOnly();
                 return null;
             }
         }
@@ -87,7 +87,7 @@ namespace Fennoro.Components.Graphing
                 OnAnnotationsVisibleChanged();
                 // The event is always raised, but a redraw happens only when there are annotations
                 // to show or hide.
-                if (mAnnotations.Count != 0)
+                if (annotations.Count != 0)
                 {
                     DataIsValid = false;
                     Invalidate();
@@ -106,15 +106,15 @@ namespace Fennoro.Components.Graphing
         {
             // Handlers are detached before clearing. Unlike RemoveAnnotation, this does not
             // dispose the annotations.
-            foreach (Annotation a in mAnnotations)
+            foreach (IGraphAnnotation a in annotations)
                 a.ParametersChanged -= AnnotationParameterChanged;
-            mAnnotations.Clear();
+            annotations.Clear();
             OnAnnotationsChanged();
         }
 
-        public void AddAnnotation(Annotation a)
+        public void AddAnnotation(IGraphAnnotation a)
         {
-            mAnnotations.Add(a);
+            annotations.Add(a);
             a.ParametersChanged += AnnotationParameterChanged;
             OnAnnotationsChanged();
         }
@@ -125,9 +125,9 @@ namespace Fennoro.Components.Graphing
         }
 
 
-        public void InsertAnnotation(int idx, Annotation a)
+        public void InsertAnnotation(int idx, IGraphAnnotation a)
         {
-            mAnnotations.Insert(idx, a);
+            annotations.Insert(idx, a);
             a.ParametersChanged += AnnotationParameterChanged;
             OnAnnotationsChanged();
         }
@@ -136,19 +136,19 @@ namespace Fennoro.Components.Graphing
         {
             // The item is unhooked and disposed while it can still be reached by index, then
             // removed.
-            mAnnotations[idx].ParametersChanged -= AnnotationParameterChanged;
-            mAnnotations[idx].Dispose();
-            mAnnotations.RemoveAt(idx);
+            annotations[idx].ParametersChanged -= AnnotationParameterChanged;
+            annotations[idx].Dispose();
+            annotations.RemoveAt(idx);
             OnAnnotationsChanged();
         }
 
-        public void RemoveAnnotation(Annotation a)
+        public void RemoveAnnotation(IGraphAnnotation a)
         {
             // An annotation that is not in the list is left alone and not disposed.
-            if (mAnnotations.Contains(a))
+            if (annotations.Contains(a))
             {
                 a.ParametersChanged -= AnnotationParameterChanged;
-                mAnnotations.Remove(a);
+                annotations.Remove(a);
                 a.Dispose();
                 OnAnnotationsChanged();
             }
@@ -167,7 +167,7 @@ namespace Fennoro.Components.Graphing
         {
             // Each removal already raises OnAnnotationsChanged. The final call makes sure it also
             // runs when the list was empty.
-            while (mAnnotations.Count > 0)
+            while (annotations.Count > 0)
             {
                 RemoveAnnotation(0);
             }
@@ -176,15 +176,15 @@ namespace Fennoro.Components.Graphing
 
 
         //Axis access
-        Axis mXAxis;
+        protected Axis _xAxis;
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public Axis XAxis { get { return mXAxis; } }
-        IAxis IAxisUser.XAxis { get { return mXAxis; } }
+        public Axis XAxis { get { return _xAxis; } }
+        IGraphAxis IAxisUser.XAxis { get { return _xAxis; } }
 
-        Axis mAltXAxis;
+        protected Axis _altXAxis;
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public Axis AltXAxis { get { return mAltXAxis; } }
-        IAxis IAxisUser.AltXAxis { get { return mAltXAxis; } }
+        public Axis AltXAxis { get { return _altXAxis; } }
+        IGraphAxis IAxisUser.AltXAxis { get { return _altXAxis; } }
 
         //Graph Back Color
         Color mGraphBackColor;
@@ -259,19 +259,19 @@ namespace Fennoro.Components.Graphing
             // Annotations are removed and disposed whatever the disposing flag is. Removing a
             // handler that was never added has no effect, so both unhooks are harmless.
             ClearAnnotationsAndDispose();
-            if (mXAxis != null) mXAxis.RangeChanged -= InvalidateDelegate;
-            if (mAltXAxis != null) mAltXAxis.RangeChanged -= InvalidateDelegate;
+            if (_xAxis != null) _xAxis.RangeChanged -= InvalidateDelegate;
+            if (_altXAxis != null) _altXAxis.RangeChanged -= InvalidateDelegate;
             base.Dispose(disposing);
         }
 
         float mRecommendedMargin;
         public virtual float RecommendedMargin { get { return mRecommendedMargin; } }
 
-        GraphLines mGraphLines;
+        protected GraphLines _graphLines;
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [System.ComponentModel.Editor(typeof(LineCollectionEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        public virtual GraphLines GraphLines { get { return mGraphLines; } }
-        IGraphLines IAxisUser.GraphLines { get { return GraphLines; } }
+        public virtual GraphLines GraphLines { get { return _graphLines; } }
+        IGraphLineCollection IAxisUser.GraphLines { get { return GraphLines; } }
 
         bool mXAxisVertical;
         public virtual bool XAxisVertical

@@ -1,4 +1,5 @@
 using System;
+using MELTALIO;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Design;
@@ -9,7 +10,7 @@ using System.Windows.Forms;
 
 namespace Fennoro.Components.Graphing
 {
-	public abstract partial class GraphControl : Control, IGraph, IGraphSurface
+	public abstract partial class Graph : Control, IGraph, IGraphSurface
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPaint(PaintEventArgs a)
@@ -81,7 +82,7 @@ namespace Fennoro.Components.Graphing
 				// dirtyRectangle tracks the part of screenBuffer that must be recopied from
 				// graphBuffer, and it grows across paints until a copy clears it. For example,
 				// clip (0,0,10,10) united with dirty (20,20,5,5) gives (0,0,25,25).
-				dirtyRectangle = (dirtyRectangle.Equals(emptyRectangle) ? clipRectangle : Rectangle.Union(clipRectangle, dirtyRectangle));
+				dirtyRectangle = (dirtyRectangle.Equals(emptyBounds) ? clipRectangle : Rectangle.Union(clipRectangle, dirtyRectangle));
 			}
 			using (Graphics graphics2 = Graphics.FromImage(screenBuffer))
 			{
@@ -90,28 +91,28 @@ namespace Fennoro.Components.Graphing
 				{
 					DrawDragOffset(graphics2);
 				}
-				else if (GraphControl.GraphDragMode.ZoomIn == dragMode && dragStartContext.GetGraph() == dragCurrentContext.GetGraph() && !dragCancelled)
+				else if (GraphDragMode.ZoomIn == dragMode && dragStartContext.GetGraph() == dragCurrentContext.GetGraph() && !dragCancelled)
 				{
-					if (GraphControl.GraphDragMode.ZoomIn == dragMode)
+					if (GraphDragMode.ZoomIn == dragMode)
 					{
 						// Recopying the dirty area from graphBuffer first erases the box drawn on
 						// the previous paint, so only the current box remains visible.
 						if (dirtyRectangle.Width != 0 && dirtyRectangle.Height != 0)
 						{
 							graphics2.DrawImage(graphBuffer, dirtyRectangle.X, dirtyRectangle.Y, dirtyRectangle, GraphicsUnit.Pixel);
-							dirtyRectangle = emptyRectangle;
+							dirtyRectangle = emptyBounds;
 						}
 						DrawZoomRectangle(graphics2);
 					}
 				}
-				else if (GraphControl.GraphDragMode.Drag == dragMode && !dragCancelled)
+				else if (GraphDragMode.Drag == dragMode && !dragCancelled)
 				{
 					DrawDragOffset(graphics2);
 				}
 				else if (dirtyRectangle.Width != 0 && dirtyRectangle.Height != 0)
 				{
 					graphics2.DrawImage(graphBuffer, dirtyRectangle.X, dirtyRectangle.Y, dirtyRectangle, GraphicsUnit.Pixel);
-					dirtyRectangle = emptyRectangle;
+					dirtyRectangle = emptyBounds;
 				}
 				if (this is Fennoro.Components.Graphing.StackedLineGraph)
 				{
@@ -200,7 +201,7 @@ namespace Fennoro.Components.Graphing
 			pen.Dispose();
 			// The box area is recorded as dirty so that the next paint restores the pixels under
 			// it.
-			dirtyRectangle = (dirtyRectangle.Equals(emptyRectangle) ? rectangle : Rectangle.Union(dirtyRectangle, rectangle));
+			dirtyRectangle = (dirtyRectangle.Equals(emptyBounds) ? rectangle : Rectangle.Union(dirtyRectangle, rectangle));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -260,13 +261,13 @@ namespace Fennoro.Components.Graphing
 				GraphContext context = GetContext(new Point(a.X, a.Y));
 				// An active Drag drag takes priority over the mouse mode. base.OnMouseMove still
 				// runs exactly once on every path.
-				if (dragging && GraphControl.GraphDragMode.Drag == dragMode)
+				if (dragging && GraphDragMode.Drag == dragMode)
 				{
 					OnDragMouseMove(a, context);
 					base.OnMouseMove(a);
 					return;
 				}
-				switch (mouseMode)
+				switch (MouseMode)
 				{
 				case Fennoro.Components.Graphing.GraphMouseMode.Normal:
 					OnNormalMouseMove(a, context);
@@ -290,7 +291,7 @@ namespace Fennoro.Components.Graphing
 		{
 			// While a navigation button is being pressed, only that button's hover is tracked, and
 			// the move is always treated as handled.
-			if (GraphControl.GraphDragMode.NavNext == dragMode)
+			if (GraphDragMode.NavNext == dragMode)
 			{
 				bool flag = navNextButtonBounds.Contains(b.GetLocation());
 				// Invalidating only on a change avoids a repaint on every move.
@@ -301,7 +302,7 @@ namespace Fennoro.Components.Graphing
 				}
 				return true;
 			}
-			if (GraphControl.GraphDragMode.NavPrev == dragMode)
+			if (GraphDragMode.NavPrev == dragMode)
 			{
 				bool flag2 = navPrevButtonBounds.Contains(b.GetLocation());
 				if (flag2 != navPrevHover)
@@ -311,7 +312,7 @@ namespace Fennoro.Components.Graphing
 				}
 				return true;
 			}
-			if (GraphControl.GraphDragMode.None == dragMode)
+			if (GraphDragMode.None == dragMode)
 			{
 				Fennoro.Components.Graphing.StackedLineGraph stackedLineGraph = (Fennoro.Components.Graphing.StackedLineGraph)(object)this;
 				// Hover applies only when navigation is visible and ViewportLength is nonzero.
@@ -365,14 +366,14 @@ namespace Fennoro.Components.Graphing
 			// The context is recomputed from the event position, so the passed-in value is not
 			// used.
 			b = GetContext(new Point(a.X, a.Y));
-			if (GraphControl.GraphDragMode.Resize == dragMode)
+			if (GraphDragMode.Resize == dragMode)
 			{
 				Fennoro.Components.Graphing.StackedLineGraph stackedLineGraph = (Fennoro.Components.Graphing.StackedLineGraph)(object)this;
 				Graphics graphics = CreateGraphics();
 				dragCurrentContext = b;
 				// The offset is measured from the drag start, not from the previous move. A start
 				// Y of 200 and a current Y of 230 move the border by 30.
-				stackedLineGraph.MoveBorder(stackedLineGraph.IndexOf((StackedGraphItem)dragStartContext.GetTarget()), XAxisVertical ? (b.GetLocation().X - dragStartContext.GetLocation().X) : (b.GetLocation().Y - dragStartContext.GetLocation().Y), graphics, graphProportions);
+				stackedLineGraph.MoveBorder(stackedLineGraph.IndexOf((IXYGraph)dragStartContext.GetTarget()), XAxisVertical ? (b.GetLocation().X - dragStartContext.GetLocation().X) : (b.GetLocation().Y - dragStartContext.GetLocation().Y), graphics, graphProportions);
 				graphics.Dispose();
 			}
 			else

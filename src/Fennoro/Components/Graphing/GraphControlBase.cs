@@ -1,4 +1,5 @@
 using System;
+using MELTALIO;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,7 +9,7 @@ using System.Text.RegularExpressions;
 
 namespace Fennoro.Components.Graphing
 {
-    public abstract partial class GraphControlBase : Control, IGridHost, IOrienteable
+    public abstract partial class Graph : Control, IGridHost, IOrienteable
     {
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:Draw"]/*'/>
         public abstract void Draw(Graphics g, RectangleF targetRectangle, bool antialias);
@@ -21,11 +22,11 @@ namespace Fennoro.Components.Graphing
         {
             add
             {
-                ACGODEEGFOFIECBGEECIAOCFKJMHDFHIOJGL += value;
+                autoScalingHandler += value;
             }
             remove
             {
-                ACGODEEGFOFIECBGEECIAOCFKJMHDFHIOJGL -= value;
+                autoScalingHandler -= value;
             }
         }
 
@@ -35,8 +36,8 @@ namespace Fennoro.Components.Graphing
             // Recommended margins are not updated for a graph inside a StackedLineGraph.
             if (!(Parent is StackedLineGraph))
                 UpdateRecommendedMargins();
-			if (PMJLNONHGKLMDMFJLDBIMKHNACIMKEOAAHEA != null)
-                ProcessEvent(PMJLNONHGKLMDMFJLDBIMKHNACIMKEOAAHEA, this, EventArgs.Empty);
+			if (orientationChangedHandler != null)
+                ProcessEvent(orientationChangedHandler, this, EventArgs.Empty);
             // The minimum-size notification is raised after the orientation notification.
             OnMinSizeChanged();
         }
@@ -44,79 +45,79 @@ namespace Fennoro.Components.Graphing
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnMarginChanged"]/*'/>
         protected virtual void OnMarginChanged()
         {
-			if (FLDKKOMNEHMGNHLIAHFPBPDJFJGCDJMMIFLH != null)
-                ProcessEvent(FLDKKOMNEHMGNHLIAHFPBPDJFJGCDJMMIFLH, this, EventArgs.Empty);
+			if (marginChangedHandler != null)
+                ProcessEvent(marginChangedHandler, this, EventArgs.Empty);
             OnMinSizeChanged();
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnRecommendedMarginChanged"]/*'/>
         protected virtual void OnRecommendedMarginChanged()
         {
-			if (KHJFKFFCCDEJIAIKOMKPDGJBBMOLILIMPPGO != null)
-                ProcessEvent(KHJFKFFCCDEJIAIKOMKPDGJBBMOLILIMPPGO, this, EventArgs.Empty);
+			if (recommendedMarginChangedHandler != null)
+                ProcessEvent(recommendedMarginChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnUsesAutoMarginsChanged"]/*'/>
         protected virtual void OnUsesAutoMarginsChanged()
         {
-			if (FLFHFKJOHEMEICCMNNDIMLFEHNGFBHJKMKPN != null)
-                ProcessEvent(FLFHFKJOHEMEICCMNNDIMLFEHNGFBHJKMKPN, this, EventArgs.Empty);
+			if (usesAutoMarginsChangedHandler != null)
+                ProcessEvent(usesAutoMarginsChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnGridColorChanged"]/*'/>
         protected virtual void OnGridColorChanged()
         {
-			if (DIOGOMPMMLPNCEOIAIJLGEMDAIDJCKLHMHKN != null)
-                ProcessEvent(DIOGOMPMMLPNCEOIAIJLGEMDAIDJCKLHMHKN, this, EventArgs.Empty);
+			if (gridColorChangedHandler != null)
+                ProcessEvent(gridColorChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnGridVisibleChanged"]/*'/>
         protected virtual void OnGridVisibleChanged()
         {
-			if (HCIGAODMHCFFMJJDKENAGLMOJABPHILIBJOI != null)
-                ProcessEvent(HCIGAODMHCFFMJJDKENAGLMOJABPHILIBJOI, this, EventArgs.Empty);
+			if (gridVisibleChangedHandler != null)
+                ProcessEvent(gridVisibleChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnGridXSpacingChanged"]/*'/>
         protected virtual void OnGridXSpacingChanged()
         {
-			if (LIPCBNJPINIOCECBLPIBKCGKHDOLCNMJKJIB != null)
-                ProcessEvent(LIPCBNJPINIOCECBLPIBKCGKHDOLCNMJKJIB, this, EventArgs.Empty);
+			if (gridXSpacingChangedHandler != null)
+                ProcessEvent(gridXSpacingChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnGridYSpacingChanged"]/*'/>
         protected virtual void OnGridYSpacingChanged()
         {
-			if (OPFCGBJPKJOPPHMHPAPMPJNFBDILGBBILGII != null)
-                ProcessEvent(OPFCGBJPKJOPPHMHPAPMPJNFBDILGBBILGII, this, EventArgs.Empty);
+			if (gridYSpacingChangedHandler != null)
+                ProcessEvent(gridYSpacingChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnGraphBackColorChanged"]/*'/>
         protected virtual void OnGraphBackColorChanged()
         {
-			if (CKLAAGBMMNGAAFHCJMGIIAGNIPHOCALIOMCA != null)
-                ProcessEvent(CKLAAGBMMNGAAFHCJMGIIAGNIPHOCALIOMCA, this, EventArgs.Empty);
+			if (graphBackColorChangedHandler != null)
+                ProcessEvent(graphBackColorChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnMouseModeChanged"]/*'/>
         protected virtual void OnMouseModeChanged()
         {
-			if (DGKHHNLNGHNAKGOGNODCDBMKKIKGCKIMHDLL != null)
-                ProcessEvent(DGKHHNLNGHNAKGOGNODCDBMKKIKGCKIMHDLL, this, EventArgs.Empty);
+			if (mouseModeChangedHandler != null)
+                ProcessEvent(mouseModeChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnMinSizeChanged"]/*'/>
         protected virtual void OnMinSizeChanged()
         {
-			if (OAMHAHNIBBBINBPHMPJPJIFOGJADBBCPFJGD != null)
-                ProcessEvent(OAMHAHNIBBBINBPHMPJPJIFOGJADBBCPFJGD, this, EventArgs.Empty);
+			if (minSizeChangedHandler != null)
+                ProcessEvent(minSizeChangedHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnAutoScaled"]/*'/>
         protected virtual void OnAutoScaled()
         {
-			if (HGBFGJGOEODPKOCNIOOEOAMPLPBJJMLIAIGP != null)
-                ProcessEvent(HGBFGJGOEODPKOCNIOOEOAMPLPBJJMLIAIGP, this, EventArgs.Empty);
+			if (autoScaledHandler != null)
+                ProcessEvent(autoScaledHandler, this, EventArgs.Empty);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnAutoScaling"]/*'/>
@@ -124,8 +125,8 @@ namespace Fennoro.Components.Graphing
         {
             // While graph events are suspended, the handler runs only after the final resume, so a
             // Cancel it sets is not seen when this method returns.
-            if (ACGODEEGFOFIECBGEECIAOCFKJMHDFHIOJGL != null)
-                ProcessEvent(ACGODEEGFOFIECBGEECIAOCFKJMHDFHIOJGL, this, e);
+            if (autoScalingHandler != null)
+                ProcessEvent(autoScalingHandler, this, e);
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:ProcessEvent"]/*'/>
@@ -135,17 +136,17 @@ namespace Fennoro.Components.Graphing
             // with its arguments and replayed on the final resume. Repeated notifications are
             // queued every time, not merged. DynamicInvoke wraps any exception thrown by a handler
             // in a TargetInvocationException.
-            if (OALMGEBDCJOALILFHMCPHNFIEBLKLMEJMLOK <= 0)
+            if (eventsSuspendCount <= 0)
                 a.DynamicInvoke(paramList);
             else
-                LMBKCHJMABNFGKHDHKCKGOEPGDHNNLCOAINI.Add(new DelegateArgsPair(a, paramList));
+                queuedEvents.Add(new DelegateArgsPair(a, paramList));
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:SuspendGraphEvents"]/*'/>
         public virtual void SuspendGraphEvents()
         {
             // Suspensions nest, so each call needs a matching ResumeGraphEvents.
-            OALMGEBDCJOALILFHMCPHNFIEBLKLMEJMLOK++;
+            eventsSuspendCount++;
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:ResumeGraphEvents"]/*'/>
@@ -158,24 +159,24 @@ namespace Fennoro.Components.Graphing
         public virtual void ResumeGraphEvents(bool firePropertyChangedEvents)
         {
             // Extra resume calls do nothing, and the count never goes below zero.
-            if (!(OALMGEBDCJOALILFHMCPHNFIEBLKLMEJMLOK > 0))
+            if (!(eventsSuspendCount > 0))
                 return;
 
             // The count is decremented before queued events fire, so events raised by handlers run
             // at once instead of being added to the list being enumerated.
-            OALMGEBDCJOALILFHMCPHNFIEBLKLMEJMLOK--;
-            if (OALMGEBDCJOALILFHMCPHNFIEBLKLMEJMLOK > 0)
+            eventsSuspendCount--;
+            if (eventsSuspendCount > 0)
                 return;
 
             if (firePropertyChangedEvents)
             {
-                foreach (DelegateArgsPair pair in LMBKCHJMABNFGKHDHKCKGOEPGDHNNLCOAINI)
+                foreach (DelegateArgsPair pair in queuedEvents)
                     pair.Fire();
             }
 
             // The queue is cleared even when firePropertyChangedEvents is false, so those
             // notifications are dropped, not kept for later.
-            LMBKCHJMABNFGKHDHKCKGOEPGDHNNLCOAINI.Clear();
+            queuedEvents.Clear();
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:OnParentChanged"]/*'/>
@@ -186,14 +187,14 @@ namespace Fennoro.Components.Graphing
             // resume calls for them do nothing.
             if (this is SingleLineGraph && Parent is StackedLineGraph)
             {
-                if (OALMGEBDCJOALILFHMCPHNFIEBLKLMEJMLOK > 0)
+                if (eventsSuspendCount > 0)
                 {
-                    foreach (DelegateArgsPair pair in LMBKCHJMABNFGKHDHKCKGOEPGDHNNLCOAINI)
+                    foreach (DelegateArgsPair pair in queuedEvents)
                         pair.Fire();
-                    LMBKCHJMABNFGKHDHKCKGOEPGDHNNLCOAINI.Clear();
+                    queuedEvents.Clear();
                 }
 
-                OALMGEBDCJOALILFHMCPHNFIEBLKLMEJMLOK = 0;
+                eventsSuspendCount = 0;
             }
 
             base.OnParentChanged(e);
@@ -206,11 +207,11 @@ namespace Fennoro.Components.Graphing
             // Negative margins are rejected before any state changes.
             if (value < 0)
                 throw new ArgumentOutOfRangeException(Locale.GetString("T0003"), value, Locale.GetString("ArgumentOutOfRangeException_NonNegativeValueRequired"));
-            ADHMEELGHJNABAJOOHFOJFLPNOFLKOEEALKE = value;
+            mRecommendedMargin = value;
             // Margin follows the recommended value only while this flag is set. Otherwise the
             // recommendation is stored and announced but not applied.
-            if (CDLBJOFJLDPHKJNDNMDPBKOPJOMIJOJJPGPG)
-                Margin = ADHMEELGHJNABAJOOHFOJFLPNOFLKOEEALKE;
+            if (mAutoMargins)
+                Margin = mRecommendedMargin;
             // Raised after Margin is assigned, so handlers see the updated value.
             OnRecommendedMarginChanged();
         }
@@ -310,46 +311,46 @@ namespace Fennoro.Components.Graphing
         protected void ClearBalloonTooltip()
         {
             // A width of zero or less means no tooltip is on screen.
-            if (FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Width <= 0)
+            if (balloonBounds.Width <= 0)
                 return;
 
             Graphics g = CreateGraphics();
             g.PageUnit = GraphicsUnit.Pixel;
             // The covered area is restored from the cached image when one exists. Otherwise it is
             // filled with the background brush.
-            if (OHJDOMNCBMGAGBFMEGBHBJONABLFNEAOLHGI == null)
-                g.FillRectangle(GEIGLGNHLNGFKNAIKOLNEPBJFPKLFBFHPOJM, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO);
+            if (screenBuffer == null)
+                g.FillRectangle(backgroundBrush, balloonBounds);
             else
-                g.DrawImage(OHJDOMNCBMGAGBFMEGBHBJONABLFNEAOLHGI, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.X, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Y, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO, GraphicsUnit.Pixel);
+                g.DrawImage(screenBuffer, balloonBounds.X, balloonBounds.Y, balloonBounds, GraphicsUnit.Pixel);
             // The rectangle is reset so the next draw does not erase an area that has already been
             // restored.
-            FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO = new Rectangle(0, 0, 0, 0);
-            GFDGKAGBDNLEIBGBALMOIOGMHGFNBHLLMPIL = null;
+            balloonBounds = new Rectangle(0, 0, 0, 0);
+            balloonText = null;
             g.Dispose();
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:DrawBalloonTooltip"]/*'/>
         protected void DrawBalloonTooltip(string tooltip, Point location)
         {
-            GFDGKAGBDNLEIBGBALMOIOGMHGFNBHLLMPIL = tooltip;
-            MOMFLHLLOEIJEEIIKPNNNNNIEKCFGAJHDNDL = location;
+            balloonText = tooltip;
+            balloonLocation = location;
 
             Graphics dC;
             // With no back buffer, or no earlier tooltip to erase, the balloon is drawn straight
             // to the screen. Otherwise it is drawn into the buffer and only the changed area is
             // copied to the screen, so erasing and redrawing show as one update.
-            if (AGJEJMOFOECOHCFMHIHJMEGIKBFJJENGNFFK == null || FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Width <= 0)
+            if (overlayBuffer == null || balloonBounds.Width <= 0)
             {
                 dC = CreateGraphics();
                 DrawBalloon(dC);
             }
             else
             {
-                dC = Graphics.FromImage(AGJEJMOFOECOHCFMHIHJMEGIKBFJJENGNFFK);
+                dC = Graphics.FromImage(overlayBuffer);
                 Rectangle r = DrawBalloon(dC);
                 dC.Dispose();
                 dC = CreateGraphics();
-                dC.DrawImage(AGJEJMOFOECOHCFMHIHJMEGIKBFJJENGNFFK, r.X, r.Y, r, GraphicsUnit.Pixel);
+                dC.DrawImage(overlayBuffer, r.X, r.Y, r, GraphicsUnit.Pixel);
             }
 
             dC.Dispose();
@@ -358,95 +359,95 @@ namespace Fennoro.Components.Graphing
         private Rectangle DrawBalloon(Graphics g)
         {
             g.PageUnit = GraphicsUnit.Pixel;
-            RectangleF ts = TextMeasurer.MeasureText(g, GFDGKAGBDNLEIBGBALMOIOGMHGFNBHLLMPIL, Font);
-            Rectangle oldRect = FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO;
+            RectangleF ts = TextMeasurer.MeasureText(g, balloonText, Font);
+            Rectangle oldRect = balloonBounds;
             Rectangle newRect = ClientRectangle;
             Size b = new Size(0, 0);
             SolidBrush textBrush = new SolidBrush(SystemColors.InfoText);
 
-            Point currentLocation = MOMFLHLLOEIJEEIIKPNNNNNIEKCFGAJHDNDL;
+            Point currentLocation = balloonLocation;
             // The balloon is placed 16 px right of and below the point, so it does not sit under
             // the pointer.
             currentLocation.Offset(16, 16);
 
-            if (OEGBIFCFFNEPKHEHCHOJBKEHHBIEGLLENOEM == null || !VisualStyleRenderer.IsSupported)
+            if (toolTipRenderer == null || !VisualStyleRenderer.IsSupported)
             {
                 // Right + Left equals the text width plus twice the left offset, which gives the
                 // same padding on both sides. The same applies to the height.
-                FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO = new Rectangle(currentLocation.X, currentLocation.Y, (int)(ts.Right + ts.Left), (int)(ts.Bottom + ts.Top));
+                balloonBounds = new Rectangle(currentLocation.X, currentLocation.Y, (int)(ts.Right + ts.Left), (int)(ts.Bottom + ts.Top));
                 // One extra pixel on each side leaves room for the outline.
-                FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Inflate(1,1);
+                balloonBounds.Inflate(1,1);
             }
             else
             {
                 // GetBackgroundExtent grows the text area to include the themed border. The text
                 // area gets 2 px extra width and 4 px extra height.
-                FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO = OEGBIFCFFNEPKHEHCHOJBKEHHBIEGLLENOEM.GetBackgroundExtent(g, new Rectangle((int)(currentLocation.X + ts.Left), (int)(currentLocation.Y + ts.Top), (int)Math.Round(ts.Width) + 2, (int)Math.Round(ts.Height) + 4));
+                balloonBounds = toolTipRenderer.GetBackgroundExtent(g, new Rectangle((int)(currentLocation.X + ts.Left), (int)(currentLocation.Y + ts.Top), (int)Math.Round(ts.Width) + 2, (int)Math.Round(ts.Height) + 4));
                 // b is the offset from the balloon's corner to where the text starts inside the
                 // border.
-                b = new Size(currentLocation.X - FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.X + 1, currentLocation.Y - FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Y + 2);
+                b = new Size(currentLocation.X - balloonBounds.X + 1, currentLocation.Y - balloonBounds.Y + 2);
             }
 
             //shift the tooltip so it fits in the client area
-            if (FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Right >= newRect.Right)
+            if (balloonBounds.Right >= newRect.Right)
             {
                 // If the balloon runs past the right edge, it is moved to the left side of the
                 // point.
-                FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.X -= (KNIJMEPFJPNPHFHFAOGBBFMAFMJFFLPNLIDH + FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Width);
-                if (FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.X < 0)
+                balloonBounds.X -= (ToolTipOffset + balloonBounds.Width);
+                if (balloonBounds.X < 0)
                 {
                     // If there is still no room, the balloon is centred across the client area and
                     // moved 8 px down when that still fits.
-                    FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.X = (newRect.Width - FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Width) / 2;
-                    if (FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Bottom + 8 < newRect.Bottom)
-                        FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Y += 8;
+                    balloonBounds.X = (newRect.Width - balloonBounds.Width) / 2;
+                    if (balloonBounds.Bottom + 8 < newRect.Bottom)
+                        balloonBounds.Y += 8;
                 }
             }
             // If the balloon runs past the bottom, it is moved above the point.
-            if (FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Bottom >= newRect.Bottom)
-                FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Y -= (KNIJMEPFJPNPHFHFAOGBBFMAFMJFFLPNLIDH + FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Height);
+            if (balloonBounds.Bottom >= newRect.Bottom)
+                balloonBounds.Y -= (ToolTipOffset + balloonBounds.Height);
 
             // The old and new areas are joined into one rectangle and erased together. That
             // rectangle is returned, so a single copy covers both.
             if (oldRect.Width > 0)
             {
-                Rectangle r = FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO;
+                Rectangle r = balloonBounds;
                 r.Inflate(1,1);
                 oldRect = Rectangle.Union(r, oldRect);
-                if (OHJDOMNCBMGAGBFMEGBHBJONABLFNEAOLHGI == null)
-                    g.FillRectangle(GEIGLGNHLNGFKNAIKOLNEPBJFPKLFBFHPOJM, oldRect);
+                if (screenBuffer == null)
+                    g.FillRectangle(backgroundBrush, oldRect);
                 else
-                    g.DrawImage(OHJDOMNCBMGAGBFMEGBHBJONABLFNEAOLHGI, oldRect, oldRect, GraphicsUnit.Pixel);
+                    g.DrawImage(screenBuffer, oldRect, oldRect, GraphicsUnit.Pixel);
             }
 
-            if (OEGBIFCFFNEPKHEHCHOJBKEHHBIEGLLENOEM == null || !VisualStyleRenderer.IsSupported)
+            if (toolTipRenderer == null || !VisualStyleRenderer.IsSupported)
             {
                 SolidBrush bgBrush = new SolidBrush(SystemColors.Info);
                 Pen bgPen = new Pen(SystemColors.InfoText);
 
                 //Fill the tooltip background and write the text
-                g.FillRectangle(bgBrush, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO);
-                g.DrawString(GFDGKAGBDNLEIBGBALMOIOGMHGFNBHLLMPIL, Font, textBrush, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.X + 1, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Y + 1);
+                g.FillRectangle(bgBrush, balloonBounds);
+                g.DrawString(balloonText, Font, textBrush, balloonBounds.X + 1, balloonBounds.Y + 1);
 
                 //Draw an outline around the balloon tooltip
-                g.DrawRectangle(bgPen, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO);
+                g.DrawRectangle(bgPen, balloonBounds);
                 // DrawRectangle reaches one pixel past the fill on the right and bottom. Growing
                 // the stored rectangle makes a later erase cover the outline too.
-                FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Inflate(1,1);
+                balloonBounds.Inflate(1,1);
 
                 bgPen.Dispose();
                 bgBrush.Dispose();
             }
             else
             {
-                OEGBIFCFFNEPKHEHCHOJBKEHHBIEGLLENOEM.DrawBackground(g, FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO);
-                g.DrawString(GFDGKAGBDNLEIBGBALMOIOGMHGFNBHLLMPIL, Font, textBrush, Point.Add(FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO.Location, b));
+                toolTipRenderer.DrawBackground(g, balloonBounds);
+                g.DrawString(balloonText, Font, textBrush, Point.Add(balloonBounds.Location, b));
             }
 
             textBrush.Dispose();
             // When there was no earlier tooltip, only the new balloon area needs copying.
             if (oldRect.Width <= 0)
-                return FAGPJMFCBEEIJOMIMHCFOHBLAOILICJOLMAO;
+                return balloonBounds;
             return oldRect;
         }
 
@@ -454,7 +455,7 @@ namespace Fennoro.Components.Graphing
         protected override void OnBackColorChanged(EventArgs e)
         {
             // This brush is used to erase tooltips, so it must match BackColor.
-            GEIGLGNHLNGFKNAIKOLNEPBJFPKLFBFHPOJM.Color = BackColor;
+            backgroundBrush.Color = BackColor;
             base.OnBackColorChanged(e);
         }
 
@@ -462,19 +463,19 @@ namespace Fennoro.Components.Graphing
         public void SuspendPaint()
         {
             // The pending flag is cleared so that only requests made during this suspension count.
-            MHBHFGINLEAOBJLEDHKKCCGEMFOEIPGAGEFJ = true;
-            GFMDLBBJFIGKJFLIIPDBOGPEACIKBNBECDEH = false;
+            paintSuspended = true;
+            paintPending = false;
         }
 
         /// <include file='Docs.Components.Graphing.GraphControlBase.xml' path='//docs/member[@name="M:ResumePaint"]/*'/>
         public void ResumePaint(bool force)
         {
-            MHBHFGINLEAOBJLEDHKKCCGEMFOEIPGAGEFJ = false;
+            paintSuspended = false;
             // A repaint is requested only when one was recorded during suspension and force is
             // true. With force false, the recorded request is dropped.
-            if (GFMDLBBJFIGKJFLIIPDBOGPEACIKBNBECDEH && force)
+            if (paintPending && force)
                 Invalidate();
-            GFMDLBBJFIGKJFLIIPDBOGPEACIKBNBECDEH = false;
+            paintPending = false;
         }
 
         /// <summary>

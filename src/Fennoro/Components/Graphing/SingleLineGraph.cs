@@ -1,4 +1,8 @@
 using System;
+using MELTALIO;
+using GraphLineSeries = Fennoro.Components.Graphing.GraphLine;
+using GraphLineCollection = Fennoro.Components.Graphing.GraphLines;
+using AxisRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,7 +23,7 @@ namespace Fennoro.Components.Graphing
     /// <summary>
     /// Graph with a single X and Y axis.
     /// </summary>
-    public class SingleLineGraph : LineGraphBase, ISingleLineGraph, ILineGraph, IPropertiesEditable, IGraphElement, ICloneable, IGraphControl
+    public class SingleLineGraph : Graph, IXYGraph, DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditorOwner, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, ICloneable, IGraphControl
     {
         #region Member variables
 
@@ -34,7 +38,7 @@ namespace Fennoro.Components.Graphing
         Axis _altYAxis;
 
         SLGraphPropertiesEditor _propertiesEditor;
-        protected GraphPropertiesDialog _propertiesDialog;
+        protected DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC _propertiesDialog;
 
         private class drawBuffer : IDisposable
         {
@@ -276,14 +280,14 @@ namespace Fennoro.Components.Graphing
         /// Gets the Y axis of this graph
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public Axis YAxis
+        public override Axis YAxis
         {
             get
             {
                 return _yAxis;
             }
         }
-        IAxis ISingleLineGraph.YAxis
+        IGraphAxis IXYGraph.YAxis
         {
             get
             {
@@ -302,7 +306,7 @@ namespace Fennoro.Components.Graphing
                 return _altYAxis;
             }
         }
-        IAxis ISingleLineGraph.AltYAxis
+        IGraphAxis IXYGraph.AltYAxis
         {
             get
             {
@@ -401,12 +405,12 @@ namespace Fennoro.Components.Graphing
             }
         }
         [Browsable(false)]
-        public virtual GraphPropertiesDialog PropertiesDialog
+        public virtual DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC PropertiesDialog
         {
             get
             {
                 if (_propertiesDialog == null)
-                    _propertiesDialog = new GraphPropertiesDialog(_propertiesEditor);
+                    _propertiesDialog = new DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC(_propertiesEditor);
 
                 return _propertiesDialog;
             }
@@ -491,7 +495,7 @@ namespace Fennoro.Components.Graphing
         /// A stacked graph takes its permissions from the parent. Setting them on a stacked graph
         /// throws, so they must be set on the parent.
         /// </summary>
-        public override GraphPermissions UserPermissions
+        public override OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO UserPermissions
         {
             get
             {
@@ -1004,7 +1008,7 @@ namespace Fennoro.Components.Graphing
                 (sg == null || sg.Annotations == null || sg.Annotations.Count <= 0))
                 return;
 
-            if (annotations != null) foreach (Annotation a in annotations)
+            if (annotations != null) foreach (IGraphAnnotation a in annotations)
             {
                 if (m == null || a.UseAltX != usesAltX || a.UseAltY != usesAltY)
                 {
@@ -1020,7 +1024,7 @@ namespace Fennoro.Components.Graphing
                 a.Draw(g, m, x, y);
             }
 
-            if (sg != null && sg.Annotations != null) foreach (Annotation a in sg.Annotations)
+            if (sg != null && sg.Annotations != null) foreach (IGraphAnnotation a in sg.Annotations)
                 {
                     if (m == null || a.UseAltX != usesAltX || a.UseAltY != usesAltY)
                     {
@@ -1053,7 +1057,7 @@ namespace Fennoro.Components.Graphing
             if (annotations == null || annotations.Count <= 0)
                 return;
 
-            foreach (Annotation a in annotations)
+            foreach (IGraphAnnotation a in annotations)
             {
                 if (m == null || a.UseAltX != usesAltX || a.UseAltY != usesAltY)
                 {
@@ -1504,7 +1508,7 @@ namespace Fennoro.Components.Graphing
                 RectangleF topRect = new RectangleF(this.ClientRectangle.Left, graphArea.Top, graphArea.Left - this.ClientRectangle.Left, graphArea.Height);
                 RectangleF middleRect = new RectangleF(topRect.Left, this.ClientRectangle.Top, topRect.Width, this.ClientRectangle.Height);
 
-                LineGraphBase.CheckAxisContext(toRet, this._leftAxis, g, graphArea, topRect, middleRect, this);
+                Graph.ResolveAxisContext(toRet, this._leftAxis, g, graphArea, topRect, middleRect, this);
 
                 // Point is on the upper/lower access of the graph
                 if (GraphContextType.Invalid == toRet.ContextType)
@@ -1514,14 +1518,14 @@ namespace Fennoro.Components.Graphing
                     middleRect.X = topRect.X;
                     middleRect.Width = topRect.Width;
 
-                    LineGraphBase.CheckAxisContext(toRet, this._rightAxis, g, graphArea, topRect, middleRect, this);
+                    Graph.ResolveAxisContext(toRet, this._rightAxis, g, graphArea, topRect, middleRect, this);
 
                     if (GraphContextType.Invalid == toRet.ContextType)
                     {
                         topRect = new RectangleF(graphArea.Left, this.ClientRectangle.Top, graphArea.Width, graphArea.Top - this.ClientRectangle.Top);
                         middleRect = new RectangleF(this.ClientRectangle.Left, topRect.Top, this.ClientRectangle.Width, topRect.Height);
 
-                        LineGraphBase.CheckAxisContext(toRet, this._topAxis, g, graphArea, topRect, middleRect, this);
+                        Graph.ResolveAxisContext(toRet, this._topAxis, g, graphArea, topRect, middleRect, this);
 
                         if (GraphContextType.Invalid == toRet.ContextType)
                         {
@@ -1530,7 +1534,7 @@ namespace Fennoro.Components.Graphing
                             middleRect.Y = topRect.Y;
                             middleRect.Height = topRect.Height;
 
-                            LineGraphBase.CheckAxisContext(toRet, this._bottomAxis, g, graphArea, topRect, middleRect, this);
+                            Graph.ResolveAxisContext(toRet, this._bottomAxis, g, graphArea, topRect, middleRect, this);
 
                             // Point is somewhere else
                             if (GraphContextType.Invalid == toRet.ContextType)
@@ -1684,7 +1688,7 @@ namespace Fennoro.Components.Graphing
             this.buildSeriesBuffers(GraphArea);
         }
 
-        IStackedLineGraph ISingleLineGraph.Parent
+        IStackedLineGraph IXYGraph.Parent
         {
             get { return this.Parent as IStackedLineGraph; }
         }
@@ -1693,11 +1697,11 @@ namespace Fennoro.Components.Graphing
         {
             get
             {
-                if (this is OipSingleImageGraph)
+                if (this is SingleImageDisplay)
                 {
                     return ColumnDisplayType.OipSingleImageDisplay;
                 }
-                else if (this is OipMultiImageGraph)
+                else if (this is MultiImageDisplay)
                 {
                     return ColumnDisplayType.OipMultiImageDisplay;
                 }
@@ -1995,19 +1999,19 @@ namespace Fennoro.Components.Graphing
         #endregion
 
 
-        event EventHandler ISingleLineGraph.TextChanged
+        event EventHandler IXYGraph.TextChanged
         {
             add { this.TextChanged += value; }
             remove { this.TextChanged -= value; }
         }
 
-        event InvalidateEventHandler ISingleLineGraph.Invalidated
+        event InvalidateEventHandler IXYGraph.Invalidated
         {
             add { this.Invalidated += value; }
             remove { this.Invalidated -= value; }
         }
 
-        bool IGraphElement.Visible
+        bool JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF.Visible
         {
             get
             {
@@ -2019,7 +2023,7 @@ namespace Fennoro.Components.Graphing
             }
         }
 
-        event EventHandler IGraphElement.VisibleChanged
+        event EventHandler JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF.VisibleChanged
         {
             add { this.VisibleChanged += value; }
             remove { this.VisibleChanged -= value; }
@@ -2027,12 +2031,12 @@ namespace Fennoro.Components.Graphing
 
 
 
-        object IGraphControl.Invoke(Delegate method)
+        object CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK.Invoke(Delegate method)
         {
             return this.Invoke(method);
         }
 
-        void IGraphControl.Invalidate()
+        void CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK.Invalidate()
         {
             this.Invalidate();
         }

@@ -1,21 +1,18 @@
 namespace Fennoro.Components.Graphing {
     using System;
+    using MELTALIO;
     using System.Collections.Generic;
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using Fennoro.Observable;
-    using Fennoro.Components.GraphModel;
-    using Fennoro.Components.ImageDisplays;
-    using Fennoro.Imaging.Oip;
     using Fennoro.Components.Graphing.ImageDisplay;
     using Fennoro.Components.Imaging;
 
     using CollectionChangedEvt = System.Collections.Specialized.NotifyCollectionChangedEventHandler;
     using ComponentEvt = System.EventHandler;
-    using ProportionChangedEvt = System.EventHandler<Fennoro.Components.GraphModel.GraphProportionChangedEventArgs>;
-    using GraphChangedEvt = System.EventHandler<Fennoro.Observable.ItemEventArgs<Fennoro.Components.GraphModel.Graph>>;
-    using GraphImageChangedEvt = System.EventHandler<Fennoro.Observable.ItemEventArgs<Fennoro.Components.ImageDisplays.GraphImageDisplay>>;
-    using GraphSwapEvt = System.EventHandler<ListItemsSwappedEventArgs<Fennoro.Components.GraphModel.Graph>>;
+    using ProportionChangedEvt = System.EventHandler<GraphProportionChangedEventArgs>;
+    using GraphChangedEvt = System.EventHandler<ItemEventArgs<MELTALIO.IXYGraph>>;
+    using GraphImageChangedEvt = System.EventHandler<ItemEventArgs<SingleImageDisplay>>;
+    using GraphSwapEvt = System.EventHandler<ListItemsSwappedEventArgs<MELTALIO.IXYGraph>>;
     using ViewportChangedEvt = System.EventHandler;
 
     /// <summary>
@@ -74,7 +71,7 @@ namespace Fennoro.Components.Graphing {
     /// and SetProportion use these indices.
     /// </summary>
     public interface
-    IStackedLineGraph : IGraphComponent, IList<Graph>, ICollection<Graph> {
+    IStackedLineGraph : IGraphSurface, IList<IXYGraph>, ICollection<IXYGraph> {
 
         /// <summary>
         /// Gap between stacked graphs; GetIntraMarginPU converts it to page units for a given
@@ -131,7 +128,7 @@ namespace Fennoro.Components.Graphing {
         SizeF 
         GetMinSize(Graphics g, int vStart, int vLen);
 
-        Graph
+        IXYGraph
         AddGraph();
         
         void
@@ -184,11 +181,11 @@ namespace Fennoro.Components.Graphing {
         /// labels.
         /// </summary>
         void
-        ShowOipAltAxisDisplay(IEnumerable<StillImage> stills,
-                              Func<double, UnitValue> getValueFromNative);
+        ShowOipAltAxisDisplay(IEnumerable<StillItem> stills,
+                              Func<double, NativeMarker> getValueFromNative);
 
-        GraphImageDisplay
-        AddSingleImageDisplay(IImageMonitor monitor, SingleImageDisplaySettings settings);
+        SingleImageDisplay
+        AddSingleImageDisplay(IImageMonitor monitor, EGHEFHLNDFMIPNJFFACDAKEAJEDHDOAPJJFL.IImageDisplaySettings settings);
 
         MultiImageDisplay
         AddMultiImageDisplay(IImageMonitor monitor);
@@ -196,7 +193,7 @@ namespace Fennoro.Components.Graphing {
         /// <summary>
         /// Image display currently attached to the stack.
         /// </summary>
-        GraphImageDisplay
+        SingleImageDisplay
         ImageDisplay { get; }
     }
 

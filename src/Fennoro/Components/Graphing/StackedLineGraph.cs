@@ -1,4 +1,6 @@
 using System;
+using MELTALIO;
+using AxisRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -22,7 +24,7 @@ namespace Fennoro.Components.Graphing {
 	/// line up properly. Each plot shares the same parameter axis.
 	/// </summary>
 	public class StackedLineGraph
-		: LineGraph, IInvokableControl, IList<ISingleLineGraph>, IStackedLineGraphControl, IStackedLineGraph, IColorTextControl
+		: Graph, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK, IList<IXYGraph>, IStackedLineGraphControl, IStackedLineGraph, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF
 	{
 		#region Instance Constant Members / Constructor
 
@@ -33,7 +35,7 @@ namespace Fennoro.Components.Graphing {
 
 		private float _intraMargin;
 		private float _recommendedIntraMargin;
-		private IList<ISingleLineGraph> graphs;
+		private IList<IXYGraph> graphs;
 		private bool updatingMargin;
 		private bool updatingXAxisVertical;
 		private bool updatingGridColor;
@@ -70,7 +72,7 @@ namespace Fennoro.Components.Graphing {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void init(  )
 		{
-			graphs = new List<ISingleLineGraph>(  );
+			graphs = new List<IXYGraph>(  );
 			proportions = new List<float>(  );
 			actualProportions = new List<float>(  );
 
@@ -149,7 +151,7 @@ namespace Fennoro.Components.Graphing {
 
 					_intraMargin = value;
 
-					foreach(ISingleLineGraph slg in this.graphs)
+					foreach(IXYGraph slg in this.graphs)
 						slg.Margin = value;
 
 					updatingMargin = false;
@@ -226,7 +228,7 @@ namespace Fennoro.Components.Graphing {
 			{
 				if(this.AltXAxis is LinkedAxis)
 					return true;
-				foreach(ISingleLineGraph slg in this.graphs)
+				foreach(IXYGraph slg in this.graphs)
 					if(((SingleLineGraph)slg).AltXAxisInUse) return true;
 				return false;
 			}
@@ -326,17 +328,17 @@ namespace Fennoro.Components.Graphing {
 
 		public event EventHandler Clearing;
 
-		public event EventHandler<ItemEventArgs<ISingleLineGraph>> GraphAdded;
+		public event EventHandler<ItemEventArgs<IXYGraph>> GraphAdded;
 
 		public event EventHandler<ItemEventArgs<SingleImageDisplay>> ImageDisplayAdded;
 
-		public event EventHandler<ItemEventArgs<ISingleLineGraph>> GraphRemoved;
+		public event EventHandler<ItemEventArgs<IXYGraph>> GraphRemoved;
 
 		public event EventHandler<GraphProportionChangedEventArgs> GraphProportionChanged;
 
 		public event EventHandler LogScaleChanged;
 
-		public event EventHandler<ListItemsSwappedEventArgs<ISingleLineGraph>> GraphsSwapped;
+		public event EventHandler<ListItemsSwappedEventArgs<IXYGraph>> GraphsSwapped;
 
 		public event NotifyCollectionChangedEventHandler GraphsChanged;
 
@@ -411,7 +413,7 @@ namespace Fennoro.Components.Graphing {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected virtual void OnGraphAdded(ItemEventArgs<ISingleLineGraph> e) {
+		protected virtual void OnGraphAdded(ItemEventArgs<IXYGraph> e) {
 			if(this.GraphAdded != null) {
 				this.GraphAdded(this, e);
 			}
@@ -431,11 +433,11 @@ namespace Fennoro.Components.Graphing {
 			}
 
 			// Image panes also raise GraphAdded, so GraphAdded listeners see every pane.
-			this.OnGraphAdded(new ItemEventArgs<ISingleLineGraph>(e.GetItem(), e.GetIndex()));
+			this.OnGraphAdded(new ItemEventArgs<IXYGraph>(e.GetItem(), e.GetIndex()));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected virtual void OnGraphRemoved( ItemEventArgs<ISingleLineGraph> e ) {
+		protected virtual void OnGraphRemoved( ItemEventArgs<IXYGraph> e ) {
 			if(this.GraphRemoved != null) {
 				this.GraphRemoved(this, e);
 			}
@@ -469,7 +471,7 @@ namespace Fennoro.Components.Graphing {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected virtual void OnGraphsSwapped( ListItemsSwappedEventArgs<ISingleLineGraph> e )
+		protected virtual void OnGraphsSwapped( ListItemsSwappedEventArgs<IXYGraph> e )
 		{
 			if(this.GraphsSwapped != null)
 				this.GraphsSwapped(this, e);
@@ -606,7 +608,7 @@ namespace Fennoro.Components.Graphing {
 		{
 			// IntraMargin is in character units. Example: a character size of 7 and an intra
 			// margin of 1.5 give 10.5, which rounds half to even to 10 in pixel units.
-			float rv = GraphicsHelper.GetCharSize(g, this.Font) * IntraMargin;
+			float rv = TextMeasurer.GetLineHeight(g, this.Font) * IntraMargin;
 
 			if(GraphicsUnit.Pixel == g.PageUnit)
 				rv = (float)Math.Round(rv);
@@ -725,7 +727,7 @@ namespace Fennoro.Components.Graphing {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		ISingleLineGraph IStackedLineGraph.AddGraph()
+		IXYGraph IStackedLineGraph.AddGraph()
 		{
 			return this.AddGraph();
 		}
@@ -818,13 +820,13 @@ namespace Fennoro.Components.Graphing {
 
 			DataIsValid = false;
 			this.UpdateRecommendedMargins(  );
-			this.OnGraphAdded( new ItemEventArgs<ISingleLineGraph>(slg, this.graphs.Count - 1));
+			this.OnGraphAdded( new ItemEventArgs<IXYGraph>(slg, this.graphs.Count - 1));
 
 			return slg;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public SingleImageDisplay AddSingleImageDisplay( IImageMonitor monitor, ImageDisplaySettings settings )
+		public SingleImageDisplay AddSingleImageDisplay( IImageMonitor monitor, EGHEFHLNDFMIPNJFFACDAKEAJEDHDOAPJJFL.IImageDisplaySettings settings )
 		{
 			// Returns null when any graph already implements IImageDisplay.
 			if(this.HasImageDisplay)
@@ -987,7 +989,7 @@ namespace Fennoro.Components.Graphing {
 
 			DataIsValid = false;
 			this.UpdateRecommendedMargins(  );
-			this.OnGraphAdded( new ItemEventArgs<ISingleLineGraph>(slg, this.graphs.Count - 1));
+			this.OnGraphAdded( new ItemEventArgs<IXYGraph>(slg, this.graphs.Count - 1));
 
 			return slg;
 		}
@@ -1146,7 +1148,7 @@ namespace Fennoro.Components.Graphing {
 			// Each call receives the result of the previous one, so the reserved depth covers
 			// every graph in the list, not only the visible ones. yTop carries the primary Y axis
 			// depth and xLeft the alternate Y axis depth.
-			foreach(ISingleLineGraph slg in graphs) {
+			foreach(IXYGraph slg in graphs) {
 				yTop  = slg.YAxis.GetDepth(g, yTop);
 				xLeft = slg.AltYAxis.GetDepth(g, xLeft);
 			}
@@ -1176,7 +1178,7 @@ namespace Fennoro.Components.Graphing {
 				// Viewport slots past the end of the list keep an empty rectangle, but the
 				// following graphs still start after them.
 				if(vStart + i < this.Count) {
-					ISingleLineGraph slg = graphs[i + vStart];
+					IXYGraph slg = graphs[i + vStart];
 
 					float gh = graphHeight * apList[i];
 
@@ -1260,7 +1262,7 @@ namespace Fennoro.Components.Graphing {
 
 			for(int i = 0; i < vCnt; i++) {
 				if(vStart + i < graphs.Count) {
-					ISingleLineGraph slg = graphs[vStart + i];
+					IXYGraph slg = graphs[vStart + i];
 					RectangleF ga = gaList[i];
 
 					if(XAxisVertical) {
@@ -1329,7 +1331,7 @@ namespace Fennoro.Components.Graphing {
 
 			// Draw each slg, and their related axis.
 			for(int i = 0; i < vCnt; i++) {
-				ISingleLineGraph slg = graphs[i + this._viewportStart];
+				IXYGraph slg = graphs[i + this._viewportStart];
 				Rectangle ga = Rectangle.Round(gaList[i]);
 				if(XAxisVertical) {
 					r = new Rectangle(ga.X, bound.Y, ga.Width, ga.Y - bound.Y);
@@ -1432,7 +1434,7 @@ namespace Fennoro.Components.Graphing {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal override void FinishDrawOffset(  ) {
-			foreach(ISingleLineGraph slg in this.graphs) {
+			foreach(IXYGraph slg in this.graphs) {
 				( ( SingleLineGraph )slg ).FinishDrawOffset(  );
 			}
 		}
@@ -1441,7 +1443,7 @@ namespace Fennoro.Components.Graphing {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void AutoScale(  ) {
 
-			AxisScale priScale = AxisScale.Create(), altScale = AxisScale.Create();
+			AxisRange priScale = AxisRange.Empty(), altScale = AxisRange.Empty();
 
 			// Listeners can cancel. Otherwise every graph adds its ranges to one pair of scales,
 			// which are then applied to the shared X axes.
@@ -1450,7 +1452,7 @@ namespace Fennoro.Components.Graphing {
 			if(ea.Cancel)
 				return;
 
-			foreach(ISingleLineGraph slg in this.graphs) {
+			foreach(IXYGraph slg in this.graphs) {
 				( ( SingleLineGraph )slg ).AutoScaleCore( ref priScale, ref altScale );
 			}
 
@@ -1467,7 +1469,7 @@ namespace Fennoro.Components.Graphing {
 		/// </summary>
 		/// <param name="slg">The SingleLineGraph instance to detach events from.</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void detachFromGraph( ISingleLineGraph slg ) {
+		private void detachFromGraph( IXYGraph slg ) {
 			slg.Invalidated -= this.graph_Invalidated;
 			slg.MarginChanged -= this.graph_MarginChanged;
 
@@ -1482,7 +1484,7 @@ namespace Fennoro.Components.Graphing {
 			slg.GridXSpacingChanged -= this.graph_GridXSpacingChanged;
 
 			// Reset our min sizes if appropriate.
-			foreach(IAxis item in new IAxis[] { slg.YAxis, slg.AltYAxis })
+			foreach(IGraphAxis item in new IGraphAxis[] { slg.YAxis, slg.AltYAxis })
 			{
 				Axis axis = ( Axis )item;
 				axis.RangeChanged -= YAxis_RangeChanged;
@@ -1527,7 +1529,7 @@ namespace Fennoro.Components.Graphing {
 				this.updatingXAxisVertical = true;
 
 				// Set a graph's x-axis flag.
-				foreach( ISingleLineGraph slg in this.graphs ) {
+				foreach( IXYGraph slg in this.graphs ) {
 					( ( LineGraph ) slg ).XAxisVertical = this.XAxisVertical;
 				}
 
@@ -1602,7 +1604,7 @@ namespace Fennoro.Components.Graphing {
 			if( this == sender ) {
 				this.updatingGraphBackColor = true;
 
-				foreach( ISingleLineGraph slg in this.graphs ) {
+				foreach( IXYGraph slg in this.graphs ) {
 					( ( LineGraph ) slg ).GraphBackColor = this.GraphBackColor;
 				}
 
@@ -1623,7 +1625,7 @@ namespace Fennoro.Components.Graphing {
 			if( this == sender ) {
 				this.updatingGridColor = true;
 
-				foreach( ISingleLineGraph slg in this.graphs ) {
+				foreach( IXYGraph slg in this.graphs ) {
 					( ( LineGraph ) slg ).GridColor = this.GridColor;
 				}
 
@@ -1644,7 +1646,7 @@ namespace Fennoro.Components.Graphing {
 			if( this == sender ) {
 				this.updatingGridVisible = true;
 
-				foreach( ISingleLineGraph slg in this.graphs ) {
+				foreach( IXYGraph slg in this.graphs ) {
 					( ( LineGraph ) slg ).GridVisible = this.GridVisible;
 				}
 
@@ -1665,7 +1667,7 @@ namespace Fennoro.Components.Graphing {
 			if( sender == this ) {
 				this.updatingGridXSpacing = true;
 
-				foreach( ISingleLineGraph slg in this.graphs ) {
+				foreach( IXYGraph slg in this.graphs ) {
 					( ( LineGraph ) slg ).GridXSpacing = this.GridXSpacing;
 				}
 
@@ -1730,7 +1732,7 @@ namespace Fennoro.Components.Graphing {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void UpdateRecommendedMargins(  ) {
 			Graphics g = this.CreateGraphics(  );
-			float charSize = GraphicsHelper.GetCharSize(g, this.Font);
+			float charSize = TextMeasurer.GetLineHeight(g, this.Font);
 			int vCnt = ( this._viewportLength == 0 ) ? ( graphs.Count - this._viewportStart ) : this._viewportLength;
 			int vEnd = this._viewportStart + vCnt;
 
@@ -1752,7 +1754,7 @@ namespace Fennoro.Components.Graphing {
 
 					curSize = 0;
 					for(int i = this._viewportStart; i < vEnd; ++i) {
-						ISingleLineGraph slg = graphs[i];
+						IXYGraph slg = graphs[i];
 						curSize = Math.Max(curSize, ( slg.YAxis.Visible ? slg.YAxis.GetMaxLabelLength( g, gaList[i - this._viewportStart].Width )
 							: 0 ));
 					}
@@ -1762,7 +1764,7 @@ namespace Fennoro.Components.Graphing {
 
 					curSize = 0;
 					for(int i = this._viewportStart; i < vEnd; ++i) {
-						ISingleLineGraph slg = graphs[i];
+						IXYGraph slg = graphs[i];
 						curSize = Math.Max(curSize, ( slg.AltYAxis.Visible ? slg.AltYAxis.GetMaxLabelLength( g, gaList[i - this._viewportStart].Width )
 							: 0 ));
 					}
@@ -1801,7 +1803,7 @@ namespace Fennoro.Components.Graphing {
 					maxSize = this.XAxis.Visible ? this.XAxis.GetMaxLabelLength(g, graphsArea.Width) : 0;
 					curSize = this.AltXAxis.Visible ? this.AltXAxis.GetMaxLabelLength(g, graphsArea.Width) : 0;
 					maxSize = ( curSize > maxSize ) ? curSize : maxSize;
-					foreach(ISingleLineGraph slg in this.graphs)
+					foreach(IXYGraph slg in this.graphs)
 					{
 						axesVisible |= (slg.YAxis.Visible || slg.AltYAxis.Visible);
 					}
@@ -1849,7 +1851,7 @@ namespace Fennoro.Components.Graphing {
 				{
 					leftAxisArea = new RectangleF(totalArea.Left, graphsArea.Top, graphsArea.Left - totalArea.Left, graphsArea.Height);
 					leftAxisLabelArea = new RectangleF(leftAxisArea.Left, totalArea.Top, leftAxisArea.Width, totalArea.Height);
-					LineGraph.GetAxisContext(ref rv, ref tempC, this.XAxis, g, graphsArea, leftAxisArea, leftAxisLabelArea, this);
+					Graph.ResolveAxisContext(ref rv, ref tempC, this.XAxis, g, graphsArea, leftAxisArea, leftAxisLabelArea, this);
 					if(rv.ContextType != GraphContextType.Invalid)
 						return rv;
 
@@ -1857,7 +1859,7 @@ namespace Fennoro.Components.Graphing {
 					leftAxisArea.Width = totalArea.Right - graphsArea.Right;
 					leftAxisLabelArea.X = leftAxisArea.X;
 					leftAxisLabelArea.Width = leftAxisArea.Width;
-					LineGraph.GetAxisContext(ref rv, ref tempC, this.AltXAxis, g, graphsArea, leftAxisArea, leftAxisLabelArea, this);
+					Graph.ResolveAxisContext(ref rv, ref tempC, this.AltXAxis, g, graphsArea, leftAxisArea, leftAxisLabelArea, this);
 					if(rv.ContextType != GraphContextType.Invalid)
 						return rv;
 
@@ -1870,7 +1872,7 @@ namespace Fennoro.Components.Graphing {
 				{
 					leftAxisArea = new RectangleF(graphsArea.Left, totalArea.Top, graphsArea.Width, graphsArea.Top - totalArea.Top);
 					leftAxisLabelArea = new RectangleF(totalArea.Left, leftAxisArea.Top, totalArea.Width, leftAxisArea.Height);
-					LineGraph.GetAxisContext(ref rv, ref tempC, this.AltXAxis, g, graphsArea, leftAxisArea, leftAxisLabelArea, this);
+					Graph.ResolveAxisContext(ref rv, ref tempC, this.AltXAxis, g, graphsArea, leftAxisArea, leftAxisLabelArea, this);
 					if(rv.ContextType != GraphContextType.Invalid)
 						return rv;
 
@@ -1878,7 +1880,7 @@ namespace Fennoro.Components.Graphing {
 					leftAxisArea.Height = totalArea.Bottom - graphsArea.Bottom;
 					leftAxisLabelArea.Y = leftAxisArea.Y;
 					leftAxisLabelArea.Height = leftAxisArea.Height;
-					LineGraph.GetAxisContext(ref rv, ref tempC, this.XAxis, g, graphsArea, leftAxisArea, leftAxisLabelArea, this);
+					Graph.ResolveAxisContext(ref rv, ref tempC, this.XAxis, g, graphsArea, leftAxisArea, leftAxisLabelArea, this);
 					if(rv.ContextType != GraphContextType.Invalid)
 						return rv;
 
@@ -1902,12 +1904,12 @@ namespace Fennoro.Components.Graphing {
 
 						// Get context from line
 						PointF nearestPt;
-						rv.Source = slg.FindNearestPointInRange(loc, 3, ga, out nearestPt, out rv.NearestIndex, out rv.NearestValue);
+						rv.ContextObject = slg.FindNearestPointInRange(loc, 3, ga, out nearestPt, out rv.PriPoint, out rv.AltPoint);
 
 						// Check if we're dead on a GraphLine
-						if(rv.Source == null) {
+						if(rv.ContextObject == null) {
 							rv.ContextType = GraphContextType.GraphArea;
-							rv.Source = slg;
+							rv.ContextObject = slg;
 						}
 						else {
 							rv.ContextType = GraphContextType.GraphLine;
@@ -1922,7 +1924,7 @@ namespace Fennoro.Components.Graphing {
 						if(XAxisVertical ? loc.X < ga.Left && loc.Y >= ga.Top && loc.Y <= ga.Bottom
 							: loc.Y < ga.Top && loc.X >= ga.Left && loc.X <= ga.Right) {
 							rv.ContextType = GraphContextType.GraphBorder;
-							rv.Source = this.graphs[this._viewportStart + i - 1];
+							rv.ContextObject = this.graphs[this._viewportStart + i - 1];
 							return rv;
 						}
 					}
@@ -1949,11 +1951,11 @@ namespace Fennoro.Components.Graphing {
 						return rv;
 					}
 
-					LineGraph.GetAxisContext(ref rv, ref tempC, slg.YAxis, g, ga, leftAxisArea, leftAxisLabelArea, this);
+					Graph.ResolveAxisContext(ref rv, ref tempC, slg.YAxis, g, ga, leftAxisArea, leftAxisLabelArea, this);
 					if(rv.ContextType != GraphContextType.Invalid)
 						return rv;
 
-					LineGraph.GetAxisContext(ref rv, ref tempC, slg.AltYAxis, g, ga, rightAxisArea, rightAxisLabelArea, this);
+					Graph.ResolveAxisContext(ref rv, ref tempC, slg.AltYAxis, g, ga, rightAxisArea, rightAxisLabelArea, this);
 					if(rv.ContextType != GraphContextType.Invalid)
 						return rv;
 
@@ -1974,7 +1976,7 @@ namespace Fennoro.Components.Graphing {
 				// context not found... we might not be between any graphs
 				if(tempC == null) {
 					rv.ContextType = GraphContextType.None;
-					rv.Source = this;
+					rv.ContextObject = this;
 				}
 				// A temp context is found, return that.
 				else
@@ -2005,7 +2007,7 @@ namespace Fennoro.Components.Graphing {
 			else if(a == b)
 				return;
 
-			ISingleLineGraph slg = graphs[a];
+			IXYGraph slg = graphs[a];
 			graphs[a] = graphs[b];
 			graphs[b] = slg;
 
@@ -2034,7 +2036,7 @@ namespace Fennoro.Components.Graphing {
 			DataIsValid = false;
 
 			// Built after the swap, so graphs[b] here is the graph that was at a.
-			this.OnGraphsSwapped( new ListItemsSwappedEventArgs<ISingleLineGraph>( this.graphs[b], a, this.graphs[a], b, this ) );
+			this.OnGraphsSwapped( new ListItemsSwappedEventArgs<IXYGraph>( this.graphs[b], a, this.graphs[a], b, this ) );
 
 			// global invalidate, because the axis of every graph might've changed.
 			this.Invalidate(  );
@@ -2125,7 +2127,7 @@ namespace Fennoro.Components.Graphing {
 					array[i] = array[i - 1];
 					continue;
 				}
-				ISingleLineGraph slg = this[vStart + i];
+				IXYGraph slg = this[vStart + i];
 
 				// Image display panes use a fixed minimum size instead of their Y axis minimum.
 				if((TabularColumnType.OipSingleImageDisplay == slg.DisplayType) || (TabularColumnType.OipMultiImageDisplay == slg.DisplayType))
@@ -2513,12 +2515,12 @@ namespace Fennoro.Components.Graphing {
 		#region IList<SingleLineGraph> Members
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public int IndexOf( ISingleLineGraph item ) {
+		public int IndexOf( IXYGraph item ) {
 			return graphs.IndexOf( item );
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void Insert( int index, ISingleLineGraph item ) {
+		public void Insert( int index, IXYGraph item ) {
 			throw new NotSupportedException(  );
 		}
 
@@ -2593,12 +2595,12 @@ namespace Fennoro.Components.Graphing {
 			if(isVpChanged)
 				this.OnViewportChanged(  );
 
-			this.OnGraphRemoved( new ItemEventArgs<ISingleLineGraph>( slg, index ) );
+			this.OnGraphRemoved( new ItemEventArgs<IXYGraph>( slg, index ) );
 
 			this.Invalidate(  );
 		}
 
-		public ISingleLineGraph this[int index] {
+		public IXYGraph this[int index] {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return graphs[index]; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -2612,7 +2614,7 @@ namespace Fennoro.Components.Graphing {
 		#region ICollection<SingleLineGraph> Members
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void Add( ISingleLineGraph item ) {
+		public void Add( IXYGraph item ) {
 			// The clone, not the argument, is what gets stored, wired to events and returned by
 			// the indexer.
 			SingleLineGraph slg = item.Clone() as SingleLineGraph;
@@ -2685,7 +2687,7 @@ namespace Fennoro.Components.Graphing {
 
 			DataIsValid = false;
 			this.UpdateRecommendedMargins(  );
-			this.OnGraphAdded( new ItemEventArgs<ISingleLineGraph>(slg, this.graphs.Count - 1));
+			this.OnGraphAdded( new ItemEventArgs<IXYGraph>(slg, this.graphs.Count - 1));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -2718,12 +2720,12 @@ namespace Fennoro.Components.Graphing {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool Contains( ISingleLineGraph item ) {
+		public bool Contains( IXYGraph item ) {
 			return graphs.Contains( item );
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void CopyTo( ISingleLineGraph[] array, int arrayIndex ) {
+		public void CopyTo( IXYGraph[] array, int arrayIndex ) {
 			this.graphs.CopyTo( array, arrayIndex );
 		}
 
@@ -2738,7 +2740,7 @@ namespace Fennoro.Components.Graphing {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool Remove( ISingleLineGraph item ) {
+		public bool Remove( IXYGraph item ) {
 			int index = this.graphs.IndexOf( item );
 			if( index < 0 )
 				return false;
@@ -2751,7 +2753,7 @@ namespace Fennoro.Components.Graphing {
 		#region IEnumerable<SingleLineGraph> Members
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public IEnumerator<ISingleLineGraph> GetEnumerator() {
+		public IEnumerator<IXYGraph> GetEnumerator() {
 			return this.graphs.GetEnumerator(  );
 		}
 
@@ -2762,9 +2764,9 @@ namespace Fennoro.Components.Graphing {
 
 		#endregion
 
-		#region IColorTextControl Members
+		#region JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF Members
 
-		bool IColorTextControl.Visible {
+		bool JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF.Visible {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				return base.Visible;
@@ -2775,7 +2777,7 @@ namespace Fennoro.Components.Graphing {
 			}
 		}
 
-		event EventHandler IColorTextControl.VisibleChanged {
+		event EventHandler JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF.VisibleChanged {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add {
 				base.VisibleChanged += value;
@@ -2786,15 +2788,15 @@ namespace Fennoro.Components.Graphing {
 			}
 		}
 		#endregion
-		#region IInvokableControl Members
+		#region CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK Members
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		object IInvokableControl.Invoke( Delegate method ) {
+		object CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK.Invoke( Delegate method ) {
 			return base.Invoke( method );
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		void IInvokableControl.Invalidate() {
+		void CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK.Invalidate() {
 			base.Invalidate();
 		}
 

@@ -1,0 +1,60 @@
+namespace MELTALIO
+{
+    /// <summary>
+    /// What the user may do on a graph through its menus and mouse: per axis, per line, on the
+    /// graph areas of a stack, autoscaling and the properties dialogs. Everything is allowed until
+    /// a flag is cleared. A stacked graph's graphs use the stack's permissions.
+    /// </summary>
+    public class OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO
+    {
+        public OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO()
+        {
+            XAxisPrimaryPermissions = new NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI();
+            XAxisSecondaryPermissions = new NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI();
+            YAxisPrimaryPermissions = new NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI();
+            YAxisSecondaryPermissions = new NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI();
+            LinePermissions = new KGHBJPAJPGNJBAEFJFOFAGHJHEMFLBIELCDL();
+            GraphAreaPermissions = new MPBICMJOKOPGDJOIAJLCAPNGIIFALNLFHAHK();
+            AutoScale = true;
+            PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG = true;
+        }
+
+        public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI XAxisPrimaryPermissions { get; set; }
+        public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI XAxisSecondaryPermissions { get; set; }
+        public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI YAxisPrimaryPermissions { get; set; }
+        public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI YAxisSecondaryPermissions { get; set; }
+
+        /// <summary>
+        /// The line menu items (show line, points, fill, move, remove, properties).
+        /// </summary>
+        public KGHBJPAJPGNJBAEFJFOFAGHJHEMFLBIELCDL LinePermissions { get; set; }
+
+        /// <summary>
+        /// Moving, removing and resizing the graphs of a stack.
+        /// </summary>
+        public MPBICMJOKOPGDJOIAJLCAPNGIIFALNLFHAHK GraphAreaPermissions { get; set; }
+
+        public bool AutoScale;
+
+        /// <summary>
+        /// The graph properties item.
+        /// </summary>
+        public bool PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG;
+
+        /// <summary>
+        /// Graph borders of a stack may be dragged.
+        /// </summary>
+        public bool CanResizeGraphs
+        {
+            get { return GraphAreaPermissions.MPEMEPNEBNLNPHDBOAIKPGGOIFDBHHLEMEOG; }
+        }
+
+        /// <summary>
+        /// The permissions in force for this graph.
+        /// </summary>
+        public OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO GetCurrent()
+        {
+            return this;
+        }
+    }
+}
