@@ -12,14 +12,14 @@ namespace EGHEFHLNDFMIPNJFFACDAKEAJEDHDOAPJJFL
         /// display.
         /// </summary>
         void SetImageDisplayProperties(
-            ImageDisplay.DisplayImageType singleImage,
-            ImageDisplay.DisplayImageType topImage,
-            ImageDisplay.DisplayImageType botImage);
+            Fennoro.Components.Graphing.ImageDisplay.DisplayImageType singleImage,
+            Fennoro.Components.Graphing.ImageDisplay.DisplayImageType topImage,
+            Fennoro.Components.Graphing.ImageDisplay.DisplayImageType botImage);
 
-        ImageDisplay.DisplayImageType GetSingleDisplayType();
+        Fennoro.Components.Graphing.ImageDisplay.DisplayImageType GetSingleDisplayType();
 
-        ImageDisplay.DisplayImageType GetDualDisplayTypeTop();
+        Fennoro.Components.Graphing.ImageDisplay.DisplayImageType GetDualDisplayTypeTop();
 
-        ImageDisplay.DisplayImageType GetDualDisplayTypeBot();
+        Fennoro.Components.Graphing.ImageDisplay.DisplayImageType GetDualDisplayTypeBot();
     }
 }

@@ -9,8 +9,8 @@ namespace MELTALIO
     /// </summary>
     public interface IGraphLineCollection : ICollection<MELTALIO.IGraphLine>, IList<MELTALIO.IGraphLine>, System.Collections.IEnumerable, IEnumerable<MELTALIO.IGraphLine>
     {
-        event EventHandler<ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IGraphLine>> ItemAdded;
-        event EventHandler<ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IGraphLine>> ItemRemoved;
+        event EventHandler<Fennoro.Components.Graphing.ItemEventArgs<MELTALIO.IGraphLine>> ItemAdded;
+        event EventHandler<Fennoro.Components.Graphing.ItemEventArgs<MELTALIO.IGraphLine>> ItemRemoved;
         event EventHandler Cleared;
         /// <summary>
         /// Clearing is raised before removal and Cleared after, so handlers can still reach the

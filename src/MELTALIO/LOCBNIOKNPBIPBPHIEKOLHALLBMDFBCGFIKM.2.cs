@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Fennoro.Components.Graphing;
+using MELTALIO;
 using System.Runtime.CompilerServices;
 
 namespace Fennoro.Components.Graphing {

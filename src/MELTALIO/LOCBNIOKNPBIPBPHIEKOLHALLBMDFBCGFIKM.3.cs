@@ -1,6 +1,7 @@
 namespace Fennoro.Components.Graphing
 {
     using Fennoro.Components.Graphing;
+    using MELTALIO;
     using System;
     using System.Drawing;
     using System.Drawing.Drawing2D;

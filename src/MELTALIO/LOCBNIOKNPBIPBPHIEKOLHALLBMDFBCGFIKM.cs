@@ -394,18 +394,8 @@ namespace Fennoro.Components.Graphing
         #endregion
 
         #region Protected Methods
-        /// <summary>
-        /// Renders the <see cref="Graph"/> derived class within the specified
-        /// <see cref="Graphics"/> context.
-        /// </summary>
-        /// <param name="g">The <see cref="Graphics"/> context in which to render.</param>
-        /// <param name="chartArea">The area in which to render.</param>
-        abstract public void Draw(Graphics g, RectangleF chartArea, bool ForPrinting);
-        /// <summary>
-        /// Integer-rectangle overload. The public overload takes a RectangleF and a printing flag
-        /// instead.
-        /// </summary>
-        abstract protected void Draw(Graphics g, Rectangle dataRect, Rectangle bounds);
+        // Draw(Graphics, RectangleF, bool) and Draw(Graphics, Rectangle, Rectangle) are declared
+        // abstract in GraphControlBase.cs, the same class.
 
         /// <summary>
         /// Renders the <see cref="Graph"/> derived class within the specified

@@ -84,7 +84,7 @@ namespace MELTALIO
         {
             if (IsEmpty) return this;
             double size = Math.Max(Math.Abs((double)Min), Math.Abs((double)Max));
-            double minSpan = size > 0 ? size * Axis.LogTolerance : Axis.LogTolerance;
+            double minSpan = size > 0 ? size * Fennoro.Components.Graphing.Axis.LogTolerance : Fennoro.Components.Graphing.Axis.LogTolerance;
             if (Max - Min >= minSpan) return this;
             double center = ((double)Min + Max) / 2;
             return new PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA((float)(center - minSpan / 2), (float)(center + minSpan / 2));

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Fennoro.Components.Graphing;
+using MELTALIO;
 
 namespace Fennoro.Components.Graphing
 {

@@ -13,7 +13,7 @@ using System.Linq;
 namespace Fennoro.Components.Graphing
 {
 	[TypeConverter(typeof(AxisTypeConverter))]
-	public class Axis : GraphChild, IGraphChild
+	public partial class Axis : GraphChild, IGraphChild
 	{
 		#region fields
 
@@ -64,7 +64,7 @@ namespace Fennoro.Components.Graphing
 		private Pen linePen;
 		private Brush labelBrush;
 
-		private AxisNumLabelFormatter _customFormatter;
+		private IAxisLabelFormatter _customFormatter;
 
 		//	Used for calculating log-scale grid lines
 		private static int[][] divRatios;
@@ -620,7 +620,7 @@ namespace Fennoro.Components.Graphing
 		{
 			get
 			{
-				NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI permsParent = _parent.UserPermissions;
+				OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO permsParent = _parent.UserPermissions;
 
 				if (AxisType.XAxis == _axisType)
 				{
@@ -679,7 +679,7 @@ namespace Fennoro.Components.Graphing
 			}
 		}
 
-		public AxisNumLabelFormatter CustomFormatter
+		public IAxisLabelFormatter CustomFormatter
 		{
 			get
 			{
@@ -701,7 +701,7 @@ namespace Fennoro.Components.Graphing
 				{
 					_customFormatter.AxisLabelChanged += new System.EventHandler(customFormatter_AxisLabelChanged);
 
-					label.Title = _customFormatter.AxisTitle;
+					label.Title = _customFormatter.GetAxisLabel();
 
 				}
 				else
@@ -721,7 +721,7 @@ namespace Fennoro.Components.Graphing
 			if ((null == _customFormatter) || (null == label))
 				return;
 
-			label.Title = _customFormatter.AxisTitle;
+			label.Title = _customFormatter.GetAxisLabel();
 
 			_parent.DataIsValid = false;
 			_parent.Invalidate();
@@ -789,7 +789,7 @@ namespace Fennoro.Components.Graphing
 			labelMult = 1;
 
 			//	if we were asked for an invalid axis direction
-			if (AxisType.XAxis != dir && AxisType.ChannelAxis != dir)
+			if (AxisType.XAxis != dir && AxisType.YAxis != dir)
 				throw new System.ComponentModel.InvalidEnumArgumentException();
 			//	if we were asked for an invalid axis side
 			if (AxisSide.Primary != side && AxisSide.Secondary != side)
@@ -1011,9 +1011,9 @@ namespace Fennoro.Components.Graphing
 				tempPrecision = Math.Min(0, tempPrecision);
 				string maxLabel;
 				if (_min < 0)
-					maxLabel = _customFormatter.GetCustomNumberFormat(_max < 0 || _max < -10 * _min ? _min : _max, tempPrecision);
+					maxLabel = _customFormatter.FormatLabel(_max < 0 || _max < -10 * _min ? _min : _max, tempPrecision);
 				else
-					maxLabel = _customFormatter.GetCustomNumberFormat((_max >= 0 || _min < -10 * _max) ? _max : _min, tempPrecision);
+					maxLabel = _customFormatter.FormatLabel((_max >= 0 || _min < -10 * _max) ? _max : _min, tempPrecision);
 
 				labelSize = g.MeasureString(maxLabel, Parent.Font);
 			}
@@ -1077,7 +1077,7 @@ namespace Fennoro.Components.Graphing
 
 				// A channel axis is held near -2..DefLogMax once it spans more than about ten
 				// decades on either end.
-				if (AxisType.ChannelAxis == AxisType)
+				if (AxisType.YAxis == AxisType)
 				{
 					if (Min < -10)
 					{
@@ -1574,7 +1574,7 @@ namespace Fennoro.Components.Graphing
 
 		private RectangleF processNumLabel(Graphics g, Matrix xform, float value, int precision, bool measureOnly)
 		{
-			return _processNumLabel(g, xform, value, _customFormatter.GetCustomNumberFormat(value, precision), measureOnly);
+			return _processNumLabel(g, xform, value, _customFormatter.FormatLabel(value, precision), measureOnly);
 		}
 
 		private void drawLabels(Graphics g, float startAlong, float endAlong, float axisEdge, float divLen, int divPwr, float titleOffset)
@@ -2282,7 +2282,7 @@ namespace Fennoro.Components.Graphing
 				if (contextRet._hitRegion.Contains(loc.X, loc.Y))
 				{
 					contextRet._valueAsString = (null == _customFormatter) ? (contextRet.Value.ToString(formatStr)) :
-						(_customFormatter.GetCustomNumberFormat(contextRet.Value, contextRet._precision));
+						(_customFormatter.FormatLabel(contextRet.Value, contextRet._precision));
 					contextSecondary = contextRet;
 					return GraphContextType.Axis;
 				}
@@ -2334,7 +2334,7 @@ namespace Fennoro.Components.Graphing
 				contextRet._hitRegion = processNumLabel(g, xform, Min, contextRet._precision, true);
 				if (contextRet._hitRegion.Contains(loc.X, loc.Y))
 				{
-					contextRet._valueAsString = _customFormatter.GetCustomNumberFormat(contextRet.Value, contextRet._precision);
+					contextRet._valueAsString = _customFormatter.FormatLabel(contextRet.Value, contextRet._precision);
 					contextSecondary = contextRet;
 					return GraphContextType.AxisMin;
 				}
@@ -2343,7 +2343,7 @@ namespace Fennoro.Components.Graphing
 				contextRet._hitRegion = processNumLabel(g, xform, Max, contextRet._precision, true);
 				if (contextRet._hitRegion.Contains(loc.X, loc.Y))
 				{
-					contextRet._valueAsString = _customFormatter.GetCustomNumberFormat(contextRet.Value, contextRet._precision);
+					contextRet._valueAsString = _customFormatter.FormatLabel(contextRet.Value, contextRet._precision);
 					contextSecondary = contextRet;
 					return GraphContextType.AxisMax;
 				}

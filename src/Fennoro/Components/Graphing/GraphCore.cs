@@ -78,7 +78,6 @@ namespace Fennoro.Components.Graphing
         private SingleLineGraph mSingleLineGraph;
         private bool mDrawOffsetOverride;
         private bool mIsDragging;
-        private GraphMouseMode mMouseMode;
         private bool logarithmic;
         private bool elevationMode;
         private bool showAnnotations = true;
@@ -131,6 +130,29 @@ namespace Fennoro.Components.Graphing
                 dataIsValid = value;
                 if (!value) graphBufferValid = false;
             }
+        }
+
+        /// <summary>
+        /// The Y axis of a single graph; a stack's Y axes belong to its graphs, so it has none.
+        /// </summary>
+        public virtual Axis YAxis
+        {
+            get { return null; }
+        }
+
+        IGraphAxis IGraphSurface.XAxis
+        {
+            get { return XAxis; }
+        }
+
+        IGraphAxis IGraphSurface.AltXAxis
+        {
+            get { return AltXAxis; }
+        }
+
+        IGraphLineCollection IGraphSurface.GraphLines
+        {
+            get { return GraphLines; }
         }
 
         public virtual OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO UserPermissions
@@ -225,6 +247,20 @@ namespace Fennoro.Components.Graphing
         protected virtual void OnLogScaleChanged()
         {
             if (logScaleChangedHandler != null) ProcessEvent(logScaleChangedHandler, this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The axis the stack keeps in step with its X axis (its alternate X axis).
+        /// </summary>
+        protected Axis LinkedXAxis
+        {
+            get { return AltXAxis; }
+        }
+
+        protected void axisRangeChangedHandler(object sender, EventArgs e)
+        {
+            DataIsValid = false;
+            Invalidate();
         }
 
         private void InvalidateDelegate(object sender, EventArgs e)

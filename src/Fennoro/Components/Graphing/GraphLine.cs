@@ -151,11 +151,7 @@ namespace Fennoro.Components.Graphing
         /// </summary>
         public IPropertiesEditor PropertiesEditor
         {
-            get
-            {
-                Type editor = typeof(GraphLine).Assembly.GetType("GraphLineConfig.LineConfigurator");
-                return editor == null ? null : Activator.CreateInstance(editor, this) as IPropertiesEditor;
-            }
+            get { return PropertiesEditors.Create("GraphLineConfig.LineConfigurator", this); }
         }
 
         public BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC PropertiesDialog

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM;
 using MELTALIO;
 
 namespace Fennoro.Components.Graphing
@@ -15,8 +14,6 @@ namespace Fennoro.Components.Graphing
         private readonly List<IGraphLine> lines = new List<IGraphLine>();
         private readonly SingleLineGraph owner;
 
-        private EventHandler<LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<IGraphLine>> itemAddedArgs;
-        private EventHandler<LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<IGraphLine>> itemRemovedArgs;
 
         public GraphLines()
         {
@@ -32,18 +29,6 @@ namespace Fennoro.Components.Graphing
         public event EventHandler Cleared;
         public event EventHandler Clearing;
         public event EventHandler Sorted;
-
-        event EventHandler<LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<IGraphLine>> IGraphLineCollection.ItemAdded
-        {
-            add { itemAddedArgs += value; }
-            remove { itemAddedArgs -= value; }
-        }
-
-        event EventHandler<LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<IGraphLine>> IGraphLineCollection.ItemRemoved
-        {
-            add { itemRemovedArgs += value; }
-            remove { itemRemovedArgs -= value; }
-        }
 
         public SingleLineGraph GetOwner()
         {
@@ -224,13 +209,11 @@ namespace Fennoro.Components.Graphing
         private void OnItemAdded(IGraphLine line, int index)
         {
             if (ItemAdded != null) ItemAdded(this, new ItemEventArgs<IGraphLine>(line, index));
-            if (itemAddedArgs != null) itemAddedArgs(this, new LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<IGraphLine>(line, index));
         }
 
         private void OnItemRemoved(IGraphLine line, int index)
         {
             if (ItemRemoved != null) ItemRemoved(this, new ItemEventArgs<IGraphLine>(line, index));
-            if (itemRemovedArgs != null) itemRemovedArgs(this, new LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<IGraphLine>(line, index));
         }
     }
 }

@@ -3,27 +3,24 @@ using System;
 namespace Fennoro.Components.Graphing
 {
     /// <summary>
-    /// An item of a graph list (a graph of a stack, a line of a graph) with its position.
+    /// An item of a graph list (a graph of a stack, a line of a graph) with its position. It
+    /// is the collections' item event, so handlers written for that one take it too.
     /// </summary>
-    public class ItemEventArgs<T> : EventArgs
+    public class ItemEventArgs<T> : ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<T>
     {
-        private readonly T item;
-        private readonly int index;
-
         public ItemEventArgs(T item, int index)
+            : base(item, index)
         {
-            this.item = item;
-            this.index = index;
         }
 
         public T GetItem()
         {
-            return item;
+            return Item;
         }
 
         public int GetIndex()
         {
-            return index;
+            return ItemIndex;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Fennoro.Components.Graphing
     {
         private Font TextFont;
 
-        public LegendAxis(GraphBase parent, AxisType type, AxisSide side) 
+        public LegendAxis(Graph parent, AxisType type, AxisSide side) 
             :base(parent, "", 0, 10, type, side)
         {
             TextFont = new Font(FontFamily.GenericSansSerif, 12);
@@ -82,7 +82,7 @@ namespace Fennoro.Components.Graphing
         private Font TextFont;
         private Action<Axis, Graphics, Font, float, float, float> _drawFunction;
 
-        public CustomLegendAxis(GraphBase parent, AxisType type, AxisSide side, Action<Axis, Graphics, Font, float, float, float> drawFunction) 
+        public CustomLegendAxis(Graph parent, AxisType type, AxisSide side, Action<Axis, Graphics, Font, float, float, float> drawFunction) 
             : base (parent, "", 0, 10, type, side)
         {
             _drawFunction = drawFunction;
@@ -116,7 +116,7 @@ namespace Fennoro.Components.Graphing
     {
         private string[] _labels;
 
-        public ShearWaveAxis(GraphBase parent, AxisType type, AxisSide side) 
+        public ShearWaveAxis(Graph parent, AxisType type, AxisSide side) 
             : base (parent, "", 0, 10, type, side)
         {
         }

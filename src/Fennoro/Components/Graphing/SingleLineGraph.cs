@@ -23,7 +23,7 @@ namespace Fennoro.Components.Graphing
     /// <summary>
     /// Graph with a single X and Y axis.
     /// </summary>
-    public class SingleLineGraph : Graph, IXYGraph, DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditorOwner, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, ICloneable, IGraphControl
+    public partial class SingleLineGraph : Graph, IXYGraph, DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditorOwner, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF, ICloneable, IGraphControl
     {
         #region Member variables
 

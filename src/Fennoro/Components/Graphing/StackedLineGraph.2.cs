@@ -198,7 +198,7 @@ namespace Fennoro.Components.Graphing {
     }
 
     public interface
-    IStackedLineGraphControl : IStackedLineGraph, IGraphControl {
+    IStackedLineGraphControl : IStackedLineGraph, IInteractiveGraph, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK {
         Point
         ScreenLocation { get; }
     }

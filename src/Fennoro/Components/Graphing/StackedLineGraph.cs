@@ -1,5 +1,6 @@
 using System;
 using MELTALIO;
+using GraphLineCollection = Fennoro.Components.Graphing.GraphLines;
 using AxisRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -23,7 +24,7 @@ namespace Fennoro.Components.Graphing {
 	/// arranged along the parameter axis, such that their plot lines
 	/// line up properly. Each plot shares the same parameter axis.
 	/// </summary>
-	public class StackedLineGraph
+	public partial class StackedLineGraph
 		: Graph, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK, IList<IXYGraph>, IStackedLineGraphControl, IStackedLineGraph, JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF
 	{
 		#region Instance Constant Members / Constructor
@@ -1513,7 +1514,7 @@ namespace Fennoro.Components.Graphing {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void graph_MarginChanged( object sender, EventArgs e ) {
 			if(!updatingMargin)
-				this.IntraMargin = ( ( LineGraph )sender ).Margin;
+				this.IntraMargin = ( ( Graph )sender ).Margin;
 		}
 
 
@@ -1530,14 +1531,14 @@ namespace Fennoro.Components.Graphing {
 
 				// Set a graph's x-axis flag.
 				foreach( IXYGraph slg in this.graphs ) {
-					( ( LineGraph ) slg ).XAxisVertical = this.XAxisVertical;
+					( ( Graph ) slg ).XAxisVertical = this.XAxisVertical;
 				}
 
 				this.updatingXAxisVertical = false;
 			}
 			else {
 				if( !this.updatingXAxisVertical )
-					this.XAxisVertical = ( ( LineGraph ) sender ).XAxisVertical;
+					this.XAxisVertical = ( ( Graph ) sender ).XAxisVertical;
 			}
 		}
 
@@ -1605,14 +1606,14 @@ namespace Fennoro.Components.Graphing {
 				this.updatingGraphBackColor = true;
 
 				foreach( IXYGraph slg in this.graphs ) {
-					( ( LineGraph ) slg ).GraphBackColor = this.GraphBackColor;
+					( ( Graph ) slg ).GraphBackColor = this.GraphBackColor;
 				}
 
 				this.updatingGraphBackColor = false;
 			}
 			else {
 				if( !this.updatingGraphBackColor )
-					this.GraphBackColor = ( ( LineGraph ) sender ).GraphBackColor;
+					this.GraphBackColor = ( ( Graph ) sender ).GraphBackColor;
 			}
 		}
 
@@ -1626,14 +1627,14 @@ namespace Fennoro.Components.Graphing {
 				this.updatingGridColor = true;
 
 				foreach( IXYGraph slg in this.graphs ) {
-					( ( LineGraph ) slg ).GridColor = this.GridColor;
+					( ( Graph ) slg ).GridColor = this.GridColor;
 				}
 
 				this.updatingGridColor = false;
 			}
 			else {
 				if( !this.updatingGridColor )
-					this.GridColor = ( ( LineGraph ) sender ).GridColor;
+					this.GridColor = ( ( Graph ) sender ).GridColor;
 			}
 		}
 
@@ -1647,14 +1648,14 @@ namespace Fennoro.Components.Graphing {
 				this.updatingGridVisible = true;
 
 				foreach( IXYGraph slg in this.graphs ) {
-					( ( LineGraph ) slg ).GridVisible = this.GridVisible;
+					( ( Graph ) slg ).GridVisible = this.GridVisible;
 				}
 
 				this.updatingGridVisible = false;
 			}
 			else {
 				if( !this.updatingGridVisible )
-					this.GridVisible = ( ( LineGraph ) sender ).GridVisible;
+					this.GridVisible = ( ( Graph ) sender ).GridVisible;
 			}
 		}
 
@@ -1668,14 +1669,14 @@ namespace Fennoro.Components.Graphing {
 				this.updatingGridXSpacing = true;
 
 				foreach( IXYGraph slg in this.graphs ) {
-					( ( LineGraph ) slg ).GridXSpacing = this.GridXSpacing;
+					( ( Graph ) slg ).GridXSpacing = this.GridXSpacing;
 				}
 
 				this.updatingGridXSpacing = false;
 			}
 			else {
 				if( !this.updatingGridXSpacing )
-					this.GridXSpacing = ( ( LineGraph ) sender ).GridXSpacing;
+					this.GridXSpacing = ( ( Graph ) sender ).GridXSpacing;
 			}
 		}
 		#endregion

@@ -1,9 +1,7 @@
 namespace Fennoro.Components.Graphing.ImageDisplay {
     using System.Drawing.Imaging;
     using System.Drawing.Text;
-    using Fennoro.Observable;
     using Fennoro.Components.Graphing;
-    using Fennoro.EnumerationExtensions;
     using Fennoro.Log.Data;
 
     public enum
