@@ -27,7 +27,7 @@ namespace CALLETO
                 .RegisterType<DKFPFBDIIHIPCBONBNKBKJGLJNICPFGPJOOA,
                 LogGraphSeries>()
                 .RegisterType<FLGKEOOPNGOJFFIDLJJILFPHGOHMGBMJAOOL,
-                CINODDKLJOFHPJIDOOFJFCNFCOBCICGOKKBI>()
+                LogGraphing.AutoScalingDataProvider>()
                 .RegisterType<CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ,
                 CLJEPLPGFCCNPFGIHNAFDFJLENPHELEIFPCB>()
                 .RegisterSingleton<KHPLAEMADBFIMOEAEMEIAKPBILFIOFMGOBHM,

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using Fennoro.Log.Graph;
 using MELTALIO;
-using BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN;
+using ShapeType = Fennoro.Log.Graph.Rendering.Shapes.ShapeType;
 using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
 
 namespace CALLETO

@@ -62,7 +62,7 @@ namespace CALLETO
         /// Unity calls this after construction. It may run only once: a second call throws
         /// InvalidOperationException before any field is replaced.
         /// </summary>
-        [Microsoft.Practices.Unity.InjectionMethod()]
+        [InjectionMethod()]
         public void EBMIHKAALGCLAPGHJHHNICPHJPEGHGAODBEL(PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN dispatcher, DKFPFBDIIHIPCBONBNKBKJGLJNICPFGPJOOA graphSource, DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB context)
         {
 

@@ -4,6 +4,23 @@ using System.Drawing;
 using System.Collections.Generic;
 using GraphCore;
 using LogCore;
+using IAutoScaleProvider = CALLETO.FLGKEOOPNGOJFFIDLJJILFPHGOHMGBMJAOOL;
+using IDataProvider = CALLETO.DKFPFBDIIHIPCBONBNKBKJGLJNICPFGPJOOA;
+using AxisAutoScaler = CALLETO.CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ;
+using LogOptions = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using LogValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using Log = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using LogRow = DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL;
+using RowAddedEventArgs = DRARENEX.DFBBDLKFHICNBMHLOFMBBDIIPOBPMNNANCLF;
+using UnitChangeEventArgs = DRARENEX.ENNCNLDJILGNALEJGKKNHKHEEHPIHFJELONC;
+using UnitHandler = DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH;
+using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+using XAxisSettings = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+using ValueRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
+using DataSeries = MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
+using GraphLine = MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG;
+using IGraphAxis = MELTALIO.IGraphAxis;
+using AxisSide = Fennoro.Components.Graphing.AxisSide;
 
 namespace LogGraphing {
     /// <summary>
@@ -16,9 +33,9 @@ namespace LogGraphing {
 
         private readonly IDataProvider dataProvider;
 
-        private readonly GraphSettings graphSettings;
+        private readonly GraphLayouts.IStackedLineGraphSettings graphSettings;
 
-        private readonly UiThreading.IUiInvoker invoker;
+        private readonly BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.IUpdateDispatcher invoker;
 
         private readonly LogOptions logOptions;
 
@@ -73,7 +90,7 @@ namespace LogGraphing {
         #region Constructors
 
         [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-        public AutoScalingDataProvider( IDataProvider dataProvider , GraphSettings graphSettings , UiThreading.IUiInvoker invoker , LogOptions logOptions , AxisAutoScaler autoScaler ) {
+        public AutoScalingDataProvider( IDataProvider dataProvider , GraphLayouts.IStackedLineGraphSettings graphSettings , BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.IUpdateDispatcher invoker , LogOptions logOptions , AxisAutoScaler autoScaler ) {
             // NaN ranges mean "nothing recorded yet", so the first scaling pass never reads an
             // axis as hand-zoomed.
             prevXRange = ValueRange.Create( Single.NaN , Single.NaN );
@@ -798,5 +815,12 @@ namespace LogGraphing {
         }
         #endregion
 
+        #region IDataProvider members under the graph source's names
+        PointF IDataProvider.AnchorPoint { get { return GetOrigin(); } set { SetOrigin(value); } }
+        float IDataProvider.LineWidth { get { return GetXOffset(); } set { SetXOffset(value); } }
+        UnitHandler IDataProvider.Scale { get { return GetUnitHandler(); } }
+        XAxisSettings IDataProvider.Converter { get { return GetXAxisSettings(); } }
+        void IDataProvider.UpdateAxisUnit(MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis , Unit oldUnit , Unit newUnit) { this.dataProvider.UpdateAxisUnit(axis, oldUnit, newUnit); }
+        #endregion
     }
 }
