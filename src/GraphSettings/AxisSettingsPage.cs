@@ -9,7 +9,7 @@ namespace GraphSettings
 	/// <summary>
 	/// Used to edit axis settings from the graph.
 	/// </summary>
-	public class AxisSettingsPage : SettingsDialog.ISettingsPage
+	public class AxisSettingsPage : DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditor
 	{
 		/// <summary>
 		/// Indexed controls in the subclass page.
@@ -361,7 +361,7 @@ namespace GraphSettings
 
 				//Validate precision selection
 				int sel = ((ComboBox)controls[(int)ControlInd.Precision]).SelectedIndex;
-				if(sel < 0 || sel > 6)
+				if(sel < 0 || sel > 7)
 				{
 					MessageBox.Show("The selected precision is invalid.", string.Format("Invalid {0}", Title), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
