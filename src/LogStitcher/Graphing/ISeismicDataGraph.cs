@@ -1,5 +1,7 @@
-using LogStitcher.Logs;
-using LogStitcher.Plotting;
+// The program's log, value type and plot under the readable names used here.
+using ILog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using GraphValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using IDataPlot = MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
 using System;
 
 namespace LogStitcher.Graphing

@@ -1,4 +1,5 @@
-using LogStitcher.Logs;
+// The program's value type under the readable name used here.
+using GraphValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
 
 namespace LogStitcher.Graphing
 {
