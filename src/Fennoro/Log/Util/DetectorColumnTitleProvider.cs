@@ -7,6 +7,14 @@ namespace Fennoro.Log.Util
     using Util;
     using Fennoro.Log.ComponentModel;
     using Fennoro.Log.Resources;
+    using ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM;
+    using IValueTypeTitleProvider = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP;
+    using DetectorNamesPresenter = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC;
+    using ValueProviderProxy = DRARENEX.GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI;
+    using LogFormat = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+    using ColumnValueType = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+    using LogValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+    using ValueTypeEventArgs = DRARENEX.EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK;
 
     public class DetectorColumnTitleProvider : IValueTypeTitleProvider
     {
@@ -35,15 +43,15 @@ namespace Fennoro.Log.Util
 
             // Initialize the list of detection value columns.
             this.detectionColumns = new[] { ColumnType.Det1, ColumnType.Det2, ColumnType.Det3, ColumnType.Det4 }
-                .Select(columnType => this.format.GetColumnTypes()[columnType]).ToList().AsReadOnly();
+                .Select(columnType => this.format.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[columnType]).ToList().AsReadOnly();
 
             // Initialize the list of max detection columns.
             this.maxDetectionColumns = new[] { ColumnType.Det1Max, ColumnType.Det2Max, ColumnType.Det3Max, ColumnType.Det4Max }
-                .Select(columnType => this.format.GetColumnTypes()[columnType]).ToList().AsReadOnly();
+                .Select(columnType => this.format.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[columnType]).ToList().AsReadOnly();
 
             // Initialize the list of min detection columns.
             this.minDetectionColumns = new[] { ColumnType.Det1Min, ColumnType.Det2Min, ColumnType.Det3Min, ColumnType.Det4Min }
-                .Select(columnType => this.format.GetColumnTypes()[columnType]).ToList().AsReadOnly();
+                .Select(columnType => this.format.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[columnType]).ToList().AsReadOnly();
 
             #endregion
         }
@@ -191,16 +199,16 @@ namespace Fennoro.Log.Util
             // One rename touches the current, max and min columns of the same detector index. Each
             // event is raised only for a column that IsProvidedBy reports for the current provider
             // proxy.
-            if (ValueTypeHelper.IsProvidedBy(this.detectionColumns[e.GetIndex()], this.providerProxy)) {
-                this.OnValueTypeTitleChanged(this.detectionColumns[e.GetIndex()]);
+            if (ValueTypeHelper.IsProvidedBy(this.detectionColumns[e.ItemIndex], this.providerProxy)) {
+                this.OnValueTypeTitleChanged(this.detectionColumns[e.ItemIndex]);
             }
 
-            if (ValueTypeHelper.IsProvidedBy(this.maxDetectionColumns[e.GetIndex()], this.providerProxy)) {
-                this.OnValueTypeTitleChanged(this.maxDetectionColumns[e.GetIndex()]);
+            if (ValueTypeHelper.IsProvidedBy(this.maxDetectionColumns[e.ItemIndex], this.providerProxy)) {
+                this.OnValueTypeTitleChanged(this.maxDetectionColumns[e.ItemIndex]);
             }
 
-            if (ValueTypeHelper.IsProvidedBy(this.minDetectionColumns[e.GetIndex()], this.providerProxy)) {
-                this.OnValueTypeTitleChanged(this.minDetectionColumns[e.GetIndex()]);
+            if (ValueTypeHelper.IsProvidedBy(this.minDetectionColumns[e.ItemIndex], this.providerProxy)) {
+                this.OnValueTypeTitleChanged(this.minDetectionColumns[e.ItemIndex]);
             }
         }
     }

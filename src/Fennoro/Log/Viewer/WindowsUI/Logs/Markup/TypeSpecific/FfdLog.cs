@@ -6,6 +6,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using Fennoro.Log.Data;
+    using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
 
     /// <summary>
     /// A log class that passes both factories straight to the base class.

@@ -43,7 +43,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
         /// <summary>
         /// The GraphLine factory.
         /// </summary>
-        private MELTALIO.MCALCILEDPIGEKKBPFOGCPGPHNHOJGHNGFFI mBaseFactory;
+        private GraphLayouts.LineGraphSettings mBaseFactory;
 
         /// <summary>
         /// If true, the object has been disposed and any additional
@@ -175,7 +175,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
             if (this.mBaseFactory == null)
             {
                 this.mBaseFactory =
-                    new MELTALIO.MCALCILEDPIGEKKBPFOGCPGPHNHOJGHNGFFI(nativeGraph);
+                    new GraphLayouts.LineGraphSettings(nativeGraph);
             }
             else
             {
@@ -441,7 +441,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
         /// <summary>
         /// Gets or sets the information about each column.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB ColumnsInfo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -475,7 +475,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
         /// <summary>
         /// Gets or sets the object that fills graph lines with log data.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public CALLETO.HJKKMCFDGCGBLBADKBAHELJMJDEDBOOMJPJG LogGrapher
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
