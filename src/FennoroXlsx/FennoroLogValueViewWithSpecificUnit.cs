@@ -4,6 +4,9 @@ namespace FennoroXlsx
 
     using Fennoro.Log;
     using Fennoro.Log.Data;
+    using FennoroLog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+    using FennoroLogValueTypeChangedEventArgs = DRARENEX.IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA;
+    using LogValueBase = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
 
 
     /// <summary>
