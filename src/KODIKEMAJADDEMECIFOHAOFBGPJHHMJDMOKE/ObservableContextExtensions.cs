@@ -12,7 +12,7 @@ public static class KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC
     /// <summary>
     /// initValue is assigned through Value after creation rather than passed to the factory.
     /// </summary>
-    public static COFCHJLLEFHEEGANACFPPEOAEAEOINJMCKII<T> CreateVariable<T>(this KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context, T initValue)
+    public static COFCHJLLEFHEEGANACFPPEOAEAEOINJMCKII<T> APFNLLJNKJLIOEHPLLIIAHAJJNLHDMFICKIN<T>(this KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context, T initValue)
     {
         var result = context.CreateBindingVariable<T>();
         result.Value = initValue;
@@ -132,7 +132,7 @@ public static class KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC
         return expr.ToOwner<TBindingOwner>(Expression.Lambda<Func<TBindingOwner, TBindingOwner>>(param, param));
     }
 
-    public static IDictionaryBindingSource<TBindingOwner> BindDictionaryItemsEvent<TBindingOwner>(
+    public static IDictionaryBindingSource<TBindingOwner> IDEFIKNJGPKIMLOEONIDHJIOBOGHKNEAFPPC<TBindingOwner>(
         this TBindingOwner owner,
         KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC context)
             => context.GetDictionaryItemsEventBindingExpression(owner);

@@ -86,8 +86,8 @@ public class CollectionsBindingTests
     public void ComputedBindingRespectsTheUpdateCondition()
     {
         var context = Context();
-        var x = context.CreateVariable(1);
-        var y = context.CreateVariable(2);
+        var x = context.APFNLLJNKJLIOEHPLLIIAHAJJNLHDMFICKIN(1);
+        var y = context.APFNLLJNKJLIOEHPLLIIAHAJJNLHDMFICKIN(2);
         var sum = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.AOIMAMBHIDGCGGMDOJHJNJHNPLOOEDPJAAAN<int>(context)
             .From(x, y).WithUpdateCondition((a, b) => a >= 0).WithFunc((a, b) => a + b).IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF();
         Assert.Equal(3, sum.Value);
