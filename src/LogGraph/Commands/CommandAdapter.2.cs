@@ -1,6 +1,11 @@
 using Fennoro.Log.Graph;
 using System;
 using System.Runtime.CompilerServices;
+using CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI;
+using CommandBase = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase;
+using ISelectableCommand = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO;
+using ICommandAdapter = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.LMEGHCAMENLCHCOIDKELIHDANCFKDGIALOJL;
+using ICommandItem = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA;
 
 namespace LogGraph.Commands
 
@@ -9,7 +14,7 @@ namespace LogGraph.Commands
     /// Typed adapter that keeps the wrapped command under its own type, so callers can reach its
     /// members without casting.
     /// </summary>
-    public class CommandAdapter<T> : CommandAdapter, ISelectableCommand, ICommandWrapper<T>, IAppCommand, ICommandItem
+    public class CommandAdapter<T> : CommandAdapter, ISelectableCommand, JOIOHLAFENCPIBHIGJFHLIGCNFNPHPOMAIFC<T>, IAppCommand, ICommandItem
         where T : class
     {
         private readonly T command;
