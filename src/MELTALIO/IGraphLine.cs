@@ -69,7 +69,7 @@ namespace MELTALIO
         event EventHandler BarsAlignmentChanged;
         float BarsWidth { get; set; }
         event EventHandler BarsWidthChanged;
-        BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType PointsShape { get; set; }
+        Fennoro.Log.Graph.Rendering.Shapes.ShapeType PointsShape { get; set; }
         float PointsSize { get; set; }
         event EventHandler PointsShapeChanged;
         event EventHandler PointsSizeChanged;

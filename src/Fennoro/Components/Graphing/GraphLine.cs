@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 using DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM;
 using MELTALIO;
 using AxisRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
-using ShapeType = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType;
+using ShapeType = Fennoro.Log.Graph.Rendering.Shapes.ShapeType;
 
 namespace Fennoro.Components.Graphing
 {
