@@ -32,7 +32,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 		{
 			// List binding expressions get AddBinding as a callback, so every binding they
 			// register is stored here and released with this holder.
-			return new DKLCJAJLMNFEEPEFIGIAKIGCNGKMFILGCLDF<TOwner>(new BindingBuilder<TOwner>
+			return new LORNEVO.BindingDesigner.Binding_From<TOwner>(new BindingBuilder<TOwner>
 			{
 				RegisterDisposable = AddBinding<TOwner>,
 				Owner = owner, Context = _expressionContext
