@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using DRARENEX;
+using Fennoro.Log.Data;
+using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
+using Xunit;
+
+namespace Viewer.Tests
+{
+    public class LogReaderTests : IDisposable
+    {
+        private static readonly LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO LogTypes = new LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO(
+            new DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP(vt => new KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(vt, new FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH())));
+
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N"));
+
+        public LogReaderTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        // The companion-file locator is only asked for MIP files with the companion extension.
+        private class NoCompanion : PFAAJCMOOCDPHOGGMIKCNIGBDHGAHJBADDGO
+        {
+            public string KEBEAFFEGMLGPDNOPFIBMLJLCKLLCKMPEBFE(string fileName) => throw new InvalidOperationException();
+        }
+
+        private string Write(string name, params string[] lines)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllLines(path, lines);
+            return path;
+        }
+
+        private static string Row(int columns, float first) =>
+            string.Join("\t", Enumerable.Range(0, columns).Select(i => (first + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)));
+
+        [Fact]
+        public void DatFile_VersionFromColumnCount_RowsReadPastTheHeader()
+        {
+            GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI hptDefault = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
+            int columns = hptDefault.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+            string dat = Write("hpt.dat", string.Join("\t", Enumerable.Repeat("Title", columns)), Row(columns, 1), "", Row(columns, 2));
+
+            var detector = new LKFINGPLIOGLKLKIICBLCOFOAMDMBPFDLHMH(new NoCompanion(), LogTypes);
+            GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI format = detector.BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
+            Assert.NotNull(format);
+            Assert.Equal(columns, format.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count);
+            // A count no format of the type has gives no version.
+            Assert.Null(detector.BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 1000));
+
+            var reader = new PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL(new NoCompanion());
+            var seen = new List<int>();
+            reader.FBGDKCJMLELADCKDKLMPAKBKDNECFCFAIIJG(row => seen.Add(row.Count));
+            List<List<float>> rows = reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(dat, format).ToList();
+
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(1f, rows[0][0]);
+            Assert.Equal(2f + (columns - 1) / 10f, rows[1][columns - 1], 4);
+            Assert.Equal(2, seen.Count(c => c == columns));
+        }
+
+        [Fact]
+        public void DatFile_RowOfAnotherWidth_StopsTheRead()
+        {
+            GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI format = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
+            int columns = format.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+            string dat = Write("short.dat", Row(columns, 1), Row(columns - 1, 2));
+            var reader = new PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL(new NoCompanion());
+
+            Assert.Throws<InvalidDataException>(() => reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(dat, format).ToList());
+            Assert.Throws<FileNotFoundException>(() => reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(Path.Combine(dir, "none.dat"), format).ToList());
+        }
+    }
+}
