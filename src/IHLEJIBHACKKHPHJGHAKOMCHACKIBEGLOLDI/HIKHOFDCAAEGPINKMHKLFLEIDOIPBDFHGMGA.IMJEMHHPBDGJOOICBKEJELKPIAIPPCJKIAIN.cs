@@ -6,8 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using Fennoro.Components.Graphing;
 using Fennoro.Log.Data;
-using Fennoro.Log.Data.Primary;
-using Fennoro.Log.Data.Secondary;
 
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {

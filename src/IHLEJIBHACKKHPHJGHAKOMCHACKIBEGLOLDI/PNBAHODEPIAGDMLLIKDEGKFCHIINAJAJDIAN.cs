@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
-using Fennoro.Log.Data.Las;
 using Fennoro.Log.Data;
 
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
