@@ -9,6 +9,11 @@ namespace InsituValueTypes {
   using System.Linq;
   using Fennoro.Log.Data;
   using Fennoro.Log;
+  using LogRecord = DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL;
+  using LogValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+  using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+  using UnitConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+  using UnitParameters = DRARENEX.FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG;
 
   public class SptN60ValueType :
     DerivedValueType {
@@ -61,7 +66,7 @@ namespace InsituValueTypes {
       QcToN60Ratios = new List<float> {2f, 1f, 1f, 1.5f, 2f, 2.5f, 3f, 4f, 5f, 6f, 1f, 2f}.AsReadOnly();
       UnitParameterMap =
         CollectionHelper.ToReadOnly<Unit, UnitParameters>(new Dictionary<Unit, UnitParameters>());
-      RequiredColumnTypes = new List<ColumnType> {ColumnType.TipPress, ColumnType.SleevePress}.AsReadOnly();
+      RequiredColumnTypes = new List<ColumnType> {ColumnType.TipPress, ColumnType.Friction}.AsReadOnly();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -80,12 +85,12 @@ namespace InsituValueTypes {
         Units.ByName[
           Localization.Strings
             .Choose(63842)];
-      var qcUnit = _correctedTip.MetricUnit;
+      var qcUnit = _correctedTip.GetDefaultUnit(UnitSystem.Metric);
       var psfToBar = 100f;
       // The conversion is skipped only when both resolve to the same Unit instance; distinct but
       // equal instances are still converted.
       if (!ReferenceEquals(metricUnit, qcUnit)) {
-        psfToBar *= (float) metricUnit.ConversionFactorTo(qcUnit);
+        psfToBar *= (float) metricUnit.PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(qcUnit);
       }
       // This value is held in the corrected tip's metric unit, so corrected qc divides by it
       // without further conversion.

@@ -66,34 +66,6 @@ public class SoilLayerTests
         Assert.Throws<InvalidOperationException>(() => tree.Insert(new ThickSegment(60, 80, 2)));
     }
 
-    private class Cone : MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB
-    {
-        public string Name => "cone";
-        public string InfText => "";
-        public string TimInfText => "";
-        public string FilePath { get; set; }
-        public IList<FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL> DataTable { get; } = new List<FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL>();
-        public LogType LogType => LogType.Cpt;
-        public IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP LogTypeGeneral => null;
-        public GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI LogTypeSpecific => null;
-        public KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG SecondaryLog { get; set; }
-        public event EventHandler SecondaryLogChanged;
-        public event EventHandler<EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK> ValueTypeTitleChanged;
-        public event EventHandler<DFBBDLKFHICNBMHLOFMBBDIIPOBPMNNANCLF> RowAdded;
-        public string GetValueTypeTitle(KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType) => "";
-        public bool LogDataMatches(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG other) => other == this;
-        public float AreaFactorA { get; private set; }
-        public float AreaFactorB { get; private set; }
-        public void SetAreaFactors(float a, float b)
-        {
-            AreaFactorA = a;
-            AreaFactorB = b;
-            ConeAreaFactorsChanged?.Invoke(this, EventArgs.Empty);
-        }
-        public event EventHandler ConeAreaFactorsChanged;
-        public event EventHandler ConeAreaFactorsInitialize;
-    }
-
     private class CountingDetector : ISoilLayerDetector
     {
         public int Builds;
@@ -147,4 +119,39 @@ public class SoilLayerTests
         cone.SetAreaFactors(0.7f, 0.01f);
         Assert.Equal(LogValueTypeChangedKind.Values, Assert.Single(kinds));
     }
+}
+
+internal class Cone : MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB, GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI
+{
+    public string Name => "cone";
+    public string InfText => "";
+    public string TimInfText => "";
+    public string FilePath { get; set; }
+    public IList<FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL> DataTable { get; } = new List<FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL>();
+    public LogType LogType => LogType.Cpt;
+    public IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP LogTypeGeneral => null;
+    public GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI LogTypeSpecific => this;
+    public KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG SecondaryLog { get; set; }
+    public event EventHandler SecondaryLogChanged;
+    public event EventHandler<EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK> ValueTypeTitleChanged;
+    public event EventHandler<DFBBDLKFHICNBMHLOFMBBDIIPOBPMNNANCLF> RowAdded;
+    public string GetValueTypeTitle(KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType) => "";
+    public bool LogDataMatches(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG other) => other == this;
+    public float AreaFactorA { get; private set; }
+    public float AreaFactorB { get; private set; }
+    public void SetAreaFactors(float a, float b)
+    {
+        AreaFactorA = a;
+        AreaFactorB = b;
+        ConeAreaFactorsChanged?.Invoke(this, EventArgs.Empty);
+}
+    public event EventHandler ConeAreaFactorsChanged;
+    public event EventHandler ConeAreaFactorsInitialize;
+    // The column layout: Depth, TipPress, PorePress, Friction.
+    public IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP General => null;
+    public int LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM() => 0;
+    public IDictionary<ColumnType, int> AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA() => new Dictionary<ColumnType, int> { { ColumnType.Depth, 0 }, { ColumnType.TipPress, 1 }, { ColumnType.PorePress, 2 }, { ColumnType.Friction, 3 } };
+    public IList<ColumnType> NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP() => AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA().Keys.ToList();
+    public IList<ColumnType> CCIKNEMGCNHDPDCGDCELAMFHAMFKINKBFFPD() => NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP();
+    public FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL Row(params float[] values) => new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(this, values);
 }
