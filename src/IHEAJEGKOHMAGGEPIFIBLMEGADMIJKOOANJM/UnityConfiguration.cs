@@ -1,14 +1,13 @@
 using LogStitcher.Files;
 using LogStitcher.Presenters;
-using LogStitcher.Readers;
 using LogStitcher.Views;
 using Microsoft.Practices.Unity;
 
 namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 {
     /// <summary>
-    /// The stitch tool's parts: the presenter that Program.Main and Tools > Merge Logs show, its
-    /// window, and the writer the stitcher gets new for each stitch.
+    /// The stitch tool's parts: the presenter that Program.Main and Tools > Merge Logs show, and
+    /// its window (the engine's writer is registered beside LogStitcher's composition).
     /// </summary>
     public static class UnityConfiguration
     {
@@ -17,7 +16,6 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         {
             container.RegisterType<ILogStitcherPresenter, FileGenerateLog>();
             container.RegisterType<IDepthLogFile, KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB>();
-            container.RegisterType<ILogStitcher, StitchingFile>();
         }
     }
 }

@@ -4,7 +4,7 @@ using System.IO;
 using DRARENEX;
 using Fennoro.Log.Data;
 using LogStitcher.Presenters;
-using LogStitcher.Readers;
+using Unity;
 using Xunit;
 
 namespace Viewer.Tests
@@ -50,7 +50,10 @@ namespace Viewer.Tests
             var log2 = new TextLog(Path.Combine(dir, "b.log"), "Log B", new[] { 0f, 10f }, new[] { 0.5f, 20f }, new[] { 1f, 30f }, new[] { 1.5f, 40f });
             string output = Path.Combine(dir, "out.log");
 
-            bool stitched = new FeetLogStitcherWindow(() => new StitchingFile()).Stitch(log1, log2, log1.FilePath, log2.FilePath, output, 0.5f);
+            var container = new UnityContainer();
+            LogStitcher.Composition.UnityConfiguration.Configure(container);
+
+            bool stitched = container.Resolve<FeetLogStitcherWindow>().Stitch(log1, log2, log1.FilePath, log2.FilePath, output, 0.5f);
 
             Assert.True(stitched);
             // The row at the marker depth comes from log 1 only.
