@@ -1,4 +1,6 @@
 using System;
+using MELTALIO;
+using AxisRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
@@ -11,7 +13,7 @@ using System.Linq;
 namespace Fennoro.Components.Graphing
 {
 	[TypeConverter(typeof(AxisTypeConverter))]
-	public class Axis : GraphChild, IGraphChild
+	public partial class Axis : GraphChild, IGraphChild
 	{
 		#region fields
 
@@ -42,13 +44,13 @@ namespace Fennoro.Components.Graphing
 		private bool _visible;
 		private AxisType _axisType;
 		private AxisSide _side;
-		protected LineGraph _parent;
+		protected Graph _parent;
 		private Color _foreColor;
 
 		private bool _usesAutoPrecision;
 		private int _precision;
 		private AxisPropertiesEditor _propertiesEditor;
-		private FennoroPropertiesDialog _propertiesDialog;
+		private DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC _propertiesDialog;
 
 		protected AxisDirection _direction;
 
@@ -62,7 +64,7 @@ namespace Fennoro.Components.Graphing
 		private Pen linePen;
 		private Brush labelBrush;
 
-		private AxisNumLabelFormatter _customFormatter;
+		private IAxisLabelFormatter _customFormatter;
 
 		//	Used for calculating log-scale grid lines
 		private static int[][] divRatios;
@@ -462,7 +464,7 @@ namespace Fennoro.Components.Graphing
 		/// Parent graph object
 		/// </summary>
 		[Browsable(false)]
-		public LineGraph Parent
+		public Graph Parent
 		{
 			get
 			{
@@ -589,7 +591,7 @@ namespace Fennoro.Components.Graphing
 		/// Properties editor for the axis object.
 		/// </summary>
 		[Browsable(false)]
-		public IFennoroPropertiesEditor PropertiesEditor
+		public DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditor PropertiesEditor
 		{
 			get
 			{
@@ -601,24 +603,24 @@ namespace Fennoro.Components.Graphing
 		/// Properties Dialog for the axis object.
 		/// </summary>
 		[Browsable(false)]
-		public FennoroPropertiesDialog PropertiesDialog
+		public DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC PropertiesDialog
 		{
 			get
 			{
 				if (null == _propertiesDialog)
 				{
-					_propertiesDialog = new FennoroPropertiesDialog(_propertiesEditor);
+					_propertiesDialog = new DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC(_propertiesEditor);
 				}
 
 				return _propertiesDialog;
 			}
 		}
 
-		public PortalUserPermissions UserPermissions
+		public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI UserPermissions
 		{
 			get
 			{
-				PortalUserPermissions permsParent = _parent.UserPermissions;
+				OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO permsParent = _parent.UserPermissions;
 
 				if (AxisType.XAxis == _axisType)
 				{
@@ -677,7 +679,7 @@ namespace Fennoro.Components.Graphing
 			}
 		}
 
-		public AxisNumLabelFormatter CustomFormatter
+		public IAxisLabelFormatter CustomFormatter
 		{
 			get
 			{
@@ -699,7 +701,7 @@ namespace Fennoro.Components.Graphing
 				{
 					_customFormatter.AxisLabelChanged += new System.EventHandler(customFormatter_AxisLabelChanged);
 
-					label.Title = _customFormatter.AxisTitle;
+					label.Title = _customFormatter.GetAxisLabel();
 
 				}
 				else
@@ -719,7 +721,7 @@ namespace Fennoro.Components.Graphing
 			if ((null == _customFormatter) || (null == label))
 				return;
 
-			label.Title = _customFormatter.AxisTitle;
+			label.Title = _customFormatter.GetAxisLabel();
 
 			_parent.DataIsValid = false;
 			_parent.Invalidate();
@@ -759,7 +761,7 @@ namespace Fennoro.Components.Graphing
 		/// and maximum values of 0 and 10 with no text.
 		/// </summary>
 		/// <param name="orient">Indicates whether the axis is horizontal or vertical.</param>
-		public Axis(LineGraph parent, AxisType type) : this(parent, "", DefaultMin, DefaultMax, type, AxisSide.Primary)
+		public Axis(Graph parent, AxisType type) : this(parent, "", DefaultMin, DefaultMax, type, AxisSide.Primary)
 		{
 		}
 
@@ -768,7 +770,7 @@ namespace Fennoro.Components.Graphing
 		/// and maximum values of 0 and 10 with no text.
 		/// </summary>
 		/// <param name="orient">Indicates whether the axis is horizontal or vertical.</param>
-		public Axis(LineGraph parent, AxisType type, AxisSide side) : this(parent, "", DefaultMin, DefaultMax, type, side)
+		public Axis(Graph parent, AxisType type, AxisSide side) : this(parent, "", DefaultMin, DefaultMax, type, side)
 		{
 		}
 
@@ -779,7 +781,7 @@ namespace Fennoro.Components.Graphing
 		/// <param name="min">Minimum value of the axis.</param>
 		/// <param name="max">Maximum value of the axis</param>
 		/// <param name="orient">Indicates whether the axis is horizontal or vertical.</param>
-		public Axis(LineGraph parent, string text, float min, float max, AxisType dir, AxisSide side)
+		public Axis(Graph parent, string text, float min, float max, AxisType dir, AxisSide side)
 		{
 			_usesAutoPrecision = true;
 
@@ -787,7 +789,7 @@ namespace Fennoro.Components.Graphing
 			labelMult = 1;
 
 			//	if we were asked for an invalid axis direction
-			if (AxisType.XAxis != dir && AxisType.ChannelAxis != dir)
+			if (AxisType.XAxis != dir && AxisType.YAxis != dir)
 				throw new System.ComponentModel.InvalidEnumArgumentException();
 			//	if we were asked for an invalid axis side
 			if (AxisSide.Primary != side && AxisSide.Secondary != side)
@@ -1009,9 +1011,9 @@ namespace Fennoro.Components.Graphing
 				tempPrecision = Math.Min(0, tempPrecision);
 				string maxLabel;
 				if (_min < 0)
-					maxLabel = _customFormatter.GetCustomNumberFormat(_max < 0 || _max < -10 * _min ? _min : _max, tempPrecision);
+					maxLabel = _customFormatter.FormatLabel(_max < 0 || _max < -10 * _min ? _min : _max, tempPrecision);
 				else
-					maxLabel = _customFormatter.GetCustomNumberFormat((_max >= 0 || _min < -10 * _max) ? _max : _min, tempPrecision);
+					maxLabel = _customFormatter.FormatLabel((_max >= 0 || _min < -10 * _max) ? _max : _min, tempPrecision);
 
 				labelSize = g.MeasureString(maxLabel, Parent.Font);
 			}
@@ -1075,7 +1077,7 @@ namespace Fennoro.Components.Graphing
 
 				// A channel axis is held near -2..DefLogMax once it spans more than about ten
 				// decades on either end.
-				if (AxisType.ChannelAxis == AxisType)
+				if (AxisType.YAxis == AxisType)
 				{
 					if (Min < -10)
 					{
@@ -1105,7 +1107,7 @@ namespace Fennoro.Components.Graphing
 			// allow 2.5 label heights per division and horizontal axes allow two estimated label
 			// widths. Example: 300 px with a 12 px label height gives floor(300 / 30) = 10.
 			if (AxisDirection.Vertical == _direction)
-				fontHeight = (int)Math.Floor(drawLength / (Graph_Tools.MeasureMinSize(g, Parent.Font) * 2.5));
+				fontHeight = (int)Math.Floor(drawLength / (TextMeasurer.GetLineHeight(g, Parent.Font) * 2.5));
 			else
 				fontHeight = (int)Math.Floor(drawLength / (EstimateMaxLabelLength(g) * 2));
 
@@ -1291,7 +1293,7 @@ namespace Fennoro.Components.Graphing
 			Region oldClip = g.Clip.Clone();
 
 			//	Determine the length of the ticks based on the tick label's height
-			float bottomTickLength = Graph_Tools.MeasureMinSize(g, Parent.Font);
+			float bottomTickLength = TextMeasurer.GetLineHeight(g, Parent.Font);
 
 			// Pixels per axis unit. The matrix below maps (value, tick fraction) to device space,
 			// where fraction 1 is a full tick length from axisEdge.
@@ -1559,9 +1561,9 @@ namespace Fennoro.Components.Graphing
 		{
 			if (_parent.Logarithmic && this.AxisType != AxisType.XAxis)
 			{
-				// Log labels show the exponent behind the LineGraph.XML_POWER prefix. Linear
+				// Log labels show the exponent behind the Graph.XML_POWER prefix. Linear
 				// labels show the value divided by labelMult.
-				return _processNumLabel(g, xform, value, LineGraph.XML_POWER + value.ToString(formatStr), measureOnly);
+				return _processNumLabel(g, xform, value, Graph.XML_POWER + value.ToString(formatStr), measureOnly);
 			}
 			else
 			{
@@ -1572,14 +1574,14 @@ namespace Fennoro.Components.Graphing
 
 		private RectangleF processNumLabel(Graphics g, Matrix xform, float value, int precision, bool measureOnly)
 		{
-			return _processNumLabel(g, xform, value, _customFormatter.GetCustomNumberFormat(value, precision), measureOnly);
+			return _processNumLabel(g, xform, value, _customFormatter.FormatLabel(value, precision), measureOnly);
 		}
 
 		private void drawLabels(Graphics g, float startAlong, float endAlong, float axisEdge, float divLen, int divPwr, float titleOffset)
 		{
 			//	Needed for calculation
 			float axisMappingFactor = (endAlong - startAlong) / (Max - Min);
-			float fontHeight = Graph_Tools.MeasureMinSize(g, Parent.Font);
+			float fontHeight = TextMeasurer.GetLineHeight(g, Parent.Font);
 			SizeF	TextSize = new SizeF( 0, 0 );
 						//	Needed for calculation of the longest label and offsets
 			float maxLabelLength = 0;
@@ -2061,7 +2063,7 @@ namespace Fennoro.Components.Graphing
 			if (!_visible || _min >= _max)
 				return 0;
 
-			float fontHeight = Graph_Tools.MeasureMinSize(g, Parent.Font);
+			float fontHeight = TextMeasurer.GetLineHeight(g, Parent.Font);
 			if (GraphicsUnit.Pixel == g.PageUnit)
 				fontHeight = (float)Math.Round(fontHeight);
 			float thickness = fontHeight * 1.6f;
@@ -2214,17 +2216,17 @@ namespace Fennoro.Components.Graphing
 		/// a click maps to the label drawn there. Interior labels are tested first, then Min, then
 		/// Max.
 		/// </summary>
-		public virtual GraphContextType GetContext(Graphics g, RectangleF graphArea, Point loc, out GraphContext contextSecondary)
+		public virtual GraphContextType GetContext(Graphics g, RectangleF graphArea, Point loc, out AxisLabelFormat contextSecondary)
 		{
-			float fontHeight = Graph_Tools.MeasureMinSize(g, _parent.Font);
+			float fontHeight = TextMeasurer.GetLineHeight(g, _parent.Font);
 			string formatStr = null;
 
-			GraphContext contextRet = new GraphContext();
+			AxisLabelFormat contextRet = new AxisLabelFormat();
 			contextRet.Value = float.NaN;
 
 			if (!_visible)
 			{
-				contextSecondary = new GraphContext(new RectangleF(0, 0, 0, 0), HorizontalAlignment.Left, 0, float.NaN, null);
+				contextSecondary = new AxisLabelFormat(new RectangleF(0, 0, 0, 0), HorizontalAlignment.Left, 0, float.NaN, null);
 				return GraphContextType.None;
 			}
 
@@ -2280,7 +2282,7 @@ namespace Fennoro.Components.Graphing
 				if (contextRet._hitRegion.Contains(loc.X, loc.Y))
 				{
 					contextRet._valueAsString = (null == _customFormatter) ? (contextRet.Value.ToString(formatStr)) :
-						(_customFormatter.GetCustomNumberFormat(contextRet.Value, contextRet._precision));
+						(_customFormatter.FormatLabel(contextRet.Value, contextRet._precision));
 					contextSecondary = contextRet;
 					return GraphContextType.Axis;
 				}
@@ -2332,7 +2334,7 @@ namespace Fennoro.Components.Graphing
 				contextRet._hitRegion = processNumLabel(g, xform, Min, contextRet._precision, true);
 				if (contextRet._hitRegion.Contains(loc.X, loc.Y))
 				{
-					contextRet._valueAsString = _customFormatter.GetCustomNumberFormat(contextRet.Value, contextRet._precision);
+					contextRet._valueAsString = _customFormatter.FormatLabel(contextRet.Value, contextRet._precision);
 					contextSecondary = contextRet;
 					return GraphContextType.AxisMin;
 				}
@@ -2341,7 +2343,7 @@ namespace Fennoro.Components.Graphing
 				contextRet._hitRegion = processNumLabel(g, xform, Max, contextRet._precision, true);
 				if (contextRet._hitRegion.Contains(loc.X, loc.Y))
 				{
-					contextRet._valueAsString = _customFormatter.GetCustomNumberFormat(contextRet.Value, contextRet._precision);
+					contextRet._valueAsString = _customFormatter.FormatLabel(contextRet.Value, contextRet._precision);
 					contextSecondary = contextRet;
 					return GraphContextType.AxisMax;
 				}
