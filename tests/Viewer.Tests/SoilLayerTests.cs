@@ -48,6 +48,16 @@ public class SoilLayerTests
     }
 
     [Fact]
+    public void CatalogHasOneEntryForEachSoilZone()
+    {
+        var types = new Analytica.Calculations.CptSoilTypeCatalog().GetSoilTypes();
+        var zones = Enum.GetValues(typeof(CptSoilType)).Cast<CptSoilType>().Where(t => t != CptSoilType.Invalid);
+        Assert.Equal(zones.OrderBy(t => t), types.Keys.OrderBy(t => t));
+        Assert.All(types, pair => Assert.Equal(pair.Key, pair.Value.GetSoilType()));
+        Assert.Equal(System.Drawing.Color.IndianRed, types[CptSoilType.Clay].GetColor());
+    }
+
+    [Fact]
     public void LayerTreeGivesSoilTypeAtDepthAndLayersInOrder()
     {
         var tree = new IntervalTree();
