@@ -21,5 +21,22 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
         {
             Unbind(item);
         }
+
+        // The names the menu registrar (CommandMenus.MenuCommandRegistrar) uses.
+
+        public void SetKeys(JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO command, Keys keys)
+        {
+            SetShortcut(command, keys);
+        }
+
+        public Keys GetKeys(JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO command)
+        {
+            return GetShortcut(command);
+        }
+
+        public bool ProcessCommandKey(ref Message msg, Keys keys)
+        {
+            return ProcessCmdKey(ref msg, keys);
+        }
     }
 }

@@ -48,5 +48,20 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
 			// subscribers a no-op.
 			POPKMANCCIHKOFJLNLPKOIEOHGLHLHLJHDLI?.Invoke(this, EventArgs.Empty);
 		}
+
+		/// <summary>
+		/// The log whose column units the View > Units menu offers (the readable name the menu
+		/// registrar uses for the getter above).
+		/// </summary>
+		public DRARENEX.GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI GetLog() { return GIOGDAPLPKCJNIMCJHMKFKELDHNFIOGCLMNG(); }
+
+		/// <summary>
+		/// Raised when that log changes (the readable name of the event above).
+		/// </summary>
+		public event EventHandler LogChanged
+		{
+			add { POPKMANCCIHKOFJLNLPKOIEOHGLHLHLJHDLI += value; }
+			remove { POPKMANCCIHKOFJLNLPKOIEOHGLHLHLJHDLI -= value; }
+		}
 	}
 }

@@ -9,8 +9,13 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
-using Common.Collections;
-using Common.Extensions;
+using IXDAREN;
+using Command = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO;
+using CommandBinder = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.ABMLGAAHDLPPHKNPBCCIBGMIGPHJMJDADELA;
+using CommandManager = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.KADMKBKFOININAHGMJHAAOIFKLHIJPCMJCMB;
+using CommandRegistry = DesktopCommands.CommandRegistry;
+using GraphModeCommand = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.NOLKCNHHCIEHHJELKPFJFMGCOLPGAOCGAGMH;
+using ICommandRegistrar = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.IKLNHBLBIIEPJBJEDDEIJADJLIEKHDMFJHKG;
 
 using CommandName = Fennoro.Mvp.Command.CommandName;
 
@@ -404,8 +409,9 @@ namespace CommandMenus
         {
             ToolStripMenuItem viewMenu = GetMenu (CommandName.ViewUnits);
 
-            // Find the units menu.
-            viewMenu = MenuStripExtensionMethods.FindItem (viewMenu.DropDownItems, x => x.Text == ResourceReader.GetString("UnitsMenuMessage")) as ToolStripMenuItem;
+            // Find the units menu: the sub-menu AuxiliaryAddItemToMenu made for the ViewUnits
+            // commands, tagged with their command name.
+            viewMenu = MenuStripExtensionMethods.FindItem (viewMenu.DropDownItems, x => CommandName.ViewUnits.Equals (x.Tag)) as ToolStripMenuItem;
 
             // Now add the separator.
             viewMenu.DropDownItems.Add (new ToolStripSeparator ());
@@ -420,7 +426,7 @@ namespace CommandMenus
 
             foreach (UnitType ut in Enum.GetValues (typeof (UnitType)))
             {
-                IList <Units.UnitInfo> unitInfos = Units.UnitCatalog.UnitsByType [ut];
+                IList <DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC> unitInfos = Units.UnitCatalog.UnitsByType [ut];
 
                 // A unit type with zero or one unit offers no choice, so it gets no menu.
                 if (1 >= unitInfos.Count)
@@ -434,7 +440,7 @@ namespace CommandMenus
                 viewByMenu.DropDownItems.Add (menu);
 
                 // Add the units to the menu.
-                foreach (Units.UnitInfo ui in unitInfos)
+                foreach (DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC ui in unitInfos)
                 {
                     ToolStripMenuItem unitMenu = new ToolStripMenuItem (ui.Symbol);
                     menu.DropDownItems.Add (unitMenu);
@@ -446,7 +452,7 @@ namespace CommandMenus
                         {
                             if (! ((ToolStripMenuItem)o).Checked)
                             {
-                                unitsHandler.SpecifyUnit (ut, (Units.UnitInfo) null);
+                                unitsHandler.SpecifyUnit (ut, (DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC) null);
                                 return;
                             }
 
@@ -479,7 +485,7 @@ namespace CommandMenus
                     }
 
                     IEnumerable <Units.ColumnInfo> columnInfos =
-                        Units.UnitsRequestedExtensions.Request (reportUnitsRequested, new Units.UnitsLog[] { commands.GetLog () })
+                        Units.UnitsRequestedExtensions.Request (reportUnitsRequested, new DRARENEX.GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI[] { commands.GetLog () })
                             .Where (x => x is Units.ColumnInfo)
                             .Select (x =>
                                 {
@@ -498,7 +504,7 @@ namespace CommandMenus
                         else
                         {
                             UnitType ut = colInfo.UnitType;
-                            IList <Units.UnitInfo> unitInfos = Units.UnitCatalog.UnitsByType [ut];
+                            IList <DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC> unitInfos = Units.UnitCatalog.UnitsByType [ut];
                             // A column with the default ColumnType is limited to the two
                             // shear-wave symbols.
                             if (default (ColumnType) == colInfo.ColumnType)
@@ -517,7 +523,7 @@ namespace CommandMenus
                                             :
                                             colInfo.Name);
                                 columnDefaultMenu.DropDownItems.Add (unitTypeMenu);
-                                foreach (Units.UnitInfo unitInfo in unitInfos)
+                                foreach (DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unitInfo in unitInfos)
                                 {
                                     ToolStripMenuItem unitMenu = new ToolStripMenuItem (unitInfo.Symbol);
                                     unitTypeMenu.DropDownItems.Add (unitMenu);
@@ -526,7 +532,7 @@ namespace CommandMenus
                                         {
                                             if (!((ToolStripMenuItem)o).Checked)
                                             {
-                                                unitsHandler.SpecifyUnit (colInfo.ColumnType, (Units.UnitInfo)null);
+                                                unitsHandler.SpecifyUnit (colInfo.ColumnType, (DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC)null);
                                                 return;
                                             }
 

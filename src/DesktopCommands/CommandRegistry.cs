@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using Fennoro;
 using Fennoro.Mvp.Command;
+using ICommand = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO;
 namespace DesktopCommands
 {
     /// <summary>
