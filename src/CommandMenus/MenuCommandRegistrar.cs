@@ -227,7 +227,7 @@ namespace CommandMenus
                 // the menu.
                 if (oldCmd.IsVisible)
                 {
-                    RemoveFromMenu (cn, cmd);
+                    RemoveFromMenu (cn, oldCmd);
                 }
 
                 return;

@@ -23,6 +23,22 @@ namespace IXDAREN {
         private bool disposed;
         private PropertyChangedEventHandler propertyChanged;
 
+        /// <summary>
+        /// Starts with no presenters; presenters added to Presenters show their views in the given
+        /// view, and the first one added becomes active.
+        /// </summary>
+        public KINHCDBAEPCCHBGJNMPIPBFFOMFINIFHOEKF(MLCNCJLNEJKMEGBDMHGBDIHBCNPFLIOAPHMI view) {
+            if (view == null) {
+                throw new ArgumentNullException();
+            }
+            this.view = view;
+            presenters = new ObservableItemCollection<T>();
+            presenters.Cleared += OnPresentersCleared;
+            presenters.ItemChanged += OnPresenterReplaced;
+            presenters.ItemInserted += OnPresenterInserted;
+            presenters.ItemRemoved += OnPresenterRemoved;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void EnsureActivePresenter() {
             if (activePresenter == null || !presenters.Contains(activePresenter)) {
