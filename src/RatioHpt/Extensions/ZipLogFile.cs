@@ -707,18 +707,21 @@ namespace RatioHpt.Extensions
         {
             // A fresh random temp folder is picked, retrying until the name is unused. The folder
             // is stored on the archive so the caller can delete it after Save.
+            string tempFolder;
             do
             {
-                ZipObj.TempFileFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-                if (Directory.Exists(ZipObj.TempFileFolder) || File.Exists(ZipObj.TempFileFolder))
+                tempFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                if (Directory.Exists(tempFolder) || File.Exists(tempFolder))
                 {
-                    ZipObj.TempFileFolder = null;
+                    tempFolder = null;
                 }
                 else
                 {
-                    Directory.CreateDirectory(ZipObj.TempFileFolder);
+                    Directory.CreateDirectory(tempFolder);
                 }
-            } while (ZipObj.TempFileFolder == null);
+            } while (tempFolder == null);
+            // DotNetZip takes only a folder that exists, so it is set once the folder is made.
+            ZipObj.TempFileFolder = tempFolder;
 
             using (ZipFile convertedZipFile = new ZipFile(convertedLogXLSPath))
             {
