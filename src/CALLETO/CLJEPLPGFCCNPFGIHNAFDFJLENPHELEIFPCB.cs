@@ -126,7 +126,7 @@ namespace CALLETO
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public bool CHGNMMNENDFDMFILPDHJNGJFJJILPGCEJCHI(MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD channel)
+        public bool CHGNMMNENDFDMFILPDHJNGJFJJILPGCEJCHI(MELTALIO.IGraphAxis axis, MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD channel)
         {
             if (float.IsNaN(range.KMHIPLADEFBBEPCIPFLGCEJKBOMELAMBMDKI))
             {
@@ -181,7 +181,7 @@ namespace CALLETO
             return false;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public bool JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, float value)
+        public bool JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(MELTALIO.IGraphAxis axis, float value)
         {
             float halfRange;
             float start;
@@ -215,7 +215,7 @@ namespace CALLETO
             return true;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range)
+        public void JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(MELTALIO.IGraphAxis axis, MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range)
         {
             range.AIDPMMOPLLBIGBCFEICHCKOMCDNIJAKAOHJE(axis);
         }

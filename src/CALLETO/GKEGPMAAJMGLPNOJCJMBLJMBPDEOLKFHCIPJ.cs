@@ -9,8 +9,8 @@ namespace CALLETO
     /// </summary>
     public interface GKEGPMAAJMGLPNOJCJMBLJMBPDEOLKFHCIPJ : JHIKJFCCALHDPFPPBCKNDGJNGGLLBIOGKHLP
     {
-        new DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph { get; }
-        void AttachToGraph(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph);
+        new IXYGraph Graph { get; }
+        void AttachToGraph(IXYGraph graph);
         KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD GraphDataType { get; set; }
         event EventHandler GraphDataTypeChanged;
     }

@@ -12,7 +12,7 @@ namespace CALLETO
         /// Rescales an axis when its unit changes. With a factor of 1000, a range of 0.2 to 1.5
         /// becomes 200 to 1500 and the label takes the new symbol.
         /// </summary>
-        public static void NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(this IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
+        public static void NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(this IGraphAxis axis, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
         {
             // The same unit instance means there is nothing to convert, so the range and label
             // stay as they are.

@@ -61,7 +61,7 @@ namespace CALLETO
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.IDisposable OBNCIHLMPGKGMGFIJHJCNPCKODEJNHJOFEKN(
-            this KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG graphLine,
+            this IGraphLine graphLine,
             KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC updateTarget,
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<IGraphPlotStyle> plotStyleMonitor)
         {
@@ -72,114 +72,114 @@ namespace CALLETO
 
             // The first builder starts from the graph line itself. Every later builder is rebuilt
             // from the result of the previous link, together with the same updateTarget.
-            var binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(graphLine, updateTarget);
+            var binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(graphLine, updateTarget);
 
             // Each step adds one link, registers its handle in the list through the Add callback,
             // and feeds the chain result back in as the next builder. Keep the pattern identical
             // when adding a setting, or that setting will be linked but never released.
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<bool>(line => line.LineVisible)
                        .To(() => plotStyleMonitor.Value.LineVisible)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<Color>(line => line.LineColor)
                        .To(() => plotStyleMonitor.Value.LineColor)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<System.Drawing.Drawing2D.DashStyle>(line => line.LineStyle)
                        .To(() => plotStyleMonitor.Value.LineStyle)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<float>(line => line.LineWidth)
                        .To(() => plotStyleMonitor.Value.LineWidth)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<bool>(line => line.FillVisible)
                        .To(() => plotStyleMonitor.Value.FillVisible)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<Color>(line => line.FillColor)
                        .To(() => plotStyleMonitor.Value.FillColor)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<byte>(line => line.FillAlpha)
                        .To(() => plotStyleMonitor.Value.FillAlpha)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<float>(line => line.FillBaseline)
                        .To(() => plotStyleMonitor.Value.FillBaseline)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<bool>(line => line.PointsVisible)
                        .To(() => plotStyleMonitor.Value.PointsVisible)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<ShapeType>(line => line.PointsShape)
                        .To(() => plotStyleMonitor.Value.PointsShape)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<float>(line => line.PointsSize)
                        .To(() => plotStyleMonitor.Value.PointsSize)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<Color>(line => line.PointsLineColor)
                        .To(() => plotStyleMonitor.Value.PointsLineColor)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<Color>(line => line.PointsFillColor)
                        .To(() => plotStyleMonitor.Value.PointsFillColor)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<bool>(line => line.BarsVisible)
                        .To(() => plotStyleMonitor.Value.BarsVisible)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<Color>(line => line.BarsColor)
                        .To(() => plotStyleMonitor.Value.BarsColor)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<byte>(line => line.BarsAlpha)
                        .To(() => plotStyleMonitor.Value.BarsAlpha)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<float>(line => line.BarsBaseline)
                        .To(() => plotStyleMonitor.Value.BarsBaseline)
                     .Add(b => disposables.Add(b)),
                 updateTarget);
 
-            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(
+            binding = KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(
                 binding.From<float>(line => line.BarsWidth)
                        .To(() => plotStyleMonitor.Value.BarsWidth)
                     .Add(b => disposables.Add(b)),
@@ -203,7 +203,7 @@ namespace CALLETO
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.IDisposable IADABCEMAGNGONAEAHMGCOHJAGHKHNHLOJNE(
-            this KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG graphLine,
+            this IGraphLine graphLine,
             KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC updateTarget,
             ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<IGraphPlotStyle> plotStyleMonitor)
         {

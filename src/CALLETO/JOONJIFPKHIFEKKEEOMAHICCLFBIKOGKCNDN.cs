@@ -105,7 +105,7 @@ namespace CALLETO
         {
         }
 
-        protected void LEPJIOKMKKFEFCJMHMOFNDOOCDFHIKKKHKPD(IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
+        protected void LEPJIOKMKKFEFCJMHMOFNDOOCDFHIKKKHKPD(IGraphAxis axis, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
         {
             graphSource.UpdateAxisUnit(axis, oldUnit, newUnit);
         }
@@ -114,7 +114,7 @@ namespace CALLETO
         /// The offset must be set before the line update, since the graph source reads it while
         /// writing the point.
         /// </summary>
-        protected void DLFICIJCIEFMMKLKKNAOHMCOAFNINEOEOOLC(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType, float value)
+        protected void DLFICIJCIEFMMKLKKNAOHMCOAFNINEOEOOLC(IGraphLine line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType, float value)
         {
             graphSource.AnchorPoint = GetGraphOffset (valueType);
             graphSource.UpdateGraphLine (line, valueType, value);
@@ -174,7 +174,7 @@ namespace CALLETO
         {
         }
 
-        public void PopulateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+        public void PopulateGraphLine(IGraphLine line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
         {
             graphSource.AnchorPoint = GetGraphOffset (valueType);
             graphSource.PopulateGraphLine (line, valueType);
@@ -183,7 +183,7 @@ namespace CALLETO
         /// <summary>
         /// This re-populates the whole line, the same as PopulateGraphLine.
         /// </summary>
-        public void UpdateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+        public void UpdateGraphLine(IGraphLine line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
         {
             graphSource.AnchorPoint = GetGraphOffset (valueType);
             graphSource.PopulateGraphLine (line, valueType);

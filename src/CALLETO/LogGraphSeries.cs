@@ -78,7 +78,7 @@ namespace CALLETO
 		/// Call InitLog first, because log is read here without a null check.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void UpdateAxisUnit(MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC sourceUnit, DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC targetUnit)
+		public void UpdateAxisUnit(MELTALIO.IGraphAxis axis, DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC sourceUnit, DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC targetUnit)
 		{
 			// When the table has rows, the axis unit is converted from source to target. With an
 			// empty table there is nothing to convert, so only the target unit's symbol is shown.
@@ -93,19 +93,19 @@ namespace CALLETO
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void PopulateGraphLine(MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+		public void PopulateGraphLine(MELTALIO.IGraphLine line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
 		{
 			lineRenderer.PopulateGraphLine(line, log, valueType, AnchorPoint);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void UpdateGraphLine(MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+		public void UpdateGraphLine(MELTALIO.IGraphLine line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
 		{
 			lineRenderer.UpdateGraphLine(line, log, valueType, AnchorPoint);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void UpdateGraphLine(MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType, float value)
+		public void UpdateGraphLine(MELTALIO.IGraphLine line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType, float value)
 		{
 			lineRenderer.UpdateGraphLine(line, log, valueType, value, AnchorPoint);
 		}

@@ -27,7 +27,7 @@ namespace CALLETO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void PopulateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX)
+        public void PopulateGraphLine(IGraphLine gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX)
         {
             // The NaN-filled point acts as "no point supplied"; every overload that omits the
             // point passes this same value on, so the helper has one shared marker to test for.
@@ -35,7 +35,7 @@ namespace CALLETO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]        
-        public void PopulateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX, PointF pt)
+        public void PopulateGraphLine(IGraphLine gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX, PointF pt)
         {
             // A null path makes the whole call a no-op, so the helper is never reached with a null
             // path from this overload; the UpdateGraphLine overloads pass null straight through.
@@ -48,26 +48,26 @@ namespace CALLETO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX)
+        public void UpdateGraphLine(IGraphLine gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX)
         {
             // An omitted pen width is passed as float.NaN, so NaN stands for "no width supplied".
             graphLineUpdater.UpdateGraphLine(gp, ll, llX, float.NaN, new PointF(float.NaN, float.NaN));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX, float penWidth)
+        public void UpdateGraphLine(IGraphLine gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX, float penWidth)
         {
             graphLineUpdater.UpdateGraphLine(gp, ll, llX, penWidth, new PointF(float.NaN, float.NaN));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX, PointF pt)
+        public void UpdateGraphLine(IGraphLine gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX, PointF pt)
         {
             graphLineUpdater.UpdateGraphLine(gp, ll, llX, float.NaN, pt);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX, float penWidth, PointF pt)
+        public void UpdateGraphLine(IGraphLine gp, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG ll, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD llX, float penWidth, PointF pt)
         {
             graphLineUpdater.UpdateGraphLine(gp, ll, llX, penWidth, pt);
         }

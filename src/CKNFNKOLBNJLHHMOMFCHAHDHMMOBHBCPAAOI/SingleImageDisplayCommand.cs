@@ -11,9 +11,9 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
 		
 		private DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD context;
 		
-		private MELTALIO.GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC source;
+		private MELTALIO.IGraphContext source;
 		
-		public SingleImageDisplayCommand Initialize(Fennoro.Log.Graph.ILogStackedGraph graph, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD context, MELTALIO.GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC source)
+		public SingleImageDisplayCommand Initialize(Fennoro.Log.Graph.ILogStackedGraph graph, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD context, MELTALIO.IGraphContext source)
 		{
 			if (context == null)
 			{
@@ -76,7 +76,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
 				{
 					// The command is disabled once any column already uses single-image display,
 					// so running it cannot add a second such column.
-					return !System.Linq.Enumerable.Any(graph.Graph, (System.Func<MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA, bool>)(column => column.DisplayType == Fennoro.Log.Data.ColumnDisplayType.OipSingleImageDisplay));
+					return !System.Linq.Enumerable.Any(graph.Graph, (System.Func<MELTALIO.IXYGraph, bool>)(column => column.DisplayType == Fennoro.Log.Data.ColumnDisplayType.OipSingleImageDisplay));
 				}
 				return false;
 			}

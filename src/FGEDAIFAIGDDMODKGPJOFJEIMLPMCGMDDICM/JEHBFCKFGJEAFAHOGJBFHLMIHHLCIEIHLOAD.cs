@@ -75,7 +75,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	  UpdateAverage();
     	}
     	[MethodImpl(MethodImplOptions.NoInlining)]
-    	void GraphLines_ItemRemoved(object sender,ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG> e)
+    	void GraphLines_ItemRemoved(object sender,ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<IGraphLine> e)
     	{
     	  // This keeps the log list and the grid in step when a line is removed through the graph
     	  // itself rather than through the Remove button.
@@ -134,7 +134,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	[MethodImpl(MethodImplOptions.NoInlining)]
     	void UpdateAverage()
     	{
-    	  KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG all_series = averageGraph.GraphLines.Where(x=>x.Name=="").First();
+    	  IGraphLine all_series = averageGraph.GraphLines.Where(x=>x.Name=="").First();
     	  all_series.Clear();
     	  if (logs.Count > 0)
     	  {
@@ -190,14 +190,14 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	  {
     	    logs.RemoveAll(x=>x.FilePath==v.Cells[1].Value.ToString());
     	    logGrid.Rows.Remove(logGrid.Rows.Cast<DataGridViewRow>().Where(x=>x.Cells[1].Value.ToString()==v.Cells[1].Value.ToString()).First());
-    	    foreach (KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG pen in averageGraph.GraphLines.Where(x=>x.FilePath==v.Cells[1].Value.ToString()).ToArray())
+    	    foreach (IGraphLine pen in averageGraph.GraphLines.Where(x=>x.FilePath==v.Cells[1].Value.ToString()).ToArray())
     	      averageGraph.GraphLines.Remove(pen);
     	  }
     	  UpdateAverage();
     	  this.averageGraph.GraphLines.ItemRemoved += GraphLines_ItemRemoved;
     	}
     	[MethodImpl(MethodImplOptions.NoInlining)]
-    	void FillLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG pen,NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log,int series_idx)
+    	void FillLine(IGraphLine pen,NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log,int series_idx)
     	{
     	  // Only the first row is checked. If it lacks the column, the line is left empty.
     	  if (log.DataTable[0].Count<=series_idx)

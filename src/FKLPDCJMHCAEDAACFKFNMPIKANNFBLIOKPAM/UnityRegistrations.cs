@@ -23,7 +23,7 @@ namespace FKLPDCJMHCAEDAACFKFNMPIKANNFBLIOKPAM {
                 .RegisterType<MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE, KHAFLGHBGBDJANHKFIOIKAMCGGLFHAFEMOLK>()
                 .RegisterType<OLKLJOGGNEMMKLLEGEAPIKJFLPGKPODGEPLM, AOHPDCDGIJFMOEACGEACKHGNENPPFJOGDLEC>()
                 .RegisterType<DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB, GraphLineProperties>()
-                .RegisterFactory<DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB, KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>(c => gl => new GraphLineProperties(gl))
+                .RegisterFactory<DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB, IGraphLine>(c => gl => new GraphLineProperties(gl))
                 .RegisterType<IOJKBPENMDJPCJMPCCKOCKEPCCIDACCMJAIE, AHLPCIAMHOGLFGHGEJPJFJKACHGCFMFPCPCE>()
                 .RegisterType<GraphLayouts.IStackedLineGraphSettings, GraphLayouts.StackedLineGraphSettings>()
                 .RegisterType<GraphLayouts.ILineGraphSettings, GraphLayouts.LineGraphSettings>();

@@ -20,7 +20,7 @@ namespace GARRARIX {
 
 		private readonly BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN dispatcher;
 
-		private readonly Func<MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG, MELTALIO.DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB> graphLinePropertiesFactory;
+		private readonly Func<MELTALIO.IGraphLine, MELTALIO.DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB> graphLinePropertiesFactory;
 
 		private MELTALIO.DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB graphLineProperties;
 
@@ -31,7 +31,7 @@ namespace GARRARIX {
 		private MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA secondGraph;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public DLDOHKPLFLNELOEODLEBGPEFJDOFODCDJJJN( BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN dispatcher, Func<MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG, MELTALIO.DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB>graphLinePropertiesFactory) {
+		public DLDOHKPLFLNELOEODLEBGPEFJDOFODCDJJJN( BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN dispatcher, Func<MELTALIO.IGraphLine, MELTALIO.DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB>graphLinePropertiesFactory) {
 			IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
 			// Both the dispatcher and the line-properties factory are required.
 			if (dispatcher == null || graphLinePropertiesFactory == null) { 
@@ -73,7 +73,7 @@ namespace GARRARIX {
 			// The Y range combines the YRange of every line in this chart, regardless of the other
 			// chart.
 			MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range = MELTALIO.FBDGIMFJLMEONCCJFJAFKADEAINPNCJNEJFO.NNMLKJBOEGGFMPKGOICCJJHEAHOBINIECFBL(
-				((IEnumerable<MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>)graph.GraphLines).Select( (MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gl) => gl.YRange ) );
+				((IEnumerable<MELTALIO.IGraphLine>)graph.GraphLines).Select( (MELTALIO.IGraphLine gl) => gl.YRange ) );
 			range = range.BAGBEECCHOMBOLBONMMCMIADCMGMPCAMGKAG( );
 			range.AIDPMMOPLLBIGBCFEICHCKOMCDNIJAKAOHJE(graph.YAxis);
 		}
@@ -88,10 +88,10 @@ namespace GARRARIX {
 			graph.GridXSpacingChanged += OnGridXSpacingChanged;
 			graph.GridColorChanged += OnGridColorChanged;
 			graph.RecommendedMarginChanged += OnRecommendedMarginChanged;
-			MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI xAxis = graph.XAxis;
+			MELTALIO.IGraphAxis xAxis = graph.XAxis;
 			xAxis.RangeChanged += OnXAxisRangeChanged;
 			xAxis.PrecisionChanged += OnXAxisPrecisionChanged;
-			MELTALIO.EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ graphLines = graph.GraphLines;
+			MELTALIO.IGraphLineCollection graphLines = graph.GraphLines;
 			graphLines.Clearing += OnGraphLinesClearing;
 			graphLines.ItemAdded += OnGraphLineAdded;
 			graphLines.ItemRemoved += OnGraphLineRemoved;
@@ -163,7 +163,7 @@ namespace GARRARIX {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnGraphBackColorChanged( object sender, System.EventArgs e) {
-			MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA slg = sender as MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
+			MELTALIO.IXYGraph slg = sender as MELTALIO.IXYGraph;
 			if (disposed || slg == null) {
 				return;
 			}
@@ -175,7 +175,7 @@ namespace GARRARIX {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnGridVisibleChanged( object sender, System.EventArgs e) {
-			MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA slg = sender as MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
+			MELTALIO.IXYGraph slg = sender as MELTALIO.IXYGraph;
 			if (disposed || slg == null) {
 				return;
 			}
@@ -185,7 +185,7 @@ namespace GARRARIX {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnGridXSpacingChanged( object sender, System.EventArgs e) {
-			MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA slg = sender as MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
+			MELTALIO.IXYGraph slg = sender as MELTALIO.IXYGraph;
 			if (disposed || slg == null) {
 				return;
 			}
@@ -195,7 +195,7 @@ namespace GARRARIX {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnGridColorChanged( object sender, System.EventArgs e) {
-			MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA slg = sender as MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
+			MELTALIO.IXYGraph slg = sender as MELTALIO.IXYGraph;
 			if (disposed || slg == null) {
 				return;
 			}
@@ -220,7 +220,7 @@ namespace GARRARIX {
 				return;
 			}
 
-			MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis = sender as MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI;
+			MELTALIO.IGraphAxis axis = sender as MELTALIO.IGraphAxis;
 			if (disposed || axis == null) {
 				return;
 			}
@@ -232,13 +232,13 @@ namespace GARRARIX {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnXAxisPrecisionChanged( object sender, System.EventArgs e) {
-			MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis = sender as MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI;
+			MELTALIO.IGraphAxis axis = sender as MELTALIO.IGraphAxis;
 			if (disposed || axis == null) {
 				return;
 			}
 
 			dispatcher.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP( () => dispatcher.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP( () => {
-				MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI other = GetOtherXAxis(sender);
+				MELTALIO.IGraphAxis other = GetOtherXAxis(sender);
 				// In auto mode only the flag is copied. An explicit precision is copied only when
 				// auto is off, and the flag is cleared before Precision is set.
 				if (axis.UsesAutoPrecision) { 
@@ -252,7 +252,7 @@ namespace GARRARIX {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnGraphLinesClearing(object sender, System.EventArgs e) {
-			MELTALIO.EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ glc = sender as MELTALIO.EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ;
+			MELTALIO.IGraphLineCollection glc = sender as MELTALIO.IGraphLineCollection;
 			if (disposed || glc == null) {
 				return;
 			}
@@ -267,9 +267,9 @@ namespace GARRARIX {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnGraphLineAdded( object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG> e) {
-			MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gl = e.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(  );
-			MELTALIO.EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ glc = sender as MELTALIO.EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ;
+		private void OnGraphLineAdded( object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IGraphLine> e) {
+			MELTALIO.IGraphLine gl = e.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(  );
+			MELTALIO.IGraphLineCollection glc = sender as MELTALIO.IGraphLineCollection;
 			// Events whose sender is not a line collection, or that carry no line, are ignored.
 			if (disposed || glc == null || gl == null) {
 				return;
@@ -288,7 +288,7 @@ namespace GARRARIX {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnGraphLineRemoved( object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG> e) {
+		private void OnGraphLineRemoved( object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IGraphLine> e) {
 			if (disposed || e.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF() == null) {
 				return;
 			}
@@ -309,7 +309,7 @@ namespace GARRARIX {
 		/// chart's X axis.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI GetOtherXAxis(object axis)
+		private MELTALIO.IGraphAxis GetOtherXAxis(object axis)
 			=> axis != (object)firstGraph.XAxis ? firstGraph.XAxis : secondGraph.XAxis;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -338,7 +338,7 @@ namespace GARRARIX {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void AutoscaleGraphs() { 
 			MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA combined = MELTALIO.FBDGIMFJLMEONCCJFJAFKADEAINPNCJNEJFO.NNMLKJBOEGGFMPKGOICCJJHEAHOBINIECFBL(
-				new MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA[] { firstGraph, secondGraph }.Where( (MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA g) => g.Visible ).SelectMany( (MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA g) => (IEnumerable<MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG>)g.GraphLines ).Select( (MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gl) => gl.XRange ) );
+				new MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA[] { firstGraph, secondGraph }.Where( (MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA g) => g.Visible ).SelectMany( (MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA g) => (IEnumerable<MELTALIO.IGraphLine>)g.GraphLines ).Select( (MELTALIO.IGraphLine gl) => gl.XRange ) );
 			// Every visible chart gets one shared X range built from the lines of all visible
 			// charts. Each chart's Y range is then fitted to its own lines only. With neither
 			// chart visible, no axis is touched.

@@ -24,7 +24,7 @@ namespace GARRARIX
         Button _resetScaleButton;
         OHDMNJPGCILKOEHMMHMOPNFFGBLBHCMNCFBN _parentContainer;
         IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NFMMKEEABNMBDGEKINJNJLJFIDNEIPIKNCIP _swlDoc;
-        ReadOnlyCollection<MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM> _graphs;
+        ReadOnlyCollection<Fennoro.Components.Graphing.Graph> _graphs;
         readonly IDictionary<SwlGraphType, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NGNCCFCNCDKGOGHJGPFMJIPICJJNLHFAACEC> _graphTypes;
         DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH _unitsHandler;
         BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN _updateGuard;
@@ -85,7 +85,7 @@ namespace GARRARIX
             this._graphTypes = settings.GraphTypes;
 
             Graphics dc = this.CreateGraphics();
-            List<MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM> graphs = new List<MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM>();
+            List<Fennoro.Components.Graphing.Graph> graphs = new List<Fennoro.Components.Graphing.Graph>();
             int maxWidth = 0;
 
             // Initialize controls
@@ -118,7 +118,7 @@ namespace GARRARIX
             this._graph.UserPermissions.AIODHPOCOJMPMPOOPDICGACDDMJIAAGFIEOL().IIMOGKCGFOFKGEGJADCKAOHHHFIFCBDLLCIH = false;
             this._graph.UserPermissions.AIODHPOCOJMPMPOOPDICGACDDMJIAAGFIEOL().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK = false;
 
-            this._graph.EDPKJBBMGHJJICDBFHKBGDEKJHENDHDAGOOC = new MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM.HPHINMCJHFGOENCMJFBLJEBHDKDFKJBIOBPI(this.GetToolTipText);
+            this._graph.EDPKJBBMGHJJICDBFHKBGDEKJHENDHDAGOOC = new Fennoro.Components.Graphing.Graph.HPHINMCJHFGOENCMJFBLJEBHDKDFKJBIOBPI(this.GetToolTipText);
 
             foreach (MELTALIO.NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ series in new MELTALIO.NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ[] { this._graph.UserPermissions.PGHHLABJLCKPEBIJKAMGHMIMCEKIPCBLJAIP(), this._graph.UserPermissions.FHEDNPKOOGOGNDJPJPIBLLALOPPKFNNGNFOA() })
             {
@@ -189,7 +189,7 @@ namespace GARRARIX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string GetToolTipText(MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM graph, MELTALIO.GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP pointInfo)
+        private string GetToolTipText(Fennoro.Components.Graphing.Graph graph, Fennoro.Components.Graphing.GraphContext pointInfo)
         {
             MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = pointInfo.FMAPCEEAEMFINHENBOEMDIGHPNJJILHMENLO() as MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA;
 
@@ -297,7 +297,7 @@ namespace GARRARIX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnGraphContextMenuOpening(object sender, EventArgs e)
         {
-            MELTALIO.GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP pointInfo = this._graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
+            Fennoro.Components.Graphing.GraphContext pointInfo = this._graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
             List<ToolStripItem> items = this._graph.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO();
 
             // The menu item list is cleared on every opening so entries do not pile up.
@@ -318,7 +318,7 @@ namespace GARRARIX
         {
             // The point is read again from the graph at click time rather than being captured when
             // the menu opened.
-            MELTALIO.GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP pointInfo = this._graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
+            Fennoro.Components.Graphing.GraphContext pointInfo = this._graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
             if (pointInfo.Type != GraphContextType.GraphLine)
             {
                 return;
@@ -341,7 +341,7 @@ namespace GARRARIX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnExportSubdataClick(object sender, EventArgs e)
         {
-            MELTALIO.GKBJOOGNIKNFLFBBFBKEAKIFEMLOBLEJDOAP pointInfo = this._graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
+            Fennoro.Components.Graphing.GraphContext pointInfo = this._graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
             if (pointInfo.Type != GraphContextType.GraphLine)
             {
                 return;
@@ -537,7 +537,7 @@ namespace GARRARIX
         /// <summary>
         /// Gets the graph control that is added by this content control.
         /// </summary>
-        public override MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM Graph
+        public override Fennoro.Components.Graphing.Graph Graph
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get

@@ -10,9 +10,9 @@ namespace GARRARIX
 {
     public class FPFPGENMOEOACPMAHBKJFNCGPLIDCDJKFGKF : FLOAHGOANFENJLKABDDPNHDJLACAEBMFKKBG, KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
     {
-        private DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph;
+        private IXYGraph graph;
 
-        public DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        public IXYGraph Graph
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get

@@ -297,7 +297,7 @@ namespace GARRARIX
                 if (log.MLPlotProperties.IsAttached)
                 {
                     float textTop = textY - textOffset;
-                    foreach (MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line in NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD.GraphLines)
+                    foreach (MELTALIO.IGraphLine line in NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD.GraphLines)
                     {
                         // Lines are matched to logs by name. Every line with that name draws its
                         // sample at the same spot.

@@ -210,7 +210,7 @@ namespace GARRARIX
             return DrawLogHeaders(graphics, logs, lines, anchor, font, crossSectionHeight, 1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static RectangleF DrawLogHeaders(Graphics graphics, System.Collections.Generic.IList<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH> logs, EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ lines, PointF anchor, Font font, float crossSectionHeight, int columns)
+        private static RectangleF DrawLogHeaders(Graphics graphics, System.Collections.Generic.IList<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH> logs, IGraphLineCollection lines, PointF anchor, Font font, float crossSectionHeight, int columns)
         {
             float fontWidth=BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.CKAONFGPIMLLHDLJNCGONLIJHKJJFNLKIIPJ(graphics, font);  // width of font
             float fontHeight=BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(graphics, font);  // height of font
@@ -320,7 +320,7 @@ namespace GARRARIX
         /// <param name="date">Date to print.</param>
         /// <param name="hasLocation">True if the headers have a location row.</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void DrawSingleLogHeader(Graphics graphics, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH log, KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, PointF position, float nameX, float dateX, float locationX, Font font, string name, string date, bool hasLocation)
+        private static void DrawSingleLogHeader(Graphics graphics, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH log, IGraphLine line, PointF position, float nameX, float dateX, float locationX, Font font, string name, string date, bool hasLocation)
         {
             float fontWidth=BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.CKAONFGPIMLLHDLJNCGONLIJHKJJFNLKIIPJ(graphics, font);    // width of font
             float fontHeight=BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(graphics, font);    // height of font
@@ -381,7 +381,7 @@ namespace GARRARIX
         private RectangleF DrawLogPageHeaders(PrintPageEventArgs e)
         {
             System.Collections.Generic.IList<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH> logs = null;
-            EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ lines = null;
+            IGraphLineCollection lines = null;
             PrintType printType=JNBNJPGKHBDMBMMGHCFDAMPDAGKIPOJAKDMI;
 			switch (printType) {
 				case PrintType.MultiLog:

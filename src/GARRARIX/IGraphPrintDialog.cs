@@ -9,6 +9,6 @@ namespace GARRARIX
     /// </summary>
     public interface IGraphPrintDialog
     {
-        void Show(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph, string baseAttrName);
+        void Show(MELTALIO.IXYGraph graph, string baseAttrName);
     }
 }

@@ -9,7 +9,7 @@ namespace GARRARIX
     /// </summary>
     public interface IGraphPrintView : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
     {
-        MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph { get; set; }
+        MELTALIO.IXYGraph Graph { get; set; }
         
         string BaseAttributeName { get; set; }
     }

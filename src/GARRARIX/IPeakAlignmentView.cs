@@ -16,7 +16,7 @@ namespace GARRARIX
         /// <summary>
         /// Supplies the builder for context menu items at a clicked graph point.
         /// </summary>
-        void InitGraphContextMenuHandler(Func<MELTALIO.GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, IEnumerable<ICaptioned>> handler);
+        void InitGraphContextMenuHandler(Func<MELTALIO.IGraphContext, IEnumerable<ICaptioned>> handler);
 
         void InitAddLogCommand(ITopic command);
 

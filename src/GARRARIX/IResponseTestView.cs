@@ -19,7 +19,7 @@ namespace GARRARIX
         /// </summary>
         void InitCommands(ITopic addLogCommand,
             ITopic deleteLogCommand,
-            Func<MELTALIO.GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, IEnumerable<ICaptioned>> graphContextMenuHandler);
+            Func<MELTALIO.IGraphContext, IEnumerable<ICaptioned>> graphContextMenuHandler);
 
         string CompoundName { get; set; }
         event EventHandler CompoundNameChanged;

@@ -31,7 +31,7 @@ namespace GARRARIX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Show(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph, string title)
+        public void Show(IXYGraph graph, string title)
         {
             content.Graph = graph;
             content.PMMCOHCGLHGGKPBGAEGDLMHPEOBPDPLHDJDG(title);

@@ -667,7 +667,7 @@ namespace GARRARIX {
 
     protected virtual void ELJBBAHJAFMAPJIINJPCPFLNAKOKOEHOHOGH(object sender, EventArgs e) {
       if(disposed) throw new ObjectDisposedException(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(21164));
-      MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM graph = sender as MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM;
+      Fennoro.Components.Graphing.Graph graph = sender as Fennoro.Components.Graphing.Graph;
       if(graph == null || currentView == null || !graph.Visible || (object)graph != (object)currentView.Graph) return;
       CheckOrientationItems(graph.XAxisVertical);
     }
@@ -702,7 +702,7 @@ namespace GARRARIX {
 
     protected virtual void ICBNDEIBGJKKKGGBCJDMMFMKMKKHLPMPDLNE(object sender, EventArgs e) {
       if(disposed) throw new ObjectDisposedException(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(21188));
-      MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM graph = sender as MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM;
+      Fennoro.Components.Graphing.Graph graph = sender as Fennoro.Components.Graphing.Graph;
       // A visibility change of the current graph re-enables or disables the graph commands and
       // resyncs mode and orientation when the content becomes visible.
       if(graph == null || currentView == null || (object)graph != (object)currentView.Graph) return;
@@ -719,7 +719,7 @@ namespace GARRARIX {
       // Changes made by the form itself are skipped here. They are already reflected in the
       // buttons by the caller.
       if(settingMouseMode) return;
-      MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM graph = sender as MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM;
+      Fennoro.Components.Graphing.Graph graph = sender as Fennoro.Components.Graphing.Graph;
       if(graph == null || currentView == null || !currentView.ContentVisible || (object)graph != (object)currentView.Graph) return;
       CGJJOJDCCPLMBINIJAIPOIBODDJIDPDLNDML(graph.MouseMode);
     }

@@ -145,7 +145,7 @@ namespace GARRARIX
             }
         }
         
-        public abstract MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM Graph { get; }
+        public abstract Fennoro.Components.Graphing.Graph Graph { get; }
         
         public abstract System.Drawing.Size DesiredMinSize { get; }
 

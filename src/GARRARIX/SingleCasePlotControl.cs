@@ -31,7 +31,7 @@ namespace GARRARIX
 
         private bool _Disposed;
 
-        private ReadOnlyCollection<LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM> _Graphs;
+        private ReadOnlyCollection<Fennoro.Components.Graphing.Graph> _Graphs;
 
         private SingleLineGraph _Graph;
 
@@ -163,7 +163,7 @@ namespace GARRARIX
 
             this._Graph = new SingleLineGraph();
 
-            List<LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM> _graphs = new List<LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM>() { _Graph };
+            List<Fennoro.Components.Graphing.Graph> _graphs = new List<Fennoro.Components.Graphing.Graph>() { _Graph };
 
             _Graphs = _graphs.AsReadOnly();
 
@@ -407,7 +407,7 @@ namespace GARRARIX
             get { return true; }
         }
 
-        public override LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM Graph
+        public override Fennoro.Components.Graphing.Graph Graph
         {
             get
             {

@@ -421,7 +421,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         {
             if (currentLog1 != null)
             {
-                KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1);
+                IGraphLine source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1);
 
                 CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = new CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(overlayGraph)
                 {
@@ -455,7 +455,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 
             if (currentLog2 != null)
             {
-                KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0);
+                IGraphLine source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0);
 
                 CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = new CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(overlayGraph)
                 {
@@ -680,7 +680,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 
             depth = currentLog1.DataTable.Where(x => x[GetSelectedColumnIndex()] == max).Select(x => x[0]).First();
 
-            KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1);
+            IGraphLine source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1);
 
             CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = new CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(overlayGraph)
             {
@@ -723,7 +723,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
             currentLog2 = sender as KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
             if (currentLog2 == null) { overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).Clear(); UpdateStitchedGraph(); return; }
 
-            KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0);
+            IGraphLine source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0);
 
             CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = new CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(overlayGraph)
             {

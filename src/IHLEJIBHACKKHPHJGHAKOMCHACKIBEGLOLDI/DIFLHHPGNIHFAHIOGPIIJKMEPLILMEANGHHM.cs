@@ -146,13 +146,13 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void PopulateGraphLine(MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+        public void PopulateGraphLine(MELTALIO.IGraphLine line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
 		{
 			_module.PopulateGraphLine(line, valueType);
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdateGraphLine(MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+        public void UpdateGraphLine(MELTALIO.IGraphLine line, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
 		{
 			_module.UpdateGraphLine(line, valueType);
 		}

@@ -46,7 +46,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         private bool disposed;
 
         [NonSerialized]
-        private MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph;
+        private MELTALIO.IXYGraph graph;
 
         private MELTALIO.MCALCILEDPIGEKKBPFOGCPGPHNHOJGHNGFFI graphAttachment;
 
@@ -77,7 +77,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [GLNDABKHBIKLJIGMCBOGCDGMIKAMABHKHCBH("swlGraphType")]
         private Fennoro.Apps.DisplayLog.Log.SwlGraphType swlGraphType;
 
-        public MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        public MELTALIO.IXYGraph Graph
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -373,10 +373,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddLogGraphLines(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA targetGraph, int logIndex)
+        private void AddLogGraphLines(MELTALIO.IXYGraph targetGraph, int logIndex)
         {
             GraphLineProperties glp = null;
-            MELTALIO.EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ graphLines = targetGraph.GraphLines;
+            MELTALIO.IGraphLineCollection graphLines = targetGraph.GraphLines;
             DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC log = logs[logIndex];
             float atmosphericPsi = log.ParentLogGraph.AtmosphericPsi;
             // Properties outlive rebuilds and are matched to logs by index. Only a log seen for
@@ -408,7 +408,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                     {
                         continue;
                     }
-                    MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG graphLine = graphLines.Add();
+                    MELTALIO.IGraphLine graphLine = graphLines.Add();
                     PointF pointF = GetDisplayPoint(@case, atmosphericPsi);
                     ((IDictionary<float, float>)graphLine).Add(pointF.X, pointF.Y);
                     // Each case becomes its own single-point line. The first one for a log carries
@@ -440,7 +440,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RebuildGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA targetGraph)
+        private void RebuildGraph(MELTALIO.IXYGraph targetGraph)
         {
             NGNCCFCNCDKGOGHJGPFMJIPICJJNLHFAACEC graphTypeInfo = GraphTypeInfo;
             foreach (GraphLineProperties glp in graphLineProperties)
@@ -464,7 +464,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AttachToGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA targetGraph)
+        public void AttachToGraph(MELTALIO.IXYGraph targetGraph)
         {
             if (disposed)
             {

@@ -104,7 +104,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdateStaticPressureNodesOverlay(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA source, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD first, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD second, MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG style)
+        public void UpdateStaticPressureNodesOverlay(MELTALIO.IXYGraph source, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD first, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD second, MELTALIO.IGraphLine style)
         {
             staticPressureOverlay.UpdateStaticPressureNodesOverlay(source, first, second, style);
         }

@@ -344,10 +344,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// Delegates to the overlay attached in InitMipHptLog.
         /// </summary>
         public void UpdateStaticPressureNodesOverlay(
-          MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA nodes,
+          MELTALIO.IXYGraph nodes,
           DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD firstValueType,
           DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD secondValueType,
-          MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG overlaySettings)
+          MELTALIO.IGraphLine overlaySettings)
         {
           this.staticPressureOverlay.UpdateStaticPressureNodesOverlay(nodes, firstValueType, secondValueType, overlaySettings);
         }

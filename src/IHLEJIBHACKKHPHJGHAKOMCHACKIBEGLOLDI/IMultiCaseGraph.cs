@@ -9,14 +9,14 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         IDisposable
     {
         // HLogGraph.Graph.  Had to make this accessible.
-        DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        IXYGraph Graph
         {
             get;
         }
         /* attach/detach from a graph
         * * specifically to attach predicted
         * * log traces to an actual trace. */
-        void AttachToGraph(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA p0);
+        void AttachToGraph(IXYGraph p0);
         void DetachFromGraph();
         KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType
         {

@@ -8,7 +8,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// </summary>
     public interface IResponseGraphViewer : IDisposable
     {
-        DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        IXYGraph Graph
         {
             get;
         }
@@ -31,7 +31,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// <summary>
         /// Attach and detach come in pairs; detach before attaching to a different graph.
         /// </summary>
-        void AttachToGraph(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA p0);
+        void AttachToGraph(IXYGraph p0);
         void DetachFromGraph();
     }
 }

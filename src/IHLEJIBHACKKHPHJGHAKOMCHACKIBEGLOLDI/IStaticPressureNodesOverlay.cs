@@ -8,6 +8,6 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// <summary>
         /// Redraws static pressure node marks on the graph for the two value types given.
         /// </summary>
-        void UpdateStaticPressureNodesOverlay(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA p0, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD p1, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD p2, KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG p3);
+        void UpdateStaticPressureNodesOverlay(IXYGraph p0, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD p1, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD p2, IGraphLine p3);
     }
 }

@@ -16,7 +16,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /* use all same graphs instead of one graph manager.
 		 * *  Person shall assume that two separate mlog viewers
 		 * *  are identical in all respects. */
-        DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        IXYGraph Graph
         {
             get;
         }
@@ -48,7 +48,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// or a secondary log.
         /// </summary>
         void AddLog(DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC p0);
-        void AttachToGraph(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA p0);
+        void AttachToGraph(IXYGraph p0);
         void DetachFromGraph();
         /// <summary>
         /// Returns the form that shows this collection.

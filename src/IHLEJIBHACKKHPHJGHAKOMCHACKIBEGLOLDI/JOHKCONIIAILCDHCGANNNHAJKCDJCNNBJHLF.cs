@@ -295,7 +295,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
             this.graph = null;
         }
 
-        private void graph_GraphAdded(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA> e) {
+        private void graph_GraphAdded(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IXYGraph> e) {
             // Subplots are added through ValueTypes, never directly on the graph. This class's own
             // AddGraph calls run inside EP_Logs_AllowedValueTypesChanged, the same object this
             // handler goes through.
@@ -532,7 +532,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
             });
         }
 
-        private void graph_GraphRemoved(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA> e) {
+        private void graph_GraphRemoved(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IXYGraph> e) {
             var silg = e.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF() as SingleLineGraph;
             if (silg == null) {
                 return;
@@ -554,7 +554,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
             });
         }
 
-        private void graph_GraphsSwapped(object sender, Fennoro.Components.Graphing.ListItemsSwappedEventArgs<MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA> e) {
+        private void graph_GraphsSwapped(object sender, Fennoro.Components.Graphing.ListItemsSwappedEventArgs<MELTALIO.IXYGraph> e) {
             this.EP_Logs_AllowedValueTypesChanged.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => {
                 this.EP_Logs_ItemsSwapped.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => {
                     // Swapping the value types mirrors the swapped subplots, so that subplot i
@@ -599,7 +599,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
             return -1;
         }
 
-        private void GraphLines_ItemRemoved(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG> e) {
+        private void GraphLines_ItemRemoved(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IGraphLine> e) {
 
             this.EP_Logs_AllowedValueTypesChanged.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => {
                 // Removing a line removes its log and the matching line from every other graph
@@ -684,7 +684,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
             });
         }
 
-        private void GraphLines_ItemAdded(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG> e) {
+        private void GraphLines_ItemAdded(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IGraphLine> e) {
             // Lines are added by inserting into Logs, never directly into a line collection.
             // PopulateGraph adds its lines inside EP_Logs_AllowedValueTypesChanged, the same
             // object this handler goes through.
@@ -833,7 +833,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
         /// </summary>
         /// <param name="silg"></param>
         /// <param name="vt"></param>
-        private void PopulateGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA silg, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD vt) {
+        private void PopulateGraph(MELTALIO.IXYGraph silg, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD vt) {
             this.PopulateGraph(silg, vt, true);
         }
 
@@ -842,7 +842,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
         /// </summary>
         /// <param name="silg"></param>
         /// <param name="vt"></param>
-        private void PopulateGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA silg, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD vt, bool init) {
+        private void PopulateGraph(MELTALIO.IXYGraph silg, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD vt, bool init) {
 
             var graphLines = silg.GraphLines;
 
@@ -859,7 +859,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
 
             for (int i = 0; i < this.Logs.Count; i++) {
                 var log = this.Logs[i];
-                MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG gl = null;
+                MELTALIO.IGraphLine gl = null;
                 bool canSwitchTypes = DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(vt, log);
 
                 // Determine if a line already exists for this index
@@ -970,7 +970,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
         /// <summary>
         /// These hooks are mirrored in DetachHandlersFromGraph and must be kept in step with it.
         /// </summary>
-        private void AttachHandlersToGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA silg) {
+        private void AttachHandlersToGraph(MELTALIO.IXYGraph silg) {
             var glc = silg.GraphLines;
             glc.ItemRemoved += this.GraphLines_ItemRemoved;
             glc.ItemAdded += this.GraphLines_ItemAdded;
@@ -978,7 +978,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
             glc.Cleared += this.graphLines_CollectionCleared;
         }
 
-        private void DetachHandlersFromGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA silg) {
+        private void DetachHandlersFromGraph(MELTALIO.IXYGraph silg) {
             var glc = silg.GraphLines;
             glc.ItemRemoved -= this.GraphLines_ItemRemoved;
             glc.ItemAdded -= this.GraphLines_ItemAdded;

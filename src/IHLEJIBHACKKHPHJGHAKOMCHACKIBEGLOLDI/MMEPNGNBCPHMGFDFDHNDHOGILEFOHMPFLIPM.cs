@@ -113,10 +113,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateStaticPressureNodesOverlay(
-            DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA sourceModel,
+            IXYGraph sourceModel,
             KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD evenResult,
             KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD oddResult,
-            KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG channelSetting)
+            IGraphLine channelSetting)
         {
             staticPressureOverlay.UpdateStaticPressureNodesOverlay(
                 sourceModel,

@@ -22,7 +22,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// <summary>
         /// The graph to which this sweep type is attached, or <code>null</code> if it is not attached.
         /// </summary>
-        private MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA attachedGraph;
+        private MELTALIO.IXYGraph attachedGraph;
 
         /// <summary>
         /// The type of value to be graphed on the default y-axis.
@@ -451,15 +451,15 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         }
 
         /// <summary>
-        /// Gets the <code>DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA</code> to which this is information export type is
+        /// Gets the <code>IXYGraph</code> to which this is information export type is
         /// attached.
         /// </summary>
         ///
         /// <value>
-        /// The <code>DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA</code> to which this information export type is attached, or
+        /// The <code>IXYGraph</code> to which this information export type is attached, or
         /// <code>null</code> if this information export type is not currently attached to any graph.
         /// </value>
-        public MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        public MELTALIO.IXYGraph Graph
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -482,7 +482,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// specified graph.  To stop graphing it, call the <code>DetachFromGraph</code> method.
         /// </remarks>
         ///
-        /// <param name="graph">The <code>DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA</code> to which to attach the
+        /// <param name="graph">The <code>IXYGraph</code> to which to attach the
         /// <code>MNKGDPLCIDMFBAPKOHIMJEPOFAMNALLDKDCF</code>.</param>
         ///
         /// <exception cref="System.ObjectDisposedException">
@@ -492,7 +492,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         ///
         /// <seealso cref="MNKGDPLCIDMFBAPKOHIMJEPOFAMNALLDKDCF.DetachFromGraph"/> 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AttachToGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph)
+        public void AttachToGraph(MELTALIO.IXYGraph graph)
         {
             if (disposed)
             {
@@ -532,7 +532,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             // After clearing, index 0 is always the primary line owned by this object.
             // AttachGraphLinesToGraph and DrawGraph rely on GraphLines[0] existing.
             graph.GraphLines.Clear();
-            MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG graphLine = graph.GraphLines.Add();
+            MELTALIO.IGraphLine graphLine = graph.GraphLines.Add();
 
             if (graphLineProperties == null)
             {
@@ -635,7 +635,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             if (Graph.GraphLines.Count > 0)
             {
                 // Only the primary line was subscribed in AttachToGraph.
-                MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG graphLine = Graph.GraphLines[0];
+                MELTALIO.IGraphLine graphLine = Graph.GraphLines[0];
                 graphLine.LineColorChanged -= OnGraphLinePropertyChanged;
                 graphLine.PointsShapeChanged -= OnGraphLinePropertyChanged;
                 graphLine.PointsSizeChanged -= OnGraphLinePropertyChanged;
@@ -911,12 +911,12 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// and draws the graph.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AttachGraphLinesToGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph)
+        private void AttachGraphLinesToGraph(MELTALIO.IXYGraph graph)
         {
             KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI currentCase = Cases[depthIndex][caseIndex];
-            MELTALIO.EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ graphLines = graph.GraphLines;
+            MELTALIO.IGraphLineCollection graphLines = graph.GraphLines;
             // Index 0 must exist; AttachToGraph adds it before calling this method.
-            MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG graphLine = graph.GraphLines[0];
+            MELTALIO.IGraphLine graphLine = graph.GraphLines[0];
 
             // First graph the regular y-axis data.
             string primaryValueTypeStr = currentCase.GetValueTypeTitle(valueType);
@@ -934,7 +934,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 
             if (altValueType != null)
             {
-                MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG altGraphLine = null;
+                MELTALIO.IGraphLine altGraphLine = null;
 
                 // A single line means no alternate line exists yet. It is created with its
                 // properties, the alternate axis is shown, and the axis colour is taken from the
@@ -1009,7 +1009,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// units if <paramref name="graph"/> is <code>null</code>.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DrawGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph)
+        private void DrawGraph(MELTALIO.IXYGraph graph)
         {
             KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI currentCase = Cases[depthIndex][caseIndex];
             MELTALIO.CPFMOOIDCGMLCKPANOHKAMGPPPKGCLFCAKNO oldLswAnnotation = null;
@@ -1052,7 +1052,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 
             // The annotation follows the primary line if it graphs SWL, otherwise the alternate
             // line. If both axes graph SWL, the primary line wins.
-            MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG dataLine = graph.GraphLines[(valueType == swlConverter.ValueType) ? 0 : 1];
+            MELTALIO.IGraphLine dataLine = graph.GraphLines[(valueType == swlConverter.ValueType) ? 0 : 1];
             FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL swlPoint = currentCase.DataTable[currentCase.SwlPointIndex];
 
             oldLswAnnotation.JOABMPAJIEFLIJMLKODBLLFIKEFONMAECOAP(dataLine.LineColor);

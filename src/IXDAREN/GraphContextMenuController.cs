@@ -18,15 +18,15 @@ namespace IXDAREN
         /// instance.
         /// </summary>
         private bool isInitialized;
-        private Func<GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> contextMenuHandler;
-        private Func<GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, bool> clickedHandler;
-        private LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM graphControl;
+        private Func<MELTALIO.IGraphContext, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> contextMenuHandler;
+        private Func<MELTALIO.IGraphContext, bool> clickedHandler;
+        private Fennoro.Components.Graphing.Graph graphControl;
 
         /// <summary>
         /// Sets this instance up.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Initialize(LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM control, Func<GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler)
+        public void Initialize(Fennoro.Components.Graphing.Graph control, Func<MELTALIO.IGraphContext, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler)
         {
             if (isInitialized)
             {
@@ -46,7 +46,7 @@ namespace IXDAREN
         /// Sets this instance up.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Initialize(LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM control, Func<GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler, Func<GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, bool> graphClickedHandler)
+        public void Initialize(Fennoro.Components.Graphing.Graph control, Func<MELTALIO.IGraphContext, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler, Func<MELTALIO.IGraphContext, bool> graphClickedHandler)
         {
             if (isInitialized)
             {
@@ -73,7 +73,7 @@ namespace IXDAREN
         private void OnContextMenuOpening(object sender, EventArgs e)
         {
             IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA> commands = contextMenuHandler(
-                (GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC)graphControl.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM);
+                (MELTALIO.IGraphContext)graphControl.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM);
 
             // The menu is rebuilt from scratch on every opening, so items from the previous
             // opening are cleared before the new ones are added.
@@ -84,7 +84,7 @@ namespace IXDAREN
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnGraphClicked(object sender, EventArgs e)
         {
-            clickedHandler((GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC)graphControl.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM);
+            clickedHandler((MELTALIO.IGraphContext)graphControl.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -10,12 +10,12 @@ namespace IXDAREN
     /// </summary>
     public class OEPDLMKJNCNNMBNCEMLCLPGOAOHCMGCGNLHK : GraphContextMenuController
     {
-        public void HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM control, Func<GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler)
+        public void HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(Fennoro.Components.Graphing.Graph control, Func<MELTALIO.IGraphContext, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler)
         {
             Initialize(control, graphContextMenuHandler);
         }
 
-        public void HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM control, Func<GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler, Func<GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, bool> graphClickedHandler)
+        public void HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(Fennoro.Components.Graphing.Graph control, Func<MELTALIO.IGraphContext, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler, Func<MELTALIO.IGraphContext, bool> graphClickedHandler)
         {
             Initialize(control, graphContextMenuHandler, graphClickedHandler);
         }

@@ -17,8 +17,8 @@ using UnitHandler = DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH;
 using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
 using XAxisSettings = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
 using ValueRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
-using DataSeries = MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
-using GraphLine = MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG;
+using DataSeries = MELTALIO.IXYGraph;
+using GraphLine = MELTALIO.IGraphLine;
 using IGraphAxis = MELTALIO.IGraphAxis;
 using AxisSide = Fennoro.Components.Graphing.AxisSide;
 
@@ -820,7 +820,7 @@ namespace LogGraphing {
         float IDataProvider.LineWidth { get { return GetXOffset(); } set { SetXOffset(value); } }
         UnitHandler IDataProvider.Scale { get { return GetUnitHandler(); } }
         XAxisSettings IDataProvider.Converter { get { return GetXAxisSettings(); } }
-        void IDataProvider.UpdateAxisUnit(MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis , Unit oldUnit , Unit newUnit) { this.dataProvider.UpdateAxisUnit(axis, oldUnit, newUnit); }
+        void IDataProvider.UpdateAxisUnit(MELTALIO.IGraphAxis axis , Unit oldUnit , Unit newUnit) { this.dataProvider.UpdateAxisUnit(axis, oldUnit, newUnit); }
         #endregion
     }
 }

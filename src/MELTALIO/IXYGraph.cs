@@ -9,7 +9,7 @@ namespace MELTALIO
     /// <summary>
     /// A graph with Y axes besides the shared X axes; it can be cloned.
     /// </summary>
-    public interface IXYGraph : IGraphSurface, ICloneable
+    public interface IXYGraph : IGraphSurface, ICloneable, JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA
     {
         MELTALIO.IGraphAxis YAxis { get; }
         MELTALIO.IGraphAxis AltYAxis { get; }

@@ -42,7 +42,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
         private FlowLayoutPanel _seriesPanel;
         private Button _addSeriesButton;
 
-        private MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM _graph;
+        private Fennoro.Components.Graphing.Graph _graph;
         private LGDIHFFAGHPCNBGLDAEOBGADPIDGPBIOOJBC _hostWindow;
         private List<ShearWavePointsUI> _seriesUIs;
 
@@ -598,7 +598,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
 
         public override Size DesiredMinSize => new Size(900, 600);
 
-        public override MELTALIO.LOCBNIOKNPBIPBPHIEKOLHALLBMDFBCGFIKM Graph => _graph;
+        public override Fennoro.Components.Graphing.Graph Graph => _graph;
 
         public LGDIHFFAGHPCNBGLDAEOBGADPIDGPBIOOJBC GetHostWindow() => _hostWindow;
 

@@ -262,7 +262,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
 
                 // max ends up as the largest minimum depth of any primary or alternate Y axis over
                 // all lines, in inches.
-                foreach (MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA l in graph)
+                foreach (MELTALIO.IXYGraph l in graph)
                 {
                     System.Drawing.SizeF size = l.YAxis.GetMinSize(g);
                     max = Math.Max(max, graph.XAxisVertical ? size.Width : size.Height);

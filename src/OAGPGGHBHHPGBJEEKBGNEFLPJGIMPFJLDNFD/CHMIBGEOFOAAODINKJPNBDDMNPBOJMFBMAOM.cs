@@ -153,7 +153,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]protected override IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA> GraphContextMenuHandler(GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC args)
+        [MethodImpl(MethodImplOptions.NoInlining)]protected override IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA> GraphContextMenuHandler(MELTALIO.IGraphContext args)
         {
             var handler = args;
             var clickedLine = handler.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();

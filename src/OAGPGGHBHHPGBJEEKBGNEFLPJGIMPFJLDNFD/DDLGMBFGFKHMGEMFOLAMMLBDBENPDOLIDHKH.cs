@@ -204,7 +204,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 			return list;
 		}
 
-		protected abstract IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA> GraphContextMenuHandler(GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC element);
+		protected abstract IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA> GraphContextMenuHandler(MELTALIO.IGraphContext element);
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnLogsItemsChanged(object sender, NotifyCollectionChangedEventArgs e)

@@ -150,7 +150,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
                 stackedLineGraph.ElevationMode = graph.ElevationMode;
                 // One sub-graph is added per series in the current graph, so the Y scales copied
                 // next have a matching graph for each series.
-                foreach (DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA series in graph)
+                foreach (IXYGraph series in graph)
                 {
                     stackedLineGraph.AddGraph();
                 }
@@ -191,7 +191,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
                     {
                         // The default image is set on the error log only when the current graph
                         // contains at least one series of that type.
-                        if (graph.Any<DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA>((p) => { return p is LOJMGDEGCDNPFHBFHPJLDHMAFGBGHECMMIMB; }))
+                        if (graph.Any<IXYGraph>((p) => { return p is LOJMGDEGCDNPFHBFHPJLDHMAFGBGHECMMIMB; }))
                         {
                             JGOCAKBFJDHIDCADKHBCONJLDEOCPKEIGHDB errorDefaultLog = newSLDataSet as JGOCAKBFJDHIDCADKHBCONJLDEOCPKEIGHDB;
                             for (int i = 0; i < graph.Count; i++)

@@ -1,7 +1,7 @@
 // The program's log, value type and plot under the readable names used here.
 using ILog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
 using GraphValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
-using IDataPlot = MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
+using IDataPlot = MELTALIO.IXYGraph;
 using System;
 
 namespace LogStitcher.Graphing

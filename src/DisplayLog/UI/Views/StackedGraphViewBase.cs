@@ -70,7 +70,7 @@ namespace DisplayLog.UI.Views
             {
                 // Relayout only when no right-hand Y-axis is shown; the orientation change alone
                 // then decides the desired size.
-                if (!stackedLineGraph.Cast<MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA>().Any(silg => silg.AltYAxis.Visible))
+                if (!stackedLineGraph.Cast<MELTALIO.IXYGraph>().Any(silg => silg.AltYAxis.Visible))
                 {
                     UpdateAltYAxisLayout();
                 }
@@ -94,7 +94,7 @@ namespace DisplayLog.UI.Views
             // the font-based width is not tied to the right-hand axis in the same way.
             if (graphIsVisible && stackedLineGraph.XAxisVertical)
             {
-                if (!stackedLineGraph.Cast<MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA>().Any(silg => silg.AltYAxis.Visible))
+                if (!stackedLineGraph.Cast<MELTALIO.IXYGraph>().Any(silg => silg.AltYAxis.Visible))
                 {
                     UpdateAltYAxisLayout();
                 }
@@ -114,7 +114,7 @@ namespace DisplayLog.UI.Views
             if (stackedLineGraph.XAxisVertical == false)
             {
                 // Account for a right-hand Y-axis.
-                if (stackedLineGraph.Cast<MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA>().Any(silg => silg.AltYAxis.Visible))
+                if (stackedLineGraph.Cast<MELTALIO.IXYGraph>().Any(silg => silg.AltYAxis.Visible))
                 {
                     // A visible right-hand Y-axis with a horizontal X-axis takes a fixed width,
                     // whatever the font or log scale.
@@ -180,7 +180,7 @@ namespace DisplayLog.UI.Views
         /// when the context menu of the graph is requested.</param>
         /// <param name="graphClickedHandler">The method that will be called when a click
         /// occurs on the graph.</param>
-        protected void AttachGraphHandlers(Func<MELTALIO.GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, IEnumerable<CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler, Func<MELTALIO.GPGIDJFKPOEIIFPBFJPNHPEHJAONNBHKHPMC, bool> graphClickedHandler)
+        protected void AttachGraphHandlers(Func<MELTALIO.IGraphContext, IEnumerable<CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler, Func<MELTALIO.IGraphContext, bool> graphClickedHandler)
         {
             graphInteraction.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(stackedLineGraph, graphContextMenuHandler, graphClickedHandler);
         }

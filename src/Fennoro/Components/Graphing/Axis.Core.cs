@@ -6,7 +6,7 @@ namespace Fennoro.Components.Graphing
     /// <summary>
     /// Axis as the graph object model sees it.
     /// </summary>
-    public partial class Axis : IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI
+    public partial class Axis : IGraphAxis
     {
         IGraphSurface IGraphAxis.Parent
         {

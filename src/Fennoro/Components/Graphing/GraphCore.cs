@@ -250,6 +250,14 @@ namespace Fennoro.Components.Graphing
         }
 
         /// <summary>
+        /// What lay under the mouse at the last button press (read by context-menu handlers).
+        /// </summary>
+        public GraphContext DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM
+        {
+            get { return currentContext; }
+        }
+
+        /// <summary>
         /// The axis the stack keeps in step with its X axis (its alternate X axis).
         /// </summary>
         protected Axis LinkedXAxis

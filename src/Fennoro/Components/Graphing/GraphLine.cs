@@ -15,7 +15,7 @@ namespace Fennoro.Components.Graphing
     /// styles. Points are drawn through the owning graph's transform; in elevation mode x is
     /// shown as Elevation - x.
     /// </summary>
-    public class GraphLine : KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG
+    public class GraphLine : IGraphLine
     {
         private static readonly Color[] DefaultColors =
         {

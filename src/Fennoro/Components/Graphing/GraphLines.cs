@@ -9,7 +9,7 @@ namespace Fennoro.Components.Graphing
     /// The ordered lines of a graph. Lines added to an owned list are drawn by its graph; the
     /// stacked graph keeps an unowned list gathering the lines of its graphs.
     /// </summary>
-    public class GraphLines : EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ
+    public class GraphLines : IGraphLineCollection
     {
         private readonly List<IGraphLine> lines = new List<IGraphLine>();
         private readonly SingleLineGraph owner;

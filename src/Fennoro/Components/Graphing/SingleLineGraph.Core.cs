@@ -7,7 +7,7 @@ namespace Fennoro.Components.Graphing
     /// <summary>
     /// The interface members of SingleLineGraph whose types differ from its own properties.
     /// </summary>
-    public partial class SingleLineGraph : DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA, CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK
+    public partial class SingleLineGraph : CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK
     {
         IPropertiesEditor IPropertiesEditorOwner.PropertiesEditor
         {

@@ -33,7 +33,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
         /// <summary>
         /// The graph this object is attached to.
         /// </summary>
-        private MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA mGraph;
+        private MELTALIO.IXYGraph mGraph;
 
         /// <summary>
         /// The GraphLine properties.
@@ -126,7 +126,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
         /// <summary>
         /// Gets the graph this object is attached to.
         /// </summary>
-        public MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        public MELTALIO.IXYGraph Graph
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -143,7 +143,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
 
         /// <inheritdoc />
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AttachToGraph(MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA nativeGraph)
+        public void AttachToGraph(MELTALIO.IXYGraph nativeGraph)
         {
             if (this.mDisposed)
             {
@@ -510,12 +510,12 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChangeLineInformationComponents(
-            MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA nativeGraph)
+            MELTALIO.IXYGraph nativeGraph)
         {
             // One graph line per log in the current case.
             IList<KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI> depthData = this.Cases[this.DepthInd];
 
-            MELTALIO.EBOABKDAPBEDLNLKIOPFOOBBFHKBHCCHIHFJ lineCollection = nativeGraph.GraphLines;
+            MELTALIO.IGraphLineCollection lineCollection = nativeGraph.GraphLines;
 
             // The label comes from the first log, so the case must hold at least one log.
             string yAxisLabel = depthData[0].GetValueTypeTitle(this.ValueType);
@@ -537,7 +537,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
             {
                 for (int i = lineCollection.Count; i < depthData.Count; i++)
                 {
-                    MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG propertyForNew = lineCollection.Add();
+                    MELTALIO.IGraphLine propertyForNew = lineCollection.Add();
 
                     if (i >= this.mLinesProperties.Count)
                     {
