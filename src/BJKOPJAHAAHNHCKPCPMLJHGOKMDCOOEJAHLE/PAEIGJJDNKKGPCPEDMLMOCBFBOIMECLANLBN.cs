@@ -14,10 +14,21 @@ namespace BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE
 	}
 
 	/// <summary>
-	/// The latch on a nesting counter: held while any latched run is in progress.
+	/// The latch on a nesting counter: held while any latched run is in progress. As an
+	/// IUpdateDispatcher, Invoke is the latched run and BeginInvoke the run unless held.
 	/// </summary>
-	public class GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN : TerminalML.Utils.SuspendCounter, PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN
+	public class GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN : TerminalML.Utils.SuspendCounter, PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN, IUpdateDispatcher
 	{
+		public void Invoke(Action action)
+		{
+			INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(action);
+		}
+
+		public void BeginInvoke(Action action)
+		{
+			GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(action);
+		}
+
 		public void GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(Action action)
 		{
 			RunIfNotSuspended(action);
