@@ -193,6 +193,20 @@ namespace DRARENEX
 		}
 
 		/// <summary>
+		/// A log of shear-wave arrival picks, whose velocity columns come from the picks of each
+		/// series (left/right strike, min/max/intersect) rather than from stored rows.
+		/// </summary>
+		public interface HMEKNBIDJPJLIJFFCMOCPFLMKCMLJJBAHNCM
+		{
+			/// <summary>Depth and velocity pairs of one series for the Min, Max (or None for average) column.</summary>
+			IEnumerable<float[]> GetShearWaveVelocities(ColumnTypeRel column, int index);
+
+			float GetShearWaveVelocityFromRow(ColumnTypeRel column, FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL row, int index);
+
+			string GetShearWaveVelocitySeriesName(int index);
+		}
+
+		/// <summary>
 		/// A column value type shown under a title of its own (for example the log it comes from).
 		/// </summary>
 		public class COMLOJACOPCLJNMALIKLHLHELICPFIOGBAIM : FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ
