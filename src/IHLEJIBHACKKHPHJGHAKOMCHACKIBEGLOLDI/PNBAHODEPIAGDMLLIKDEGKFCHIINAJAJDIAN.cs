@@ -270,7 +270,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                         flags |= DataLineFlags.Friction;
                         break;
                     case "Qs":
-                        tableLine[columnIndices[ColumnType.Rop]] = val;
+                        tableLine[columnIndices[ColumnType.RopCpt]] = val;
                         flags |= DataLineFlags.Rop;
                         break;
                     case "I":

@@ -73,5 +73,37 @@ namespace Viewer.Tests
             Assert.Throws<InvalidDataException>(() => reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(dat, format).ToList());
             Assert.Throws<FileNotFoundException>(() => reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(Path.Combine(dir, "none.dat"), format).ToList());
         }
+
+        [Fact]
+        public void CptFile_AreaFactorsFromTheHeader_KeyedValuesIntoTheirColumns()
+        {
+            GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI format = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Cpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
+            IDictionary<ColumnType, int> at = format.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA();
+            string cpt = Write("log.cpt", "  $ sounding 12", "A=0.8, B=0.02", "#",
+                "D=1.5,U=100,Q=5,Fs=2,Qs=3,I=0.5", "", "%note,T=9,I=0.25,D=1.6,U=110,Q=6,Fs=2.5,Qs=3.5", "#", "D=9,U=9");
+            var reader = new PNBAHODEPIAGDMLLIKDEGKFCHIINAJAJDIAN(LogTypes);
+
+            List<List<float>> rows = reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(cpt, format).ToList();
+
+            Assert.Equal(0.8f, reader.AreaFactorA);
+            Assert.Equal(0.02f, reader.AreaFactorB);
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(1.5f, rows[0][at[ColumnType.Depth]]);
+            Assert.Equal(100f, rows[0][at[ColumnType.TipPress]]);
+            Assert.Equal(6f, rows[1][at[ColumnType.PorePress]]);
+            Assert.Equal(2.5f, rows[1][at[ColumnType.Friction]]);
+            Assert.Equal(0.25f, rows[1][at[ColumnType.Tilt]]);
+        }
+
+        [Fact]
+        public void CptFile_WithoutMarkerOrWithARowMissingAKey_IsRejected()
+        {
+            GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI format = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Cpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
+            var reader = new PNBAHODEPIAGDMLLIKDEGKFCHIINAJAJDIAN(LogTypes);
+
+            Assert.Throws<InvalidDataException>(() => reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(Write("plain.cpt", "D=1,U=1"), format).ToList());
+            Assert.Throws<InvalidDataException>(() => reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(Write("gap.cpt", "$", "#", "D=1,U=1,Q=1,Fs=1,Qs=1"), format).ToList());
+            Assert.True(float.IsNaN(reader.AreaFactorA));
+        }
     }
 }
