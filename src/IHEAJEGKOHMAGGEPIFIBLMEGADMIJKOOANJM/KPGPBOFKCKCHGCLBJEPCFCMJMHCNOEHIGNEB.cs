@@ -14,6 +14,7 @@ using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
 using DRARENEX;
 using BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE;
 using IXDAREN;
+using Label = System.Windows.Forms.Label;
 // The view contracts this form implements, under the names the stitch presenter uses.
 using JGPHBEOHNKCJMMNGFFJNKOODPCNLGEAEAOKO = LogStitcher.Files.ILogFileBase;
 using JFBCOONGPCFPNDDKBLNLFOBBADHKJAICBIHE = LogStitcher.Files.IDepthLogFile;
@@ -55,7 +56,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         /// <summary>
         /// Gets the half width of the annotation around the depth.
         /// </summary>
-        private float AnnotationHalfWidth => overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Range / 900f;
+        private float AnnotationHalfWidth => overlayGraph.XAxis.Range / 900f;
 
         /// <summary>
         /// Gets the area of the form in which the graphs are drawn.
@@ -202,13 +203,13 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
             overlayGraph.AddAnnotation(annotation);
             // Two lines are made on the overlay graph, one per log, and one on the stitched graph;
             // the indexes used elsewhere depend on this count.
-            overlayGraph.GraphLines.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF();
-            overlayGraph.GraphLines.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF();
-            stitchedGraph.GraphLines.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF();
-            overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1).Name = "Right Graph";
-            overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).Name = "Left Graph";
-            overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1).LineColor = Color.Blue;
-            overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).LineColor = Color.Red;
+            overlayGraph.GraphLines.Add();
+            overlayGraph.GraphLines.Add();
+            stitchedGraph.GraphLines.Add();
+            overlayGraph.GraphLines[1].Name = "Right Graph";
+            overlayGraph.GraphLines[0].Name = "Left Graph";
+            overlayGraph.GraphLines[1].LineColor = Color.Blue;
+            overlayGraph.GraphLines[0].LineColor = Color.Red;
             overlayMenu = new ContextMenu();
             stitchedMenu = new ContextMenu();
             overlayMenu.MenuItems.Add("SLG Properties",
@@ -217,10 +218,10 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 OverlayLeftLineProperties_Click);
             stitchedMenu.MenuItems.Add("MLG Properties",
                 StitchedLineProperties_Click);
-            overlayGraph.UserPermissions.AIODHPOCOJMPMPOOPDICGACDDMJIAAGFIEOL().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK = false;
-            overlayGraph.UserPermissions.AIODHPOCOJMPMPOOPDICGACDDMJIAAGFIEOL().PIPNFGLDHDGPLAJJCIKKAJMJAGOCKAPHFNMK = false;
-            overlayGraph.UserPermissions.AIODHPOCOJMPMPOOPDICGACDDMJIAAGFIEOL().HCPPNFPDLLFKKLBLMBPFBEHJODNEGHHGGMPJ = false;
-            overlayGraph.UserPermissions.AIODHPOCOJMPMPOOPDICGACDDMJIAAGFIEOL().HDKKOBKBOMNIMDHHEIOAAJBLDOEBHDEDPEPF = false;
+            overlayGraph.UserPermissions.LinePermissions.BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK = false;
+            overlayGraph.UserPermissions.LinePermissions.PIPNFGLDHDGPLAJJCIKKAJMJAGOCKAPHFNMK = false;
+            overlayGraph.UserPermissions.LinePermissions.HCPPNFPDLLFKKLBLMBPFBEHJODNEGHHGGMPJ = false;
+            overlayGraph.UserPermissions.LinePermissions.HDKKOBKBOMNIMDHHEIOAAJBLDOEBHDEDPEPF = false;
             RenderGraphs();
         }
         /// <summary>
@@ -252,9 +253,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                     // A plain arrow key moves the marker by 0.05 in depth; the value is clamped to
                     // the overlay graph's X range so the marker cannot leave the chart.
                     depth -= 0.05f;
-                    if (depth < overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min)
+                    if (depth < overlayGraph.XAxis.Min)
                     {
-                        depth = overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min;
+                        depth = overlayGraph.XAxis.Min;
                     }
                     (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left =
                         depth - AnnotationHalfWidth;
@@ -265,9 +266,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 else if (keyData == Keys.Right)
                 {
                     depth += 0.05f;
-                    if (depth > overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max)
+                    if (depth > overlayGraph.XAxis.Max)
                     {
-                        depth = overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max;
+                        depth = overlayGraph.XAxis.Max;
                     }
                     (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left =
                         depth - AnnotationHalfWidth;
@@ -285,9 +286,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 // Shift with an arrow moves the marker by a whole unit of depth, twenty times the
                 // plain step, with the same clamping.
                 depth--;
-                if (depth < overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min)
+                if (depth < overlayGraph.XAxis.Min)
                 {
-                    depth = overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min;
+                    depth = overlayGraph.XAxis.Min;
                 }
                 (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left =
                     depth - AnnotationHalfWidth;
@@ -301,9 +302,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 )
             {
                 depth++;
-                if (depth > overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max)
+                if (depth > overlayGraph.XAxis.Max)
                 {
-                    depth = overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max;
+                    depth = overlayGraph.XAxis.Max;
                 }
                 (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left =
                     depth - AnnotationHalfWidth;
@@ -344,7 +345,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 // The mouse X is shifted back into graph image space before conversion; Y is
                 // pinned just inside the top of the overlay graph so the point always lands on
                 // that graph and only its X value is used.
-                depth = stackedGraph.HAJJLCBIBJHCGCPJLENGLCPKNJOCHLCIMFHN(new Point(e.X - (int)GraphBounds.Left, overlayGraph.GraphArea.Top + 5)).MNLEBFADDNIDBGMJPFCDIPEPKBCELKEAHKBH().X;
+                depth = stackedGraph.GetContextAt(new Point(e.X - (int)GraphBounds.Left, overlayGraph.GraphArea.Top + 5)).GetPrimaryValue().X;
                 (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left =
                     depth - AnnotationHalfWidth;
                 (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Right =
@@ -375,7 +376,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OverlayRightLineProperties_Click(object sender, EventArgs e)
         {
-            if (overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1).PropertiesDialog.
+            if (overlayGraph.GraphLines[1].PropertiesDialog.
                 ShowDialog() == DialogResult.OK)
             {
                 RenderGraphs();
@@ -385,7 +386,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OverlayLeftLineProperties_Click(object sender, EventArgs e)
         {
-            if (overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).PropertiesDialog.
+            if (overlayGraph.GraphLines[0].PropertiesDialog.
                 ShowDialog() == DialogResult.OK)
             {
                 RenderGraphs();
@@ -395,7 +396,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void StitchedLineProperties_Click(object sender, EventArgs e)
         {
-            if (stitchedGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).PropertiesDialog.
+            if (stitchedGraph.GraphLines[0].PropertiesDialog.
                 ShowDialog() == DialogResult.OK)
             {
                 RenderGraphs();
@@ -408,7 +409,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
             if (e.Button == MouseButtons.Left && e.X >= GraphLeft &&
                 e.X <= GraphRight)
             {
-                depth = stackedGraph.HAJJLCBIBJHCGCPJLENGLCPKNJOCHLCIMFHN(new Point(e.X - (int)GraphBounds.Left, overlayGraph.GraphArea.Top + 5)).MNLEBFADDNIDBGMJPFCDIPEPKBCELKEAHKBH().X;
+                depth = stackedGraph.GetContextAt(new Point(e.X - (int)GraphBounds.Left, overlayGraph.GraphArea.Top + 5)).GetPrimaryValue().X;
                 (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left =
                     depth - AnnotationHalfWidth;
                 (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Right =
@@ -421,7 +422,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         {
             if (currentLog1 != null)
             {
-                IGraphLine source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1);
+                IGraphLine source = overlayGraph.GraphLines[1];
 
                 CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = new CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(overlayGraph)
                 {
@@ -450,12 +451,12 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 // The rebuilt line copies every style property from the line it replaces so user
                 // choices made in the properties dialog survive a change of quantity. Slot 1 holds
                 // log 1 and slot 0 holds log 2 throughout this form.
-                overlayGraph.GraphLines.BOFIDJDAIKIAGGFCNEFIOHPDBIOCEHKFJJBG(1, line);
+                overlayGraph.GraphLines[1] = line;
             }
 
             if (currentLog2 != null)
             {
-                IGraphLine source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0);
+                IGraphLine source = overlayGraph.GraphLines[0];
 
                 CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = new CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(overlayGraph)
                 {
@@ -481,7 +482,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                         row[GetSelectedColumnIndex()]
                     );
                 }
-                overlayGraph.GraphLines.BOFIDJDAIKIAGGFCNEFIOHPDBIOCEHKFJJBG(0, line);
+                overlayGraph.GraphLines[0] = line;
             }
             // The overlay is rescaled to the new values before the marker is reset, since the
             // marker's half width depends on the rescaled X range.
@@ -497,7 +498,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         {
             // The stitched line is cleared and rebuilt from scratch on every move of the marker,
             // so any points added directly to it are lost on the next update.
-            stitchedGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).Clear();
+            stitchedGraph.GraphLines[0].Clear();
             if (currentLog1 != null)
             {
                 foreach (FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL row in currentLog1.DataTable)
@@ -508,7 +509,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                     // width 0.1 puts Left at 4.9 and the split back at 5.0.
                     if (row[0] <= (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left + AnnotationHalfWidth)
                     {
-                        ((IDictionary<float, float>)stitchedGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0)).Add(row[0],
+                        ((IDictionary<float, float>)stitchedGraph.GraphLines[0]).Add(row[0],
                             row[GetSelectedColumnIndex()]);
                     }
                 }
@@ -522,7 +523,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                     // row at exactly the split depth is taken only from log 1.
                     if (row[0] > (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left + AnnotationHalfWidth)
                     {
-                        ((IDictionary<float, float>)stitchedGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0)).Add(row[0],
+                        ((IDictionary<float, float>)stitchedGraph.GraphLines[0]).Add(row[0],
                             row[GetSelectedColumnIndex()]);
                     }
                 }
@@ -530,8 +531,8 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 
             // The stitched graph copies the overlay graph's X and Y ranges so both charts line up
             // and the preview is drawn to the same scale as the two source logs.
-            stitchedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max = overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max;
-            stitchedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min = overlayGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min;
+            stitchedGraph.XAxis.Max = overlayGraph.XAxis.Max;
+            stitchedGraph.XAxis.Min = overlayGraph.XAxis.Min;
             stitchedGraph.YAxis.Max = overlayGraph.YAxis.Max;
             stitchedGraph.YAxis.Min = overlayGraph.YAxis.Min;
 
@@ -544,9 +545,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
             // labels are left as they are.
             if (currentLog1 != null)
             {
-                stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Text =
+                stackedGraph.XAxis.Text =
                     columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.DistanceForward].Name;
-                stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.UnitText =
+                stackedGraph.XAxis.UnitText =
                     columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.DistanceForward].EnglishUnit.Symbol;
                 overlayGraph.YAxis.Text = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[GetSelectedColumnType()].Name;
                 overlayGraph.YAxis.UnitText = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[GetSelectedColumnType()].EnglishUnit.Symbol;
@@ -555,9 +556,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
             }
             else if (currentLog2 != null)
             {
-                stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Text =
+                stackedGraph.XAxis.Text =
                     columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.DistanceForward].Name;
-                stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.UnitText =
+                stackedGraph.XAxis.UnitText =
                     columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.DistanceForward].EnglishUnit.Symbol;
                 overlayGraph.YAxis.Text = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[GetSelectedColumnType()].Name;
                 overlayGraph.YAxis.UnitText = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[GetSelectedColumnType()].EnglishUnit.Symbol;
@@ -668,7 +669,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
         {
             // The sender is the new log 1 value; null (a cleared log) only clears its line.
             currentLog1 = sender as KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
-            if (currentLog1 == null) { overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1).Clear(); UpdateStitchedGraph(); return; }
+            if (currentLog1 == null) { overlayGraph.GraphLines[1].Clear(); UpdateStitchedGraph(); return; }
             if (currentLog1.DataTable.Count == 0)
             {
                 return;
@@ -680,7 +681,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 
             depth = currentLog1.DataTable.Where(x => x[GetSelectedColumnIndex()] == max).Select(x => x[0]).First();
 
-            IGraphLine source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(1);
+            IGraphLine source = overlayGraph.GraphLines[1];
 
             CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = new CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(overlayGraph)
             {
@@ -706,7 +707,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                     row[GetSelectedColumnIndex()]
                 );
             }
-            overlayGraph.GraphLines.BOFIDJDAIKIAGGFCNEFIOHPDBIOCEHKFJJBG(1, line);
+            overlayGraph.GraphLines[1] = line;
             overlayGraph.AutoScale();
             (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left =
                 depth - AnnotationHalfWidth;
@@ -721,9 +722,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
             // Log 2 has no empty check and does not move the marker, so the marker stays where log
             // 1 or the user left it.
             currentLog2 = sender as KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
-            if (currentLog2 == null) { overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).Clear(); UpdateStitchedGraph(); return; }
+            if (currentLog2 == null) { overlayGraph.GraphLines[0].Clear(); UpdateStitchedGraph(); return; }
 
-            IGraphLine source = overlayGraph.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0);
+            IGraphLine source = overlayGraph.GraphLines[0];
 
             CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = new CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(overlayGraph)
             {
@@ -750,7 +751,7 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 );
             }
 
-            overlayGraph.GraphLines.BOFIDJDAIKIAGGFCNEFIOHPDBIOCEHKFJJBG(0, line);
+            overlayGraph.GraphLines[0] = line;
             overlayGraph.AutoScale();
             (overlayGraph.Annotations[0] as ELCOJHGCLDEPNPGDLECOILDIFANJECOEDJJP).Left =
                 depth - AnnotationHalfWidth;
