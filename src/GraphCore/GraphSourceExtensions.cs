@@ -41,26 +41,26 @@ namespace GraphCore
             source.LineWidth = offset;
         }
 
-        public static void ConvertAxisUnit(this DKFPFBDIIHIPCBONBNKBKJGLJNICPFGPJOOA source, IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
+        public static void ConvertAxisUnit(this DKFPFBDIIHIPCBONBNKBKJGLJNICPFGPJOOA source, IGraphAxis axis, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
         {
-            source.UpdateAxisUnit(axis, oldUnit, newUnit);
+            source.UpdateAxisUnit((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, oldUnit, newUnit);
         }
 
         /// <summary>Moves the X axis to show the newest value (follow or expand mode).</summary>
-        public static bool ScaleXAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, float value)
+        public static bool ScaleXAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IGraphAxis axis, float value)
         {
-            return scaler.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, value);
+            return scaler.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, value);
         }
 
-        public static void ScaleXAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range)
+        public static void ScaleXAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IGraphAxis axis, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range)
         {
-            scaler.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, range);
+            scaler.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, range);
         }
 
         /// <summary>Fits a value axis to the data range; false when the axis stays as it was.</summary>
-        public static bool ScaleYAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+        public static bool ScaleYAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IGraphAxis axis, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
         {
-            return scaler.CHGNMMNENDFDMFILPDHJNGJFJJILPGCEJCHI(axis, range, valueType);
+            return scaler.CHGNMMNENDFDMFILPDHJNGJFJJILPGCEJCHI((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, range, valueType);
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace GraphCore
         /// The range of the line's values at keys inside xRange, NaN values left out; empty when
         /// no point lies inside.
         /// </summary>
-        public static PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA GetYRange(this KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA xRange)
+        public static PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA GetYRange(this IGraphLine line, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA xRange)
         {
             PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA result = PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA.Empty();
             for (int i = 0; i < line.Count; i++)

@@ -7,6 +7,6 @@ namespace GraphLayouts
     /// </summary>
     public interface ILineGraphSettings : IGraphSettings
     {
-        void AttachToGraph(ILineGraph graph, bool attach);
+        void AttachToGraph(MELTALIO.IXYGraph graph, bool attach);
     }
 }

@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using Microsoft.Practices.Unity;
 using Fennoro.Components;
 using Fennoro.Components.Graphing;
+using ILineGraph = MELTALIO.IXYGraph;
 namespace GraphLayouts
 {
 		/// <summary>
@@ -226,7 +227,7 @@ namespace GraphLayouts
 				#region GraphRemoved
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				void GraphRemoved(object
-					 sender, ObservableList.ItemEventArgs<ILineGraph>
+					 sender, ItemEventArgs<ILineGraph>
 					e) {
 						if (disposed || (object)StackedGraph != sender)
 								return;
@@ -249,7 +250,7 @@ namespace GraphLayouts
 				#region GraphAdded
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				void GraphAdded(object
-					 sender, ObservableList.ItemEventArgs<ILineGraph>
+					 sender, ItemEventArgs<ILineGraph>
 					e) {
 						if (disposed || sender != (object)StackedGraph)
 								return;

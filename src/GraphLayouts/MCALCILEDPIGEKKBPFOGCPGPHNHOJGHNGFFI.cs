@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using Microsoft.Practices.Unity;
 using Fennoro.Components;
 using Fennoro.Components.Graphing;
+using ILineGraph = MELTALIO.IXYGraph;
 
 namespace GraphLayouts
 {

@@ -17,7 +17,7 @@ using UnitHandler = DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH;
 using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
 using XAxisSettings = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
 using ValueRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
-using DataSeries = MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA;
+using DataSeries = MELTALIO.IXYGraph;
 using GraphLine = MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG;
 using IGraphAxis = MELTALIO.IGraphAxis;
 using AxisSide = Fennoro.Components.Graphing.AxisSide;
@@ -789,7 +789,7 @@ namespace LogGraphing {
         #region 'OnGraphRemoved(object, ItemsRemovedEventArgs<DataSeries>)' Method
 
         [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-        private void OnGraphRemoved(object sender , CollectionEvents.ItemsRemovedEventArgs<DataSeries> e) {
+        private void OnGraphRemoved(object sender , Fennoro.Components.Graphing.ItemEventArgs<DataSeries> e) {
             if(!yAxesFreezeAllowed) {
                 return;
             }
