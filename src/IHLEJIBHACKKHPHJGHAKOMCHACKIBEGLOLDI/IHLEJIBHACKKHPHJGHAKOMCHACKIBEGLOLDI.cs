@@ -235,7 +235,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
           Func<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, Fennoro.Log.Graph.ILogStackedGraph> logGraphFactory,
           Fennoro.Log.Graph.ISingleLogStackedGraphSettings graphSettings,
           DRARENEX.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE dataSource,
-          Microsoft.Practices.Unity.IUnityContainer container,
+          IUnityContainer container,
           Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> responseGraphFactory,
           MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE staticPressureOverlay,
           Func<NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK, ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC, DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC> dissipationLogFactory)
@@ -344,10 +344,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// Delegates to the overlay attached in InitMipHptLog.
         /// </summary>
         public void UpdateStaticPressureNodesOverlay(
-          MELTALIO.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA nodes,
+          MELTALIO.IXYGraph nodes,
           DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD firstValueType,
           DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD secondValueType,
-          MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG overlaySettings)
+          MELTALIO.IGraphLine overlaySettings)
         {
           this.staticPressureOverlay.UpdateStaticPressureNodesOverlay(nodes, firstValueType, secondValueType, overlaySettings);
         }

@@ -18,7 +18,7 @@ using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
 using XAxisSettings = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
 using ValueRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
 using DataSeries = MELTALIO.IXYGraph;
-using GraphLine = MELTALIO.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG;
+using GraphLine = MELTALIO.IGraphLine;
 using IGraphAxis = MELTALIO.IGraphAxis;
 using AxisSide = Fennoro.Components.Graphing.AxisSide;
 
@@ -789,7 +789,7 @@ namespace LogGraphing {
         #region 'OnGraphRemoved(object, ItemsRemovedEventArgs<DataSeries>)' Method
 
         [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-        private void OnGraphRemoved(object sender , Fennoro.Components.Graphing.ItemEventArgs<DataSeries> e) {
+        private void OnGraphRemoved(object sender , CollectionEvents.ItemsRemovedEventArgs<DataSeries> e) {
             if(!yAxesFreezeAllowed) {
                 return;
             }
@@ -820,7 +820,7 @@ namespace LogGraphing {
         float IDataProvider.LineWidth { get { return GetXOffset(); } set { SetXOffset(value); } }
         UnitHandler IDataProvider.Scale { get { return GetUnitHandler(); } }
         XAxisSettings IDataProvider.Converter { get { return GetXAxisSettings(); } }
-        void IDataProvider.UpdateAxisUnit(MELTALIO.IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI axis , Unit oldUnit , Unit newUnit) { this.dataProvider.UpdateAxisUnit(axis, oldUnit, newUnit); }
+        void IDataProvider.UpdateAxisUnit(MELTALIO.IGraphAxis axis , Unit oldUnit , Unit newUnit) { this.dataProvider.UpdateAxisUnit(axis, oldUnit, newUnit); }
         #endregion
     }
 }
