@@ -16,7 +16,7 @@ namespace CALLETO
     /// </summary>
     public class JEOFBDIOHMMMAIMFLJNFKMEFHKAEIEOHJHFJ : JOONJIFPKHIFEKKEEOMAHICCLFBIKOGKCNDN, GKEGPMAAJMGLPNOJCJMBLJMBPDEOLKFHCIPJ
     {
-        private DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph;
+        private IXYGraph graph;
         private bool isDisposed;
         private GraphLayouts.LineGraphSettings graphProperties;
         private GraphLineProperties graphLineProperties;
@@ -29,12 +29,12 @@ namespace CALLETO
 
         public event EventHandler GraphDataTypeChanged;
 
-        public new DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA Graph
+        public new IXYGraph Graph
         {
             get { return graph; }
         }
 
-        public virtual void AttachToGraph(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA graph)
+        public virtual void AttachToGraph(IXYGraph graph)
         {
             if (isDisposed)
                 throw new ObjectDisposedException(GetType().Name);
@@ -111,7 +111,7 @@ namespace CALLETO
                     else
                     {
                         // The first line is refilled and retitled.
-                        KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line = (KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG)graph.GraphLines[0];
+                        IGraphLine line = graph.GraphLines[0];
                         string title = GetValueTypeTitle(value);
                         PopulateGraphLine(line, value);
                         line.Name = title;
@@ -142,14 +142,14 @@ namespace CALLETO
                 EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit = getOldUnit(vt), newUnit = getNewUnit(vt);
                 if (oldUnit == newUnit)
                     return false;
-                LEPJIOKMKKFEFCJMHMOFNDOOCDFHIKKKHKPD((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, oldUnit, newUnit);
+                LEPJIOKMKKFEFCJMHMOFNDOOCDFHIKKKHKPD(axis, oldUnit, newUnit);
                 return true;
             };
             // Both axes are looked at, even when the X unit changed already.
             if (updateAxis(FBAJLMPBCCOFNCHGMJHBEMENMNGDINKBOEOF().ValueType, graph.XAxis) | updateAxis(graphDataType, graph.YAxis))
             {
                 foreach (IGraphLine line in graph.GraphLines)
-                    PopulateGraphLine((KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG)line, graphDataType);
+                    PopulateGraphLine(line, graphDataType);
             }
         }
 
@@ -167,9 +167,9 @@ namespace CALLETO
             base.OnValueTypeTitleChanged(e);
         }
 
-        private void AddValueTypeLine(DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA target, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+        private void AddValueTypeLine(IXYGraph target, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
         {
-            KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line = (KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG)target.GraphLines.Add();
+            IGraphLine line = target.GraphLines.Add();
             string title = GetValueTypeTitle(valueType);
             PopulateGraphLine(line, valueType);
             // The line properties are made with the first line; later lines take the same ones.
@@ -298,7 +298,7 @@ namespace CALLETO
             if (graph.GraphLines.Count <= 0)
                 AddValueTypeLine(graph, graphDataType);
             else
-                UpdateGraphLine((KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG)graph.GraphLines[0], graphDataType);
+                UpdateGraphLine(graph.GraphLines[0], graphDataType);
             if (!AutoScale())
                 graph.Invalidate();
         }
@@ -333,7 +333,7 @@ namespace CALLETO
                     xRange.ApplyTo(graph.XAxis);
                     scaled = true;
                 }
-                PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA yRange = GraphCore.RangeHelper.Combine(graph.GraphLines.Select(gl => GraphCore.GraphSourceExtensions.GetYRange((KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG)gl, xRange)));
+                PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA yRange = GraphCore.RangeHelper.Combine(graph.GraphLines.Select(gl => GraphCore.GraphSourceExtensions.GetYRange(gl, xRange)));
                 // No value in the window leaves the Y axis as it is.
                 if (!yRange.IsEmpty)
                 {

@@ -18,8 +18,8 @@ namespace CALLETO
         void DetachFromGraph();
         void UpdateGraph();
         IEnumerable<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> GetAllowedValueTypes();
-        void PopulateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType);
-        void UpdateGraphLine(KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType);
+        void PopulateGraphLine(IGraphLine line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType);
+        void UpdateGraphLine(IGraphLine line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType);
         bool MipResponseGraph { get; set; }
         bool NewDataFollow { get; set; }
         int NewDataFollowRange { get; set; }

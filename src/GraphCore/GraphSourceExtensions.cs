@@ -43,24 +43,24 @@ namespace GraphCore
 
         public static void ConvertAxisUnit(this DKFPFBDIIHIPCBONBNKBKJGLJNICPFGPJOOA source, IGraphAxis axis, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
         {
-            source.UpdateAxisUnit((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, oldUnit, newUnit);
+            source.UpdateAxisUnit(axis, oldUnit, newUnit);
         }
 
         /// <summary>Moves the X axis to show the newest value (follow or expand mode).</summary>
         public static bool ScaleXAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IGraphAxis axis, float value)
         {
-            return scaler.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, value);
+            return scaler.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, value);
         }
 
         public static void ScaleXAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IGraphAxis axis, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range)
         {
-            scaler.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, range);
+            scaler.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, range);
         }
 
         /// <summary>Fits a value axis to the data range; false when the axis stays as it was.</summary>
         public static bool ScaleYAxis(this CPLIBGHJAJPKHNJEIDHDGBKEFAONKILJOHBJ scaler, IGraphAxis axis, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA range, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
         {
-            return scaler.CHGNMMNENDFDMFILPDHJNGJFJJILPGCEJCHI((IEGHLCBFCIMPJDLEAIDDOIGNPNLPCOBJFPLI)axis, range, valueType);
+            return scaler.CHGNMMNENDFDMFILPDHJNGJFJJILPGCEJCHI(axis, range, valueType);
         }
 
         /// <summary>
