@@ -14,21 +14,10 @@ namespace BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE
 	}
 
 	/// <summary>
-	/// The latch on a nesting counter: held while any latched run is in progress. As an
-	/// IUpdateDispatcher, Invoke is the latched run and BeginInvoke the run unless held.
+	/// The latch on a nesting counter: held while any latched run is in progress.
 	/// </summary>
-	public class GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN : TerminalML.Utils.SuspendCounter, PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN, IUpdateDispatcher
+	public class GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN : TerminalML.Utils.SuspendCounter, PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN
 	{
-		public void Invoke(Action action)
-		{
-			INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(action);
-		}
-
-		public void BeginInvoke(Action action)
-		{
-			GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(action);
-		}
-
 		public void GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(Action action)
 		{
 			RunIfNotSuspended(action);

@@ -167,4 +167,19 @@ public class CollectionsBindingTests
         dict.Remove("b");
         Assert.Equal(new[] { "a=3" }, pairs.Select(p => p.Key + "=" + p.Value));
     }
+
+    [Fact]
+    public void DispatcherHoldsQueuedWorkWhileSuspended()
+    {
+        var dispatcher = new UpdateDispatcher();
+        var runs = new List<string>();
+        dispatcher.Invoke(() => runs.Add("now"));
+        dispatcher.Suspend();
+        dispatcher.BeginInvoke(() => runs.Add("queued"));
+        System.Windows.Forms.Application.DoEvents();
+        Assert.Equal(new[] { "now" }, runs);
+        dispatcher.Resume();
+        System.Windows.Forms.Application.DoEvents();
+        Assert.Equal(new[] { "now", "queued" }, runs);
+    }
 }
