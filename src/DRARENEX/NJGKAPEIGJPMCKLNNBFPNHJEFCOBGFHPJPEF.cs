@@ -18,6 +18,7 @@ namespace DRARENEX
 
 		private readonly Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory;
 		private readonly List<IValueChangeSource> changeSources = new List<IValueChangeSource>();
+		private readonly List<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> dependencies = new List<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>();
 
 		protected NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF(Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory)
 		{
@@ -92,11 +93,20 @@ namespace DRARENEX
 		public void RequestUpdatesForLog(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log, EventHandler<IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA> handler)
 		{
 			foreach (var source in changeSources) source.Subscribe(log, handler);
+			foreach (var dependency in dependencies) dependency.RequestUpdatesForLog(log, handler);
 		}
 
 		public void StopUpdatesForLog(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log, EventHandler<IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA> handler)
 		{
 			foreach (var source in changeSources) source.Unsubscribe(log, handler);
+			foreach (var dependency in dependencies) dependency.StopUpdatesForLog(log, handler);
+		}
+
+		/// <summary>Makes changes of another value type's values count as changes of this one's.</summary>
+		protected void BOHPNEABLEDKBHLJLLGBAJNIJKBKDPONBEDM(KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD dependency)
+		{
+			if (dependency == null) throw new ArgumentNullException("dependency");
+			dependencies.Add(dependency);
 		}
 
 		/// <summary>

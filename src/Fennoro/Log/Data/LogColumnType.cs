@@ -170,6 +170,7 @@ namespace Fennoro.Log.Data {
         DissipationMotorSpeed,
         DissipationPressureAvg,
         MeanValveState,
+        SharedYAxis,
 
         /// <summary>
         /// None is -1 so it never collides with a real column index.

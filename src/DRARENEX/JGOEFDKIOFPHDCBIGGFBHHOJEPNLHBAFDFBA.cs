@@ -3,9 +3,9 @@ using System;
 namespace DRARENEX
 {
 	/// <summary>
-	/// Reports the value-type changes of the log it is set to.
+	/// Reports the value-type changes of the log it is set to (and of its secondary log).
 	/// </summary>
-	public interface ILogValueTypeSource
+	public interface JGOEFDKIOFPHDCBIGGFBHHOJEPNLHBAFDFBA
 	{
 		KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG Log { get; set; }
 
