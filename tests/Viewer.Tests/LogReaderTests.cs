@@ -6,6 +6,7 @@ using System.Linq;
 using DRARENEX;
 using Fennoro.Log.Data;
 using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
+using Unity;
 using Xunit;
 
 namespace Viewer.Tests
@@ -104,6 +105,36 @@ namespace Viewer.Tests
             Assert.Throws<InvalidDataException>(() => reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(Write("plain.cpt", "D=1,U=1"), format).ToList());
             Assert.Throws<InvalidDataException>(() => reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(Write("gap.cpt", "$", "#", "D=1,U=1,Q=1,Fs=1,Qs=1"), format).ToList());
             Assert.True(float.IsNaN(reader.AreaFactorA));
+        }
+
+        [Fact]
+        public void RspFile_WithoutReadingsOrMissing_LeavesPressureUnsetAndReportsWhy()
+        {
+            var rsp = new Fennoro.Misc.RspParser();
+            string log = Write("log.dat", "1\t2");
+            rsp.Initialize(log, "no pressure lines here", NumberFormatInfo.InvariantInfo);
+
+            Assert.True(float.IsNaN(rsp.AtmosphericPsi));
+            Assert.Null(rsp.RspText);
+            Assert.NotNull(rsp.ReadRspFile(Write("log.rsp", "nothing to read")));
+            Assert.NotNull(rsp.ReadRspFile(Path.Combine(dir, "missing.rsp")));
+            Assert.Null(rsp.RspText);
+            // The service belongs to one log: a second set-up is refused.
+            Assert.Throws<InvalidOperationException>(() => rsp.Initialize(log, null, NumberFormatInfo.InvariantInfo));
+        }
+
+        [Fact]
+        public void Configurer_GivesEachLogItsOwnReaderAndRspService()
+        {
+            IUnityContainer container = new UnityContainer();
+            container.RegisterInstance<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>(LogTypes);
+            UnityConfiguration.Configure(container);
+
+            Assert.IsType<PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL>(container.Resolve<NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN>());
+            Assert.IsType<LKFINGPLIOGLKLKIICBLCOFOAMDMBPFDLHMH>(container.Resolve<BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM>());
+            Assert.IsType<PNBAHODEPIAGDMLLIKDEGKFCHIINAJAJDIAN>(container.Resolve<JOLOMKIMEPFHPGLPEJILFBPDPODOMHEIHJMA>());
+            Assert.NotSame(container.Resolve<BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC>(), container.Resolve<BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC>());
+            Assert.Same(container.Resolve<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO>(), container.Resolve<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO>());
         }
     }
 }
