@@ -4,6 +4,7 @@ using Microsoft.Practices.Unity;
 using Fennoro.Misc.Unity;
 using Fennoro.Log.Data;
 using DRARENEX;
+using NMLFLEOMJDLIPOOICFIJKIGCNIHHAFPOCDBH = DRARENEX.CombinedLogValueTypeSource;
 
 namespace CHCHOGADDICLAKIGMOIEAAGEIBCMOEJNIOLG
 {

@@ -58,6 +58,18 @@ public class SoilLayerTests
     }
 
     [Fact]
+    public void ContainerBuildsTheLayerBuilderAndItsTreeParts()
+    {
+        var container = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA().Container;
+        Assert.IsType<LPGAKDOFGBEJGJJFHCPGANHEDJKFCJJABIKP>(Unity.UnityContainerExtensions.Resolve<ISoilLayerBuilder>(container));
+        Assert.Same(Unity.UnityContainerExtensions.Resolve<ISoilTypeCatalog>(container), Unity.UnityContainerExtensions.Resolve<ISoilTypeCatalog>(container));
+        var tree = Unity.UnityContainerExtensions.Resolve<IEditableSoilLayerCollection>(container);
+        tree.Insert(new ThickSegment(0, 40, 6));
+        var read = Unity.UnityContainerExtensions.Resolve<Func<GCJBIFJNLFDNOFFHEDIBJMCDPFMGGJLOAKIK, ISoilLayerCollection>>(container);
+        Assert.Equal(6, read(tree).GetSoilType(39));
+    }
+
+    [Fact]
     public void LayerTreeGivesSoilTypeAtDepthAndLayersInOrder()
     {
         var tree = new IntervalTree();

@@ -1,0 +1,10 @@
+namespace CHCHOGADDICLAKIGMOIEAAGEIBCMOEJNIOLG
+{
+    /// <summary>
+    /// An application service the shared configurer registers; nothing in the program names its
+    /// members.
+    /// </summary>
+    public interface AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA
+    {
+    }
+}

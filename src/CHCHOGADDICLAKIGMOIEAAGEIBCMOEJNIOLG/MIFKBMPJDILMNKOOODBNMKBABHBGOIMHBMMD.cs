@@ -1,0 +1,9 @@
+namespace CHCHOGADDICLAKIGMOIEAAGEIBCMOEJNIOLG
+{
+    /// <summary>
+    /// The implementation the shared configurer registers for <see cref="AENJNMDFGFFBJPLFEIJIPHHBBLNKFBCLPBPL"/>.
+    /// </summary>
+    public class MIFKBMPJDILMNKOOODBNMKBABHBGOIMHBMMD : AENJNMDFGFFBJPLFEIJIPHHBBLNKFBCLPBPL
+    {
+    }
+}
