@@ -789,7 +789,7 @@ namespace LogGraphing {
         #region 'OnGraphRemoved(object, ItemsRemovedEventArgs<DataSeries>)' Method
 
         [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
-        private void OnGraphRemoved(object sender , CollectionEvents.ItemsRemovedEventArgs<DataSeries> e) {
+        private void OnGraphRemoved(object sender , Fennoro.Components.Graphing.ItemEventArgs<DataSeries> e) {
             if(!yAxesFreezeAllowed) {
                 return;
             }
