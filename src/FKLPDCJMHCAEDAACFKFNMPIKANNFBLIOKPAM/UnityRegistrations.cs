@@ -22,8 +22,8 @@ namespace FKLPDCJMHCAEDAACFKFNMPIKANNFBLIOKPAM {
             container.RegisterType<PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN, GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN>()
                 .RegisterType<MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE, KHAFLGHBGBDJANHKFIOIKAMCGGLFHAFEMOLK>()
                 .RegisterType<OLKLJOGGNEMMKLLEGEAPIKJFLPGKPODGEPLM, AOHPDCDGIJFMOEACGEACKHGNENPPFJOGDLEC>()
-                .RegisterType<DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB, GraphLineProperties>()
-                .RegisterFactory<DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB, IGraphLine>(c => gl => new GraphLineProperties(gl))
+                .RegisterType<MELTALIO.ILineAttachment, GraphLineProperties>()
+                .RegisterFactory<MELTALIO.ILineAttachment, IGraphLine>(c => gl => new GraphLineProperties(gl))
                 .RegisterType<IOJKBPENMDJPCJMPCCKOCKEPCCIDACCMJAIE, AHLPCIAMHOGLFGHGEJPJFJKACHGCFMFPCPCE>()
                 .RegisterType<GraphLayouts.IStackedLineGraphSettings, GraphLayouts.StackedLineGraphSettings>()
                 .RegisterType<GraphLayouts.ILineGraphSettings, GraphLayouts.LineGraphSettings>();

@@ -20,9 +20,9 @@ namespace GARRARIX {
 
 		private readonly BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN dispatcher;
 
-		private readonly Func<MELTALIO.IGraphLine, MELTALIO.DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB> graphLinePropertiesFactory;
+		private readonly Func<MELTALIO.IGraphLine, MELTALIO.ILineAttachment> graphLinePropertiesFactory;
 
-		private MELTALIO.DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB graphLineProperties;
+		private MELTALIO.ILineAttachment graphLineProperties;
 
 		private MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA draggingGraph;
 
@@ -31,7 +31,7 @@ namespace GARRARIX {
 		private MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA secondGraph;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public DLDOHKPLFLNELOEODLEBGPEFJDOFODCDJJJN( BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN dispatcher, Func<MELTALIO.IGraphLine, MELTALIO.DLJPHFKAEIKNFAGDHMOKNHBJLDHOCJHPCELB>graphLinePropertiesFactory) {
+		public DLDOHKPLFLNELOEODLEBGPEFJDOFODCDJJJN( BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN dispatcher, Func<MELTALIO.IGraphLine, MELTALIO.ILineAttachment>graphLinePropertiesFactory) {
 			IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
 			// Both the dispatcher and the line-properties factory are required.
 			if (dispatcher == null || graphLinePropertiesFactory == null) { 
