@@ -16,6 +16,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 	{
 		private readonly Func<object> root;
 		private readonly MemberExpression[] chain;
+		private readonly Func<object, T> convert;
 		private readonly List<Action> unsubscribers = new List<Action>();
 		private ISynchronizeInvoke synchronizingObject;
 		private T value;
@@ -31,6 +32,14 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 			}
 			var members = new List<MemberExpression>();
 			Expression node = expression.Body;
+			// A chain read through a conversion, as in () => (IFoo)a.B, is watched as the chain
+			// and its value converted.
+			if ((node.NodeType == ExpressionType.Convert || node.NodeType == ExpressionType.ConvertChecked) && ((UnaryExpression)node).Operand is MemberExpression)
+			{
+				node = ((UnaryExpression)node).Operand;
+				ParameterExpression raw = Expression.Parameter(typeof(object));
+				convert = Expression.Lambda<Func<object, T>>(Expression.Convert(Expression.Convert(raw, node.Type), typeof(T)), raw).Compile();
+			}
 			while (node is MemberExpression)
 			{
 				members.Insert(0, (MemberExpression)node);
@@ -133,7 +142,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 			unsubscribers.Clear();
 			object current;
 			hasValue = TryRead(chain.Length, true, out current);
-			value = hasValue && current != null ? (T)current : default(T);
+			value = !hasValue || current == null ? default(T) : convert != null ? convert(current) : (T)current;
 		}
 
 		private void Watch(object owner, MemberInfo member)
