@@ -333,7 +333,7 @@ namespace CALLETO
                     xRange.ApplyTo(graph.XAxis);
                     scaled = true;
                 }
-                PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA yRange = GraphCore.RangeHelper.Combine(graph.GraphLines.Select(gl => GraphCore.GraphSourceExtensions.GetYRange(gl, xRange)));
+                PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA yRange = GraphCore.RangeHelper.Combine(graph.GraphLines.Select(gl => gl.GetYRange(xRange)));
                 // No value in the window leaves the Y axis as it is.
                 if (!yRange.IsEmpty)
                 {

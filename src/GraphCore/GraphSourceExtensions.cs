@@ -71,23 +71,5 @@ namespace GraphCore
         {
             return units.DEKHGKLFPOJDFFGLHFPDONOKKGCFGKLGCHPE(valueType);
         }
-
-        /// <summary>
-        /// The range of the line's values at keys inside xRange, NaN values left out; empty when
-        /// no point lies inside.
-        /// </summary>
-        public static PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA GetYRange(this IGraphLine line, PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA xRange)
-        {
-            PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA result = PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA.Empty();
-            for (int i = 0; i < line.Count; i++)
-            {
-                float x = line.Keys[i];
-                float y = line.Values[i];
-                if (x < xRange.Min || x > xRange.Max || float.IsNaN(y))
-                    continue;
-                result = result.Union(new PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA(y, y));
-            }
-            return result;
-        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -22,10 +24,60 @@ namespace Viewer.Tests
             public void Save() { }
         }
 
+        private static readonly Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> Converters =
+            vt => new KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(vt, new FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH());
+        private static readonly DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP Columns = new DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP(Converters);
+        private static readonly LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO LogTypes = new LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO(Columns);
+
+        private class TestLog : KPAIEDOKOEOHNBNNCJMCPGPLPPLADECJJHDB
+        {
+            public TestLog(LogType type, params float[][] rows) : base(l => new LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK().DOCNGFIPIMLEDDJHDCCBGAMNLOLNHBIONOAM(l))
+            {
+                FHMEDPFNLPIJFOEMLDMKGKFDPEPBNJOGPFMB(LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[type].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP());
+                foreach (var row in rows) AddRow(row);
+            }
+            public void AddRow(float[] row) { LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK.GEODEEOBCDHPAMKNBPHBBNFNHFDCGKOCBJPD(row); }
+        }
+
+        private static PCNPINMKLLBKGGJELPEFICELLPKMNPBHJGHJ EnglishUnits()
+        {
+            return new PCNPINMKLLBKGGJELPEFICELLPKMNPBHJGHJ(new KOEPNDCMJKFHFJNMLLALOMGNLJDMPCOCDDPF().HHKCPGCGEDONNNKFJLJFJGFFMKENLIFOBLHH(UnitSystem.English), new Settings());
+        }
+
+        [Fact]
+        public void LogGrapher_PlotsRowsAppendsNewOnesAndAppliesOffsetAndLogScale()
+        {
+            var grapher = new NJPBILGIMKFPGDDMBMIHNPHADODKLLNALCBJ(new HPDDGJAJEGODDCFEHPNBEBOLPOPFGFPBFGAJ(EnglishUnits(), Columns, new BBGPHJKKFPCOLEPBEKLKLGMMLGLKPHCFGCBE()));
+            var ec = Columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.EC];
+            var log = new TestLog(LogType.EC, new float[] { 1, 20, 3 }, new float[] { 2, 30, 3 });
+            var line = new SingleLineGraph().GraphLines.Add();
+
+            grapher.PopulateGraphLine(line, log, ec);
+            Assert.Equal(new[] { 1f, 2f }, line.Keys.ToArray());
+            Assert.Equal(new[] { 20f, 30f }, line.Values.ToArray());
+
+            // New rows are appended; what is plotted stays.
+            line[2f] = 99f;
+            log.AddRow(new float[] { 3, 0, 3 });
+            grapher.UpdateGraphLine(line, log, ec);
+            Assert.Equal(new[] { 20f, 99f, 0f }, line.Values.ToArray());
+            // A depth cut replots from that row on.
+            grapher.UpdateGraphLine(line, log, ec, 2f);
+            Assert.Equal(new[] { 20f, 30f, 0f }, line.Values.ToArray());
+
+            grapher.PopulateGraphLine(line, log, ec, new PointF(10f, 1f));
+            Assert.Equal(new[] { 11f, 12f, 13f }, line.Keys.ToArray());
+            Assert.Equal(new[] { 21f, 31f, 1f }, line.Values.ToArray());
+
+            line.ParentGraph.Logarithmic = true;
+            grapher.PopulateGraphLine(line, log, ec);
+            Assert.Equal((float)Math.Log10(20), line.Values[0], 5);
+            Assert.Equal(-2f, line.Values[2]);
+        }
+
         private static CLJEPLPGFCCNPFGIHNAFDFJLENPHELEIFPCB Policy()
         {
-            var units = new PCNPINMKLLBKGGJELPEFICELLPKMNPBHJGHJ(new KOEPNDCMJKFHFJNMLLALOMGNLJDMPCOCDDPF().HHKCPGCGEDONNNKFJLJFJGFFMKENLIFOBLHH(UnitSystem.English), new Settings());
-            return new CLJEPLPGFCCNPFGIHNAFDFJLENPHELEIFPCB(units);
+            return new CLJEPLPGFCCNPFGIHNAFDFJLENPHELEIFPCB(EnglishUnits());
         }
 
         [Fact]
