@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
-using Fennoro.Log.Data.Las;
 using Fennoro.Log.Data;
 
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
@@ -271,7 +270,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                         flags |= DataLineFlags.Friction;
                         break;
                     case "Qs":
-                        tableLine[columnIndices[ColumnType.Rop]] = val;
+                        tableLine[columnIndices[ColumnType.RopCpt]] = val;
                         flags |= DataLineFlags.Rop;
                         break;
                     case "I":
