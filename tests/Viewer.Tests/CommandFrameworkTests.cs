@@ -8,6 +8,10 @@ using Fennoro.Mvp.Command;
 using IXDAREN;
 using Xunit;
 
+// Windows Forms under Mono runs one message queue for the process: tests that create controls or
+// pump messages must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Viewer.Tests
 {
     public class CommandFrameworkTests
