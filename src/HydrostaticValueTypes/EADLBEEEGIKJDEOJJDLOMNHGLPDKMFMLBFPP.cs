@@ -3,7 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using Fennoro.Log.Data;
 using Localization;
-using LogModel;
+using EcHptRatioValueType = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EffectiveToTubularsFlowConverter;
+using EstimatedKValueType = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.TubulersExitVelocityConverter;
+using HydrostaticNode = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB;
+using IAfeState = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.HOMOLKONOLNMEJOKCALLEDNDLPLDPOLPJDKP;
+using IColumnState = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using IInflowCorrelationState = DRARENEX.HPPJKAENCDLNKEMNBCOKAMIIMOPMNNOIMPEE;
+using ILogScanState = DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL;
+using ILogState = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using ILogStateWithHydrostatics = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH;
+using IValueConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+using IValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using ValueTypeBase = DRARENEX.NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF;
 
 namespace HydrostaticValueTypes {
     public static class HptValueTypes {
@@ -33,8 +44,8 @@ namespace HydrostaticValueTypes {
             if (a == null) {
                 throw new ArgumentNullException(StringTable.Get(49560));
             }
-            SubscribeTo(a);
-            AddDependency(b.GetColumns()[ColumnType.HptLastPoint]);
+            BindToSource(a);
+            BindHiddenColumnToSource(b.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.HptLastPoint]);
         }
 
         /// <inheritdoc/>
@@ -66,8 +77,8 @@ namespace HydrostaticValueTypes {
             // any other log throws here.
             ILogStateWithHydrostatics log = (ILogStateWithHydrostatics)a.Log;
             IList<HydrostaticNode> l = log.HydrostaticData.PressureNodes;
-            var userNodes = log.HydrostaticData.GetUserNodes();
-            Func<Boolean> has = () => !Single.IsNaN(log.AtmosphericPsi) || (userNodes.Count > 0 && userNodes[0].Depth == 0);
+            var userNodes = log.HydrostaticData.GetUserPressureNodes();
+            Func<Boolean> has = () => !Single.IsNaN(log.AtmosphericPsi) || (userNodes.Count > 0 && userNodes[0].CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE == 0);
             // At least two pressure nodes are needed; a null list or a single node gives NaN.
             if (l == null || 2 > l.Count || 1 == l.Count && !has.Invoke()) {
                 return Single.NaN;
@@ -75,15 +86,15 @@ namespace HydrostaticValueTypes {
             var depth = a.GetColumn(ColumnType.Depth);
             // Above the first node the first node's pressure is used as is, with no upward
             // extrapolation.
-            if (depth < l[0].Depth) {
-                return l[0].Pressure;
+            if (depth < l[0].CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE) {
+                return l[0].JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF;
             }
             // Because depth is at or below the first node here, at least one node matches and Last
             // finds one. The nodes are treated as ordered by increasing depth.
-            var last = l.Last(n => depth >= n.Depth);
+            var last = l.Last(n => depth >= n.CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE);
             // Linear from the deepest node above the depth: a node at 10 with pressure 4 and
             // gradient 0.5 gives 4 + 0.5 * (12 - 10) = 5 at depth 12.
-            return last.Pressure + last.Gradient * (depth - last.Depth);
+            return last.JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF + last.JJPMPIFKJOJOIOIJBIKILMLDLGILEANHMEAG * (depth - last.CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE);
         }
     }
 
@@ -102,9 +113,9 @@ namespace HydrostaticValueTypes {
                 throw new ArgumentNullException();
             }
             staticPressure = valueTypeFactory(StringTable.Get(49686));
-            a.AddDependency(staticPressure);
-            SubscribeTo(a);
-            AddDependency(b.GetColumns()[ColumnType.HptLastPoint]);
+            a.BOHPNEABLEDKBHLJLLGBAJNIJKBKDPONBEDM(staticPressure);
+            BindToSource(a);
+            BindHiddenColumnToSource(b.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.HptLastPoint]);
         }
 
         /// <inheritdoc/>
