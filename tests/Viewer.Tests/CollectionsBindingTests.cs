@@ -182,4 +182,12 @@ public class CollectionsBindingTests
         System.Windows.Forms.Application.DoEvents();
         Assert.Equal(new[] { "now", "queued" }, runs);
     }
+
+    [Fact]
+    public void ZipImageNamesSortByTheirNumbers()
+    {
+        var names = new object[] { "img10.png", "IMG2.png", "img1.png", "a", "img02b.png" };
+        var sorted = names.OrderBy(n => n, new NCBAFPAPFLCKKKNGAPFLGMDAKLIGOIPKFGKF()).ToArray();
+        Assert.Equal(new object[] { "a", "img1.png", "IMG2.png", "img02b.png", "img10.png" }, sorted);
+    }
 }
