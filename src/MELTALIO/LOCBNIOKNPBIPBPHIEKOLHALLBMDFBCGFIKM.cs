@@ -447,7 +447,7 @@ namespace Fennoro.Components.Graphing
         /// <summary>
         /// A non-generic Stack, so entries come back as object and must be cast on pop.
         /// </summary>
-        private System.Collections.Stack zoomStack;
+        private System.Collections.Stack zoomStack = new System.Collections.Stack();
         private int zoomDepth;
         protected List<IGraphAnnotation> annotations;
         #endregion

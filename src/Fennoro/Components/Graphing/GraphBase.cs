@@ -396,7 +396,7 @@ namespace Fennoro.Components.Graphing
             }
             set 
             {
-                if ((int)value < 0 && (int)value > 3) throw new System.ComponentModel.InvalidEnumArgumentException();
+                if ((int)value < 0 || (int)value > 3) throw new System.ComponentModel.InvalidEnumArgumentException();
                 mMouseMode = value;
                 OnMouseModeChanged();
                 // Only the viewport area is redrawn, and only for a stacked graph with viewport
