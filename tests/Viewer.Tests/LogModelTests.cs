@@ -4,6 +4,8 @@ using System.Linq;
 using DRARENEX;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Seismic;
+using Fennoro.Log.Data.CustomDataSets;
+using Newtonsoft.Json;
 using Fennoro.Log.ValueConversion.Converters;
 using Xunit;
 using Units = DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE;
@@ -149,6 +151,30 @@ namespace Viewer.Tests
             var offset = new ShearWaveArrivalPointCollection(picks, 5f);
             var expected = ((float)Math.Sqrt(425) - (float)Math.Sqrt(125)) / 10f * 1000f;
             Assert.Equal(expected, offset.GetVelocity(20f).Velocity, 2);
+        }
+    
+
+        [Fact]
+        public void ShearWavePickSets_SurviveSavingAndReloadAtTheLogsOffset()
+        {
+            var series = new ShearWaveArrivalSeriesCollection();
+            series.Init(0f);
+            int changes = 0;
+            series.SetChanged += (s, e) => changes++;
+            series.SetSeriesTime(0, 10f, 20f);
+            series.SetSeriesTime(0, 20f, 30f);
+            Assert.Equal(2, changes);
+
+            var json = JsonConvert.SerializeObject(new CustomShearWaveObject("a", new Dictionary<string, ShearWaveDataSet> { { "a", new ShearWaveDataSet(series, 3) } }));
+            var saved = JsonConvert.DeserializeObject<CustomShearWaveObject>(json).ShearWaveDataSets["a"];
+            Assert.Equal(3, saved.Channel);
+
+            var reloaded = new ShearWaveArrivalSeriesCollection();
+            reloaded.Init(saved.DataLines, 5f);
+            Assert.True(reloaded.HasData);
+            Assert.Equal(5f, reloaded.First().HorizontalOffset);
+            Assert.Equal(30f, reloaded.First().GetTime(20f));
+            Assert.Equal(2, reloaded.GetVelocityTable().First().Count());
         }
     }
 }
