@@ -566,6 +566,9 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 stitchedGraph.YAxis.UnitText = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[GetSelectedColumnType()].EnglishUnit.Symbol;
             }
 
+            // The designer's first client size leaves no room right of the controls; nothing is
+            // drawn until the form has its real size.
+            if (GraphBounds.Width < 1 || GraphBounds.Height < 1) { return; }
             // The previous bitmap is disposed before a new one is made at the current graph size,
             // so repeated resizes and redraws do not hold old images.
             if (graphImage != null)

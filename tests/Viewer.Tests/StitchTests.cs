@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM;
+using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
+using LogStitcher.Files;
 using DRARENEX;
 using Fennoro.Log.Data;
 using LogStitcher.Presenters;
@@ -17,20 +21,23 @@ namespace Viewer.Tests
 
         private class Layout : GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI
         {
-            private static readonly IList<ColumnType> columns = new[] { ColumnType.Depth, ColumnType.EC };
+            private readonly IList<ColumnType> columns;
+            public Layout(params ColumnType[] columns) { this.columns = columns; }
             public LogType LogType => LogType.EC;
             public IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP General => null;
             public int LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM() => columns.Count;
-            public IDictionary<ColumnType, int> AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA() => new Dictionary<ColumnType, int> { [ColumnType.Depth] = 0, [ColumnType.EC] = 1 };
+            public IDictionary<ColumnType, int> AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA() => Enumerable.Range(0, columns.Count).ToDictionary(i => columns[i]);
             public IList<ColumnType> NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP() => columns;
             public IList<ColumnType> CCIKNEMGCNHDPDCGDCELAMFHAMFKINKBFFPD() => columns;
         }
 
         private class TextLog : KPAIEDOKOEOHNBNNCJMCPGPLPPLADECJJHDB
         {
-            public TextLog(string path, string header, params float[][] rows) : base(new LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK().DOCNGFIPIMLEDDJHDCCBGAMNLOLNHBIONOAM)
+            public TextLog(string path, string header, params float[][] rows) : this(new Layout(ColumnType.Depth, ColumnType.EC), path, header, rows) { }
+
+            public TextLog(Layout layout, string path, string header, params float[][] rows) : base(new LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK().DOCNGFIPIMLEDDJHDCCBGAMNLOLNHBIONOAM)
             {
-                FHMEDPFNLPIJFOEMLDMKGKFDPEPBNJOGPFMB(new Layout());
+                FHMEDPFNLPIJFOEMLDMKGKFDPEPBNJOGPFMB(layout);
                 FilePath = path;
                 var text = new List<string> { header, "Depth\tEC" };
                 foreach (var r in rows)
@@ -58,6 +65,23 @@ namespace Viewer.Tests
             Assert.True(stitched);
             // The row at the marker depth comes from log 1 only.
             Assert.Equal(new[] { "Log A", "Depth\tEC", "0\t1", "0.5\t2", "1\t30", "1.5\t40", "End of data" }, File.ReadAllLines(output));
+        }
+
+        [Fact]
+        public void WindowMovesTheMarkerToLog1sPeakAndTakesAClearedLog()
+        {
+            var log = new TextLog(new Layout(ColumnType.Depth, ColumnType.WindlassLoad), Path.Combine(dir, "w.log"), "Log W", new[] { 0f, 1f }, new[] { 0.5f, 9f }, new[] { 1f, 3f });
+            using (var form = new KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB(new MFKDABLLFMFCKIBGHDAAEBBNOLMLGEKALAPC(new BindingExpressionBuilder()), new DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP(vt => null)))
+            {
+                ILogFileBase window = form;
+                window.Log1Data = log;
+                Assert.Equal(0.5f, form.Depth);
+
+                // A failed load clears the log; the window keeps working.
+                window.Log1Data = null;
+                window.Log2Data = log;
+                Assert.Equal(0.5f, form.Depth);
+            }
         }
     }
 }
