@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using CALLETO;
+using DRARENEX;
+using Fennoro.Components.Graphing;
+using Fennoro.Log.Data;
+using GraphLayouts;
+using Xunit;
+using Units = DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE;
+
+namespace Viewer.Tests
+{
+    public class GraphPlumbingTests
+    {
+        private class Settings : IUnitSettingsCore
+        {
+            public UnitSystem? DefaultUnitType { get; set; }
+            public Dictionary<string, string> CustomUnits { get; set; }
+            public void Save() { }
+        }
+
+        private static readonly Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> Converters =
+            vt => new KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(vt, new FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH());
+        private static readonly DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP Columns = new DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP(Converters);
+        private static readonly LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO LogTypes = new LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO(Columns);
+
+        private class TestLog : KPAIEDOKOEOHNBNNCJMCPGPLPPLADECJJHDB
+        {
+            public TestLog(LogType type, params float[][] rows) : base(l => new LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK().DOCNGFIPIMLEDDJHDCCBGAMNLOLNHBIONOAM(l))
+            {
+                FHMEDPFNLPIJFOEMLDMKGKFDPEPBNJOGPFMB(LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[type].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP());
+                foreach (var row in rows) AddRow(row);
+            }
+            public void AddRow(float[] row) { LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK.GEODEEOBCDHPAMKNBPHBBNFNHFDCGKOCBJPD(row); }
+        }
+
+        private static PCNPINMKLLBKGGJELPEFICELLPKMNPBHJGHJ EnglishUnits()
+        {
+            return new PCNPINMKLLBKGGJELPEFICELLPKMNPBHJGHJ(new KOEPNDCMJKFHFJNMLLALOMGNLJDMPCOCDDPF().HHKCPGCGEDONNNKFJLJFJGFFMKENLIFOBLHH(UnitSystem.English), new Settings());
+        }
+
+        [Fact]
+        public void LogGrapher_PlotsRowsAppendsNewOnesAndAppliesOffsetAndLogScale()
+        {
+            var grapher = new NJPBILGIMKFPGDDMBMIHNPHADODKLLNALCBJ(new HPDDGJAJEGODDCFEHPNBEBOLPOPFGFPBFGAJ(EnglishUnits(), Columns, new BBGPHJKKFPCOLEPBEKLKLGMMLGLKPHCFGCBE()));
+            var ec = Columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.EC];
+            var log = new TestLog(LogType.EC, new float[] { 1, 20, 3 }, new float[] { 2, 30, 3 });
+            var line = new SingleLineGraph().GraphLines.Add();
+
+            grapher.PopulateGraphLine(line, log, ec);
+            Assert.Equal(new[] { 1f, 2f }, line.Keys.ToArray());
+            Assert.Equal(new[] { 20f, 30f }, line.Values.ToArray());
+
+            // New rows are appended; what is plotted stays.
+            line[2f] = 99f;
+            log.AddRow(new float[] { 3, 0, 3 });
+            grapher.UpdateGraphLine(line, log, ec);
+            Assert.Equal(new[] { 20f, 99f, 0f }, line.Values.ToArray());
+            // A depth cut replots from that row on.
+            grapher.UpdateGraphLine(line, log, ec, 2f);
+            Assert.Equal(new[] { 20f, 30f, 0f }, line.Values.ToArray());
+
+            grapher.PopulateGraphLine(line, log, ec, new PointF(10f, 1f));
+            Assert.Equal(new[] { 11f, 12f, 13f }, line.Keys.ToArray());
+            Assert.Equal(new[] { 21f, 31f, 1f }, line.Values.ToArray());
+
+            line.ParentGraph.Logarithmic = true;
+            grapher.PopulateGraphLine(line, log, ec);
+            Assert.Equal((float)Math.Log10(20), line.Values[0], 5);
+            Assert.Equal(-2f, line.Values[2]);
+        }
+
+        private static CLJEPLPGFCCNPFGIHNAFDFJLENPHELEIFPCB Policy()
+        {
+            return new CLJEPLPGFCCNPFGIHNAFDFJLENPHELEIFPCB(EnglishUnits());
+        }
+
+        [Fact]
+        public void AxisPolicy_FollowsInHalfWindowStepsAndExpandsInIncrements()
+        {
+            var policy = Policy();
+            var axis = new SingleLineGraph().XAxis;
+
+            // Follow (default, window 10): the start snaps down to a multiple of 5, never below 0.
+            Assert.True(policy.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, 23f));
+            Assert.Equal(15f, axis.Min);
+            Assert.Equal(25f, axis.Max);
+            Assert.False(policy.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, 24f));
+            policy.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, 2f);
+            Assert.Equal(0f, axis.Min);
+            Assert.Equal(10f, axis.Max);
+
+            int updates = 0;
+            policy.UpdateNeeded += (s, e) => updates++;
+            policy.NewDataFollowRange = 20;   // follow mode on: an update is asked for
+            policy.NewDataFollow = false;
+            policy.NewDataFollowRange = 30;   // no longer in use: no update
+            Assert.Equal(2, updates);
+            Assert.Throws<ArgumentOutOfRangeException>(() => policy.NewDataExpandIncrement = 0);
+
+            // Expand (increment 10, minimum 30): from 0 to the value rounded up, at least 30.
+            policy.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, 42f);
+            Assert.Equal(0f, axis.Min);
+            Assert.Equal(50f, axis.Max);
+            policy.JHNGDHGIMFIEBBAMNPDDOHEMLEMMONAAKDEL(axis, 12f);
+            Assert.Equal(30f, axis.Max);
+        }
+
+        [Fact]
+        public void AxisUnitChange_RescalesRangeAndRetitlesUnit()
+        {
+            var axis = new SingleLineGraph().YAxis;
+            axis.Max = 1.5f;
+            axis.Min = 0.2f;
+            axis.UnitText = "m";
+            HHBJGMOGHMHNBLIMAIPMELFBNIGDOELEICLO.NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(axis, Units.Meters, Units.Centimeters);
+            Assert.Equal(20f, axis.Min, 3);
+            Assert.Equal(150f, axis.Max, 3);
+            Assert.Equal("cm", axis.UnitText);
+            HHBJGMOGHMHNBLIMAIPMELFBNIGDOELEICLO.NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(axis, Units.Centimeters, Units.Centimeters);
+            Assert.Equal(150f, axis.Max, 3);
+        }
+
+        [Fact]
+        public void StackedLayout_SavedRestoresPanelsAxesAndHeights()
+        {
+            var stack = new StackedLineGraph();
+            stack.AddGraph();
+            stack.AddGraph();
+            stack[0].YAxis.Max = 80f;
+            stack[0].YAxis.Min = 10f;
+            stack[1].AltYAxis.Text = "alt";
+            stack.SetProportion(0, 0.25f);
+            float[] heights = { stack.GetProportion(0), stack.GetProportion(1) };
+
+            var settings = new StackedLineGraphSettings(stack);
+            stack.AddGraph();
+            Assert.Equal(3, stack.Count);
+            settings.DetachFromGraph();
+
+            // The layout survives a save and load, and writes itself back onto another graph.
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, settings);
+            stream.Position = 0;
+            var loaded = (StackedLineGraphSettings)new BinaryFormatter().Deserialize(stream);
+            var other = new StackedLineGraph();
+            other.AddGraph();
+            loaded.AttachToGraph(other, false);
+
+            Assert.Equal(3, other.Count);
+            Assert.Equal(10f, other[0].YAxis.Min);
+            Assert.Equal(80f, other[0].YAxis.Max);
+            Assert.Equal("alt", other[1].AltYAxis.Text);
+            Assert.Equal(stack.GetProportion(0), other.GetProportion(0), 3);
+        }
+
+        [Fact]
+        public void AxisPage_AppliesEveryPrecisionItemAndTheRange()
+        {
+            var graph = new SingleLineGraph();
+            var page = new GraphSettings.AxisSettingsPage((Axis)graph.YAxis);
+            var panel = new Panel();
+            page.AttachToContainer(panel, 5, 5);
+            page.InitializeValues(panel);
+            Control Find(string name) => panel.Controls[name];
+            Find("txtMin").Text = "2";
+            Find("txtMax").Text = "40";
+            ((ComboBox)Find("cmbPrecision")).SelectedIndex = 7;   // the last, scientific item
+            Assert.True(page.ApplyChanges(panel));
+            Assert.False(graph.YAxis.UsesAutoPrecision);
+            Assert.Equal(6, graph.YAxis.Precision);
+            Assert.Equal(2f, graph.YAxis.Min);
+            Assert.Equal(40f, graph.YAxis.Max);
+        }
+    }
+}
