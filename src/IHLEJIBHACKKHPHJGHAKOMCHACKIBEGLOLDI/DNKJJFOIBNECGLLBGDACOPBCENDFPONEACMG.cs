@@ -13,7 +13,7 @@ HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKD
 this.dataContext = dataContext;
 // The definition is looked up once by the CptFentatra log type; if the provider has no entry for
 // that type, the indexer throws and the table is never built.
-logDefinition = logDefinitionProvider.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[Fennoro.Log.Data.LogType.CptFentatra];
+logDefinition = logDefinitionProvider.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[Fennoro.Log.Data.LogType.CptGregg];
 }
 /// <summary>
 /// Returns this so construction and naming can be chained in one expression.

@@ -1,6 +1,12 @@
 using Fennoro.Log.Data;
-using LogModel;
 using LogReaders.Protection;
+using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
+using LogBase = DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG;
+using PelraroLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN;
+using CptLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO;
+using CptGreggLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.CptLogTable;
+using Localization = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM;
+using ILogFileReader = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -409,6 +415,18 @@ namespace LogReaders
 		#endregion
 
 		#region Implementation
+
+		// The loader's members, as the program calls them: the archive, the CPT files found by
+		// their path, the logs found by their designation, and a log of a chosen type.
+		LogBase ILogFileReader.NPHELJPBDNDDGABCGHNOLJAPABBPAMOONHKG (string filePath) => OpenCompressedLog (filePath);
+
+		bool ILogFileReader.EKDALNFENNNGIMIOJPIIMNDAENBCAGNINHGN (string filePath) => IsCptLogFile (filePath) || IsCptGreggLogFile (filePath);
+
+		LogBase ILogFileReader.HLMBLAPLEEEKHEDAMEHANJEEKDGBJEMEJCHC (string filePath) => IsCptGreggLogFile (filePath) ? (LogBase)OpenCptGreggLog (filePath) : OpenCptLog (filePath);
+
+		LogBase ILogFileReader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG (string filePath) => OpenLog (filePath);
+
+		LogBase ILogFileReader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG (string filePath, LogType logType) => OpenLog (filePath, logType);
 
 		/// <summary>
 		/// Determines whether an archive entry name resolves to a location within the given directory.
