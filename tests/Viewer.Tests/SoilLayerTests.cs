@@ -36,6 +36,8 @@ public class SoilLayerTests
     public void LayersThinnerThanMinLayerThicknessAreAbsorbed()
     {
         Assert.Equal(new[] { "0-150:3" }, Layers(50, Samples(3, 3, 3, 4, 3, 3, 3)));
+        // A thin layer between two others is split between them at the midpoint (70..90 -> 80).
+        Assert.Equal(new[] { "0-80:3", "80-170:5" }, Layers(50, Samples(3, 3, 3, 4, 5, 5, 5, 5)));
         Assert.Empty(Layers(50, Samples()));
     }
 
