@@ -1,6 +1,9 @@
 using System;
 using Fennoro;
 using Fennoro.Mvp.Command;
+using CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI;
+using ContextMenuStrip = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.EMPJEOJEAMJCMONGCDPAJGLFEOLKBCHKBDPH;
+using IJiffyDesktop = IXDAREN.EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH;
 
 namespace DesktopCommands
 {
@@ -16,13 +19,13 @@ namespace DesktopCommands
         /// <summary>
         /// Sets only the caption; the menu's command is left as it is.
         /// </summary>
-        public static IContentToolStripMenu<T> Configure<T>(this IContentToolStripMenu<T> mcw, string caption) where T : class
+        public static JOIOHLAFENCPIBHIGJFHLIGCNFNPHPOMAIFC<T> Configure<T>(this JOIOHLAFENCPIBHIGJFHLIGCNFNPHPOMAIFC<T> mcw, string caption) where T : class
         {
             mcw.SetCaption(caption);
             return mcw;
         }
 
-        public static IContentToolStripMenu<T> Configure<T>(this IContentToolStripMenu<T> mcw, Action<T> initAction, string caption) where T : class
+        public static JOIOHLAFENCPIBHIGJFHLIGCNFNPHPOMAIFC<T> Configure<T>(this JOIOHLAFENCPIBHIGJFHLIGCNFNPHPOMAIFC<T> mcw, Action<T> initAction, string caption) where T : class
         {
             // The init action runs before the caption is set and receives mcw.Command as it
             // stands.

@@ -7,6 +7,6 @@ namespace IXDAREN
     /// </summary>
     public interface BDEPHFNDGKOAPNPEPJAOKDJBFPCBEJJNDBIN
     {
-        Icon PGAKGPIPMIMMBHFOGAEILHJJGLEHPFKKHMFK();
+        Icon GetIcon();
     }
 }

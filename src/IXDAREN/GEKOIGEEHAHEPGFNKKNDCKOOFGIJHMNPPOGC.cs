@@ -36,7 +36,7 @@ namespace IXDAREN {
 			this.SuspendLayout();
 
 			if (iconSource != null) {
-				Icon = iconSource.PGAKGPIPMIMMBHFOGAEILHJJGLEHPFKKHMFK();
+				Icon = iconSource.GetIcon();
 			}
 
 			MainMenuStrip = new MenuStrip();
