@@ -146,5 +146,83 @@ namespace Viewer.Tests
             selector.Presenters.Remove(presenters[2]);
             Assert.DoesNotContain(registry.Registered, r => r.Item2 == third);
         }
+
+        public class VisibleCommand : TestCommand
+        {
+            private bool visible = true;
+            public override bool IsVisible { get { return visible; } }
+            public void SetVisible(bool value) { visible = value; OnIsVisibleChanged(); }
+        }
+
+        private static EEGHHKOANINFFECIGKBGCLKKNCNLECBAODFI NewRegistrar(MenuStrip strip)
+        {
+            var registrar = new EEGHHKOANINFFECIGKBGCLKKNCNLECBAODFI(new ABMLGAAHDLPPHKNPBCCIBGMIGPHJMJDADELA(), new DesktopCommands.CommandRegistry());
+            registrar.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(strip);
+            return registrar;
+        }
+
+        private static ToolStripMenuItem Menu(MenuStrip strip, CommandName menu)
+        {
+            return strip.Items.Cast<ToolStripMenuItem>().Single(m => menu.Equals(m.Tag));
+        }
+
+        [Fact]
+        public void RegisteringCommandsBuildsMenusAndSubMenusAndUnregisteringFoldsThemBack()
+        {
+            var strip = new MenuStrip();
+            var registrar = NewRegistrar(strip);
+            var open = new TestCommand { Text = "Open" };
+            var exit = new TestCommand { Text = "Exit" };
+            registrar.Register(CommandName.FileOpen, open, Keys.Control | Keys.O);
+            registrar.Register(CommandName.FileExit, exit, Keys.None);
+            var help = new TestCommand { Text = "About" };
+            registrar.Register(CommandName.HelpAbout, help, Keys.None);
+
+            // Top-level menus are ordered by command name; FileExit gets a separator above it.
+            Assert.Equal(new object[] { CommandName.FileMenu, CommandName.HelpMenu }, strip.Items.Cast<ToolStripItem>().Select(i => i.Tag).ToArray());
+            var file = Menu(strip, CommandName.FileMenu).DropDownItems;
+            Assert.Same(open, file[0].Tag);
+            Assert.IsType<ToolStripSeparator>(file[1]);
+            Assert.Same(exit, file[2].Tag);
+            Assert.Equal(Keys.Control | Keys.O, ((ToolStripMenuItem)file[0]).ShortcutKeys);
+
+            // A second command under one name turns its item into a sub-menu.
+            var openOther = new TestCommand { Text = "Open other" };
+            registrar.Register(CommandName.FileOpen, openOther, Keys.None);
+            var sub = (ToolStripMenuItem)file[0];
+            Assert.Equal(CommandName.FileOpen, sub.Tag);
+            Assert.Equal(new object[] { open, openOther }, sub.DropDownItems.Cast<ToolStripItem>().Select(i => i.Tag).ToArray());
+
+            // Removing one of two folds the sub-menu back into the remaining item.
+            registrar.Unregister(open);
+            Assert.Same(openOther, file[0].Tag);
+
+            var msg = new Message();
+            Assert.False(registrar.LGLECABLGKJDNLPJDJHHEKGLHNECFIMJOLDF(ref msg, Keys.Control | Keys.O));
+            registrar.Unregister(CommandName.FileExit);
+            Assert.DoesNotContain(file.Cast<ToolStripItem>(), i => i.Tag == exit || i is ToolStripSeparator);
+        }
+
+        [Fact]
+        public void ReplacingWithHiddenCommandRemovesTheOldItemAndShowsTheNewOneWhenVisible()
+        {
+            var strip = new MenuStrip();
+            var registrar = NewRegistrar(strip);
+            var detectors = new TestCommand { Text = "Detectors" };
+            registrar.Register(CommandName.ToolsMipDetectors, detectors, Keys.None);
+            var multi = new VisibleCommand { Text = "Multi" };
+            multi.SetVisible(false);
+            registrar.Replace(CommandName.ToolsMipDetectors, multi);
+            var tools = Menu(strip, CommandName.ToolsMenu).DropDownItems;
+            Assert.DoesNotContain(tools.Cast<ToolStripItem>(), i => i.Tag == detectors);
+
+            multi.SetVisible(true);
+            Assert.Contains(tools.Cast<ToolStripItem>(), i => i.Tag == multi);
+
+            registrar.Replace(CommandName.ToolsMipDetectors, detectors);
+            Assert.Same(detectors, tools.Cast<ToolStripItem>().Single(i => i.Tag is JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO).Tag);
+            tools.Cast<ToolStripItem>().Single().PerformClick();
+            Assert.Equal(1, detectors.Runs);
+        }
     }
 }
