@@ -8,6 +8,13 @@ using ConfigPanels;
 using CustomControls;
 using StringResources;
 using Utilities;
+using DataLine = Fennoro.Components.Graphing.GraphLine;
+using IConfigurable = DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditor;
+using ControlHelper = UiHelpers.ControlHelper;
+using ShapeComboBox = Controls.ShapeComboBox;
+using ShapeType = Fennoro.Log.Graph.Rendering.Shapes.ShapeType;
+using Label = System.Windows.Forms.Label;
+using StringTable = StringResources.StringTable;
 
 namespace GraphLineConfig
 {
@@ -81,7 +88,7 @@ namespace GraphLineConfig
 		{
 			Control c = sender as Control;
 			// The pen is read, changed and written back, so the style combo takes the new color.
-			DashStyleComboBox b = (DashStyleComboBox)ControlHelper.FindControl("LColColor", c.Parent.Controls);
+			DashStyleComboBox b = (DashStyleComboBox)ControlHelper.FindControl(GroupLineControls[(int)LCInd.Style], c.Parent.Controls);
 			Pen p = b.GetPen();
 			p.Color = e.NewColor;
 			b.SetPen(p);
@@ -104,7 +111,7 @@ namespace GraphLineConfig
 		{
 			NumericTrackBar tb = (NumericTrackBar)sender;
 			// Keeps the style combo's pen width equal to the chosen thickness.
-			DashStyleComboBox b = (DashStyleComboBox)ControlHelper.FindControl("LColColor", tb.Parent.Controls);
+			DashStyleComboBox b = (DashStyleComboBox)ControlHelper.FindControl(GroupLineControls[(int)LCInd.Style], tb.Parent.Controls);
 			Pen p = b.GetPen();
 			p.Width = tb.GetNumericValue();
 			b.SetPen(p);
@@ -150,7 +157,7 @@ namespace GraphLineConfig
 		{
 			DataLine l = findLineByBox((ComboBox)sender);
 			if (l != null)
-				l.PointsShape = (ControlHelper.ShapeType)((ComboBox)sender).SelectedItem;
+				l.PointsShape = (ShapeType)((ComboBox)sender).SelectedItem;
 		}
 		private void PointsFillColorButton_OnColorChanged(object sender, ColorEventArgs e)
 		{
@@ -178,7 +185,7 @@ namespace GraphLineConfig
 				return;
 
 			CheckBox cb = (CheckBox)sender;
-			TabControl tabs = (TabControl)ControlHelper.FindControl(StringTable.Get(96262), cb.Parent.Controls);
+			TabControl tabs = (TabControl)ControlHelper.FindControl(ContainerControlNames[(int)CInd.Tabs], cb.Parent.Controls);
 			tabs.Enabled = cb.Checked;
 
 		}
@@ -301,7 +308,8 @@ namespace GraphLineConfig
 
 			tab.SuspendLayout();
 			tab.Size = new Size(colCb.Right + top, ControlFactory.GetBottom(lineWidthTb, graphics) + top);
-			tab.Name = "Line";
+			tab.Name = TabPageNames[(int)TPInd.Line];
+			ControlFactory.NameControls(GroupLineControls, visibleCheck, colLab, colCb, lineStyleLabel, lineStyleCombo, lineWidthLabel, lineWidthTb);
 			tab.Controls.Add(visibleCheck);
 			tab.Controls.Add(colLab);
 			tab.Controls.Add(colCb);
@@ -367,7 +375,8 @@ namespace GraphLineConfig
 
 			tab.SuspendLayout();
 			tab.Size = new Size(transparencyTb.Right + top, ControlFactory.GetBottom(transparencyTb, graphics) + top);
-			tab.Name = "Line";
+			tab.Name = TabPageNames[(int)TPInd.Fill];
+			ControlFactory.NameControls(GroupFillControls, visibleCheck, transLab, transTb, colLab, colCb, transparencyLabel, transparencyTb);
 			tab.Controls.Add(visibleCheck);
 			tab.Controls.Add(transLab);
 			tab.Controls.Add(transTb);
@@ -414,7 +423,7 @@ namespace GraphLineConfig
 			ControlFactory.InitLabel(shapeLabel, new Point(visibleCheck.Left, visibleCheck.Bottom + left), "Shape Type:", "Determines if the points need to be visualized as a line, or as a filled or outlined shape", defaultFont, graphics);
 			ControlFactory.InitComboBox((ComboBox)shapeCombo, new Point(shapeLabel.Left, shapeLabel.Bottom + 1), "Shape type", defaultFont, graphics);
 			shapeCombo.Width = inputWidth / 2;
-			shapeCombo.SetPreviewSize(4f);
+			shapeCombo.SetShapeSize(4f);
 			shapeCombo.SelectedIndexChanged += new EventHandler(PointsShapeCombo_SelectedIndexChanged);
 
 			// color
@@ -445,7 +454,8 @@ namespace GraphLineConfig
 
 			tab.SuspendLayout();
 			tab.Size = new Size(sizeTb.Right + top, ControlFactory.GetBottom(sizeTb, graphics) + top);
-			tab.Name = "Points";
+			tab.Name = TabPageNames[(int)TPInd.Points];
+			ControlFactory.NameControls(GroupPointsControls, visibleCheck, shapeLabel, shapeCombo, fillLabel, innerColCb, outlineLabel, outerColCb, sizeLabel, sizeTb);
 			tab.Controls.Add(visibleCheck);
 			tab.Controls.Add(shapeLabel);
 			tab.Controls.Add(shapeCombo);
@@ -536,7 +546,8 @@ namespace GraphLineConfig
 
 			tab.SuspendLayout();
 			tab.Size = new Size(transparencyTb.Right + top, ControlFactory.GetBottom(transparencyTb, graphics) + top);
-			tab.Name = "Bars";
+			tab.Name = TabPageNames[(int)TPInd.Bars];
+			ControlFactory.NameControls(GroupBarsControls, visibleCheck, transLab, transTb, colLab, colCb, transparencyLabel, transparencyTb, alignLabel, alignCombo, widthLabel, widthTb);
 			tab.Controls.Add(visibleCheck);
 			tab.Controls.Add(transLab);
 			tab.Controls.Add(transTb);
@@ -730,7 +741,7 @@ namespace GraphLineConfig
 				lineTab =
 					ControlHelper.FindControls(GroupPointsControls, tabGroups[2].Controls);
 				line.PointsVisible = ((CheckBox)lineTab[0]).Checked;
-				line.PointsShape = (ControlHelper.ShapeType)((ComboBox)lineTab[2]).SelectedItem;
+				line.PointsShape = (ShapeType)((ComboBox)lineTab[2]).SelectedItem;
 				line.PointsFillColor = ((ColorButton)lineTab[4]).GetColor();
 				line.PointsLineColor = ((ColorButton)lineTab[6]).GetColor();
 				line.PointsSize = ((NumericTrackBar)lineTab[8]).GetNumericValue();
@@ -854,6 +865,7 @@ namespace GraphLineConfig
 			preview.Size = new Size(tabs.Left - top - preview.Left,
 				tabs.Bottom - preview.Top);
 			preview.Name = "PreviewGraph";
+			ControlFactory.NameControls(ContainerControlNames, nameLab, nameTb, visibleCheck, useX, useY, tabs, preview);
 
 			// add to the containter
 			c.Controls.Add(nameLab);
@@ -1221,7 +1233,7 @@ namespace GraphLineConfig
 			// container that holds the preview graph. This only works for controls placed directly
 			// on a tab page. Returns null when the preview is missing or has no line, and callers
 			// then do nothing.
-			Fennoro.Components.Graphing.SingleLineGraph preview = (Fennoro.Components.Graphing.SingleLineGraph)ControlHelper.FindControl("PreviewGraph", ctr.Parent.Parent.Parent.Controls);
+			Fennoro.Components.Graphing.SingleLineGraph preview = (Fennoro.Components.Graphing.SingleLineGraph)ControlHelper.FindControl(ContainerControlNames[(int)CInd.PreviewGraph], ctr.Parent.Parent.Parent.Controls);
 			if (preview == null || preview.GraphLines.Count <= 0)
 				return null;
 
@@ -1330,7 +1342,7 @@ namespace GraphLineConfig
 			GraphLine.PointsVisible = ((CheckBox)controls[0]).Checked;
 			if (GraphLine.PointsVisible || GraphLine.GetOptions().HasShape)
 			{
-				GraphLine.PointsShape = (ControlHelper.ShapeType)((ComboBox)controls[2]).SelectedItem;
+				GraphLine.PointsShape = (ShapeType)((ComboBox)controls[2]).SelectedItem;
 				GraphLine.PointsFillColor = ((ColorButton)controls[4]).GetColor();
 				GraphLine.PointsLineColor = ((ColorButton)controls[6]).GetColor();
 				GraphLine.PointsSize = ((NumericTrackBar)controls[8]).GetNumericValue();

@@ -37,6 +37,12 @@ namespace UiHelpers
             return graphics.MeasureString(sample, font).Width / sample.Length;
         }
 
+        /// <summary>The same mean character width, under the name the line panel uses.</summary>
+        public static float GetCharWidth(Graphics graphics, Font font)
+        {
+            return GetAverageCharWidth(graphics, font);
+        }
+
         /// <summary>Centres the label vertically on the control beside it.</summary>
         public static void AlignLabel(Control label, Control control)
         {

@@ -177,5 +177,6 @@ namespace Viewer.Tests
             Assert.Equal(2f, graph.YAxis.Min);
             Assert.Equal(40f, graph.YAxis.Max);
         }
+
     }
 }
