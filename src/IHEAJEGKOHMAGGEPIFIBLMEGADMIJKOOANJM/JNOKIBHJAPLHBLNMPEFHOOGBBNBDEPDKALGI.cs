@@ -1,16 +1,14 @@
-using LogStitcher.Views;
-using Microsoft.Practices.Unity;
-
 namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 {
     /// <summary>
-    /// Tools > Merge Logs: opens the stitch window from the viewer's own container.
+    /// Tools > Merge Logs: the stitch wizard's own start, run from the viewer (the same bootstrapper
+    /// and modal stitch window as Program.Main).
     /// </summary>
     public static class JNOKIBHJAPLHBLNMPEFHOOGBBNBDEPDKALGI
     {
         public static void EOGPGFJLJNOAAPLFDOGLANNEDLKHAHAINBCD()
         {
-            GARRARIX.Program.GetContainer().Resolve<ILogStitcherPresenter>().Show();
+            Program.Main();
         }
     }
 }
