@@ -190,4 +190,17 @@ public class CollectionsBindingTests
         var sorted = names.OrderBy(n => n, new NCBAFPAPFLCKKKNGAPFLGMDAKLIGOIPKFGKF()).ToArray();
         Assert.Equal(new object[] { "a", "img1.png", "IMG2.png", "img02b.png", "img10.png" }, sorted);
     }
+
+    [Fact]
+    public void PresentersGetAFreshBindingContextFromTheContainer()
+    {
+        using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+        {
+            var container = bootstrapper.Container;
+            var context = Unity.UnityContainerExtensions.Resolve<KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>(container);
+            Assert.IsType<MFKDABLLFMFCKIBGHDAAEBBNOLMLGEKALAPC>(context);
+            Assert.NotSame(context, Unity.UnityContainerExtensions.Resolve<KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>(container));
+            Assert.Same(Unity.UnityContainerExtensions.Resolve<IUpdateDispatcher>(container), Unity.UnityContainerExtensions.Resolve<IUpdateDispatcher>(container));
+        }
+    }
 }
