@@ -8,6 +8,7 @@ using Fennoro.Log.Data.CustomDataSets;
 using Newtonsoft.Json;
 using Fennoro.Log.ValueConversion.Converters;
 using Xunit;
+using Unity;
 using Units = DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE;
 
 namespace Viewer.Tests
@@ -58,11 +59,9 @@ namespace Viewer.Tests
             var row = cpt.DataTable[0];
             var tip = new AreaCorrectedTip(Converters, Columns, new NoChanges());
             var friction = new AreaCorrectedFriction(Columns, Converters, new NoChanges());
-            var ratio = new AreaCorrectedTension(Converters, new NoChanges(), key => key == "Tip" ? (KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD)tip : key == "Friction" ? friction : null);
 
             Assert.Equal(5100f, tip.GetNativeValue(row));
             Assert.Equal(110f, friction.GetNativeValue(row), 3);
-            Assert.Equal(110f / 1000f / 5100f, ratio.GetNativeValue(row), 6);
             Assert.Equal(new[] { ColumnType.TipPress, ColumnType.PorePress }, tip.RequiredColumns);
             // Each correction shows the units of the column it stands in for.
             Assert.Same(Column(ColumnType.TipPress).MetricUnit, tip.MetricUnit);
@@ -175,6 +174,21 @@ namespace Viewer.Tests
             Assert.Equal(5f, reloaded.First().HorizontalOffset);
             Assert.Equal(30f, reloaded.First().GetTime(20f));
             Assert.Equal(2, reloaded.GetVelocityTable().First().Count());
+        }
+    
+
+        [Fact]
+        public void Registrations_ResolveTheTensionRatioWithItsCorrectedTipAndFriction()
+        {
+            var container = new UnityContainer();
+            CHCHOGADDICLAKIGMOIEAAGEIBCMOEJNIOLG.KOAMKJCLECNLEJLIHPJFGIGBOADELOAOKPOM.Configure(container);
+            Fennoro.Log.UnityConfiguration.Configure(container);
+            var cpt = new TestLog(LogType.Cpt, new float[] { 10, 1, 5000, 500, 120, 0 });
+            cpt.SetAreaFactors(0.8f, 0.02f);
+
+            var ratio = container.Resolve<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>("Tension");
+            Assert.Equal(110f / 1000f / 5100f, ratio.GetNativeValue(cpt.DataTable[0]), 6);
+            Assert.IsType<Fennoro.Log.Util.DetectorColumnTitleProvider>(container.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP>());
         }
     }
 }
