@@ -17,6 +17,19 @@ namespace MELTALIO
             Max = max;
         }
 
+        public static PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA Create(float min, float max)
+        {
+            return new PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA(min, max);
+        }
+
+        /// <summary>
+        /// Whether the value lies within the range, ends included; never for the empty range.
+        /// </summary>
+        public bool Contains(float value)
+        {
+            return !IsEmpty && Min <= value && value <= Max;
+        }
+
         public static PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA Empty()
         {
             return new PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA(float.NaN, float.NaN);

@@ -49,7 +49,7 @@ namespace Fennoro.Components.Graphing
 
 		private bool _usesAutoPrecision;
 		private int _precision;
-		private AxisPropertiesEditor _propertiesEditor;
+		private global::GraphSettings.AxisSettingsPage _propertiesEditor;
 		private DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC _propertiesDialog;
 
 		protected AxisDirection _direction;
@@ -824,7 +824,7 @@ namespace Fennoro.Components.Graphing
 			linePen = new Pen(_foreColor);
 
 			//	properties editor
-			_propertiesEditor = new AxisPropertiesEditor(this);
+			_propertiesEditor = new global::GraphSettings.AxisSettingsPage(this);
 		}
 		#endregion
 

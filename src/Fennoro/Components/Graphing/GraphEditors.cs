@@ -97,46 +97,7 @@ namespace Fennoro.Components.Graphing
     }
 
     /// <summary>
-    /// The axis page: GraphSettings' AxisSettingsPage, which is built on top of Axis and so is
-    /// found by name.
-    /// </summary>
-    public class AxisPropertiesEditor : IPropertiesEditor
-    {
-        private readonly IPropertiesEditor page;
-
-        public AxisPropertiesEditor(Axis axis)
-        {
-            page = PropertiesEditors.Create("GraphSettings.AxisSettingsPage", axis);
-        }
-
-        public string Title
-        {
-            get { return page == null ? string.Empty : page.Title; }
-        }
-
-        public Size AttachToContainer(Control container, int left, int top)
-        {
-            return page == null ? Size.Empty : page.AttachToContainer(container, left, top);
-        }
-
-        public void InitializeValues(Control container)
-        {
-            if (page != null) page.InitializeValues(container);
-        }
-
-        public bool Validate(Control container)
-        {
-            return page == null || page.Validate(container);
-        }
-
-        public bool ApplyChanges(Control container)
-        {
-            return page == null || page.ApplyChanges(container);
-        }
-    }
-
-    /// <summary>
-    /// Editors of the layers above the graph engine (line and axis pages), made by type name.
+    /// Editors of the layers above the graph engine (the line page), made by type name.
     /// </summary>
     internal static class PropertiesEditors
     {

@@ -167,8 +167,6 @@ namespace Fennoro.Components.Graphing
             if (_propertiesDialog != null)
                 _propertiesDialog.Dispose();
 
-            Console.WriteLine(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(0x198B0));
-
             base.Dispose(disposing);
         }
 
