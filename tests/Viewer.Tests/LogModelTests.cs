@@ -4,8 +4,11 @@ using System.Linq;
 using DRARENEX;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Seismic;
+using Fennoro.Log.Data.CustomDataSets;
+using Newtonsoft.Json;
 using Fennoro.Log.ValueConversion.Converters;
 using Xunit;
+using Unity;
 using Units = DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE;
 
 namespace Viewer.Tests
@@ -56,11 +59,9 @@ namespace Viewer.Tests
             var row = cpt.DataTable[0];
             var tip = new AreaCorrectedTip(Converters, Columns, new NoChanges());
             var friction = new AreaCorrectedFriction(Columns, Converters, new NoChanges());
-            var ratio = new AreaCorrectedTension(Converters, new NoChanges(), key => key == "Tip" ? (KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD)tip : key == "Friction" ? friction : null);
 
             Assert.Equal(5100f, tip.GetNativeValue(row));
             Assert.Equal(110f, friction.GetNativeValue(row), 3);
-            Assert.Equal(110f / 1000f / 5100f, ratio.GetNativeValue(row), 6);
             Assert.Equal(new[] { ColumnType.TipPress, ColumnType.PorePress }, tip.RequiredColumns);
             // Each correction shows the units of the column it stands in for.
             Assert.Same(Column(ColumnType.TipPress).MetricUnit, tip.MetricUnit);
@@ -149,6 +150,45 @@ namespace Viewer.Tests
             var offset = new ShearWaveArrivalPointCollection(picks, 5f);
             var expected = ((float)Math.Sqrt(425) - (float)Math.Sqrt(125)) / 10f * 1000f;
             Assert.Equal(expected, offset.GetVelocity(20f).Velocity, 2);
+        }
+    
+
+        [Fact]
+        public void ShearWavePickSets_SurviveSavingAndReloadAtTheLogsOffset()
+        {
+            var series = new ShearWaveArrivalSeriesCollection();
+            series.Init(0f);
+            int changes = 0;
+            series.SetChanged += (s, e) => changes++;
+            series.SetSeriesTime(0, 10f, 20f);
+            series.SetSeriesTime(0, 20f, 30f);
+            Assert.Equal(2, changes);
+
+            var json = JsonConvert.SerializeObject(new CustomShearWaveObject("a", new Dictionary<string, ShearWaveDataSet> { { "a", new ShearWaveDataSet(series, 3) } }));
+            var saved = JsonConvert.DeserializeObject<CustomShearWaveObject>(json).ShearWaveDataSets["a"];
+            Assert.Equal(3, saved.Channel);
+
+            var reloaded = new ShearWaveArrivalSeriesCollection();
+            reloaded.Init(saved.DataLines, 5f);
+            Assert.True(reloaded.HasData);
+            Assert.Equal(5f, reloaded.First().HorizontalOffset);
+            Assert.Equal(30f, reloaded.First().GetTime(20f));
+            Assert.Equal(2, reloaded.GetVelocityTable().First().Count());
+        }
+    
+
+        [Fact]
+        public void Registrations_ResolveTheTensionRatioWithItsCorrectedTipAndFriction()
+        {
+            var container = new UnityContainer();
+            CHCHOGADDICLAKIGMOIEAAGEIBCMOEJNIOLG.KOAMKJCLECNLEJLIHPJFGIGBOADELOAOKPOM.Configure(container);
+            Fennoro.Log.UnityConfiguration.Configure(container);
+            var cpt = new TestLog(LogType.Cpt, new float[] { 10, 1, 5000, 500, 120, 0 });
+            cpt.SetAreaFactors(0.8f, 0.02f);
+
+            var ratio = container.Resolve<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>("Tension");
+            Assert.Equal(110f / 1000f / 5100f, ratio.GetNativeValue(cpt.DataTable[0]), 6);
+            Assert.IsType<Fennoro.Log.Util.DetectorColumnTitleProvider>(container.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP>());
         }
     }
 }
