@@ -177,19 +177,19 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 {
                     // A start-depth column wins when the log type has one. Otherwise the first
                     // column of the first row is used, less 0.49 for that tool type.
-                    if (LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA().ContainsKey(ColumnType.LogDepthStart))
+                    if (LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA().ContainsKey(ColumnType.HptDepth))
                     {
-                        return rows[0][LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.LogDepthStart]];
+                        return rows[0][LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.HptDepth]];
                     }
                     if (tool is ENKNCJMPCFMIAAFDFNFBIIJBJIKLOOIJALDO)
                     {
-                        return rows[0][LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.DateTime]] - 0.49f;
+                        return rows[0][LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.Depth]] - 0.49f;
                     }
-                    return rows[0][LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.DateTime]];
+                    return rows[0][LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.Depth]];
                 }
                 catch
                 {
-                    return rows[0][LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.DateTime]];
+                    return rows[0][LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.Depth]];
                 }
             }
         }

@@ -40,10 +40,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 
         public FNAGJECLKNDFLBNGOJHFCPJNEJKJMPNIABLI(Func<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, DRARENEX.PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH> dataTableFactory, NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN settings, DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB columnProvider, DRARENEX.OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE registry) : base(dataTableFactory, settings)
         {
-            // Velocities use the converter of the TvdSource column and depths use the converter of
-            // the MeasuredDepth column. Both are read from the column provider.
-            valueConverter = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.TvdSource].GetConverter();
-            depthConverter = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.MeasuredDepth].GetConverter();
+            // Velocities use the converter of the ShearWave column and depths use the converter of
+            // the Depth column. Both are read from the column provider.
+            valueConverter = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.ShearWave].GetConverter();
+            depthConverter = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth].GetConverter();
             converterRegistry = registry;
             // Both converters are registered here and are only removed again in Dispose.
             converterRegistry.DBMKDPNDBKICDNFLKJGKICILJDJDALBNCLFP(depthConverter);
@@ -193,7 +193,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             list.Add(new float[] { 0.0f, float.NaN });
             List<float[]> list2 = list;
             IEnumerable<IEnumerable<ShearWaveVelocityObject>> velocityTable = arrivalSeriesCollection.GetVelocityTable();
-            if (columnType == ColumnTypeRel.Original)
+            if (columnType == ColumnTypeRel.None)
             {
                 IEnumerable<ShearWaveVelocityObject> enumerable = velocityTable.Skip(index).First();
                 list2.AddRange(from x in enumerable
@@ -268,7 +268,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             // Each series is sampled at this row's depth, taken from row[0]. Original then takes
             // the indexed series as it is, NaN included.
             IEnumerable<ShearWaveVelocityObject> enumerable = arrivalSeriesCollection.Select((ShearWaveArrivalPointCollection x) => x.GetVelocity(row[0]));
-            if (columnType == ColumnTypeRel.Original)
+            if (columnType == ColumnTypeRel.None)
             {
                 return enumerable.Skip(index).First().Velocity;
             }

@@ -94,14 +94,14 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 							tableLine[this.columnIndexes[ColumnType.Depth]] = num;
 							break;
 						case 2:
-							tableLine[this.columnIndexes[ColumnType.SleeveFriction]] = num;
+							tableLine[this.columnIndexes[ColumnType.Friction]] = num;
 							break;
 						case 3:
-							tableLine[this.columnIndexes[ColumnType.TipResistance]] = num;
+							tableLine[this.columnIndexes[ColumnType.TipPress]] = num;
 							break;
 						// Column 4 is read and validated but not stored.
 						case 5:
-							tableLine[this.columnIndexes[ColumnType.PorePressure]] = num;
+							tableLine[this.columnIndexes[ColumnType.PorePress]] = num;
 							break;
 						}
 					}
@@ -250,7 +250,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 						// raw 1200, offset 200, multiplier 5, divisor 10, factor 2 gives 1000. A
 						// zero divisor yields infinity or NaN, not an exception, because this is
 						// float arithmetic.
-						tableLine[this.columnIndexes[ColumnType.TipResistance]] = (num2 - float.Parse(offsets[i], format)) * float.Parse(multipliers[i], format) / float.Parse(divisors[i], format) * float.Parse(factors[i], format);
+						tableLine[this.columnIndexes[ColumnType.TipPress]] = (num2 - float.Parse(offsets[i], format)) * float.Parse(multipliers[i], format) / float.Parse(divisors[i], format) * float.Parse(factors[i], format);
 					}
 					bool flag5 = indexLookup.ContainsKey(2);
 					if (flag5)
@@ -258,7 +258,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 						int j = indexLookup[2];
 						text = array[j + 2].Trim();
 						num2 = float.Parse(text, format);
-						tableLine[this.columnIndexes[ColumnType.SleeveFriction]] = (num2 - float.Parse(offsets[j], format)) * float.Parse(multipliers[j], format) / float.Parse(divisors[j], format) * float.Parse(factors[j], format);
+						tableLine[this.columnIndexes[ColumnType.Friction]] = (num2 - float.Parse(offsets[j], format)) * float.Parse(multipliers[j], format) / float.Parse(divisors[j], format) * float.Parse(factors[j], format);
 					}
 					bool flag6 = indexLookup.ContainsKey(3);
 					if (flag6)
@@ -266,7 +266,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 						int k = indexLookup[3];
 						text = array[k + 2].Trim();
 						num2 = float.Parse(text, format);
-						tableLine[this.columnIndexes[ColumnType.PorePressure]] = (num2 - float.Parse(offsets[k], format)) * float.Parse(multipliers[k], format) / float.Parse(divisors[k], format) * float.Parse(factors[k], format);
+						tableLine[this.columnIndexes[ColumnType.PorePress]] = (num2 - float.Parse(offsets[k], format)) * float.Parse(multipliers[k], format) / float.Parse(divisors[k], format) * float.Parse(factors[k], format);
 					}
 				}
 			}
@@ -365,13 +365,13 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 						tableLine[this.columnIndexes[ColumnType.Depth]] = num * 3.2808f;
 						break;
 					case 1:
-						tableLine[this.columnIndexes[ColumnType.TipResistance]] = num;
+						tableLine[this.columnIndexes[ColumnType.TipPress]] = num;
 						break;
 					case 2:
-						tableLine[this.columnIndexes[ColumnType.SleeveFriction]] = num;
+						tableLine[this.columnIndexes[ColumnType.Friction]] = num;
 						break;
 					case 3:
-						tableLine[this.columnIndexes[ColumnType.PorePressure]] = num;
+						tableLine[this.columnIndexes[ColumnType.PorePress]] = num;
 						break;
 					}
 				}
