@@ -33,10 +33,10 @@ namespace Controls {
 
         private void PopulateShapes() {
             Items.Clear();
-            Items.Add(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType.Square);
-            Items.Add(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType.Triangle);
-            Items.Add(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType.Diamond);
-            Items.Add(BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType.Circle);
+            Items.Add(Fennoro.Log.Graph.Rendering.Shapes.ShapeType.Square);
+            Items.Add(Fennoro.Log.Graph.Rendering.Shapes.ShapeType.Triangle);
+            Items.Add(Fennoro.Log.Graph.Rendering.Shapes.ShapeType.Diamond);
+            Items.Add(Fennoro.Log.Graph.Rendering.Shapes.ShapeType.Circle);
         }
 
         public Color GetOutlineColor() {
@@ -88,7 +88,7 @@ namespace Controls {
                           BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.BJNOIDODBNAJDGFENKDLDEAFONHDGJEDBNBB(e.Graphics, this.Font));
             RectangleF bounds = 
                 BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.OOHGJHKMOGPLNKLAPLKFLEMKNFMLPHAHFOFP(
-                        (BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType) Items[e.Index],
+                        (Fennoro.Log.Graph.Rendering.Shapes.ShapeType) Items[e.Index],
                         shapeSize)
                         .GetBounds();
             // The row is never shorter than that font value, so small shapes still get a readable
@@ -113,7 +113,7 @@ namespace Controls {
             // EndContainer runs.
             System.Drawing.Drawing2D.GraphicsContainer container = graphics.BeginContainer();
             GraphicsPath path = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.OOHGJHKMOGPLNKLAPLKFLEMKNFMLPHAHFOFP(
-                    (BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType) Items[e.Index],
+                    (Fennoro.Log.Graph.Rendering.Shapes.ShapeType) Items[e.Index],
                     shapeSize);
 
             int padding = (int)(0.2f * 
