@@ -22,7 +22,7 @@ namespace KFIEGHBOBGBFFBAJFPILFMMHCPNDCCJIGFDA
     protected Label titleLabel;
     private BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN dispatcher;
     private int minimumPageWidth;
-    private JFMMPKICJPFPJGMEHNHJNANGCHAOMBBIONKL<object> pages;
+    private Collections.ClearingObservableCollection<object> pages;
     private NBFCMJDNDDFDGONLLOJMIDFIPFFGKNDGOHCE activePage;
     private bool pageTitlesVisible;
     private bool cancelVisible;
@@ -52,7 +52,7 @@ namespace KFIEGHBOBGBFFBAJFPILFMMHCPNDCCJIGFDA
     public ACLHPIOCNPHNNGJDMMMINABHPECKDAGADOJO()
     {
       this.dispatcher = new BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN();
-      this.pages = new JFMMPKICJPFPJGMEHNHJNANGCHAOMBBIONKL<object>();
+      this.pages = new Collections.ClearingObservableCollection<object>();
       this.pageTitlesVisible = true;
       this.cancelVisible = true;
       this.closeAccepted = true;

@@ -18,8 +18,8 @@ namespace Wizards
 
         #region Private Fields
 
-        private PageWizard wizard;
-        private ObservableCollectionEx<WizardPageController> pages;
+        private KFIEGHBOBGBFFBAJFPILFMMHCPNDCCJIGFDA.ACLHPIOCNPHNNGJDMMMINABHPECKDAGADOJO wizard;
+        private Collections.ClearingObservableCollection<WizardPageController> pages;
         private bool allowEarlyFinish;
 
         #endregion Private Fields
@@ -28,7 +28,7 @@ namespace Wizards
 
         public WizardController()
         {
-            pages = new ObservableCollectionEx<WizardPageController>();
+            pages = new Collections.ClearingObservableCollection<WizardPageController>();
             allowEarlyFinish = true;
 
             pages.CollectionChanged += OnPagesCollectionChanged;
@@ -39,7 +39,7 @@ namespace Wizards
 
         #region Public Properties
 
-        public PageWizard Wizard
+        public KFIEGHBOBGBFFBAJFPILFMMHCPNDCCJIGFDA.ACLHPIOCNPHNNGJDMMMINABHPECKDAGADOJO Wizard
         {
             get => wizard;
             set
