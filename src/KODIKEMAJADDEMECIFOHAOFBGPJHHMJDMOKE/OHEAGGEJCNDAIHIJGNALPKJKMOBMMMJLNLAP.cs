@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 
@@ -8,9 +9,9 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 {
 	/// <summary>
 	/// Watches the value of an expression such as () => a.B.C. Each member of the chain is watched
-	/// through its owner's "&lt;Member&gt;Changed" event (on the declaring type or the object), or
-	/// else through INotifyPropertyChanged; on a change the chain is read and watched again and
-	/// ValueChanged is raised. While a link of the chain is null, HasValue is false.
+	/// through its owner's "&lt;Member&gt;Changed" event (on the declaring type, the object or one of
+	/// its interfaces), or else through INotifyPropertyChanged; on a change the chain is read and
+	/// watched again and ValueChanged is raised. While a link of the chain is null, HasValue is false.
 	/// </summary>
 	public class OHEAGGEJCNDAIHIJGNALPKJKMOBMMMJLNLAP<T> : KFAHAPEPAIONDEICLMNKGBPEKLDDBMCJNBCC<T>
 	{
@@ -150,7 +151,8 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 			string eventName = member.Name + "Changed";
 			BindingFlags flags = BindingFlags.Public | (owner == null ? BindingFlags.Static : BindingFlags.Instance);
 			EventInfo changedEvent = member.DeclaringType.GetEvent(eventName, flags)
-				?? (owner == null ? null : owner.GetType().GetEvent(eventName, flags));
+				?? (owner == null ? null : owner.GetType().GetEvent(eventName, flags))
+				?? (owner == null ? null : owner.GetType().GetInterfaces().Select(i => i.GetEvent(eventName)).FirstOrDefault(found => found != null));
 			if (changedEvent != null)
 			{
 				MethodInfo onChanged = typeof(OHEAGGEJCNDAIHIJGNALPKJKMOBMMMJLNLAP<T>).GetMethod("OnMemberChanged", BindingFlags.NonPublic | BindingFlags.Instance);
