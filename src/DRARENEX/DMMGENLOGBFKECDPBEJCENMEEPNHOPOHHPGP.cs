@@ -83,7 +83,7 @@ namespace DRARENEX
 					unitType = UnitType.Pressure; english = U.TonsPerSquareFoot; metric = U.MegaPascals; return;
 				case ColumnType.Hpt: case ColumnType.Line: case ColumnType.LineMip: case ColumnType.PorePress:
 				case ColumnType.BotLine: case ColumnType.PermLine: case ColumnType.TopLine: case ColumnType.DiffPress:
-				case ColumnType.TopTrans: case ColumnType.BotTrans: case ColumnType.MIPPressureAvg: case ColumnType.DissipationPressureAvg:
+				case ColumnType.TopTrans: case ColumnType.BotTrans: case ColumnType.MIPPressureAvg: case ColumnType.DissipationPressureAvg: case ColumnType.HptLastPoint:
 					unitType = UnitType.Pressure; english = U.Psi; metric = U.KiloPascals; return;
 				case ColumnType.Flow: case ColumnType.BotFlow: case ColumnType.PermFlow: case ColumnType.TopFlow: case ColumnType.MipFlow:
 					unitType = UnitType.Flow; english = U.MillilitersPerMinute; metric = U.MillilitersPerMinute; return;

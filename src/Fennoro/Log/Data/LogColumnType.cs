@@ -171,6 +171,8 @@ namespace Fennoro.Log.Data {
         DissipationPressureAvg,
         MeanValveState,
         SharedYAxis,
+        IsolationTest,
+        HptLastPoint,
 
         /// <summary>
         /// None is -1 so it never collides with a real column index.
