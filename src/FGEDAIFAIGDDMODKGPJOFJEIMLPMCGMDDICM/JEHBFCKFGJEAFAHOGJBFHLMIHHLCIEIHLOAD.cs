@@ -48,8 +48,8 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	  pen1.LineWidth = 5f;
     	  averageGraph.GraphLines.ItemRemoved += GraphLines_ItemRemoved;
     	  stackedGraph.XAxisVertical = true;
-    	  stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Text = "Pelraro: ";
-    	  stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max = 1;
+    	  stackedGraph.XAxis.Text = "Pelraro: ";
+    	  stackedGraph.XAxis.Max = 1;
     	  averageGraph.GridXSpacing = 0.1f;
     	  foreach (ColumnType ct in MOIDJDDPAIKGMOKIBMAKOAPCLBPJBFEHFAMH.PCLNNFKLGLBLNBHCBBKJCFKAGFIBIEGNJBGB().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP())
     	  {
@@ -242,17 +242,17 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     		// 
     		// ygStackedLineGraph1
     		// 
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.CustomFormatter = null;
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Exponent = 0;
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.ExponentIsAuto = true;
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.ForeColor = SystemColors.ControlText;
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Max = 10F;
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Min = 0F;
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Precision = 0;
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Text = "";
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.UnitText = "";
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.UsesAutoPrecision = true;
-    		this.stackedGraph.NBFLMMFNNDCDOBKADECIGDOAKMHPJNKKGJMF.Visible = false;
+    		this.stackedGraph.AltXAxis.CustomFormatter = null;
+    		this.stackedGraph.AltXAxis.Exponent = 0;
+    		this.stackedGraph.AltXAxis.ExponentIsAuto = true;
+    		this.stackedGraph.AltXAxis.ForeColor = SystemColors.ControlText;
+    		this.stackedGraph.AltXAxis.Max = 10F;
+    		this.stackedGraph.AltXAxis.Min = 0F;
+    		this.stackedGraph.AltXAxis.Precision = 0;
+    		this.stackedGraph.AltXAxis.Text = "";
+    		this.stackedGraph.AltXAxis.UnitText = "";
+    		this.stackedGraph.AltXAxis.UsesAutoPrecision = true;
+    		this.stackedGraph.AltXAxis.Visible = false;
     		this.stackedGraph.Anchor = (((AnchorStyles.Top | AnchorStyles.Bottom) 
     					| AnchorStyles.Left) 
     					| AnchorStyles.Right);
@@ -287,17 +287,17 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     		this.stackedGraph.UserPermissions = graphuserpermissions;
     		this.stackedGraph.UsesAutoMargins = false;
     		this.stackedGraph.ViewportNavigationVisible = true;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.CustomFormatter = null;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Exponent = 0;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.ExponentIsAuto = true;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.ForeColor = SystemColors.ControlText;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max = 10F;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min = 0F;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Precision = 0;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Text = "";
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.UnitText = "";
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.UsesAutoPrecision = true;
-    		this.stackedGraph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Visible = true;
+    		this.stackedGraph.XAxis.CustomFormatter = null;
+    		this.stackedGraph.XAxis.Exponent = 0;
+    		this.stackedGraph.XAxis.ExponentIsAuto = true;
+    		this.stackedGraph.XAxis.ForeColor = SystemColors.ControlText;
+    		this.stackedGraph.XAxis.Max = 10F;
+    		this.stackedGraph.XAxis.Min = 0F;
+    		this.stackedGraph.XAxis.Precision = 0;
+    		this.stackedGraph.XAxis.Text = "";
+    		this.stackedGraph.XAxis.UnitText = "";
+    		this.stackedGraph.XAxis.UsesAutoPrecision = true;
+    		this.stackedGraph.XAxis.Visible = true;
     		this.stackedGraph.XAxisVertical = false;
     		this.importButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
     		this.importButton.Location = new Point(822, 13);

@@ -238,12 +238,12 @@ namespace GARRARIX
             // Both margins are read before any Min or Max changes, because moving Min alters
             // Range. Example: X 0..1000 gives a margin of 100, so X becomes -100..1100 before
             // rounding.
-            float delXMargin = this._graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Range * 0.1f;
+            float delXMargin = this._graph.XAxis.Range * 0.1f;
             float delYMargin = this._graph.YAxis.Range * 0.09f;
 
-            this._graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Min -= delXMargin;
-            this._graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Max += delXMargin;
-            this._graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.Round();
+            this._graph.XAxis.Min -= delXMargin;
+            this._graph.XAxis.Max += delXMargin;
+            this._graph.XAxis.Round();
 
             // Only the Y minimum is lowered, by 9% of the range; the Y maximum stays as
             // auto-scaled. Example: Y 0..500 becomes -45..500 before rounding.

@@ -87,7 +87,7 @@ namespace GARRARIX
 			this.invoker = invoker;
 			this.contextMenuRegistry = contextMenuRegistry;
 			int spacing = 8;
-			graph.BBHNNIDNLDGDMEPDMAGKPEMMOIHJLBGLIMED.VisibleChanged += GraphPartVisibleChanged;
+			graph.XAxis.VisibleChanged += GraphPartVisibleChanged;
 			graph.VisibleChanged += GraphVisibleChanged;
 			detectorComboBox.DisplayMember = FHPFNIBECIOMCNILIIADIDDCHACPHOAKDEBF.IIFBDJNEAOBENLOANCNJIMEKBMPGNIHJGPMM<string>(vt => vt.Name);
 			detectorComboBox.SelectedIndexChanged += DetectorComboBoxSelectedIndexChanged;

@@ -167,6 +167,22 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void MovingABorderInAScrolledViewportReportsTheTwoGraphsBesideIt()
+        {
+            var stack = new StackedLineGraph { Size = new Size(400, 800) };
+            for (int i = 0; i < 4; i++) stack.AddGraph();
+            stack.SetViewport(1, 3);
+            var changed = new System.Collections.Generic.List<int>();
+            stack.GraphProportionChanged += (s, e) => changed.Add(e.Index);
+            var move = typeof(StackedLineGraph).GetMethod("MoveBorder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
+                null, new[] { typeof(int), typeof(int), typeof(Graphics) }, null);
+            using (Graphics g = stack.CreateGraphics())
+                move.Invoke(stack, new object[] { 1, 20, g });
+            Assert.Equal(new[] { 1, 2 }, changed.Distinct().OrderBy(i => i).ToArray());
+            Assert.True(stack.GetProportion(1) > stack.GetProportion(2));
+        }
+
+        [Fact]
         public void LineMenuFollowsPermissionsAndLineCount()
         {
             MouseGraph graph = Single();

@@ -2470,7 +2470,7 @@ namespace Fennoro.Components.Graphing {
 					tempProp2 = this.proportions[i + this._viewportStart];
 					if(tempProp2 != tempProp) {
 						this.proportions[i + this._viewportStart] = tempProp;
-						writed[i] = true;
+						writed[i + this._viewportStart] = true;
 					}
 				}
 			}
