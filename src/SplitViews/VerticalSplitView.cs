@@ -1,4 +1,5 @@
-using Views;
+using IView = IXDAREN.AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD;
+using ViewControlBase = IXDAREN.PJDKPLLKNMHGBFDLPODMPMMNGCEALEGEIIDE;
 using SplitViews;
 using Runtime;
 using Resources;
