@@ -35,7 +35,7 @@ namespace LogStitcher.Presenters
                 MessageBox.Show("log 2 is null");
                 return false;
             }
-            else if (outputFile == null)
+            else if (string.IsNullOrEmpty(outputFile))
             {
                 MessageBox.Show("output file is null");
                 return false;
