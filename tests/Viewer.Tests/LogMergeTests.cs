@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Fennoro.Log.Data;
@@ -89,6 +90,45 @@ namespace Viewer.Tests
                 var text = new StreamReader(zip["out.txt"].OpenReader()).ReadToEnd();
                 Assert.Contains("run table", text);
                 Assert.Contains("before table", text);
+            }
+        }
+
+        [Fact]
+        public void BeforeRunDissipationTestsAreShiftedOntoTheConvertedRun()
+        {
+            var tests = new LogFileDefinition(new[]
+            {
+                new LogFileColumn(ColumnType.Depth, "Depth", "ft", "m", 0.3048f),
+                new LogFileColumn(ColumnType.MIPPressureAvg, "RPM", "rpm", "rpm", 1f),
+                new LogFileColumn(ColumnType.DissipationMotorSpeed, "Motor", "rpm", "rpm", 1f),
+                new LogFileColumn(ColumnType.DissipationPressureAvg, "Pressure", "psi", "psi", 1f),
+            });
+            Func<float[], DissipationLog> dissipation = row =>
+            {
+                var test = new LogFile(l => new DataTable()) { LogTypeSpecific = tests };
+                test.DataTable.Add(new DataRow(row));
+                return new DissipationLog(tests, new IList<ILogFile>[] { new ILogFile[] { test } });
+            };
+            foreach (var name in new[] { "run", "before" })
+            {
+                using (var zip = new ZipFile())
+                {
+                    zip.AddEntry("notes.dat", name);
+                    zip.Save(Path.Combine(dir, name + ".xls"));
+                }
+            }
+            var converted = Run("run.xls", new[] { 0f, 1f, 10f, 1f }, new[] { 1f, 2f, 20f, 1f });
+            converted.DissipationLog = dissipation(new[] { 0f, 1f, 10f, 50.123f });
+            var before = Run("before.xls", new[] { 0f, 0f, 5f, 1f });
+            before.DissipationLog = dissipation(new[] { 0f, 0.5f, 3f, 40.456f });
+
+            Merge(converted, before).CombineToLogFile(converted, before, Path.Combine(dir, "out.xls"));
+
+            using (var zip = ZipFile.Read(Path.Combine(dir, "out.zip")))
+            {
+                var lines = new StreamReader(zip["out.txt"].OpenReader()).ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                // The converted run ends at RPM 2: the before run's test continues from there.
+                Assert.Equal(new[] { "", "0\t1\t10\t50.123\t", "", "0\t2.5\t5\t40.46\t" }, lines.Skip(1).Take(4).ToArray());
             }
         }
     }
