@@ -49,11 +49,11 @@ namespace ECUFlasher.Logger
             }
 
             Func<int, int, SizeF> finalMinSizeFunc;
-            if (_dataProvider.DefaultUnitType == Fennoro.Log.Data.UnitSystem.Imperial) {
-                View.SizeUnits = "mm";
+            if (_dataProvider.DefaultUnitType == Fennoro.Log.Data.UnitSystem.English) {
+                View.SizeUnits = "inches";
                 finalMinSizeFunc = minSizeFunc;
             } else {
-                View.SizeUnits = "inches";
+                View.SizeUnits = "cm";
                 // Both the size and its minimum are scaled by 2.54 so the view shows matching
                 // figures. The scaling is undone before export.
                 finalMinSizeFunc = (range, count) => {
