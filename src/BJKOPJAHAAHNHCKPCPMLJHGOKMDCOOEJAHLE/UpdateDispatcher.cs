@@ -19,7 +19,7 @@ namespace BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE
 
         public UpdateDispatcher()
         {
-            context = SynchronizationContext.Current as WindowsFormsSynchronizationContext ?? new WindowsFormsSynchronizationContext();
+            context = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
             threadId = Thread.CurrentThread.ManagedThreadId;
         }
 

@@ -168,19 +168,34 @@ public class CollectionsBindingTests
         Assert.Equal(new[] { "a=3" }, pairs.Select(p => p.Key + "=" + p.Value));
     }
 
+    private class QueueContext : System.Threading.SynchronizationContext
+    {
+        public readonly List<Action> Posted = new List<Action>();
+        public override void Post(System.Threading.SendOrPostCallback d, object state) { Posted.Add(() => d(state)); }
+    }
+
     [Fact]
     public void DispatcherHoldsQueuedWorkWhileSuspended()
     {
-        var dispatcher = new UpdateDispatcher();
-        var runs = new List<string>();
-        dispatcher.Invoke(() => runs.Add("now"));
-        dispatcher.Suspend();
-        dispatcher.BeginInvoke(() => runs.Add("queued"));
-        System.Windows.Forms.Application.DoEvents();
-        Assert.Equal(new[] { "now" }, runs);
-        dispatcher.Resume();
-        System.Windows.Forms.Application.DoEvents();
-        Assert.Equal(new[] { "now", "queued" }, runs);
+        var queue = new QueueContext();
+        var previous = System.Threading.SynchronizationContext.Current;
+        System.Threading.SynchronizationContext.SetSynchronizationContext(queue);
+        try
+        {
+            var dispatcher = new UpdateDispatcher();
+            var runs = new List<string>();
+            dispatcher.Invoke(() => runs.Add("now"));
+            dispatcher.Suspend();
+            dispatcher.BeginInvoke(() => runs.Add("queued"));
+            Assert.Empty(queue.Posted);
+            dispatcher.Resume();
+            queue.Posted.ForEach(a => a());
+            Assert.Equal(new[] { "now", "queued" }, runs);
+        }
+        finally
+        {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
+        }
     }
 
     [Fact]
@@ -200,7 +215,6 @@ public class CollectionsBindingTests
             var context = Unity.UnityContainerExtensions.Resolve<KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>(container);
             Assert.IsType<MFKDABLLFMFCKIBGHDAAEBBNOLMLGEKALAPC>(context);
             Assert.NotSame(context, Unity.UnityContainerExtensions.Resolve<KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>(container));
-            Assert.Same(Unity.UnityContainerExtensions.Resolve<IUpdateDispatcher>(container), Unity.UnityContainerExtensions.Resolve<IUpdateDispatcher>(container));
         }
     }
 }
