@@ -178,5 +178,44 @@ namespace Viewer.Tests
             Assert.Equal(40f, graph.YAxis.Max);
         }
 
+
+        [Fact]
+        public void StackedGraphSource_FollowsNewRowsButHoldsAZoomedView()
+        {
+            var units = EnglishUnits();
+            var grapher = new NJPBILGIMKFPGDDMBMIHNPHADODKLLNALCBJ(new HPDDGJAJEGODDCFEHPNBEBOLPOPFGFPBFGAJ(units, Columns, new BBGPHJKKFPCOLEPBEKLKLGMMLGLKPHCFGCBE()));
+            var series = new LogGraphSeries(grapher, Columns, units, new LineStyle(), new GJHIBADBKCKMNJHCACHHIOFFINHEKNJMMIIN(Columns));
+            var source = new LogGraphing.AutoScalingDataProvider(series, new StackedLineGraphSettings(), new BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.UpdateDispatcher(), Columns, new CLJEPLPGFCCNPFGIHNAFDFJLENPHELEIFPCB(units));
+            var ec = Columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.EC];
+            MELTALIO.IGraphLine line = null;
+            source.Initialize(() => { }, r => r.IsMainY ? ec : null,
+                g => { line = g.AddGraph().GraphLines.Add(); source.PopulateGraphLine(line, ec); },
+                fromX => source.UpdateGraphLine(line, ec, fromX));
+            var log = new TestLog(LogType.EC, new float[] { 1, 20, 3 }, new float[] { 3, 30, 3 });
+            source.InitLog(log);
+            var stack = new StackedLineGraph { Size = new Size(400, 300) };
+            source.AttachToGraph(stack);
+            Assert.Equal(2, line.Count);
+
+            // New rows: the X axis follows the newest one in half-window steps.
+            Assert.True(source.ScaleAxes());
+            for (int depth = 4; depth <= 23; depth++) log.AddRow(new float[] { depth, 25, 3 });
+            source.UpdateGraph();
+            Assert.Equal(22, line.Count);
+            Assert.Equal(15f, stack.XAxis.Min);
+            Assert.Equal(25f, stack.XAxis.Max);
+
+            // A view the user zoomed to is held while it does not show the newest row.
+            stack.XAxis.Min = 5f;
+            stack.XAxis.Max = 8f;
+            log.AddRow(new float[] { 26, 25, 3 });
+            source.UpdateGraph();
+            Assert.Equal(5f, stack.XAxis.Min);
+            Assert.Equal(8f, stack.XAxis.Max);
+            source.ResetAxesFreeze();
+            source.UpdateGraph();
+            Assert.Equal(20f, stack.XAxis.Min);
+            Assert.Equal(30f, stack.XAxis.Max);
+        }
     }
 }
