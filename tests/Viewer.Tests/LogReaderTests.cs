@@ -136,5 +136,29 @@ namespace Viewer.Tests
             Assert.NotSame(container.Resolve<BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC>(), container.Resolve<BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC>());
             Assert.Same(container.Resolve<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO>(), container.Resolve<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO>());
         }
+
+        [Fact]
+        public void DatFileWithInf_RowsInTheTable_HeaderFieldsFromTheInfText()
+        {
+            GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI format = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
+            int columns = format.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+            string dat = Write("site7.dat", Row(columns, 1), Row(columns, 2), Row(columns, 3));
+            string inf = string.Join("\n", "LATITUDE: 45.5125", "LONGITUDE: -93.25", "COMPANY: Acme Drilling", "CLIENT: County",
+                "PROJECT ID: P-17", "Tuesday, March 4, 2014 9:05", "123456", "CLIENT: after the data start");
+            var log = new LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF(l => new LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK().DOCNGFIPIMLEDDJHDCCBGAMNLOLNHBIONOAM(l),
+                new PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL(new NoCompanion()));
+
+            log.InitLog(dat, format, inf, null, null);
+
+            Assert.Equal("SITE7.DAT", log.Name);
+            Assert.Equal(3, log.DataTable.Count);
+            Assert.Equal(45.5125, log.Latitude, 6);
+            Assert.Equal(-93.25, log.Longitude, 6);
+            Assert.Equal("Acme Drilling", log.Company.Trim());
+            Assert.Equal("County", log.Client.Trim());
+            Assert.Equal("P-17", log.ProjectID.Trim());
+            Assert.Equal(new DateTime(2014, 3, 4, 9, 5, 0), log.Date);
+            Assert.Equal("45\u00b0 30' 45'' N93\u00b0 15' 0'' W", log.GetFormattedLatLong());
+        }
     }
 }
