@@ -159,7 +159,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 
         private DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB columnsInfo;
 
-        [Dependency]
+        [Unity.Dependency]
         public DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB ColumnsInfo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

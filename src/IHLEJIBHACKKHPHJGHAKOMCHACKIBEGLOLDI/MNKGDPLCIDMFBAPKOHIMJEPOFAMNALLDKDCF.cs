@@ -163,7 +163,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// Thrown if an attempt is made to set the value of this property if the property already has a value (only the
         /// container should be able to set this value).
         /// </exception>
-        [Dependency]
+        [Unity.Dependency]
         public DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB ColumnsInfo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -660,7 +660,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// Thrown if an attempt is made to set the value of this property if the property already has a value (only the
         /// container should be able to set this value).
         /// </exception>
-        [Dependency]
+        [Unity.Dependency]
         public OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE UnitsHandler
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -876,7 +876,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 		/// Thrown if an attempt is made to set the value of this property if the property already has a value (only the
 		/// container should be able to set this value).
 		/// </exception>
-        [Dependency]
+        [Unity.Dependency]
         public HJKKMCFDGCGBLBADKBAHELJMJDEDBOOMJPJG LogGrapher
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
