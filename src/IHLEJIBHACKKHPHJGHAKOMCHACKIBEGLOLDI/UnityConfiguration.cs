@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using Fennoro.Misc.Unity;
+using Fennoro.Log.Data;
 using Microsoft.Practices.Unity;
 
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
@@ -23,7 +24,18 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 .RegisterType<BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC, Fennoro.Misc.RspParser>()
                 .RegisterFactory<IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF, FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH>(
                     c => log => c.Resolve<PressureNodeProfile>().Initialize(log))
-                .RegisterSingleton<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO, DOGMEAHKDMCGLAJEBOLFHBBCDNIIACCKJMBD>();
+                .RegisterSingleton<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO, DOGMEAHKDMCGLAJEBOLFHBBCDNIIACCKJMBD>()
+                // The log loader: the reader picks the log object by log type (a type with no
+                // class of its own opens as the plain file log), and the CPT logs by their files.
+                .RegisterType<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG, LogReaders.PelraroLogReader>()
+                .RegisterFactory<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, LogType>(c => logType =>
+                    c.IsRegistered<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>(logType.ToString())
+                        ? c.Resolve<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>(logType.ToString())
+                        : c.Resolve<LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF>())
+                .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, MipLog>(LogType.Mip.ToString())
+                .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.Hpt.ToString())
+                .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.HptPermeameter.ToString())
+                .RegisterFactory<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO, string>(c => path => c.Resolve<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO>().IBHLNGFEOCLOEJKJPKLHCABKNNEBLFGLKDBO(path));
         }
     }
 }

@@ -160,5 +160,28 @@ namespace Viewer.Tests
             Assert.Equal(new DateTime(2014, 3, 4, 9, 5, 0), log.Date);
             Assert.Equal("45\u00b0 30' 45'' N93\u00b0 15' 0'' W", log.GetFormattedLatLong());
         }
+
+        [Fact]
+        public void Loader_OpensALogOfTheChosenTypeWithTheFormatItsColumnsGive()
+        {
+            GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI format = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
+            int columns = format.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+            string dat = Write("push4.dat", Row(columns, 1), Row(columns, 2));
+            var asked = new List<LogType>();
+            OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG loader = new LogReaders.PelraroLogReader(
+                new LKFINGPLIOGLKLKIICBLCOFOAMDMBPFDLHMH(new NoCompanion(), LogTypes), new LogReaders.TagsRepository(),
+                type => { asked.Add(type); return new LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF(l => new LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK().DOCNGFIPIMLEDDJHDCCBGAMNLOLNHBIONOAM(l), new PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL(new NoCompanion())); },
+                path => null, path => null);
+
+            NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log = loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt);
+
+            Assert.Equal(LogType.Hpt, Assert.Single(asked));
+            Assert.Equal(dat, log.FilePath);
+            Assert.Equal(2, log.DataTable.Count);
+            Assert.Equal(columns, log.LogTypeSpecific.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count);
+            // Without a type designation in its text the loader cannot tell the type itself.
+            Assert.Null(loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat));
+            Assert.False(loader.EKDALNFENNNGIMIOJPIIMNDAENBCAGNINHGN(dat));
+        }
     }
 }
