@@ -63,6 +63,58 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void ThePaintedControlShowsItsLines()
+        {
+            var stack = new StackedLineGraph { Size = new Size(400, 300) };
+            IGraphLine line = Parabola(stack.AddGraph());
+            stack.AutoScale();
+            using (var bmp = new Bitmap(400, 300))
+            {
+                stack.DrawToBitmap(bmp, new Rectangle(0, 0, 400, 300));
+                Assert.True(Shows(bmp, line.LineColor));
+            }
+        }
+
+        [Fact]
+        public void TypingANewAxisMaximumCommitsItAndEscapeLeavesIt()
+        {
+            MouseGraph graph = Single();
+            var form = new Form { ClientSize = new Size(400, 300) };
+            form.Controls.Add(graph);
+            form.Show();
+            try
+            {
+                float max = graph.YAxis.Max;
+                Point label = FindLabel(graph, GraphContextType.AxisMax);
+                graph.Press(MouseButtons.Left, label.X, label.Y);
+                graph.Release(MouseButtons.Left, label.X, label.Y);
+                var editor = graph.Controls.OfType<AxisLabelEditor>().Single();
+                Assert.True(graph.EditorIsActive);
+                editor.Text = "1";
+                Message m = new Message();
+                editor.HandleCmdKey(ref m, Keys.Escape);
+                Assert.Equal(max, graph.YAxis.Max);
+                editor.Text = (max * 2 / (float)System.Math.Pow(10, graph.YAxis.Exponent)).ToString();
+                editor.Reactivate();
+                editor.HandleCmdKey(ref m, Keys.Enter);
+                Assert.Equal(max * 2, graph.YAxis.Max, 2);
+                Assert.False(graph.EditorIsActive);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        private static Point FindLabel(Graph graph, GraphContextType type)
+        {
+            for (int x = 0; x < graph.Width; x += 2)
+                for (int y = 0; y < graph.Height; y += 2)
+                    if (graph.GetContextAt(new Point(x, y)).ContextType == type) return new Point(x, y);
+            throw new Xunit.Sdk.XunitException("no " + type + " label");
+        }
+
+        [Fact]
         public void AxisRangesUnionRoundAndWiden()
         {
             AxisRange empty = AxisRange.Empty();
