@@ -26,5 +26,8 @@ namespace DRARENEX
 		string Version { get; }
 
 		string GetFormattedLatLong();
+
+		/// <summary>The extra data kept in the log's custom-data file (custom columns, SWL, shear-wave picks).</summary>
+		IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.MEFNLJEGIJIBPICMBMHPDJHPINCGOGOPNJJG AdditionalData { get; set; }
 	}
 }

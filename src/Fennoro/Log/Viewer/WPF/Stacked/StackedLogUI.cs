@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using Fennoro.Log.Graph;
 using Fennoro.Log.Stacked;
+using StackedLogAction = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase;
+using DefaultGraphInfo = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using IDefaultGraph = Fennoro.Log.Graph.ILogStackedGraph;
 
 namespace Fennoro.Log.Viewer.WPF.Stacked
 {
