@@ -217,4 +217,14 @@ public class CollectionsBindingTests
             Assert.NotSame(context, Unity.UnityContainerExtensions.Resolve<KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>(container));
         }
     }
+
+    [Fact]
+    public void OwnerExpressionsMustBeMemberChainsOfTheOwner()
+    {
+        var builder = new BindingExpressionBuilder();
+        var node = new Node { Inner = new Node { Text = "x" } };
+        Assert.Equal("x", builder.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB<Node, string>(n => n.Inner.Text, node).Compile()());
+        Assert.Throws<InvalidOperationException>(() => builder.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB<Node, string>(n => n.ToString(), node));
+        Assert.Throws<InvalidOperationException>(() => builder.GHKMINLFENBHLAFOIAHGFMELJGPNKBMLPDBB<Node, int>(n => "abc".Length, node));
+    }
 }
