@@ -4,5 +4,7 @@ namespace Resources
     public static class StringTable
     {
         public static string Get(int id) => EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(id);
+
+        public static string GetString(int id) => Get(id);
     }
 }
