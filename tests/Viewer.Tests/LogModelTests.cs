@@ -189,6 +189,15 @@ namespace Viewer.Tests
             var ratio = container.Resolve<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>("Tension");
             Assert.Equal(110f / 1000f / 5100f, ratio.GetNativeValue(cpt.DataTable[0]), 6);
             Assert.IsType<Fennoro.Log.Util.DetectorColumnTitleProvider>(container.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP>());
+
+            // A converter registered through the converter registry follows the unit preferences.
+            container.RegisterInstance<IUnitSettingsCore>(new Settings());
+            var depth = container.Resolve<DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>().CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth].GetConverter();
+            container.Resolve<OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE>().DBMKDPNDBKICDNFLKJGKICILJDJDALBNCLFP(depth);
+            var units = container.Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>();
+            units.DefaultUnitType = units.DefaultUnitType == UnitSystem.Metric ? UnitSystem.English : UnitSystem.Metric;
+            Assert.Same(units.GetUnit(depth.ValueType), depth.CurrentUnit);
+            Assert.NotNull(container.Resolve<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>().GetValueTypeByKey("TipPress"));
         }
     }
 }
