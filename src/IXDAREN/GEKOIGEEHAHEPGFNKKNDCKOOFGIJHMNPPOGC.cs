@@ -124,7 +124,7 @@ namespace IXDAREN {
 				}
 
 				if (content != null) {
-					this.Controls.Remove(content);
+					this.Controls.Remove((Control)content);
 					// Unsubscribing stops a removed panel from still triggering layout of this
 					// window.
 					content.DesiredMinSizeChanged -= OnContentDesiredMinSizeChanged;
@@ -134,7 +134,7 @@ namespace IXDAREN {
 
 				if (content != null) {
 					content.Visible = true;
-					this.Controls.Add(content);
+					this.Controls.Add((Control)content);
 					content.DesiredMinSizeChanged += OnContentDesiredMinSizeChanged;
 				}
 
