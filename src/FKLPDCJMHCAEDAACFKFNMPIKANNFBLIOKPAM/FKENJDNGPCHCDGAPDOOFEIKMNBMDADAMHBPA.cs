@@ -1,0 +1,10 @@
+namespace FKLPDCJMHCAEDAACFKFNMPIKANNFBLIOKPAM
+{
+    /// <summary>
+    /// A contract this namespace's configurer registers (to EFNLGAGMBEAHINGLKELBGAGLLKEDNLLNAFAO); nothing else in the program
+    /// names it, so it has no members.
+    /// </summary>
+    public interface FKENJDNGPCHCDGAPDOOFEIKMNBMDADAMHBPA
+    {
+    }
+}
