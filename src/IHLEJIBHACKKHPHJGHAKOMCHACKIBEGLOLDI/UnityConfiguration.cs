@@ -16,7 +16,11 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [UnityConfigurer]
         public static void Configure(IUnityContainer container)
         {
+            // The dissipation log resolves its tests one by one from the program's container.
+            Permeability.Dependencies.ContainerProvider.Container = container;
             container
+                .RegisterType<MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL, DissipationLogReader>()
+                .RegisterType<EBOOMMJLHCNOGIPNIFBCELKDNAJDMCKHMJJE, BILEHPIACIBHPMKCJKLHELFJBHNECBNIJHPO>()
                 .RegisterType<NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN, PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL>()
                 .RegisterType<JOLOMKIMEPFHPGLPEJILFBPDPODOMHEIHJMA, PNBAHODEPIAGDMLLIKDEGKFCHIINAJAJDIAN>()
                 .RegisterType<PFAAJCMOOCDPHOGGMIKCNIGBDHGAHJBADDGO, OLJHHHJDEAEJNOIILOBFPOJFOOIMGMDOHCKD>()

@@ -3,8 +3,16 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Microsoft.Practices.Unity;
-using LogTypes;
 using Fennoro.Log.Data;
+using LogBase = System.Object;
+using IPermeabilityCalculationLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK;
+using SwlCorrect = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI;
+using ISwlCorrect = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EBOOMMJLHCNOGIPNIFBCELKDNAJDMCKHMJJE;
+using Log = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH;
+using LogTypeSet = DRARENEX.IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP;
+using SpecificLogTypeSet = DRARENEX.GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI;
+using IParameterCalculator = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM;
+using LogTypeSetFactory = LogReaders.LogFileParser;
 
 namespace Permeability
 {
@@ -78,7 +86,7 @@ namespace Permeability
             // The specific type is created before the file is read because every entry parses with
             // it; the null check waits until after ReadLog, so an unresolved type still lets
             // entries be passed a null type first.
-            LogTypeSpecific = LogTypeSetFactory.Create(Calc, name, type.LogType) ?? type.GetDefaultSpecific();
+            LogTypeSpecific = LogTypeSetFactory.Parse(Calc, name, type.LogType) ?? type.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
             
             ReadLog(name);
 

@@ -183,5 +183,35 @@ namespace Viewer.Tests
             Assert.Null(loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat));
             Assert.False(loader.EKDALNFENNNGIMIOJPIIMNDAENBCAGNINHGN(dat));
         }
+
+        [Fact]
+        public void HptLogFromTheContainer_ReadsItsDissipationTestsAsCasesByDepth()
+        {
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                IUnityContainer container = bootstrapper.Container;
+                var logTypes = container.Resolve<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC();
+                int columns = logTypes[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                string dat = Write("push9.dat", Row(columns, 1), Row(columns, 2));
+                IList<ColumnType> dis = logTypes[LogType.HptDissipation].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP();
+                Func<string, float, string> test = (time, depth) => string.Join("\t", dis.Select(c => c == ColumnType.Time ? time : c == ColumnType.Depth ? depth.ToString(CultureInfo.InvariantCulture) : "1"));
+                string header = string.Join("\t", dis);
+                Write("push9.txt", header, test("23:59:59:00", 10), test("00:00:01:00", 10), "", header, test("01:00:00:00", 10), "", test("02:00:00:00", 20));
+
+                var format = container.Resolve<BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM>().BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
+                EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN log = container.Resolve<Func<LogType, EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>>()(LogType.Hpt);
+                log.InitLog(dat, format, "", null, null);
+
+                var hpt = Assert.IsAssignableFrom<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH>(log);
+                NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK tests = hpt.DissipationLog;
+                Assert.Equal(new[] { 10f, 20f }, tests.Depths);
+                Assert.Equal(2, tests.Cases[0].Count);
+                Assert.Single(tests.Cases[1]);
+                Assert.Same(hpt, tests.ParentLog);
+                // Times run from the test's first reading, across midnight.
+                Assert.Equal(2f, tests.Cases[0][0].DataTable[1][dis.IndexOf(ColumnType.Time)]);
+                Assert.NotNull(hpt.HydrostaticData);
+            }
+        }
     }
 }
