@@ -1107,7 +1107,7 @@ namespace Fennoro.Components.Graphing
 			// allow 2.5 label heights per division and horizontal axes allow two estimated label
 			// widths. Example: 300 px with a 12 px label height gives floor(300 / 30) = 10.
 			if (AxisDirection.Vertical == _direction)
-				fontHeight = (int)Math.Floor(drawLength / (TextMeasurer.GetLineHeight(g, Parent.Font) * 2.5));
+				fontHeight = (int)Math.Floor(drawLength / (BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, Parent.Font) * 2.5));
 			else
 				fontHeight = (int)Math.Floor(drawLength / (EstimateMaxLabelLength(g) * 2));
 
@@ -1293,7 +1293,7 @@ namespace Fennoro.Components.Graphing
 			Region oldClip = g.Clip.Clone();
 
 			//	Determine the length of the ticks based on the tick label's height
-			float bottomTickLength = TextMeasurer.GetLineHeight(g, Parent.Font);
+			float bottomTickLength = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, Parent.Font);
 
 			// Pixels per axis unit. The matrix below maps (value, tick fraction) to device space,
 			// where fraction 1 is a full tick length from axisEdge.
@@ -1581,7 +1581,7 @@ namespace Fennoro.Components.Graphing
 		{
 			//	Needed for calculation
 			float axisMappingFactor = (endAlong - startAlong) / (Max - Min);
-			float fontHeight = TextMeasurer.GetLineHeight(g, Parent.Font);
+			float fontHeight = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, Parent.Font);
 			SizeF	TextSize = new SizeF( 0, 0 );
 						//	Needed for calculation of the longest label and offsets
 			float maxLabelLength = 0;
@@ -2063,7 +2063,7 @@ namespace Fennoro.Components.Graphing
 			if (!_visible || _min >= _max)
 				return 0;
 
-			float fontHeight = TextMeasurer.GetLineHeight(g, Parent.Font);
+			float fontHeight = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, Parent.Font);
 			if (GraphicsUnit.Pixel == g.PageUnit)
 				fontHeight = (float)Math.Round(fontHeight);
 			float thickness = fontHeight * 1.6f;
@@ -2218,7 +2218,7 @@ namespace Fennoro.Components.Graphing
 		/// </summary>
 		public virtual GraphContextType GetContext(Graphics g, RectangleF graphArea, Point loc, out AxisLabelFormat contextSecondary)
 		{
-			float fontHeight = TextMeasurer.GetLineHeight(g, _parent.Font);
+			float fontHeight = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, _parent.Font);
 			string formatStr = null;
 
 			AxisLabelFormat contextRet = new AxisLabelFormat();

@@ -301,7 +301,7 @@ namespace Fennoro.Components.Graphing
             // Margin is measured in text line heights. For example, a 15.6 px line height with
             // Margin 2 gives 31.2, which is rounded to 31 when the page unit is pixels. Other
             // units keep the fraction.
-            float marginPU = TextMeasurer.GetLineHeight(g, Font) * Margin;
+            float marginPU = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, Font) * Margin;
             if (GraphicsUnit.Pixel == g.PageUnit)
                 marginPU = (float)Math.Round((double)marginPU);
             return marginPU;
@@ -359,7 +359,7 @@ namespace Fennoro.Components.Graphing
         private Rectangle DrawBalloon(Graphics g)
         {
             g.PageUnit = GraphicsUnit.Pixel;
-            RectangleF ts = TextMeasurer.MeasureText(g, balloonText, Font);
+            RectangleF ts = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.BEKPDMEDMOKGGBDDMOKINAFGFMFBKFMBHJCI(g, balloonText, Font);
             Rectangle oldRect = balloonBounds;
             Rectangle newRect = ClientRectangle;
             Size b = new Size(0, 0);

@@ -77,30 +77,17 @@ namespace Fennoro.Components.Graphing
     }
 
     /// <summary>
-    /// Font metrics in the page units of a Graphics: margins and tick lengths are given in
-    /// multiples of a text line.
+    /// Font metric the graph margins are measured in.
     /// </summary>
-    public static class TextMeasurer
+    public static class GraphicsExtensions
     {
-        public static float GetLineHeight(Graphics g, Font font)
-        {
-            return font.GetHeight(g);
-        }
-
         /// <summary>
-        /// The box of the text laid out from (0, 0).
-        /// </summary>
-        public static RectangleF MeasureText(Graphics g, string text, Font font)
-        {
-            return new RectangleF(PointF.Empty, g.MeasureString(text ?? string.Empty, font));
-        }
-
-        /// <summary>
-        /// Half the height of a lower-case x, taken as half the font's em height.
+        /// Half the height of a lower-case x, taken as half the font's em height: a quarter of
+        /// its line height in the page units of the Graphics.
         /// </summary>
         public static float GetHalfXHeight(this Graphics g, Font font)
         {
-            return GetLineHeight(g, font) / 4f;
+            return BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, font) / 4f;
         }
     }
 
@@ -159,7 +146,7 @@ namespace Fennoro.Components.Graphing
 
         public float GetBackfaceOffset(Graphics g, Font font)
         {
-            return BackfaceText ? TextMeasurer.GetLineHeight(g, font) : 0f;
+            return BackfaceText ? BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, font) : 0f;
         }
 
         public void Draw(Graphics g, Font font, Brush brush, PointF corner, StringFormat format)

@@ -609,7 +609,7 @@ namespace Fennoro.Components.Graphing {
 		{
 			// IntraMargin is in character units. Example: a character size of 7 and an intra
 			// margin of 1.5 give 10.5, which rounds half to even to 10 in pixel units.
-			float rv = TextMeasurer.GetLineHeight(g, this.Font) * IntraMargin;
+			float rv = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, this.Font) * IntraMargin;
 
 			if(GraphicsUnit.Pixel == g.PageUnit)
 				rv = (float)Math.Round(rv);
@@ -1733,7 +1733,7 @@ namespace Fennoro.Components.Graphing {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void UpdateRecommendedMargins(  ) {
 			Graphics g = this.CreateGraphics(  );
-			float charSize = TextMeasurer.GetLineHeight(g, this.Font);
+			float charSize = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.HFKMHPIFJGEMCDKBKJJJEBOHMIOFJNNDCPCG(g, this.Font);
 			int vCnt = ( this._viewportLength == 0 ) ? ( graphs.Count - this._viewportStart ) : this._viewportLength;
 			int vEnd = this._viewportStart + vCnt;
 
