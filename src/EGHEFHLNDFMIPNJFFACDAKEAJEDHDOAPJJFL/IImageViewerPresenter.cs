@@ -1,5 +1,6 @@
 using Fennoro.Log.Graph;
 using Fennoro.Components.Graphing;
+using ImageDisplay = Fennoro.Components.Graphing.ImageDisplay;
 
 namespace EGHEFHLNDFMIPNJFFACDAKEAJEDHDOAPJJFL
 {
