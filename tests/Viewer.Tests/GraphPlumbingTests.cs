@@ -217,5 +217,41 @@ namespace Viewer.Tests
             Assert.Equal(20f, stack.XAxis.Min);
             Assert.Equal(30f, stack.XAxis.Max);
         }
+
+        private class XYLog : JEOFBDIOHMMMAIMFLJNFKMEFHKAEIEOHJHFJ
+        {
+            public void Init(KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log) { InitBaseLogCore(log); }
+        }
+
+        [Fact]
+        public void XYGraphLog_PlotsItsTypeAndFollowsOrExpandsTheTimeAxis()
+        {
+            var units = EnglishUnits();
+            var grapher = new NJPBILGIMKFPGDDMBMIHNPHADODKLLNALCBJ(new HPDDGJAJEGODDCFEHPNBEBOLPOPFGFPBFGAJ(units, Columns, new BBGPHJKKFPCOLEPBEKLKLGMMLGLKPHCFGCBE()));
+            var series = new LogGraphSeries(grapher, Columns, units, new LineStyle(), new GJHIBADBKCKMNJHCACHHIOFFINHEKNJMMIIN(Columns));
+            var log = new TestLog(LogType.EC, new float[] { 1, 20, 3 });
+            var graphLog = new XYLog();
+            // The container injects the collaborators before the log is set; here by hand.
+            graphLog.EBMIHKAALGCLAPGHJHHNICPHJPEGHGAODBEL(new BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN(), series, Columns);
+            graphLog.Init(log);
+            var graph = new SingleLineGraph();
+            graphLog.AttachToGraph(graph);
+            Assert.Single(graph.GraphLines);
+            Assert.Same(Columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.EC], graphLog.GraphDataType);
+
+            for (int depth = 2; depth <= 27; depth++) log.AddRow(new float[] { depth, 2 * depth, 3 });
+            graphLog.UpdateGraph();
+            Assert.Equal(27, graph.GraphLines[0].Count);
+            // Follow: a 10 wide window from the newest value rounded down to the range.
+            Assert.Equal(20f, graph.XAxis.Min);
+            Assert.Equal(30f, graph.XAxis.Max);
+            Assert.True(graph.YAxis.Min <= 0f && graph.YAxis.Max >= 54f);
+
+            // Expand: from 0 to the newest value rounded up to the increment, at least 30.
+            graphLog.NewDataFollow = false;
+            Assert.Equal(0f, graph.XAxis.Min);
+            Assert.Equal(30f, graph.XAxis.Max);
+            Assert.Throws<ArgumentOutOfRangeException>(() => graphLog.NewDataFollowRange = 0);
+        }
     }
 }
