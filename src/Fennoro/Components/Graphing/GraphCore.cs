@@ -440,6 +440,9 @@ namespace Fennoro.Components.Graphing
             GraphDragMode mode = dragMode;
             try
             {
+                // A plain left click (no drag under way) is reported as a click on the graph.
+                if (mode == GraphDragMode.None && e.Button == MouseButtons.Left && selectionChangedHandler != null)
+                    selectionChangedHandler(this, EventArgs.Empty);
                 if (mode == GraphDragMode.None) return;
                 GraphContext context = GetContext(e.Location);
                 switch (mode)
@@ -528,6 +531,14 @@ namespace Fennoro.Components.Graphing
         #endregion
 
         #region Context menu
+        /// <summary>
+        /// The items of the right-click menu, which menu controllers clear and refill as it opens.
+        /// </summary>
+        public ToolStripItemCollection MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO()
+        {
+            return mContextMenuStrip.Items;
+        }
+
         private void mContextMenuStrip_VisibleChanged(object sender, EventArgs e)
         {
             ContextMenuStrip_Closing(sender, e);
