@@ -8,7 +8,7 @@ using IDefaultGraph = Fennoro.Log.Graph.ILogStackedGraph;
 
 namespace Fennoro.Log.Viewer.WPF.Stacked
 {
-    public class ShowStackedLogGraphAction : StackedLogAction, IDisposable
+    public class ShowStackedLogGraphAction : StackedLogAction, IDisposable, CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.NGCHJHILOMCOHLMOEPHANLOFILNOJFDEHIEN
     {
         private readonly StackedLogViewWindowFactory windowFactory;
         private readonly StackedLogViewWindow view;
