@@ -253,5 +253,36 @@ namespace Viewer.Tests
             Assert.Equal(30f, graph.XAxis.Max);
             Assert.Throws<ArgumentOutOfRangeException>(() => graphLog.NewDataFollowRange = 0);
         }
+
+        [Fact]
+        public void LinePanel_EditsTheLineThroughItsOwnTabs()
+        {
+            var stack = new StackedLineGraph { Size = new Size(400, 300) };
+            var graph = stack.AddGraph();
+            var line = (GraphLine)graph.GraphLines.Add();
+            for (int i = 0; i < 5; i++) line.Add(i, i * 2f);
+            line.FillBaseline = 3f;
+            line.BarsAlignment = StringResources.StringTable.Get(95220);
+            var editor = line.PropertiesEditor;
+            Assert.IsType<GraphLineConfig.LineConfigurator>(editor);
+            var panel = new Panel();
+            editor.AttachToContainer(panel, 5, 5);
+            editor.InitializeValues(panel);
+
+            // Every group was found: the fill tab (once named like the line tab) shows the line's
+            // base, and a second fill tab was not added.
+            var tabs = panel.Controls.OfType<TabControl>().Single();
+            Assert.Equal(4, tabs.TabPages.Count);
+            var fill = tabs.TabPages[1].Controls.OfType<TextBox>().Single();
+            Assert.Equal("3", fill.Text);
+            tabs.TabPages[1].Controls.OfType<CheckBox>().Single().Checked = true;
+            fill.Text = "7.5";
+            tabs.TabPages[0].Controls.OfType<CheckBox>().Single().Checked = false;
+            Assert.True(editor.Validate(panel));
+            Assert.True(editor.ApplyChanges(panel));
+            Assert.True(line.FillVisible);
+            Assert.Equal(7.5f, line.FillBaseline);
+            Assert.False(line.LineVisible);
+        }
     }
 }
