@@ -7,9 +7,9 @@ namespace DRARENEX
 	/// The display-unit preferences: the unit of each value type, the default unit system, and
 	/// the converters kept on them.
 	/// </summary>
-	public interface EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH : OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE
+	public interface EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH : OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE, Fennoro.Log.Data.Providers.Masked.IMaskedDataProvider
 	{
-		UnitSystem DefaultUnitType { get; set; }
+		new UnitSystem DefaultUnitType { get; set; }
 
 		event EventHandler<BALIKHFOFNOGGALGJABICOAJCPMNFNFGGFAH> DefaultUnitTypeChanged;
 

@@ -7,6 +7,11 @@ using System.Drawing;
 using Fennoro.Log.Data;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using ITimeGraphExporterForm = ECUFlasher.Logger.IExportSizeView;
+using TimeGraphExporter = ECUFlasher.Logger.IGraphExporter;
+using TimeGraphInfo = ECUFlasher.Logger.GraphExportOptions;
+using UnitManager = Fennoro.Log.Data.Providers.Masked.IMaskedDataProvider;
+using MonitorInvokeProvider = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN;
 
 namespace Fennoro.Log.UI
 {
@@ -192,7 +197,7 @@ namespace Fennoro.Log.UI
                 // The current signed span is kept, so the range moves instead of resizing, but the
                 // end is clamped to the last item.
                 int diff = comboTo.SelectedIndex - comboFrom.SelectedIndex;
-                invoker.Invoke(() =>
+                invoker.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() =>
                     {
                         comboFrom.SelectedIndex = value;
                         comboTo.SelectedIndex = Math.Min(value + diff, comboTo.Items.Count - 1);
@@ -211,7 +216,7 @@ namespace Fennoro.Log.UI
                 // relative to the start combo.
                 if (value < 1 || value > MaxGraphRangeCount) throw new ArgumentOutOfRangeException();
 
-                invoker.Invoke(() => comboTo.SelectedIndex = comboFrom.SelectedIndex + (value - 1));
+                invoker.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => comboTo.SelectedIndex = comboFrom.SelectedIndex + (value - 1));
             }
         }
 
@@ -306,7 +311,7 @@ namespace Fennoro.Log.UI
                 maxWidth = list.Max(s => (int)Math.Ceiling(g.MeasureString(s, Font).Width));
             }
 
-            invoker.Invoke(() =>
+            invoker.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() =>
             {
                 comboFrom.Items.Clear();
                 comboFrom.Items.AddRange(listItems);
@@ -470,15 +475,15 @@ namespace Fennoro.Log.UI
             // drawing.
             var options = new TimeGraphInfo()
             {
-                GraphCount = GraphRangeCount <= 0 ? 0 : GraphRangeCount,
-                StartGraph = GraphRangeStart <= 0 ? 0 : GraphRangeStart,
-                PreferredSize = size
+                RangeCount = GraphRangeCount <= 0 ? 0 : GraphRangeCount,
+                RangeStart = GraphRangeStart <= 0 ? 0 : GraphRangeStart,
+                Size = size
             };
 
             bool transparent = false;
             // The preview is rendered at 65 dpi, so pixels are inches times 65; a 3.94 x 3 inch
             // preview gives a 257 x 195 pixel bitmap after rounding up.
-            Bitmap result = new Bitmap((int)Math.Ceiling(options.PreferredSize.Width * 65), (int)Math.Ceiling(options.PreferredSize.Height * 65), transparent ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb);
+            Bitmap result = new Bitmap((int)Math.Ceiling(options.Size.Width * 65), (int)Math.Ceiling(options.Size.Height * 65), transparent ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb);
             result.SetResolution(65, 65);
 
             using (Graphics g = Graphics.FromImage(result))
@@ -500,7 +505,7 @@ namespace Fennoro.Log.UI
                 // hundredths of an inch to match the page units; 257 pixels gives about 395.4.
                 RectangleF boundingRect = new RectangleF(0, 0, result.PhysicalDimension.Width * 100 / 65, result.PhysicalDimension.Height * 100 / 65);
         
-                exporter.GetTimeGraphDataSource().DrawGraph(g, boundingRect, options, this.graphFontSize);
+                exporter.Graph.DrawGraph(g, boundingRect, options, this.graphFontSize);
    
             }
 
@@ -544,14 +549,14 @@ namespace Fennoro.Log.UI
             // A range wider than the maximum is corrected by moving the other combo, queued
             // through the invoker instead of set inside this handler.
             if (GraphRangeCount > MaxGraphRangeCount)
-                invoker.BeginInvoke(ValidateComboFrom);
+                invoker.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(ValidateComboFrom);
             OnGraphRangeChanged();
         }
 
         private void OnComboFromSelectedIndexChanged(object sender, EventArgs e)
         {
             if (GraphRangeCount > MaxGraphRangeCount)
-                invoker.BeginInvoke(ValidateComboTo);
+                invoker.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(ValidateComboTo);
             OnGraphRangeChanged();
         }
 
@@ -608,7 +613,7 @@ namespace Fennoro.Log.UI
 
         private void ValidateComboFrom()
         {
-            invoker.Invoke(AdjustComboFrom);
+            invoker.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(AdjustComboFrom);
         }
 
         /// <summary>
@@ -626,7 +631,7 @@ namespace Fennoro.Log.UI
 
         private void ValidateComboTo()
         {
-            invoker.Invoke(AdjustComboTo);
+            invoker.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(AdjustComboTo);
         }
 
         /// <summary>
