@@ -20,9 +20,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			// Read-only wrapper, so callers of RequiredColumns cannot alter the list.
 			requiredColumns = new List<ColumnType>
 			{
-				ColumnType.EffectiveFlow,
-				ColumnType.Conductivity,
-				ColumnType.TVD
+				ColumnType.FlowAvg,
+				ColumnType.EC,
+				ColumnType.Depth
 			}.AsReadOnly();
 			if (registry == null)
 			{
@@ -31,8 +31,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			divisorValueType = valueTypeFactory(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(49820));
 			registry.BOHPNEABLEDKBHLJLLGBAJNIJKBKDPONBEDM(divisorValueType);
 			NJIIMNBAIICDIIBLCLDEEAPLFCEOEGMGJIAI(registry);
-			// EC is read in GetNativeValue but is not among the required columns; its converter is
-			// taken from the provider here.
+			// EC is read in GetNativeValue; its converter is taken from the provider here.
 			BOHPNEABLEDKBHLJLLGBAJNIJKBKDPONBEDM(converterProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.EC]);
 		}
 

@@ -182,9 +182,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
 			requiredColumns = new List<ColumnType>
 			{
-				ColumnType.EffectiveFlow,
-				ColumnType.Conductivity,
-				ColumnType.APC
+				ColumnType.FlowAvg,
+				ColumnType.EC,
+				ColumnType.HptAvg
 			}.AsReadOnly();
 		}
 
