@@ -224,5 +224,26 @@ namespace Viewer.Tests
             tools.Cast<ToolStripItem>().Single().PerformClick();
             Assert.Equal(1, detectors.Runs);
         }
+
+        [Fact]
+        public void ConfigurerWiresTheRegistryPresenterSelectorAndCommandFactory()
+        {
+            var container = new Unity.UnityContainer();
+            KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.UnityConfiguration.Configure(container);
+            IXDAREN.UnityConfiguration.Configure(container);
+            var selector = Unity.UnityContainerExtensions.Resolve<POBHOGNKCPPFLJDGPCEBCFHANFJFODFBLIPH<TestPresenter>>(container);
+            var presenter = new TestPresenter("A");
+            selector.Presenters.Add(presenter);
+            Assert.Same(presenter, selector.ActivePresenter);
+            Assert.IsType<KPIFJLJLPGHDMIAOLGDFJHEAAPKFDNMICKMG>(selector.View);
+
+            var factory = Unity.UnityContainerExtensions.Resolve<HEELFIJFIBONBJCKMMGGHPNFOLACNEDGPPJA>(container);
+            Assert.Same(factory, Unity.UnityContainerExtensions.Resolve<HEELFIJFIBONBJCKMMGGHPNFOLACNEDGPPJA>(container));
+            var select = factory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<CABEBNEBKNJCBDMEKMDEHKDNNEPLGAALHNHC<TestPresenter>>().Initialize(selector, presenter);
+            Assert.True(select.IsSelected);
+            var wrapper = HJHBEBEKBIDCLLMIKFPBHOLKPELPJMEDKOKL.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(factory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<LMEGHCAMENLCHCOIDKELIHDANCFKDGIALOJL>(), new TestCommand(), "Caption");
+            Assert.Equal("Caption", wrapper.Caption);
+            Assert.NotNull(Unity.UnityContainerExtensions.Resolve<EEGHHKOANINFFECIGKBGCLKKNCNLECBAODFI>(container));
+        }
     }
 }
