@@ -71,7 +71,7 @@ namespace DRARENEX
 		{
 			switch (root)
 			{
-				case ColumnType.Depth: case ColumnType.HptDepth: case ColumnType.DistanceForward:
+				case ColumnType.Depth: case ColumnType.HptDepth: case ColumnType.DistanceForward: case ColumnType.TVD:
 					unitType = UnitType.Distance; english = U.Feet; metric = U.Meters; return;
 				case ColumnType.Rop: case ColumnType.RopHpt: case ColumnType.RopCpt: case ColumnType.Speed:
 					unitType = UnitType.Speed; english = U.FeetPerMinute; metric = U.MetersPerMinute; return;
@@ -85,9 +85,9 @@ namespace DRARENEX
 				case ColumnType.BotLine: case ColumnType.PermLine: case ColumnType.TopLine: case ColumnType.DiffPress:
 				case ColumnType.TopTrans: case ColumnType.BotTrans: case ColumnType.MIPPressureAvg: case ColumnType.DissipationPressureAvg: case ColumnType.HptLastPoint:
 					unitType = UnitType.Pressure; english = U.Psi; metric = U.KiloPascals; return;
-				case ColumnType.Flow: case ColumnType.BotFlow: case ColumnType.PermFlow: case ColumnType.TopFlow: case ColumnType.MipFlow:
+				case ColumnType.Flow: case ColumnType.BotFlow: case ColumnType.PermFlow: case ColumnType.TopFlow: case ColumnType.MipFlow: case ColumnType.EffectiveFlow:
 					unitType = UnitType.Flow; english = U.MillilitersPerMinute; metric = U.MillilitersPerMinute; return;
-				case ColumnType.EC:
+				case ColumnType.EC: case ColumnType.Conductivity:
 					unitType = UnitType.Conductivity; english = U.MilliSiemensPerMeter; metric = U.MilliSiemensPerMeter; return;
 				case ColumnType.Temp: case ColumnType.TempMoist:
 					unitType = UnitType.Temperature; english = U.Fahrenheit; metric = U.Celsius; return;

@@ -173,6 +173,10 @@ namespace Fennoro.Log.Data {
         SharedYAxis,
         IsolationTest,
         HptLastPoint,
+        EffectiveFlow,
+        Conductivity,
+        TVD,
+        APC,
 
         /// <summary>
         /// None is -1 so it never collides with a real column index.

@@ -10,6 +10,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
     using Fennoro.Components.Graphing;
     using Fennoro.Log.Data;
     using Microsoft.Practices.Unity;
+    using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
 
     /// <summary>
     /// A class for displaying specific values of logs in graphs.
