@@ -1,5 +1,4 @@
 using ShapeType = Fennoro.Log.Graph.Rendering.Shapes.ShapeType;
-using Fennoro.Log.Extensions;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -206,7 +205,7 @@ namespace Fennoro.Log.Graph
 		{
 			// The event is raised only when at least one handler is attached. The expression tree
 			// passed in is still built on every real change.
-			if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(propExpr.GetPropertyName()));
+			if (_propertyChanged != null) _propertyChanged(this, new PropertyChangedEventArgs(KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.DFDHCHFBEICJNEAPPMBAMKBFKIAIOANKAAPG.IIFBDJNEAOBENLOANCNJIMEKBMPGNIHJGPMM(propExpr)));
 		}
 
         /// <summary>Indicates whether the current object is equal to another object of the same type.</summary>
