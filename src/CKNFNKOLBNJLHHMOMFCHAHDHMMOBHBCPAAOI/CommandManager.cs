@@ -187,6 +187,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
             command.CanExecuteChanged -= OnCanExecuteChanged;
             command.IsVisibleChanged -= OnIsVisibleChanged;
             command.IsSelectedChanged -= OnIsSelectedChanged;
+            command.CaptionChanged -= OnCaptionChanged;
             bindings.Remove(command);
             // Unbinding a command also removes its shortcut, so the key no longer runs it.
             ClearShortcut(command);

@@ -26,6 +26,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
 					{
 							throw new InvalidOperationException();
 					}
+					_initialized = true;
 					_xAxisVertical = xAxisVertical;
 					return this;
 			}
