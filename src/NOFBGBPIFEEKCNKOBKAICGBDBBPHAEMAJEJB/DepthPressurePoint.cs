@@ -35,11 +35,11 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB {
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void OnPropertyChanged(string propertyName) { if(propertyChanged != null) propertyChanged(this, new PropertyChangedEventArgs(propertyName)); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void BeginEdit() { if (editing) { return; } backupDepth = depth; backupPressure = pressure; }
+        public void BeginEdit() { if (editing) { return; } backupDepth = depth; backupPressure = pressure; editing = true; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void CancelEdit() { editing = false; }
+        public void CancelEdit() { if (!editing) { return; } Depth = backupDepth; Pressure = backupPressure; editing = false; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void EndEdit() { if (!editing) { return; } Depth = backupDepth; Pressure = backupPressure; editing = false; }
+        public void EndEdit() { editing = false; }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DepthPressurePoint() { HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE(); }
     }

@@ -6,7 +6,7 @@ using System.ComponentModel;
 
 namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB {
     public class DepthPressurePointList : BindingList<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>, IList<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>, EHDHBJOKEBLDBIOEHGGECCFJBKGEOMJCFELJ, ICollection<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>, IEnumerable, IEnumerable<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE> {
-        private readonly Microsoft.Practices.Unity.IUnityContainer container;
+        private readonly IUnityContainer container;
         private bool isSorted;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DepthPressurePointList(IUnityContainer container) { HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE(); if(container == null) throw new ArgumentNullException(); this.container = container; }
