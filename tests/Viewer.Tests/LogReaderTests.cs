@@ -194,9 +194,9 @@ namespace Viewer.Tests
                 int columns = logTypes[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
                 string dat = Write("push9.dat", Row(columns, 1), Row(columns, 2));
                 IList<ColumnType> dis = logTypes[LogType.HptDissipation].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP();
-                Func<string, float, string> test = (time, depth) => string.Join("\t", dis.Select(c => c == ColumnType.Time ? time : c == ColumnType.Depth ? depth.ToString(CultureInfo.InvariantCulture) : "1"));
+                Func<string, float, float, string> test = (time, depth, hpt) => string.Join("\t", dis.Select(c => c == ColumnType.Time ? time : c == ColumnType.Depth ? depth.ToString(CultureInfo.InvariantCulture) : c == ColumnType.Hpt ? hpt.ToString(CultureInfo.InvariantCulture) : "1"));
                 string header = string.Join("\t", dis);
-                Write("push9.txt", header, test("23:59:59:00", 10), test("00:00:01:00", 10), "", header, test("01:00:00:00", 10), "", test("02:00:00:00", 20));
+                Write("push9.txt", header, test("23:59:59:00", 10, 4), test("00:00:01:00", 10, 5), "", header, test("01:00:00:00", 10, 7), "", test("02:00:00:00", 20, 10));
 
                 var format = container.Resolve<BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM>().BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
                 EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN log = container.Resolve<Func<LogType, EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>>()(LogType.Hpt);
@@ -210,7 +210,24 @@ namespace Viewer.Tests
                 Assert.Same(hpt, tests.ParentLog);
                 // Times run from the test's first reading, across midnight.
                 Assert.Equal(2f, tests.Cases[0][0].DataTable[1][dis.IndexOf(ColumnType.Time)]);
-                Assert.NotNull(hpt.HydrostaticData);
+
+                // The hydrostatic profile: each depth's SWL pressures averaged (6 at 10, 10 at 20),
+                // back-extrapolated to the start pressure at 2.31 depth units per psi.
+                IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF profile = hpt.HydrostaticData;
+                int changes = 0;
+                profile.PressureNodesChanged += (sender, e) => changes++;
+                tests.Cases[0][0].SwlPointIndex = 1;
+                tests.Cases[0][1].SwlPointIndex = 0;
+                tests.Cases[1][0].SwlPointIndex = 0;
+                Assert.Equal(3, changes);
+                IList<NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB> nodes = profile.PressureNodes;
+                Assert.Equal(new[] { 0f, 10f - 6f * 2.31f, 10f, 20f }, nodes.Select(n => n.CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE));
+                Assert.Equal(new[] { 0f, 0f, 6f, 10f }, nodes.Select(n => n.JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF));
+                Assert.Equal(0.4f, nodes[2].JJPMPIFKJOJOIOIJBIKILMLDLGILEANHMEAG, 4);
+                // A user node at the surface sets the start pressure.
+                profile.GetUserPressureNodes().Add(new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(0f, 2f, true));
+                Assert.Equal(2f, profile.GetSurfacePressure());
+                Assert.Equal(2f, profile.PressureNodes[0].JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF);
             }
         }
     }
