@@ -25,7 +25,7 @@ namespace Fennoro.Log.Storage
             }
 
 
-            using (FileStream fs = new FileStream(filename, FileMode.OpenOrCreate))
+            using (FileStream fs = new FileStream(filename, FileMode.Open))
             {
                 return formatter.Deserialize(fs);
             }
@@ -45,7 +45,7 @@ namespace Fennoro.Log.Storage
                 filename = fileDialog.FileName;
             }
             
-            using (FileStream fs = new FileStream(filename, FileMode.OpenOrCreate))
+            using (FileStream fs = new FileStream(filename, FileMode.Create))
             {
                 formatter.Serialize(fs, save);
                 fs.Close();

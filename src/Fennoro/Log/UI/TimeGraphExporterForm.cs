@@ -26,6 +26,7 @@ namespace Fennoro.Log.UI
         private Label labelX;
         private TextBox txtHeight;
         private Label labelUnits;
+        private Label labelZoom;
         private Panel panelImage;
         private PictureBox imageBox;
         private TimeGraphExporter exporter;
@@ -380,15 +381,15 @@ namespace Fennoro.Log.UI
             // the buttons go straight under the size fields.
             if (exporter != null)
             {
-                var labelZoom = new Label()
+                // The zoom label is made once; later layout passes only move it.
+                if (labelZoom == null)
                 {
-                    Text = Uig.Text.TxtZoom,
-                    TextAlign = ContentAlignment.MiddleRight,
-                    Left = labelFrom.Left,
-                    Width = labelFrom.Width,
-                    Top = txtWidth.Bottom + Margin
-                };
-                Controls.Add(labelZoom);
+                    labelZoom = new Label() { Text = Uig.Text.TxtZoom, TextAlign = ContentAlignment.MiddleRight };
+                    Controls.Add(labelZoom);
+                }
+                labelZoom.Left = labelFrom.Left;
+                labelZoom.Width = labelFrom.Width;
+                labelZoom.Top = txtWidth.Bottom + Margin;
                 btnZoomMinus.Location = new Point(labelZoom.Right + Margin, txtWidth.Bottom + Margin);
                 btnZoomMinus.Size = new Size(35, btnZoomMinus.PreferredSize.Height);
                 btnZoomPlus.Location = new Point(btnZoomMinus.Right + Margin, btnZoomMinus.Top);

@@ -579,7 +579,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
             }
 
             nativeGraph.YAxis.Text = yAxisLabel;
-            nativeGraph.YAxis.UnitText = this.mDepthConverter.CurrentUnit.Symbol;
+            nativeGraph.YAxis.UnitText = this.mUnitSettings.GetUnit(this.ValueType).Symbol;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
