@@ -171,10 +171,10 @@ internal class Cone : MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB, GBLNBLGIECOIPPMBEOMG
 }
     public event EventHandler ConeAreaFactorsChanged;
     public event EventHandler ConeAreaFactorsInitialize;
-    // The column layout: Depth, TipPress, PorePress, Friction.
+    // The column layout: Depth, TipPress, PorePress, Friction, HptAvg.
     public IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP General => null;
     public int LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM() => 0;
-    public IDictionary<ColumnType, int> AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA() => new Dictionary<ColumnType, int> { { ColumnType.Depth, 0 }, { ColumnType.TipPress, 1 }, { ColumnType.PorePress, 2 }, { ColumnType.Friction, 3 } };
+    public IDictionary<ColumnType, int> AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA() => new Dictionary<ColumnType, int> { { ColumnType.Depth, 0 }, { ColumnType.TipPress, 1 }, { ColumnType.PorePress, 2 }, { ColumnType.Friction, 3 }, { ColumnType.HptAvg, 4 } };
     public IList<ColumnType> NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP() => AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA().Keys.ToList();
     public IList<ColumnType> CCIKNEMGCNHDPDCGDCELAMFHAMFKINKBFFPD() => NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP();
     public FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL Row(params float[] values) => new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(this, values);
