@@ -199,5 +199,27 @@ namespace Viewer.Tests
             Assert.Same(units.GetUnit(depth.ValueType), depth.CurrentUnit);
             Assert.NotNull(container.Resolve<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>().GetValueTypeByKey("TipPress"));
         }
+    
+
+        [Fact]
+        public void LogTypeTable_GivesIndexColumnChartsAndLayoutsPerType()
+        {
+            var table = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC();
+            var oip = table[LogType.Oip];
+            // An explicit chart count wins over the number of chart columns.
+            Assert.Equal(3, oip.DKEDHFBDBGKDMCGCMDDOHJEHOBGEPMMLLMGI());
+            Assert.Equal(ColumnDisplayType.OipSingleImageDisplay, oip.KMPENIOEHHJIENEGHOMFCKODILMJBBJHKJLH()[2]);
+            Assert.Equal(2, table[LogType.EC].DKEDHFBDBGKDMCGCMDDOHJEHOBGEPMMLLMGI());
+            Assert.Equal(ColumnType.Time, table[LogType.OipTime].NHJDBCOPKAEPNPFDFBIKLHKPIDJNKCJNEHHC());
+
+            var layouts = oip.NKLBANAHHCHEDACCBNMBKLBJMNPAKOOELJAL();
+            var newest = oip.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
+            Assert.Same(layouts[layouts.Count - 1], newest);
+            Assert.Equal(layouts.Count - 1, newest.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM());
+            Assert.Equal(9, newest.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[ColumnType.Photodiode]);
+            // Layouts compare by log type and columns, not by position.
+            Assert.NotEqual(layouts[0], layouts[1]);
+            Assert.Equal(new LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO(Columns).HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Oip].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP(), newest);
+        }
     }
 }
