@@ -1,0 +1,11 @@
+namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
+{
+    /// <summary>
+    /// The cross-section presenter: one primary (and optional alternate) value type of several
+    /// logs side by side.
+    /// </summary>
+    public interface LHEMEMHBLNJDMEDFJINOLBOFFLLDJPHLJGAD : PAJMNEAEKNIHLMMPHCFDNEKBBJBACLAGMLKA
+    {
+        IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII CrossSection { get; set; }
+    }
+}
