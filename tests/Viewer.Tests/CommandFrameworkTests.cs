@@ -245,5 +245,29 @@ namespace Viewer.Tests
             Assert.Equal("Caption", wrapper.Caption);
             Assert.NotNull(Unity.UnityContainerExtensions.Resolve<EEGHHKOANINFFECIGKBGCLKKNCNLECBAODFI>(container));
         }
+
+        [Fact]
+        public void BinderFollowsTheCommandAndControlItIsGivenUntilDisposed()
+        {
+            var container = new Unity.UnityContainer();
+            KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.UnityConfiguration.Configure(container);
+            var context = Unity.UnityContainerExtensions.Resolve<KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>(container);
+            var commandVar = context.CreateBindingVariable<JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO>();
+            var buttonVar = context.CreateBindingVariable<Button>();
+            var first = new TestCommand { Text = "First" };
+            var second = new TestCommand { Text = "Second" };
+            var button = new Button();
+            commandVar.Value = first;
+            buttonVar.Value = button;
+            var link = new FBLFFMLMBIDHBEFBGAKFLONLCKOKECFDNIDG().GGJNLHIFPLFPEOHCJNBFEILMPICFDFGGNEGD(commandVar, buttonVar);
+            Assert.Equal("First", button.Text);
+            commandVar.Value = second;
+            Assert.Equal("Second", button.Text);
+            second.SetCanExecute(false);
+            Assert.False(button.Enabled);
+            link.Dispose();
+            second.SetCanExecute(true);
+            Assert.False(button.Enabled);
+        }
     }
 }
