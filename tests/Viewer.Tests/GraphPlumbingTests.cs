@@ -284,5 +284,44 @@ namespace Viewer.Tests
             Assert.Equal(7.5f, line.FillBaseline);
             Assert.False(line.LineVisible);
         }
+
+        private class SavedDefaults : Fennoro.Log.Graph.ISingleLogStackedGraphSettings
+        {
+            public IList<Fennoro.Log.Graph.DefaultGraphInfo> Graphs = new List<Fennoro.Log.Graph.DefaultGraphInfo>();
+            public IDictionary<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, Fennoro.Log.Graph.IGraphPlotStyle> Styles = new Dictionary<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, Fennoro.Log.Graph.IGraphPlotStyle>();
+            public IList<Fennoro.Log.Graph.DefaultGraphInfo> GetDefaultGraphs(IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP logType, Fennoro.Log.Graph.GraphView view) => Graphs;
+            public IDictionary<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, Fennoro.Log.Graph.IGraphPlotStyle> GetDefaultPlotStyles(LogType logType, Fennoro.Log.Graph.GraphView view) => Styles;
+            public void SetDefaultGraphs(LogType logType, IEnumerable<Fennoro.Log.Graph.DefaultGraphInfo> graphs, Fennoro.Log.Graph.GraphView view) { }
+            public void SetDefaultPlotStyles(LogType logType, IEnumerable<KeyValuePair<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, Fennoro.Log.Graph.IGraphPlotStyle>> styles, Fennoro.Log.Graph.GraphView view) { }
+            public void Reset(Fennoro.Log.Graph.GraphView view) { }
+            public void Import() { }
+            public void Export() { }
+            public void SetImageDisplayProperties(Fennoro.Components.Graphing.ImageDisplay.DisplayImageType single, Fennoro.Components.Graphing.ImageDisplay.DisplayImageType top, Fennoro.Components.Graphing.ImageDisplay.DisplayImageType bottom) { }
+            public Fennoro.Components.Graphing.ImageDisplay.DisplayImageType GetSingleDisplayType() => default(Fennoro.Components.Graphing.ImageDisplay.DisplayImageType);
+            public Fennoro.Components.Graphing.ImageDisplay.DisplayImageType GetDualDisplayTypeTop() => default(Fennoro.Components.Graphing.ImageDisplay.DisplayImageType);
+            public Fennoro.Components.Graphing.ImageDisplay.DisplayImageType GetDualDisplayTypeBot() => default(Fennoro.Components.Graphing.ImageDisplay.DisplayImageType);
+        }
+
+        [Fact]
+        public void DefaultLayoutCheck_ComparesLayoutInOrderAndStylesByType()
+        {
+            var types = Columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
+            var ecLog = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.EC];
+            var saved = new SavedDefaults();
+            var layout = new[] { new Fennoro.Log.Graph.DefaultGraphInfo("EC", null, 0.5f, false, ColumnDisplayType.Standard), new Fennoro.Log.Graph.DefaultGraphInfo("Rop", null, 0.5f, false, ColumnDisplayType.Standard) };
+            foreach (var g in layout) saved.Graphs.Add(g);
+            saved.Styles[types[ColumnType.EC]] = new Fennoro.Log.Graph.GraphPlotStyle { LineWidth = 2f };
+            saved.Styles[types[ColumnType.Rop]] = new Fennoro.Log.Graph.GraphPlotStyle { LineWidth = 3f };
+            // The styles in use, listed in another order.
+            var inUse = new Dictionary<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, Fennoro.Log.Graph.IGraphPlotStyle>
+            {
+                { types[ColumnType.Rop], new Fennoro.Log.Graph.GraphPlotStyle { LineWidth = 3f } },
+                { types[ColumnType.EC], new Fennoro.Log.Graph.GraphPlotStyle { LineWidth = 2f } },
+            };
+            Assert.True(saved.DAJKOKKKBEOCFFCEHFDONPFJGEIDKFOCPDEE(ecLog, layout, inUse));
+            Assert.False(saved.DAJKOKKKBEOCFFCEHFDONPFJGEIDKFOCPDEE(ecLog, layout.Reverse(), inUse));
+            inUse[types[ColumnType.EC]].LineWidth = 4f;
+            Assert.False(saved.DAJKOKKKBEOCFFCEHFDONPFJGEIDKFOCPDEE(ecLog, layout, inUse));
+        }
     }
 }
