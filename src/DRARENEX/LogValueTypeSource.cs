@@ -14,7 +14,7 @@ namespace DRARENEX
 	/// Holds the catalog value types that are available for one log. While a log is set, it keeps
 	/// an update subscription for each of them.
 	/// </summary>
-	public class LogValueTypeSource
+	public class LogValueTypeSource : JGOEFDKIOFPHDCBIGGFBHHOJEPNLHBAFDFBA
 	{
 		private readonly ValueTypeCatalog catalog;
 
