@@ -8,11 +8,9 @@ using System.Runtime.CompilerServices;
 
 using Fennoro.Apps.DisplayLog;
 using Fennoro.Apps.DisplayLog.Log;
-using Fennoro.Utilities;
 using Fennoro.Log.Data;
 using Fennoro.Components.Graphing;
 using Microsoft.Practices.Unity;
-using Fennoro.Units;
 
 namespace GARRARIX
 {

@@ -10,7 +10,7 @@ namespace GARRARIX
         /// </summary>
         public static DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN CNIKPIJNADDEHIODICDJNNADFOHCDCOEJLDG(this DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN source)
         {
-            return new HFJFNKCGLDCACBDMDAHAGBAIPOJANHFMOALG
+            return new ProjectInfo
             {
                 Client = source.Client ?? "",
                 Company = source.Company ?? "",
@@ -25,7 +25,7 @@ namespace GARRARIX
         /// </summary>
         public static DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN KGLAEPGMOINMMCFHLGPAIJNDNENHHFMHLJKF(this DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN source)
         {
-            return new HFJFNKCGLDCACBDMDAHAGBAIPOJANHFMOALG
+            return new ProjectInfo
             {
                 Client = NullIfEmpty(source.Client),
                 Company = NullIfEmpty(source.Company),

@@ -7,7 +7,7 @@ namespace GARRARIX
     /// <summary>
     /// Presenter that keeps a log graph and a second graph side by side.
     /// </summary>
-    public interface IDualGraphPresenter : IDisposable
+    public interface JOLMHOFJAMKMDHILGPMCEOGIGNEDEANACHMG : IDisposable
     {
         void Initialize(MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA logGraph, MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA cclGraph);
 

@@ -6,7 +6,7 @@ namespace GARRARIX
     /// <summary>
     /// Pre and post response logs plus the multi-log built from them.
     /// </summary>
-    public interface IMipResponseDocument : IDisposable
+    public interface NHEONOGOAIGHIKELBIMBOMAIOKFFNGEKGMOI : IDisposable
     {
         LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ PreLog
         {

@@ -7,11 +7,11 @@ namespace GARRARIX
     /// <summary>
     /// Form that shows response test logs and can add them to a multi-log view.
     /// </summary>
-    public interface IMipResponseForm : IDisposable
+    public interface BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH : IDisposable
     {
         void AddToMultiLogView(IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ log);
 
-        IMipResponseDocument Doc { get; }
+        NHEONOGOAIGHIKELBIMBOMAIOKFFNGEKGMOI Doc { get; }
 
         /// <summary>
         /// Raised when the form's document is replaced.

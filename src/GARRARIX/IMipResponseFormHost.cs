@@ -5,8 +5,8 @@ namespace GARRARIX
     /// <summary>
     /// Owns an MIP response form and disposes it with itself.
     /// </summary>
-    public interface IMipResponseFormHost : IDisposable
+    public interface MEMADNJCKOKCFLHOJIOOFLKLGGNOOPLHJIAG : IDisposable
     {
-        IMipResponseForm Form { get; }
+        BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH Form { get; }
     }
 }

@@ -3,7 +3,7 @@ namespace GARRARIX
     /// <summary>
     /// Header details printed on reports.
     /// </summary>
-    public interface IReportHeader
+    public interface DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN : System.ComponentModel.INotifyPropertyChanged
     {
         string Company { get; set; }
         string ProjectId { get; set; }
@@ -13,6 +13,6 @@ namespace GARRARIX
         /// <summary>
         /// Returns a copy so edits can be made without changing this header until applied.
         /// </summary>
-        IReportHeader Clone();
+        DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN Clone();
     }
 }

@@ -2,7 +2,7 @@ using Fennoro.Apps.DisplayLog;
 
 namespace GARRARIX
 {
-    public interface ISingleLogForm
+    public interface GKDEGHEGAANNFLJCFKEOKFODINAODMNMFKEC
     {
         void Show();
 

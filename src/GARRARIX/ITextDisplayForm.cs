@@ -5,7 +5,7 @@ namespace GARRARIX
     /// <summary>
     /// Form that shows read-only text under a title.
     /// </summary>
-    public interface ITextDisplayForm : IDisposable
+    public interface IIBDDMFMKACLPNEPJHDFEKPABAMIJBELBEMP : IDisposable
     {
         string Title { get; set; }
 

@@ -1,14 +1,11 @@
 using DRARENEX;
-using CCIAFLKGFNEFLNLFBPGHMHJGIEHDNHMLLCOP;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Runtime.CompilerServices;
 using GARRARIX;
-using BKALMJMKBACBLMEPJFLOLPOKJKLOCLENAKAM;
 using HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA;
-using GCOOOEHGCCGGMHNFJJOOMHLGLJGFHMIMHCIL;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 

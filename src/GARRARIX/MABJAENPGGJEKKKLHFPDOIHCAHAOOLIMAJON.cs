@@ -1,11 +1,8 @@
 using DRARENEX;
-using CCIAFLKGFNEFLNLFBPGHMHJGIEHDNHMLLCOP;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using GARRARIX;
-using BKALMJMKBACBLMEPJFLOLPOKJKLOCLENAKAM;
 using HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA;
-using GCOOOEHGCCGGMHNFJJOOMHLGLJGFHMIMHCIL;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
