@@ -10,6 +10,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
     using Fennoro.Components.Graphing;
     using Fennoro.Log.Data;
     using Microsoft.Practices.Unity;
+    using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
 
     /// <summary>
     /// A class for displaying specific values of logs in graphs.
@@ -578,7 +579,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
             }
 
             nativeGraph.YAxis.Text = yAxisLabel;
-            nativeGraph.YAxis.UnitText = this.mDepthConverter.CurrentUnit.Symbol;
+            nativeGraph.YAxis.UnitText = this.mUnitSettings.GetUnit(this.ValueType).Symbol;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
