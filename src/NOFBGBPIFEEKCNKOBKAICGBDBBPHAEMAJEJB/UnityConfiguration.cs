@@ -13,7 +13,8 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
         public static void Configure(IUnityContainer container)
         {
             container.RegisterType<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE, DepthPressurePoint>()
-                     .RegisterType<EHDHBJOKEBLDBIOEHGGECCFJBKGEOMJCFELJ, DepthPressurePointList>();
+                     .RegisterType<EHDHBJOKEBLDBIOEHGGECCFJBKGEOMJCFELJ, DepthPressurePointList>()
+                     .RegisterType<PGBJJMDEGOEOKCGPKKOOKEBFFCEFGLOIDAIJ, EELPMMOONKPJMNENNCBGACLHOBHNNFCLGCFN>();
         }
     }
 }
