@@ -228,9 +228,14 @@ namespace Viewer.Tests
         [Fact]
         public void ConfigurerWiresTheRegistryPresenterSelectorAndCommandFactory()
         {
-            var container = new Unity.UnityContainer();
-            KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.UnityConfiguration.Configure(container);
-            IXDAREN.UnityConfiguration.Configure(container);
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                Wire(bootstrapper.Container);
+            }
+        }
+
+        private static void Wire(Unity.IUnityContainer container)
+        {
             var selector = Unity.UnityContainerExtensions.Resolve<POBHOGNKCPPFLJDGPCEBCFHANFJFODFBLIPH<TestPresenter>>(container);
             var presenter = new TestPresenter("A");
             selector.Presenters.Add(presenter);
@@ -244,6 +249,8 @@ namespace Viewer.Tests
             var wrapper = HJHBEBEKBIDCLLMIKFPBHOLKPELPJMEDKOKL.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(factory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<LMEGHCAMENLCHCOIDKELIHDANCFKDGIALOJL>(), new TestCommand(), "Caption");
             Assert.Equal("Caption", wrapper.Caption);
             Assert.NotNull(Unity.UnityContainerExtensions.Resolve<EEGHHKOANINFFECIGKBGCLKKNCNLECBAODFI>(container));
+            var combo = Unity.UnityContainerExtensions.Resolve<OJALJJDPCLEJPCCIKNKIAELMEOJKFBCHCKEE<string>>(container);
+            Assert.IsType<Pilgrammar.MinSizeComboBox>(combo.View);
         }
 
         [Fact]
