@@ -323,5 +323,32 @@ namespace Viewer.Tests
             inUse[types[ColumnType.EC]].LineWidth = 4f;
             Assert.False(saved.DAJKOKKKBEOCFFCEHFDONPFJGEIDKFOCPDEE(ecLog, layout, inUse));
         }
+
+        [Fact]
+        public void PlotStyleBinding_DrivesTheLineUntilDisposed()
+        {
+            var context = new KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.MFKDABLLFMFCKIBGHDAAEBBNOLMLGEKALAPC(new KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.BindingExpressionBuilder());
+            var style = new Fennoro.Log.Graph.GraphPlotStyle { LineColor = Color.Red, LineWidth = 3f, BarsVisible = true };
+            var monitor = KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.APFNLLJNKJLIOEHPLLIIAHAJJNLHDMFICKIN<Fennoro.Log.Graph.IGraphPlotStyle>(context, style);
+            var line = new SingleLineGraph().GraphLines.Add();
+            var binding = JLGDACCPHHKPKADFCJDJOJIOOKHIFNNKEHDJ.IADABCEMAGNGONAEAHMGCOHJAGHKHNHLOJNE(line, context, monitor);
+            Assert.Equal(Color.Red.ToArgb(), line.LineColor.ToArgb());
+            Assert.Equal(3f, line.LineWidth);
+            Assert.True(line.BarsVisible);
+
+            style.LineWidth = 5f;
+            Assert.Equal(5f, line.LineWidth);
+            monitor.Value = new Fennoro.Log.Graph.GraphPlotStyle { LineWidth = 1f };
+            Assert.Equal(1f, line.LineWidth);
+
+            binding.Dispose();
+            monitor.Value.LineWidth = 7f;
+            Assert.Equal(1f, line.LineWidth);
+
+            // Copying a style takes every setting of the source into the same object.
+            var copy = new Fennoro.Log.Graph.GraphPlotStyle();
+            Assert.Same(copy, copy.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(style));
+            Assert.Equal(style, copy);
+        }
     }
 }
