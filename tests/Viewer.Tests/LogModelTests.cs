@@ -221,5 +221,30 @@ namespace Viewer.Tests
             Assert.NotEqual(layouts[0], layouts[1]);
             Assert.Equal(new LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO(Columns).HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Oip].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP(), newest);
         }
+    
+
+        [Fact]
+        public void Export_WritesIndexAndChosenValuesInDisplayUnits()
+        {
+            var settings = new Settings();
+            var units = new PCNPINMKLLBKGGJELPEFICELLPKMNPBHJGHJ(new KOEPNDCMJKFHFJNMLLALOMGNLJDMPCOCDDPF().HHKCPGCGEDONNNKFJLJFJGFFMKENLIFOBLHH(UnitSystem.Metric), settings);
+            var ec = new TestLog(LogType.EC, new float[] { 10, 20, 3 });
+            var file = System.IO.Path.GetTempFileName();
+            try
+            {
+                new EIGGHJKNMAMJNIMDOJBBLLHFFGOOCHPEMONM(units, Columns).IFPKGEOPMEIJBAECHOKKBALHJAFMELKJNPNH(
+                    file, ec, new KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD[] { Column(ColumnType.EC), Column(ColumnType.TipPress) }, false);
+                var lines = System.IO.File.ReadAllLines(file);
+                Assert.Equal("Depth (m)\tEC (mS/m)\tTipPress (MPa)", lines[0]);
+                var row = lines[1].Split('\t');
+                Assert.Equal(3.048, double.Parse(row[0]), 4);
+                Assert.Equal("20", row[1]);
+                Assert.Equal("", row[2]);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
     }
 }
