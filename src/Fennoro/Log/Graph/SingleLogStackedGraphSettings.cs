@@ -1,15 +1,18 @@
 using Fennoro.Components.Graphing.ImageDisplay;
-using Fennoro.Extensions;
 using Fennoro.Log.Data;
-using Fennoro.Log.Data.PlotStyle;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
-using Fennoro.Extensions.Virtualization;
 using System.IO;
 using System.Windows.Forms;
+using FennoroAppSettingsBase = System.Configuration.ApplicationSettingsBase;
+using ValueTypeRegistry = DRARENEX.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE;
+using FennoroValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using ILogTypeGeneral = DRARENEX.IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP;
+using ValueType_Column = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+using SeriesGraphType = Fennoro.Log.Data.ColumnDisplayType;
 
 namespace Fennoro.Log.Graph
 {
@@ -227,9 +230,9 @@ namespace Fennoro.Log.Graph
             }
             // Column indices are taken once and captured by both predicates below, so the
             // per-graph checks do not recompute them.
-            var colInds = logTypeGeneral.GetColumnIndices();
+            var colInds = logTypeGeneral.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA();
             Func<string, bool> tooFewColumns =
-                key => (valueTypeRegistry.GetValueTypeByKey(key) as ValueType_Column)?.ColumnType == logTypeGeneral.ThisColumnType;
+                key => (valueTypeRegistry.GetValueTypeByKey(key) as ValueType_Column)?.ColumnType == logTypeGeneral.NHJDBCOPKAEPNPFDFBIKLHKPIDJNKCJNEHHC();
             Func<string, bool> missingColumn =
                 key => valueTypeRegistry.GetValueTypeByKey(key)?.RequiredColumns.All(ct => colInds.ContainsKey(ct)) ?? false;
             var sessionEdits = false;
@@ -249,7 +252,7 @@ namespace Fennoro.Log.Graph
                 {
                     // Only Normal graphs are pruned for an unusable primary series; other graph
                     // types fall through to the alternate-series check below.
-                    if (defaultGraph.GraphType == SeriesGraphType.Normal)
+                    if (defaultGraph.GraphType == SeriesGraphType.Standard)
                     {
                         sessionEdits = true;
                         if (!missingColumn(defaultGraph.AltSeriesTypeKey))
