@@ -11,7 +11,7 @@ using Microsoft.Practices.Unity;
 using Fennoro.Apps.Precision.BL;
 using Fennoro.Log.Data;
 using Fennoro.Log.Graph;
-using Fennoro.Log.Readings.Stacked;
+using IValueTypeRegistry = DRARENEX.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE;
 
 
 namespace Fennoro.Apps.DisplayLog
@@ -22,6 +22,7 @@ namespace Fennoro.Apps.DisplayLog
 	{
 		private readonly IValueTypeRegistry	valueTypeRegistry;
 		private readonly ISingleLogStackedGraphSettings	singleLogSettings;
+		private bool	upgrading;
 
 		public DLAppSettings(IValueTypeRegistry lvtr, ISingleLogStackedGraphSettings slsgs)
 		{
@@ -437,11 +438,15 @@ namespace Fennoro.Apps.DisplayLog
 			// UpgradeSettings defaults to true, so a new settings file, for example after a
 			// version change, pulls values from the previous one. Upgrade must come before the
 			// flag is cleared and saved, or the upgraded values would not be written out.
-			if (UpgradeSettings)
+			// Under Mono, Upgrade empties the loaded values and the next setter loads them again,
+			// raising this event inside itself: the flag keeps that nested load from upgrading again.
+			if (!upgrading && UpgradeSettings)
 			{
+				upgrading = true;
 				Upgrade();
 				UpgradeSettings = false;
 				Save();
+				upgrading = false;
 			}
 
 			// The base handler runs only after any upgrade, so listeners see the upgraded values.
@@ -584,7 +589,7 @@ namespace Fennoro.Apps.DisplayLog
 						   PresetValidation.IsValidSeriesType(rec.PriType,
 													validPresets)?
 							   rec.Orig :
-							   new DefaultGraphInfo(rec.AltType,
+							   new DefaultGraphInfo(rec.Orig.AltSeriesTypeKey,
 													  null,
 													  rec.Proportion,
 													  rec.Log,
