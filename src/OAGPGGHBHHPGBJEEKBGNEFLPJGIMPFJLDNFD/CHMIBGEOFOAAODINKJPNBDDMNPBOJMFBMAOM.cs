@@ -9,7 +9,7 @@ using CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI;
 using MELTALIO;
 using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
 using EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP;
-using ICBWPH.FGDJAEFOOFJLKBKCLOGIABIHLLBCGC;
+using Fennoro.Log.Data;
 using IXDAREN;
 using DRARENEX;
 namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
@@ -19,7 +19,15 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
     {
         private readonly FBICJEJBJBBCKMIIILMIMADKFKNPIBLJPJKM view;
 
-        private readonly Microsoft.Practices.Unity.IUnityContainer container;
+        private readonly IUnityContainer container;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]public CHMIBGEOFOAAODINKJPNBDDMNPBOJMFBMAOM(IUnityContainer container, GHGEGCCIFFGMLDBMKLHMAPHFLKFEHONBIBDI parentPresenter, FBICJEJBJBBCKMIIILMIMADKFKNPIBLJPJKM view)
+            : base(container, parentPresenter, view)
+        {
+            this.view = view;
+            this.container = container;
+            this.view.ElevationButtonClicked += this.ElevationButton_Click;
+        }
 
         /// <summary>
         /// Reloads each log's extra data from its file before redrawing, so the graph shows the
@@ -48,7 +56,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             {
                 if (this.overlayGraph != null)
                 {
-                    this.overlayGraph.Logs.ItemsChanged -= this.Logs_ItemsChanged;
+                    this.overlayGraph.Logs.ItemsChanged -= this.OverlayLogs_ItemsChanged;
                 }
 
                 this.overlayGraph = value;
@@ -145,7 +153,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             // the overlay graph.
             foreach (var cmd in List.Select(vt =>
             {
-                return Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<FLBLLFBKAAHGGHCKFIGIBJGDDFLPCMKAABAP>(this.container).HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(
+                return UnityContainerExtensions.Resolve<FLBLLFBKAAHGGHCKFIGIBJGDDFLPCMKAABAP>(this.container).HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(
                     this.overlayGraph, vt);
             }))
             {
@@ -156,8 +164,8 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
         [MethodImpl(MethodImplOptions.NoInlining)]protected override IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA> GraphContextMenuHandler(MELTALIO.IGraphContext args)
         {
             var handler = args;
-            var clickedLine = handler.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
-            var clickedPoint = handler.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP();
+            var clickedLine = handler.GetGraph();
+            var clickedPoint = handler.GetLine();
 
             var items = Enumerable.Empty<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>();
 
@@ -211,13 +219,13 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 
                     // Each submenu command carries gIndex, so the chosen type applies to the
                     // clicked graph.
-                    items = items.Concat(new MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA[] { Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<EAEBBCLEBGFEDNOGKAAAFKCLGHNJMKFKLOGI>(this.container).Initialize(DisplayLogResources.ElevateToAnalysis, List.Select(vt => Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<CDNMCHKNKBGOGANJJHDFFELCEIAKHENBABMP>(this.container).HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(this.overlayGraph, vt, gIndex))) });
+                    items = items.Concat(new MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA[] { UnityContainerExtensions.Resolve<EAEBBCLEBGFEDNOGKAAAFKCLGHNJMKFKLOGI>(this.container).Initialize(DisplayLogResources.ElevateToAnalysis, List.Select(vt => UnityContainerExtensions.Resolve<CDNMCHKNKBGOGANJJHDFFELCEIAKHENBABMP>(this.container).HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(this.overlayGraph, vt, gIndex))) });
                 }
 
                 // These two permissions are granted only when more than one graph is shown. They
                 // are set on every line click, whatever the log type.
-                this.view.Graph.UserPermissions.BCFLBNDAJDPLADBHHFNLCHBMJALCPEDBGBMK().BLMJONIPANOGNFIDFGEMDCEDNHEJBGELHAIJ = this.view.Graph.Count > 1;
-                this.view.Graph.UserPermissions.BCFLBNDAJDPLADBHHFNLCHBMJALCPEDBGBMK().ODJCBEBHGCPHHJNKMMJMBAEMDPECCLDGBNPO = this.view.Graph.Count > 1;
+                this.view.Graph.UserPermissions.GraphAreaPermissions.BLMJONIPANOGNFIDFGEMDCEDNHEJBGELHAIJ = this.view.Graph.Count > 1;
+                this.view.Graph.UserPermissions.GraphAreaPermissions.ODJCBEBHGCPHHJNKMMJMBAEMDPECCLDGBNPO = this.view.Graph.Count > 1;
             }
 
             // If both the line and the point are null, an empty sequence is returned.

@@ -25,7 +25,13 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             get { return parentPresenter; }
         }
 
-        public abstract string Name { get; }
+        /// <summary>
+        /// The presenter's name in the View menu; each presenter names itself.
+        /// </summary>
+        public virtual string Name
+        {
+            get { return GetType().Name; }
+        }
 
         public abstract void UpdateLogData();
 

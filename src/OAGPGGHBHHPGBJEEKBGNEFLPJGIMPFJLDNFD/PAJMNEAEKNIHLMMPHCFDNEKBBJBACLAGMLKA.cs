@@ -19,7 +19,5 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
         StackedLineGraph Graph { get; }
 
         void UpdateLogData();
-
-        event EventHandler ElevationButtonClicked;
     }
 }

@@ -1,0 +1,19 @@
+namespace KOCFGJLHGCFBKAFOGMCONCCOKOCKPJLODAGO
+{
+    /// <summary>
+    /// The display texts the overlay presenter reads as resources: its name in the View menu and
+    /// the caption of its "elevate to analysis" submenu.
+    /// </summary>
+    public static class DisplayLogResources
+    {
+        public static string Overlay
+        {
+            get { return "Overlay"; }
+        }
+
+        public static string ElevateToAnalysis
+        {
+            get { return "Elevate to Analysis"; }
+        }
+    }
+}
