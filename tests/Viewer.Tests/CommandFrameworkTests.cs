@@ -228,9 +228,14 @@ namespace Viewer.Tests
         [Fact]
         public void ConfigurerWiresTheRegistryPresenterSelectorAndCommandFactory()
         {
-            var container = new Unity.UnityContainer();
-            KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.UnityConfiguration.Configure(container);
-            IXDAREN.UnityConfiguration.Configure(container);
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                Wire(bootstrapper.Container);
+            }
+        }
+
+        private static void Wire(Unity.IUnityContainer container)
+        {
             var selector = Unity.UnityContainerExtensions.Resolve<POBHOGNKCPPFLJDGPCEBCFHANFJFODFBLIPH<TestPresenter>>(container);
             var presenter = new TestPresenter("A");
             selector.Presenters.Add(presenter);
@@ -244,6 +249,32 @@ namespace Viewer.Tests
             var wrapper = HJHBEBEKBIDCLLMIKFPBHOLKPELPJMEDKOKL.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(factory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<LMEGHCAMENLCHCOIDKELIHDANCFKDGIALOJL>(), new TestCommand(), "Caption");
             Assert.Equal("Caption", wrapper.Caption);
             Assert.NotNull(Unity.UnityContainerExtensions.Resolve<EEGHHKOANINFFECIGKBGCLKKNCNLECBAODFI>(container));
+            var combo = Unity.UnityContainerExtensions.Resolve<OJALJJDPCLEJPCCIKNKIAELMEOJKFBCHCKEE<string>>(container);
+            Assert.IsType<Pilgrammar.MinSizeComboBox>(combo.View);
+        }
+
+        [Fact]
+        public void BinderFollowsTheCommandAndControlItIsGivenUntilDisposed()
+        {
+            var container = new Unity.UnityContainer();
+            KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.UnityConfiguration.Configure(container);
+            var context = Unity.UnityContainerExtensions.Resolve<KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>(container);
+            var commandVar = context.CreateBindingVariable<JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO>();
+            var buttonVar = context.CreateBindingVariable<Button>();
+            var first = new TestCommand { Text = "First" };
+            var second = new TestCommand { Text = "Second" };
+            var button = new Button();
+            commandVar.Value = first;
+            buttonVar.Value = button;
+            var link = new FBLFFMLMBIDHBEFBGAKFLONLCKOKECFDNIDG().GGJNLHIFPLFPEOHCJNBFEILMPICFDFGGNEGD(commandVar, buttonVar);
+            Assert.Equal("First", button.Text);
+            commandVar.Value = second;
+            Assert.Equal("Second", button.Text);
+            second.SetCanExecute(false);
+            Assert.False(button.Enabled);
+            link.Dispose();
+            second.SetCanExecute(true);
+            Assert.False(button.Enabled);
         }
     }
 }
