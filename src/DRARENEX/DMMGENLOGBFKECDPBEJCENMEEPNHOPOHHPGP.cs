@@ -237,6 +237,7 @@ namespace DRARENEX
 			public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC EnglishUnit { get { return inner.EnglishUnit; } }
 			public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC MetricUnit { get { return inner.MetricUnit; } }
 			public bool AcqGraphAnchoredAtZero { get { return inner.AcqGraphAnchoredAtZero; } }
+			public string RtfReference { get { return inner.RtfReference; } }
 			public IList<ColumnType> RequiredColumns { get { return inner.RequiredColumns; } }
 			public IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG> UnitParams { get { return inner.UnitParams; } }
 			public float GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL row) { return inner.GetNativeValue(row); }

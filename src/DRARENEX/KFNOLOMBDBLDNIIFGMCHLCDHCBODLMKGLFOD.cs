@@ -21,6 +21,9 @@ namespace DRARENEX
 
 		bool AcqGraphAnchoredAtZero { get; }
 
+		/// <summary>The literature the value type is computed after, as RTF; null when it has none.</summary>
+		string RtfReference { get; }
+
 		IList<ColumnType> RequiredColumns { get; }
 
 		IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG> UnitParams { get; }

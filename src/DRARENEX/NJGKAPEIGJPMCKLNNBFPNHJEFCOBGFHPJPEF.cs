@@ -70,6 +70,11 @@ namespace DRARENEX
 			get { return false; }
 		}
 
+		public virtual string RtfReference
+		{
+			get { return null; }
+		}
+
 		public virtual IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, FOKHOPEMHHHMCFCALLKOAFEGBDCPNIDMGNJG> UnitParams
 		{
 			get { return HiddenColumn != null ? HiddenColumn.UnitParams : NoUnitParams; }

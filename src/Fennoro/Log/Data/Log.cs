@@ -30,6 +30,7 @@ namespace Fennoro.Log.Data {
         OipHpt,
         OipHptTime,
         ShearWave,
+        MagLH,
         Invalid = -1
     }
 }
