@@ -257,8 +257,6 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                // This setter never calls OnYAxesSynchedChanged, so YAxesSynchedChanged is not
-                // raised from here.
                 if (yAxesSynched == value)
                     return;
                 yAxesSynched = value;
@@ -266,6 +264,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 {
                     Graph.AutoScale();
                 }
+                OnYAxesSynchedChanged();
             }
         }
 
