@@ -38,11 +38,11 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
             // nothing. CanExecute uses the same test.
             if (_context == null) return;
             var imageOwner =
-                _context.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO() as BPEDKOCEAHEOFCDGFIJHEHABNJAMOJPMBAHL;
+                _context.GetGraph() as IImageEditor;
             if (imageOwner == null) return;
             // The image to remove is taken from the context at the moment of execution, not when
             // the command was set up.
-            imageOwner.RemoveImage(_context.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN());
+            imageOwner.RemoveImage(_context.GetPrimaryValue());
         }
 
         public override bool CanExecute
@@ -50,7 +50,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return _context != null && _context.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO() is BPEDKOCEAHEOFCDGFIJHEHABNJAMOJPMBAHL;
+                return _context != null && _context.GetGraph() is IImageEditor;
             }
         }
     }

@@ -39,7 +39,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
             // nothing. CanExecute applies the same test, so the two always agree.
             if (_context == null) return;
             var imageOwner =
-                _context.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO() as BPEDKOCEAHEOFCDGFIJHEHABNJAMOJPMBAHL;
+                _context.GetGraph() as IImageEditor;
             if (imageOwner == null) return;
             imageOwner.AddNewImage();
         }
@@ -51,7 +51,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
             {
                 // The current item is fetched anew on each read, so availability follows whatever
                 // item is current at that moment.
-                return _context != null && _context.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO() is BPEDKOCEAHEOFCDGFIJHEHABNJAMOJPMBAHL;
+                return _context != null && _context.GetGraph() is IImageEditor;
             }
         }
     }
