@@ -6,7 +6,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// <summary>
     /// Shows a collection of response graphs on one attached graph using a single value type.
     /// </summary>
-    public interface IResponseGraphViewer : IDisposable
+    public interface EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD : IDisposable
     {
         IXYGraph Graph
         {

@@ -7,14 +7,12 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// <summary>
     /// The overlay viewer: several logs drawn on one stacked line graph.
     /// </summary>
-    public interface PCCLNFBBMEGIMALPDPCAFCEFKEFANNNCEIIM : IDisposable
+    public interface PCCLNFBBMEGIMALPDPCAFCEFKEFANNNCEIIM : HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO, IDisposable
     {
-        GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG> Logs { get; }
         IList<DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> ValueTypes { get; }
-        IStackedLineGraph Graph { get; }
+        new IStackedLineGraph Graph { get; }
         void SetDefaultGraphLayout();
         void AttachToGraph(IStackedLineGraph p0);
-        void DetachFromGraph();
         void Update();
     }
 }
