@@ -198,6 +198,11 @@ namespace Viewer.Tests
                 string header = string.Join("\t", dis);
                 Write("push9.txt", header, test("23:59:59:00", 10, 4), test("00:00:01:00", 10, 5), "", header, test("01:00:00:00", 10, 7), "", test("02:00:00:00", 20, 10));
 
+                // The FFD-HPT log takes only its own type.
+                var ffd = container.Resolve<Func<LogType, EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>>()(LogType.FFDHpt);
+                Assert.IsAssignableFrom<JLKAGLMOHOEMCMLHGJAOBPNDCHHMGBDJGDBE>(ffd);
+                Assert.Throws<ArgumentException>(() => ffd.InitLog(dat, logTypes[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP(), "", null, null));
+
                 var format = container.Resolve<BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM>().BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
                 EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN log = container.Resolve<Func<LogType, EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>>()(LogType.Hpt);
                 log.InitLog(dat, format, "", null, null);
