@@ -11,7 +11,9 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
         [UnityConfigurer]
         public static void Configure(IUnityContainer container)
         {
-            container.RegisterType<CIEHDOAOENEHJFENJJDOJOMEFJAJMAFHBPLG, ErrorConsoleForm>();
+            container.RegisterType<CIEHDOAOENEHJFENJJDOJOMEFJAJMAFHBPLG, ErrorConsoleForm>()
+                     .RegisterType<AGLJKGPCOFEPJMMPCDBCEIGOJNPPILAABHHE, ErrorConsolePresenter>()
+                     .RegisterType<IXDAREN.BDEPHFNDGKOAPNPEPJAOKDJBFPCBEJJNDBIN, EmbeddedIconProvider>();
         }
     }
 }
