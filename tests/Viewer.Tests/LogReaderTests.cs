@@ -235,5 +235,41 @@ namespace Viewer.Tests
                 Assert.Equal(2f, profile.PressureNodes[0].JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF);
             }
         }
+
+        [Fact]
+        public void LogCollection_HighestVersionLeads_OtherTypesAndDuplicatesRefused()
+        {
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                IUnityContainer container = bootstrapper.Container;
+                var types = container.Resolve<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC();
+                IList<GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI> versions = types[LogType.Hpt].NKLBANAHHCHEDACCBNMBKLBJMNPAKOOELJAL();
+                GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI low = versions.OrderBy(v => v.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM()).First();
+                GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI high = versions.OrderBy(v => v.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM()).Last();
+                Func<string, GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI, LogType, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG> open = (name, format, type) =>
+                {
+                    var log = container.Resolve<LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF>();
+                    log.InitLog(Write(name, Row(format.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count, 1)), format, null, null, null);
+                    return log;
+                };
+                var logs = container.Resolve<FNFJBMIOLOALGCJIECICMLHMKJGEALBELLDL<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>>();
+                int typeChanges = 0;
+                logs.LogTypeChanged += (sender, e) => typeChanges++;
+                NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG older = open("a.dat", low, LogType.Hpt), newer = open("b.dat", high, LogType.Hpt);
+
+                logs.Add(older);
+                logs.Add(newer);
+                Assert.Same(newer, logs.HighestVerLog);
+                Assert.Equal(high.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM(), logs.HighestLogVersion.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM());
+                Assert.Equal(LogType.Hpt, logs.LogType);
+                // Raised for each new highest format: none to the older, then to the newer.
+                Assert.Equal(2, typeChanges);
+                Assert.False(logs.LogIsCompatible(open("c.dat", types[LogType.EC].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP(), LogType.EC)));
+                Assert.Throws<InvalidOperationException>(() => logs.Add(older));
+
+                logs.Remove(newer);
+                Assert.Same(older, logs.HighestVerLog);
+            }
+        }
     }
 }
