@@ -47,3 +47,113 @@ namespace Viewer.Tests
         }
     }
 }
+
+namespace Viewer.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Runtime.Remoting.Messaging;
+    using System.Runtime.Remoting.Proxies;
+    using DRARENEX;
+    using OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD;
+    using Xunit;
+
+    /// <summary>
+    /// An interface stand-in: property values and method results come from a dictionary by
+    /// member name (get_X / set_X / Method), calls are recorded.
+    /// </summary>
+    internal class Stub<T> : RealProxy where T : class
+    {
+        public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+        public readonly List<string> Calls = new List<string>();
+        public Stub() : base(typeof(T)) { }
+        public T Object { get { return (T)GetTransparentProxy(); } }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            string name = call.MethodName;
+            Calls.Add(name);
+            object result;
+            if (name.StartsWith("set_")) { Values["get_" + name.Substring(4)] = call.InArgs[0]; result = null; }
+            else if (!Values.TryGetValue(name, out result))
+            {
+                var rt = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
+                result = rt.IsValueType && rt != typeof(void) ? Activator.CreateInstance(rt) : null;
+            }
+            else if (result is Delegate) { result = ((Delegate)result).DynamicInvoke(call.InArgs); }
+            return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    public class ReferencesAndLogCommandTests
+    {
+        private static KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType(string rtf)
+        {
+            var s = new Stub<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>();
+            s.Values["get_RtfReference"] = rtf;
+            return s.Object;
+        }
+
+        [Fact]
+        public void ReferencesCommandKeepsOnlyReferencedTypesAndShowsThem()
+        {
+            var presenter = new Stub<AGLJKGPCOFEPJMMPCDBCEIGOJNPPILAABHHE>();
+            IEnumerable<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> shown = null;
+            presenter.Values["Show"] = (Action<IEnumerable<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>>)(v => shown = v.ToList());
+            var cmd = new EFJPKGDEMNNBJKBMGEHJEKOFPMFDBOEFBHKG(presenter.Object);
+            int changes = 0;
+            cmd.CanExecuteChanged += (s, e) => changes++;
+            Assert.False(cmd.CanExecute);
+
+            var withRef = ValueType("{\\b ref}");
+            cmd.MLBHMODEIGHBJKGKEABCGFOLGOFKMHFFGFEA(new[] { ValueType(null), withRef });
+            Assert.True(cmd.CanExecute);
+            cmd.MLBHMODEIGHBJKGKEABCGFOLGOFKMHFFGFEA(new[] { withRef, withRef });
+            Assert.Equal(1, changes);
+            cmd.Execute();
+            Assert.Equal(new[] { withRef, withRef }, shown);
+
+            cmd.MLBHMODEIGHBJKGKEABCGFOLGOFKMHFFGFEA(new[] { ValueType(null) });
+            Assert.False(cmd.CanExecute);
+            Assert.Equal(2, changes);
+            shown = null;
+            cmd.Execute();
+            Assert.Null(shown);
+        }
+
+        [Fact]
+        public void ReferencesPresenterWrapsTheReferencesInOneRtfDocument()
+        {
+            var view = new Stub<CIEHDOAOENEHJFENJJDOJOMEFJAJMAFHBPLG>();
+            new ErrorConsolePresenter(view.Object).Show(new[] { ValueType("A"), ValueType("B") });
+            Assert.Equal("{\\rtf1\\ansi AB}", view.Values["get_RtfText"]);
+            Assert.Equal("Show", view.Calls.Last());
+        }
+
+        [Fact]
+        public void ImportCptPairsThePickedLogAsSecondaryButNotForCptLogs()
+        {
+            var provider = new Stub<ILJDFBLPKLJCBCHLLOIBEBLONJIKFFIJKKPO>();
+            var cpt = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+            provider.Values["ShowImportCpt"] = cpt;
+            var cmd = new EVDENIA.OEJNCGHEGNDMFEJBBHKECECKFBIJPCIJFAAO(provider.Object);
+            Assert.False(cmd.CanExecute);
+
+            var mip = new Stub<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG>();
+            mip.Values["get_LogType"] = Fennoro.Log.Data.LogType.Mip;
+            Assert.Same(cmd, cmd.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(mip.Object));
+            Assert.True(cmd.CanExecute);
+            cmd.Execute();
+            Assert.Same(cpt, mip.Values["get_SecondaryLog"]);
+
+            var cptLog = new Stub<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG>();
+            cptLog.Values["get_LogType"] = Fennoro.Log.Data.LogType.Cpt;
+            cmd.MAJCJLCKHOOKFCEFACEDJCPBHMEMEEDPCLMB(cptLog.Object);
+            Assert.False(cmd.CanExecute);
+            cmd.Execute();
+            Assert.DoesNotContain("ShowImportCpt", provider.Calls.Skip(1));
+        }
+    }
+}
