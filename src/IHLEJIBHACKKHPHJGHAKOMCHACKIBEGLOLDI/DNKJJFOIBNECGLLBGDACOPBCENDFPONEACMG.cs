@@ -50,13 +50,13 @@ return this.InitializeLog((GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA)log);
 }
 }
 
-public static class LogHeaderExtensions
+public static class PMLIGBADFMKBFKDMGONFHGJBOCALEILNOGMJ
 {
 /// <summary>
 /// Fields are read from the result of KGLAEPGMOINMMCFHLGPAIJNDNENHHFMHLJKF, not from the log, so
 /// any change that method makes decides whether a header is returned.
 /// </summary>
-[MethodImpl(MethodImplOptions.NoInlining)]public static GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN GetProjectHeader(this DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log)
+[MethodImpl(MethodImplOptions.NoInlining)]public static GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN GINKDJCIEGBLFNMOMDCLGIOBBFKNEBDOJOMJ(this DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log)
 {
 GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN header = GARRARIX.HJEDKOHAHOPLJGBDIMLNILGOJNHNHNMPHFNP.KGLAEPGMOINMMCFHLGPAIJNDNENHHFMHLJKF(new GARRARIX.HFJFNKCGLDCACBDMDAHAGBAIPOJANHFMOALG{Client = log.Client,Company = log.Company,Operator = log.Operator,ProjectId = log.ProjectID});
 // A header with all four fields null counts as no header, so callers get null rather than an empty

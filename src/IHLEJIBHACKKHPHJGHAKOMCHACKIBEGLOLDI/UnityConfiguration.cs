@@ -18,7 +18,14 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         {
             // The dissipation log resolves its tests one by one from the program's container.
             Permeability.Dependencies.ContainerProvider.Container = container;
+            // The start-up registration of the value types: each named type of the value-type
+            // table is registered under its name, and DNOKHCIN… resolves and registers them all.
+            foreach (System.Collections.Generic.KeyValuePair<string, System.Type> valueType in HydrostaticValueTypes.HptValueTypes.ByKey)
+            {
+                container.RegisterType(typeof(DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD), valueType.Value, valueType.Key);
+            }
             container
+                .RegisterType<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB, DNOKHCINLDMLBPJFFBLEDPJLHGMIJCOMHJDP>()
                 .RegisterType<MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL, DissipationLogReader>()
                 .RegisterType<EBOOMMJLHCNOGIPNIFBCELKDNAJDMCKHMJJE, BILEHPIACIBHPMKCJKLHELFJBHNECBNIJHPO>()
                 .RegisterType<NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN, PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL>()
