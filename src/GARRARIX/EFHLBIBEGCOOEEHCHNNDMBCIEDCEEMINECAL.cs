@@ -27,7 +27,7 @@ namespace GARRARIX
         DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH _unitsHandler;
         BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN _updateGuard;
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH UnitsHandler
         {
             // Lazily resolved from the container on first read. Because the getter fills the
@@ -271,7 +271,7 @@ namespace GARRARIX
                     {
                         // Only points passing this filter are counted. Changing the filter or the
                         // loop order changes which point a given line index resolves to.
-                        if (swlPoint.SwlPointIndex >= 0 && (this._swlDoc.GraphType == SwlGraphType.DiscreteLine || !Single.IsNaN(log.ParentLogGraph.AtmosphericPsi)))
+                        if (swlPoint.SwlPointIndex >= 0 && (this._swlDoc.GraphType == SwlGraphType.MeasuredPressure || !Single.IsNaN(log.ParentLogGraph.AtmosphericPsi)))
                         {
                             if (lineIndex == count)
                             {

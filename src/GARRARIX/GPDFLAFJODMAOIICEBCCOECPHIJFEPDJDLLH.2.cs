@@ -19,7 +19,7 @@ namespace GARRARIX
 		{
 			if (IBCFJNCDADPGDJIFDBENAFDADMACJOLPEIEN)
 			{
-				AMMJMCIPFJHKMBIKCIGPNDBCPFPGECADAABG(a);
+				PrintNextPage(a);
 				base.OnPrintPage(a);
 				return;
 			}
@@ -43,7 +43,7 @@ namespace GARRARIX
 				if (PrintType.MipResponsePrePost == JNBNJPGKHBDMBMMGHCFDAMPDAGKIPOJAKDMI && OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.MipResponse.PreLog != null && OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.MipResponse.PostLog != null && NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD == OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.MipResponse.PreLog.Graph)
 				{
 					LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ postLog = OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.MipResponse.PostLog;
-					NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD = postLog.Graph;
+					NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD = (MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK)postLog.Graph;
 					HBKMNHMJIPFIPIEGDLIHLNNKMFCMOCCKNNKE = new StackedLineGraph();
 					HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ converter = null;
 					if (PAAMPJJCNPOIOAMFJFCPAAMLMJDNJIBPLOJI.PrePostResponseDetectors.Count() >= 1)
@@ -104,7 +104,7 @@ namespace GARRARIX
 					// panel print on its first page.
 					APBDNDHIHAOACHJPPPHNBJEKENKJAKNOAOKM = 0;
 				}
-				else if (PrintType.HptDissipationSingleCase == JNBNJPGKHBDMBMMGHCFDAMPDAGKIPOJAKDMI && hPT.PrintAllCases && !FOGOMFLLDGDPKLELEHEFKKJDLNMKGGOLICII())
+				else if (PrintType.HptDissipationSingleCase == JNBNJPGKHBDMBMMGHCFDAMPDAGKIPOJAKDMI && hPT.PrintAllCases && !IsLastSingleCase())
 				{
 					// When the last case of a depth is reached, move to case 0 of the next depth.
 					// Otherwise step to the next case at the same depth.
@@ -133,7 +133,7 @@ namespace GARRARIX
 					a.HasMorePages = OHGKEFHGFPIGFGMDNHNAMKJPBDCBAMBBELDM;
 					if (OHGKEFHGFPIGFGMDNHNAMKJPBDCBAMBBELDM)
 					{
-						GCCFFCGCKDIKLECIHJBKKKCNNDCBNFKKPJCO();
+						LoadNextText();
 						// A negative value means there is no table to print, so printing ends
 						// here.
 						if (BOMOEEAKOOOBMEFKKCJJALCFLILEEEKLIFKI < 0)
@@ -152,7 +152,7 @@ namespace GARRARIX
 			}
 			else
 			{
-				JPJBFMDJJHODKGIDAJCIOMDHNGHFLIAOLDJO(a);
+				PrintTextPage(a);
 			}
 			// Count every page printed, whether graph or table.
 			PAMGGDPAMCGNFPGIHLBPHJCNFDPNONDEGGJC++;
@@ -245,7 +245,7 @@ namespace GARRARIX
 							peakLabel = EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(22636);
 							baseLineValue = log.UserBaseLines[columnValueType.ColumnType];
 						}
-						EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit = Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH(), Array.Empty<ResolverOverride>()).GetUnit(valueType);
+						EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit = UnityContainerExtensions.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH(), Array.Empty<ResolverOverride>()).GetUnit(valueType);
 						EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC defaultUnit = valueType.GetDefaultUnit(log.LogTypeGeneral.ILFJJIHEPPGMOEPINGHFNECPDMAGDCCIKILN());
 						if (unit != defaultUnit)
 						{

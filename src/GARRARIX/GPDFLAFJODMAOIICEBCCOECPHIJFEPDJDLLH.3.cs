@@ -57,7 +57,7 @@ namespace GARRARIX
 					marginBounds = e.MarginBounds;
 					width = marginBounds.Width;
 				}
-				int charsPrinted = LCLOOKDMIMPFDLKLNNNLNMFGNHJENIOJFJEH(line, start, graphics, font, width, out string text);
+				int charsPrinted = FitLine(line, start, graphics, font, width, out string text);
 				float x;
 				if (JLMPJHPMPFIICCMAHAGHGPIFJNOABGFBLELP > 0)
 				{
@@ -92,7 +92,7 @@ namespace GARRARIX
 			// is left unset until then, so further pages are requested only through this path.
 			if (LHOJPLIGAEKDOCPHIBFBHJEDCPLFDHAGNAPM == BEEJKMAGNIOBCCKJEOGJJPNAGDGKNKCKOIIE.GetLength(0))
 			{
-				GCCFFCGCKDIKLECIHJBKKKCNNDCBNFKKPJCO();
+				LoadNextText();
 				// More pages follow only when the value left by the preceding call is zero or
 				// more; a negative value ends the job.
 				e.HasMorePages = (BOMOEEAKOOOBMEFKKCJJALCFLILEEEKLIFKI >= 0);
@@ -100,7 +100,7 @@ namespace GARRARIX
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private RectangleF PrintGraphPage(PrintPageEventArgs e)
+		private RectangleF MAHJCAODIMKOAJDNALLDLJPLDNJJPCKNJCBF(PrintPageEventArgs e)
 		{
 			// These fonts are created for each page and disposed at the end of this method.
 			// Anything drawn after the return must not use them, because the fields are set to
@@ -116,18 +116,18 @@ namespace GARRARIX
 			switch (printType)
 			{
 				case PrintType.SingleLog:
-					infoBounds = ENBBLKBDLBNBLDNLBJBMMJAELBDGCJFDAEOD(e, OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.SLDataSet);
+					infoBounds = DrawLogHeader(e, OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.SLDataSet);
 					break;
 				case PrintType.MultiLog:
 					// An overlay holding at most one log gets the single-log info block for its
 					// first log. This indexes entry zero, so it assumes the list is not empty.
 					if (OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.Overlay.Logs.Count <= 1)
 					{
-						infoBounds = ENBBLKBDLBNBLDNLBJBMMJAELBDGCJFDAEOD(e, (IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.Overlay.Logs[0]);
+						infoBounds = DrawLogHeader(e, (IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.Overlay.Logs[0]);
 					}
 					else
 					{
-						infoBounds = CEDFNHMHFPHFGBNFHBDNMEGJMMEEFDBJAJMO(e);
+						infoBounds = DrawLogPageHeaders(e);
 					}
 					break;
 				case PrintType.CrossSection:
@@ -144,11 +144,11 @@ namespace GARRARIX
 					}
 					if (logCount <= 1)
 					{
-						infoBounds = ENBBLKBDLBNBLDNLBJBMMJAELBDGCJFDAEOD(e, (IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.CrossSection.Logs[APBDNDHIHAOACHJPPPHNBJEKENKJAKNOAOKM]);
+						infoBounds = DrawLogHeader(e, (IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.CrossSection.Logs[APBDNDHIHAOACHJPPPHNBJEKENKJAKNOAOKM]);
 					}
 					else
 					{
-						infoBounds = CEDFNHMHFPHFGBNFHBDNMEGJMMEEFDBJAJMO(e);
+						infoBounds = DrawLogPageHeaders(e);
 					}
 					break;
 				case PrintType.MipResponsePrePost:
@@ -174,15 +174,15 @@ namespace GARRARIX
 					infoBounds = AAMNEFPIAGGAHNHADFGKDEHIBHMPJHEMLCJA(e);
 					break;
 				case PrintType.HptDissipationSwl:
-					infoBounds = HMKNOHGHIOEAMKOPLBJCFKGHOOLJAKBDGAMG(e);
+					infoBounds = DrawSwlHeaders(e);
 					break;
 				case PrintType.ShearWavePlot:
-					infoBounds = KEKMHGIOEANKJDNJODPPKLCNHFCJGILBKCGK(e);
+					infoBounds = DrawArrivalLegend(e);
 					break;
 				default:
 					throw new InvalidOperationException(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(22848));
 			}
-			RectangleF graphBounds = MMMLGMFPCHHPMHFHELPHIOLBLDBMNHLBDCHJ(e, infoBounds.Left);
+			RectangleF graphBounds = DrawTitleBlock(e, infoBounds.Left);
 			// Single and overlay logs get no centred title. Every other type enlarges the graph
 			// bounds upward by one title height and draws the title there.
 			if (JNBNJPGKHBDMBMMGHCFDAMPDAGKIPOJAKDMI != PrintType.SingleLog && JNBNJPGKHBDMBMMGHCFDAMPDAGKIPOJAKDMI != PrintType.MultiLog)
@@ -234,7 +234,7 @@ namespace GARRARIX
 				// computed once, together with its out value, and reused on later pages.
 				if (KOPNLFMHJIGMHANAPLDLDGBEKNKIMPIJFLCD < 0f)
 				{
-					KOPNLFMHJIGMHANAPLDLDGBEKNKIMPIJFLCD = KKIDKPEIFDEPJOFGMMFCAKMNDPONLGMCNBLI(e.Graphics, e.PageSettings.Landscape, out HCIBIFAHOBDMONPIFCBGMLJHJFHCEMNLEOPP);
+					KOPNLFMHJIGMHANAPLDLDGBEKNKIMPIJFLCD = GetCrossSectionHeaderHeight(e.Graphics, e.PageSettings.Landscape, out HCIBIFAHOBDMONPIFCBGMLJHJFHCEMNLEOPP);
 				}
 				// The info block keeps its bottom edge and grows upward to the cached
 				// cross-section height.

@@ -85,7 +85,7 @@ namespace GARRARIX
             ColumnType ColumnType = ColumnType.Depth;
             
             DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB DepthUnits = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>();
-            Dictionary<ColumnType, EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH> CurDepthUnitDictionary = DepthUnits.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
+            var CurDepthUnitDictionary = DepthUnits.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
             _ = CurDepthUnitDictionary[ColumnType];
 
 
@@ -158,7 +158,7 @@ namespace GARRARIX
             ColumnType ColumnType = ColumnType.Depth;
             
             DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB DepthUnits = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>();
-            Dictionary<ColumnType, EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH> CurDepthUnitDictionary = DepthUnits.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
+            var CurDepthUnitDictionary = DepthUnits.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
             _ = CurDepthUnitDictionary[ColumnType];
 
 
@@ -297,7 +297,7 @@ namespace GARRARIX
                 if (log.MLPlotProperties.IsAttached)
                 {
                     float textTop = textY - textOffset;
-                    foreach (MELTALIO.IGraphLine line in NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD.GraphLines)
+                    foreach (MELTALIO.IGraphLine line in ((MELTALIO.IGraphSurface)NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD).GraphLines)
                     {
                         // Lines are matched to logs by name. Every line with that name draws its
                         // sample at the same spot.

@@ -263,7 +263,7 @@ namespace GARRARIX
             box.Location=new PointF(anchor.X - box.Width, anchor.Y - box.Height);
             // Fill white first so graph lines under the box do not show through the text.
             using (Brush background = new SolidBrush(Color.White)) graphics.FillRectangle(background, box.X, box.Y, box.Width, box.Height);
-            graphics.DrawRectangle(OCOJDPAGJLJFNIHKJAGHGEOPIDEHLJMCJGEM, box.X, box.Y, box.Width, box.Height);
+            graphics.DrawRectangle(Pens.Black, box.X, box.Y, box.Width, box.Height);
 
             // draw log headers
             float nameX=box.X+nameWidth/2+ (null == lines ? 1 : 5) * fontWidth;
@@ -284,7 +284,7 @@ namespace GARRARIX
                     // Bars are placed from the right edge, so the bar before this column sits
                     // where it begins; the first column gets none.
                     float barX=box.Right-column*columnWidth;
-                    graphics.DrawLine(OCOJDPAGJLJFNIHKJAGHGEOPIDEHLJMCJGEM, new PointF(barX, box.Y + 0.15f*box.Height),
+                    graphics.DrawLine(Pens.Black, new PointF(barX, box.Y + 0.15f*box.Height),
                         new PointF(barX, box.Bottom-0.15f*box.Height));
                 }
                 for(int row=0;row<rows;row++)     // draw column up and down
@@ -436,7 +436,7 @@ namespace GARRARIX
                         if(point.SwlPointIndex>=0)
                         {
                             // only include this point if there is a swl that we can use to anchor our cross section
-                            if (OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.HptSwlDoc.GraphType == GraphType.OpticalAndMbar || !float.IsNaN(log.ParentLogGraph.AtmosphericPsi))
+                            if (OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.HptSwlDoc.GraphType == Fennoro.Apps.DisplayLog.Log.SwlGraphType.MeasuredPressure || !float.IsNaN(log.ParentLogGraph.AtmosphericPsi))
                             {
                                 // include the log, if this is the first point we are including for this log
                                 if (!included)

@@ -33,7 +33,7 @@ namespace GARRARIX
 				graphics.DrawString(series.Name, HDJNBNJGGENHABCAOIJFOJIOMMNMELKPBNMG, System.Drawing.Brushes.Black, left, bottom);
 				// Marker shape cycles through four types and colour through the palette by series
 				// index, so each series is told apart by its shape and colour pair.
-				using (System.Drawing.Drawing2D.GraphicsPath graphicsPath = PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.OOHGJHKMOGPLNKLAPLKFLEMKNFMLPHAHFOFP((PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType)(index % 4), rowHeight / 2f - 1f))
+				using (System.Drawing.Drawing2D.GraphicsPath graphicsPath = PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.OOHGJHKMOGPLNKLAPLKFLEMKNFMLPHAHFOFP((Fennoro.Log.Graph.Rendering.Shapes.ShapeType)(index % 4), rowHeight / 2f - 1f))
 				{
 					using (System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix())
 					{

@@ -11,7 +11,7 @@ namespace GARRARIX
     /// <summary>
     /// Document holding all logs that are open at once, plus report header details and the logo.
     /// </summary>
-    public interface IDisplayLogDocument : IDisposable, IPropertiesEditorOwner
+    public interface IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN : IDisposable, IPropertiesEditorOwner
     {
         IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.PCCLNFBBMEGIMALPDPCAFCEFKEFANNNCEIIM Overlay { get; }
         IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII CrossSection { get; }
@@ -48,7 +48,7 @@ namespace GARRARIX
         /// <summary>
         /// Pre and post response test logs of this document.
         /// </summary>
-        IMipResponseDocument MipResponse { get; }
+        NHEONOGOAIGHIKELBIMBOMAIOKFFNGEKGMOI MipResponse { get; }
 
         MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK ShearWaveGraph { get; }
 

@@ -1,0 +1,22 @@
+using DRARENEX;
+using Microsoft.Practices.Unity;
+
+namespace GARRARIX
+{
+    /// <summary>
+    /// Registers a converter with the program's units service, so that it follows the user's
+    /// unit choice, and releases it again.
+    /// </summary>
+    public static class HPGLDJAALPOJKHNIPABOFAGAJPHONMHDAEIK
+    {
+        public static void DBMKDPNDBKICDNFLKJGKICILJDJDALBNCLFP(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ converter)
+        {
+            NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>().DBMKDPNDBKICDNFLKJGKICILJDJDALBNCLFP(converter);
+        }
+
+        public static void PFMEHBMAFGIAPNAJIAJLEMIGOKLCKIDLIAFK(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ converter)
+        {
+            NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>().PFMEHBMAFGIAPNAJIAJLEMIGOKLCKIDLIAFK(converter);
+        }
+    }
+}
