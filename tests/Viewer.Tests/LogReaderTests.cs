@@ -198,6 +198,11 @@ namespace Viewer.Tests
                 string header = string.Join("\t", dis);
                 Write("push9.txt", header, test("23:59:59:00", 10, 4), test("00:00:01:00", 10, 5), "", header, test("01:00:00:00", 10, 7), "", test("02:00:00:00", 20, 10));
 
+                // The FFD-HPT log takes only its own type.
+                var ffd = container.Resolve<Func<LogType, EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>>()(LogType.FFDHpt);
+                Assert.IsAssignableFrom<JLKAGLMOHOEMCMLHGJAOBPNDCHHMGBDJGDBE>(ffd);
+                Assert.Throws<ArgumentException>(() => ffd.InitLog(dat, logTypes[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP(), "", null, null));
+
                 var format = container.Resolve<BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM>().BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
                 EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN log = container.Resolve<Func<LogType, EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>>()(LogType.Hpt);
                 log.InitLog(dat, format, "", null, null);
@@ -228,6 +233,42 @@ namespace Viewer.Tests
                 profile.GetUserPressureNodes().Add(new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(0f, 2f, true));
                 Assert.Equal(2f, profile.GetSurfacePressure());
                 Assert.Equal(2f, profile.PressureNodes[0].JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF);
+            }
+        }
+
+        [Fact]
+        public void LogCollection_HighestVersionLeads_OtherTypesAndDuplicatesRefused()
+        {
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                IUnityContainer container = bootstrapper.Container;
+                var types = container.Resolve<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC();
+                IList<GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI> versions = types[LogType.Hpt].NKLBANAHHCHEDACCBNMBKLBJMNPAKOOELJAL();
+                GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI low = versions.OrderBy(v => v.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM()).First();
+                GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI high = versions.OrderBy(v => v.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM()).Last();
+                Func<string, GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI, LogType, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG> open = (name, format, type) =>
+                {
+                    var log = container.Resolve<LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF>();
+                    log.InitLog(Write(name, Row(format.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count, 1)), format, null, null, null);
+                    return log;
+                };
+                var logs = container.Resolve<FNFJBMIOLOALGCJIECICMLHMKJGEALBELLDL<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>>();
+                int typeChanges = 0;
+                logs.LogTypeChanged += (sender, e) => typeChanges++;
+                NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG older = open("a.dat", low, LogType.Hpt), newer = open("b.dat", high, LogType.Hpt);
+
+                logs.Add(older);
+                logs.Add(newer);
+                Assert.Same(newer, logs.HighestVerLog);
+                Assert.Equal(high.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM(), logs.HighestLogVersion.LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM());
+                Assert.Equal(LogType.Hpt, logs.LogType);
+                // Raised for each new highest format: none to the older, then to the newer.
+                Assert.Equal(2, typeChanges);
+                Assert.False(logs.LogIsCompatible(open("c.dat", types[LogType.EC].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP(), LogType.EC)));
+                Assert.Throws<InvalidOperationException>(() => logs.Add(older));
+
+                logs.Remove(newer);
+                Assert.Same(older, logs.HighestVerLog);
             }
         }
     }
