@@ -155,5 +155,39 @@ namespace Viewer.Tests
             cmd.Execute();
             Assert.DoesNotContain("ShowImportCpt", provider.Calls.Skip(1));
         }
+
+        [Fact]
+        public void PrintRegistrarRegistersThePrintCommandsOnTheActivePresenter()
+        {
+            var container = new Unity.UnityContainer();
+            var factory = new CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.PKEDOMKEECAJLJLIDCCJFPJAJAIMKJAJEADA(container,
+                new KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.MFKDABLLFMFCKIBGHDAAEBBNOLMLGEKALAPC(new KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.BindingExpressionBuilder()));
+            var print = new Stub<CDAACMFMNKCEOKMOFLAFDLLBLOAAPCKCOCIN>();
+            print.Values["get_PrintAllowed"] = true;
+            var registered = new Dictionary<Fennoro.Mvp.Command.CommandName, Tuple<CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO, System.Windows.Forms.Keys>>();
+            var commands = new Stub<CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.IKLNHBLBIIEPJBJEDDEIJADJLIEKHDMFJHKG>();
+            commands.Values["Register"] = (Action<Fennoro.Mvp.Command.CommandName, CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO, System.Windows.Forms.Keys>)((n, c, k) => registered[n] = Tuple.Create(c, k));
+            var first = new Stub<GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO>().Object;
+            var second = new Stub<GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO>().Object;
+            var selector = new Stub<IXDAREN.POBHOGNKCPPFLJDGPCEBCFHANFJFODFBLIPH<GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO>>();
+            EventHandler changed = null;
+            selector.Values["get_ActivePresenter"] = first;
+            selector.Values["add_ActivePresenterChanged"] = (Action<EventHandler>)(h => changed += h);
+
+            var loader = new JLFLPIEKCGFBGFPHGHLJJLKEDDPANJEPMLHJ(print.Object, factory);
+            loader.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(selector.Object, commands.Object);
+            Assert.Same(first, print.Values["get_PrintView"]);
+            selector.Values["get_ActivePresenter"] = second;
+            changed(selector.Object, EventArgs.Empty);
+            Assert.Same(second, print.Values["get_PrintView"]);
+
+            Assert.Equal(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P, registered[Fennoro.Mvp.Command.CommandName.FilePrint].Item2);
+            Assert.Contains(Fennoro.Mvp.Command.CommandName.FileBatchPrint, registered.Keys);
+            Assert.Contains(Fennoro.Mvp.Command.CommandName.FilePageSetup, registered.Keys);
+            Assert.True(registered[Fennoro.Mvp.Command.CommandName.FilePrintPreview].Item1.CanExecute);
+            registered[Fennoro.Mvp.Command.CommandName.FilePrintPreview].Item1.Execute();
+            Assert.Contains("PrintToPrinterSelect", print.Calls);
+            Assert.Throws<InvalidOperationException>(() => loader.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(selector.Object, commands.Object));
+        }
     }
 }
