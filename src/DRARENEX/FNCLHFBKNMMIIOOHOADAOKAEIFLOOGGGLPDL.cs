@@ -25,10 +25,10 @@ namespace DRARENEX
 			return converter.ConvertFromNative(nativeValue).ToString("F" + precision, culture);
 		}
 
-		/// <summary>The native value in the current unit.</summary>
-		public static float ENJAIPPJNKELNDKOPBDAKPADDPFLLBGMBLPB(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ converter, float nativeValue)
+		/// <summary>The row's value of the converter's value type, in the current unit.</summary>
+		public static float ENJAIPPJNKELNDKOPBDAKPADDPFLLBGMBLPB(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ converter, FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL row)
 		{
-			return (float)converter.ConvertFromNative(nativeValue);
+			return (float)converter.ConvertFromNative(converter.ValueType.GetNativeValue(row));
 		}
 	}
 }
