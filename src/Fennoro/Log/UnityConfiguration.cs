@@ -9,7 +9,7 @@ namespace Fennoro.Log
 {
     /// <summary>
     /// Registers the log parts of Fennoro.Log: the unit system the graph export follows (the unit
-    /// preferences), the export dialog's view, the MIP detector titles of the log value types, and
+    /// preferences), the export dialog's view, the multi-log MIP response graph, the MIP detector titles of the log value types, and
     /// the CPT area-corrected value types under their value-type keys (so that the value-type
     /// factory, a named resolve, finds them; the tension ratio finds the corrected tip and
     /// friction this way). The area corrections follow the cone's area-factor changes.
@@ -22,6 +22,7 @@ namespace Fennoro.Log
             container
                 .RegisterType<Fennoro.Log.Data.Providers.Masked.IMaskedDataProvider>(new InjectionFactory(c => c.Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>()))
                 .RegisterType<ECUFlasher.Logger.IExportSizeView, Fennoro.Log.UI.TimeGraphExporterForm>()
+                .RegisterType<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD, Fennoro.Log.Graphing.MLGraph>()
                 .RegisterType<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP, DetectorColumnTitleProvider>()
                 .RegisterType<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>("Tip", new InjectionFactory(c => new AreaCorrectedTip(
                     c.Resolve<Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ>>(), c.Resolve<DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>(), ConeAreaFactors(c))))

@@ -1,10 +1,7 @@
 #nullable enable
-using Fennoro.Collections;
 using Fennoro.Components.Graphing;
 using Fennoro.Log;
 using Fennoro.Log.Data;
-using Fennoro.Log.Units;
-using Fennoro.Threading;
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
@@ -12,6 +9,20 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace Fennoro.Log.Graphing {
+	using Graph = MELTALIO.IXYGraph;
+	using GraphLine = MELTALIO.IGraphLine;
+	using GraphLineList = MELTALIO.IGraphLineCollection;
+	using GraphProperties = GraphLayouts.LineGraphSettings;
+	using IGraphSource = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD;
+	using MLLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ;
+	using MLLogList = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ>;
+	using LogVariable = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+	using IUnitProvider = DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH;
+	using UnitChangedEventArgs = DRARENEX.ENNCNLDJILGNALEJGKKNHKHEEHPIHFJELONC;
+	using ILogProvider = DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL;
+	using LogHeader = DRARENEX.IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP;
+	using IConfigProvider = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+	using Latch = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN;
 	/// <summary>
 	/// Attaches to a Graph instance to display ML-based parameters from an
 	/// EventList of MLLog.
@@ -19,7 +30,7 @@ namespace Fennoro.Log.Graphing {
 	public class MLGraph : IGraphSource, IDisposable {
 		private Graph? graph;
 		private GraphProperties? mlps;
-		private readonly EventList<MLLog> logs;
+		private readonly MLLogList logs;
 		private LogVariable? valueType;
 		private bool peaksAligned;
 		private readonly IUnitProvider unitProvider;
@@ -38,7 +49,7 @@ namespace Fennoro.Log.Graphing {
 		/// <param name="latchFactory">A Latch factory for creating latches to delay delegate execution (two are required: one for receive, one for redraw).</param>
 		/// <param name="logs">An EventList&lt;MLLog&gt; for obtaining the ML logs to graph.</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public MLGraph(IUnitProvider unitProvider, ILogProvider logProvider, IConfigProvider configProvider, Func<Latch> latchFactory, EventList<MLLog> logs) {
+		public MLGraph(IUnitProvider unitProvider, ILogProvider logProvider, IConfigProvider configProvider, Func<Latch> latchFactory, MLLogList logs) {
 			if (unitProvider == null || logProvider == null || configProvider == null || logs == null)
 				throw new ArgumentNullException();
 			this.receiveLatch = latchFactory();
@@ -56,7 +67,7 @@ namespace Fennoro.Log.Graphing {
 			this.unitProvider.UnitChanged += UnitProvider_UnitChanged;
 
 			// The MIP header is read once, and ValueType is validated against its columns.
-			this.mipRow = logProvider.Headers[LogType.MipResponse];
+			this.mipRow = logProvider.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.MipResponse];
 		}
 
 		#region Public
@@ -71,7 +82,7 @@ namespace Fennoro.Log.Graphing {
 		/// Gets the EventList&lt;MLLog&gt; containing the ML logs used as the source for this
 		/// MLGraph's datasets.
 		/// </summary>
-		public EventList<MLLog> Logs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.logs; } }
+		public MLLogList Logs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.logs; } }
 
 		/// <summary>
 		/// Gets or sets the value type to be graphed for all logs. Setting this value will cause AutoScale() to be called on
@@ -101,9 +112,9 @@ namespace Fennoro.Log.Graphing {
 					throw new ArgumentNullException();
 				// With no logs this check always passes, so any column of the MIP header is
 				// accepted.
-				if (!this.Logs.All(l => LogVariableExtensions.IsUsedBy(value, l)))
+				if (!this.Logs.All(l => DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(value, l)))
 					throw new InvalidEnumArgumentException();
-				if (!LogColumnExtensions.ContainsVariable(this.mipRow.Columns, value))
+				if (!DRARENEX.LODOPDLJDFPLKDLODPCDKBHKHJHIOIBOBGMI.MEEJKBJHLJBLNLJDJKDBGOAIEPOFJGNCHEBI(this.mipRow.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP(), value))
 					throw new InvalidEnumArgumentException();
 
 				this.valueType = value;
@@ -185,7 +196,7 @@ namespace Fennoro.Log.Graphing {
 		/// <exception cref="System.ObjectDisposedException">This MLGraph has been disposed.</exception>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AttachToGraph(Graph graph) {
-			var timeType = this.configProvider.Variables[ColumnType.Time];
+			var timeType = this.configProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Time];
 			var ml = graph.GraphLines;
 
 			if (this.disposed)
@@ -208,10 +219,10 @@ namespace Fennoro.Log.Graphing {
 			ml.Clear();
 
 			// Use the value type that was selected before, if any
-			this.valueType ??= this.configProvider.Variables[this.mipRow.ColumnTypes[0]];
+			this.valueType ??= this.configProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[this.mipRow.MNFBLDCBGLPNFPMKPOLFPPENGBBOPCGGNKIJ()[0]];
 
 			// Configure graph titles
-			graph.XAxis.Text = this.Logs.Count > 0 ? this.Logs[0].GetValueTypeTitle(this.configProvider.Variables[ColumnType.Time]) : timeType.Name;
+			graph.XAxis.Text = this.Logs.Count > 0 ? this.Logs[0].GetValueTypeTitle(this.configProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Time]) : timeType.Name;
 			graph.XAxis.UnitText = this.unitProvider.GetUnit(timeType).Symbol;
 			graph.YAxis.Text = this.Logs.Count > 0 ? this.Logs[0].GetValueTypeTitle(this.valueType) : this.valueType.Name;
 			graph.YAxis.UnitText = this.unitProvider.GetUnit(this.valueType).Symbol;
@@ -264,13 +275,13 @@ namespace Fennoro.Log.Graphing {
 		#region Private
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ListEvent_ItemInserted(object sender, ListItemEventArgs<MLLog> e) {
+		private void ListEvent_ItemInserted(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MLLog> e) {
 			// Notify that the logs collection has been modified
 			if (this.disposed)
 				return;
 			// Peak offsets are set even with no graph attached, so the log is already aligned when
 			// the graph is attached later.
-			this.redrawLatch.Post(() => {
+			this.redrawLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => {
 				// Align the new log's peaks to the first log, if needed.
 				if (this.logs.Count <= 1 || !this.peaksAligned)
 					e.Item.ClearMLPeakOffsets();
@@ -279,12 +290,12 @@ namespace Fennoro.Log.Graphing {
 				if (this.graph == null)
 					return;
 				// Attach to a GraphLines item and plot it.
-				this.receiveLatch.Run(() => this.LogPlot_Attach(e));
+				this.receiveLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => this.LogPlot_Attach(e));
 			});
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void LogPlot_Attach(ListItemEventArgs<MLLog> e) {
+		private void LogPlot_Attach(ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MLLog> e) {
 			var ml = e.Item;
 			var gl = this.graph!.GraphLines.Add();
 
@@ -312,18 +323,18 @@ namespace Fennoro.Log.Graphing {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ListEvent_ItemRemoved(object sender, ListItemEventArgs<MLLog> e) {
+		private void ListEvent_ItemRemoved(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MLLog> e) {
 			// Notify that the logs collection has been modified
 			if (this.disposed)
 				return;
-			this.redrawLatch.Post(() => {
+			this.redrawLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => {
 				// The log is detached from its line before that line is removed at the same index.
 				this.LogPlot_Attach(e.Item, null);
 				if (this.graph != null)
-					this.receiveLatch.Run(() => this.graph!.GraphLines.RemoveAt(e.Index));
+					this.receiveLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => this.graph!.GraphLines.RemoveAt(e.ItemIndex));
 
 				// Realign the remaining logs if the first log was removed.
-				if (e.Index == 0 && this.peaksAligned && this.logs.Count > 0)
+				if (e.ItemIndex == 0 && this.peaksAligned && this.logs.Count > 0)
 					this.UpdatePeakOffsets();
 			});
 		}
@@ -333,12 +344,12 @@ namespace Fennoro.Log.Graphing {
 			// Notify that the logs collection has been modified
 			if (this.disposed)
 				return;
-			this.redrawLatch.Post(() => {
+			this.redrawLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => {
 				// Detach all ML plots.
 				foreach (var l in this.logs)
 					this.LogPlot_Attach(l, null);
 				if (this.graph != null)
-					this.receiveLatch.Run(() => this.graph!.GraphLines.Clear());
+					this.receiveLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => this.graph!.GraphLines.Clear());
 			});
 		}
 
@@ -347,7 +358,7 @@ namespace Fennoro.Log.Graphing {
 			// Notify that the logs collection has been modified
 			if (this.disposed || this.graph == null)
 				return;
-			this.redrawLatch.Post(() => this.receiveLatch.Run(() => {
+			this.redrawLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => this.receiveLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => {
 				// Notes: items were already swapped in the logs list. The graph lines need to
 				// swap their order to match.
 				var line1 = this.graph!.GraphLines[e.Index1];
@@ -367,7 +378,7 @@ namespace Fennoro.Log.Graphing {
 				return;
 			// Only the Y axis follows the unit change. Every line is then repopulated, with log
 			// index i mapping to graph line i.
-			AxisUnits.ChangeUnit(this.graph!.YAxis, e.GetOldUnit(this.valueType!), e.GetNewUnit(this.valueType!));
+			CALLETO.HHBJGMOGHMHNBLIMAIPMELFBNIGDOELEICLO.NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(this.graph!.YAxis, e.GetOldUnit(this.valueType!), e.GetNewUnit(this.valueType!));
 
 			// Scale all the ML logs to the new title.
 			for (int ind = 0; ind < this.Logs.Count; ind++)
@@ -375,26 +386,26 @@ namespace Fennoro.Log.Graphing {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ListEvent_Ml_ItemAdded(object sender, ListItemEventArgs<GraphLine> e) {
+		private void ListEvent_Ml_ItemAdded(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<GraphLine> e) {
 			// Graph lines may only be added through the logs collection.
-			this.receiveLatch.Post(() => throw new InvalidOperationException());
+			this.receiveLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => throw new InvalidOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ListEvent_Ml_ItemRemoved(object sender, ListItemEventArgs<GraphLine> e) {
+		private void ListEvent_Ml_ItemRemoved(object sender, ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<GraphLine> e) {
 			if (!(sender is GraphLineList))
 				return; // Shouldn't happen
 
-			this.receiveLatch.Post(() => {
+			this.receiveLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => {
 				// The removed line's index is also used as the index of its log.
-				var log = this.logs[e.Index];
+				var log = this.logs[e.ItemIndex];
 
 				// Detach the line.
 				this.LogPlot_Attach(log, null);
 
 				// Recalculate peaks if the line that was removed was the
 				// first line (other lines need to be aligned to this one).
-				if (e.Index == 0 && this.peaksAligned && this.logs.Count > 0)
+				if (e.ItemIndex == 0 && this.peaksAligned && this.logs.Count > 0)
 					this.UpdatePeakOffsets();
 			});
 		}
@@ -406,7 +417,7 @@ namespace Fennoro.Log.Graphing {
 			if (this.Logs.Count <= 1)
 				return; // Nothing to sort.
 
-			this.receiveLatch.Post(() => this.receiveLatch.Run(() => {
+			this.receiveLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => this.receiveLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => {
 				var ml = (GraphLineList)sender!;
 				// This is captured before the reorder so the check below can tell whether the
 				// reference log for peak alignment moved.
@@ -420,7 +431,7 @@ namespace Fennoro.Log.Graphing {
 					// give index 2 for i=0, and moving C to 0 makes [C,A,B].
 					while ((ind = this.GetLogIndex(ml[i])) != i) {
 						// Move item from its old position to the current one
-						this.redrawLatch.Run(() => {
+						this.redrawLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => {
 							var curLog = this.Logs[ind];
 							this.Logs.RemoveAt(ind);
 							this.Logs.Insert(i, curLog);
@@ -449,10 +460,10 @@ namespace Fennoro.Log.Graphing {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ListEvent_Ml_Cleared(object? sender, EventArgs e) {
 			// Detach all ML plots, then clear the logs collection
-			this.receiveLatch.Post(() => this.receiveLatch.Run(() => {
+			this.receiveLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => this.receiveLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => {
 				foreach (var l in this.logs)
 					this.LogPlot_Attach(l, null);
-				this.redrawLatch.Run(() => this.Logs.Clear());
+				this.redrawLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => this.Logs.Clear());
 			}));
 		}
 
