@@ -175,7 +175,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 }
                 try
                 {
-                    // A start-depth column wins when the log type has one. Otherwise the first
+                    // The HPT depth column wins when the log type has one. Otherwise the depth
                     // column of the first row is used, less 0.49 for that tool type.
                     if (LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA().ContainsKey(ColumnType.HptDepth))
                     {

@@ -11,7 +11,7 @@ private readonly MACAIGNBPNKBIIKAGIDAHFPHHPPDNKOJHMBL dataContext;
 {
 HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
 this.dataContext = dataContext;
-// The definition is looked up once by the CptFentatra log type; if the provider has no entry for
+// The definition is looked up once by the CptGregg log type; if the provider has no entry for
 // that type, the indexer throws and the table is never built.
 logDefinition = logDefinitionProvider.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[Fennoro.Log.Data.LogType.CptGregg];
 }
