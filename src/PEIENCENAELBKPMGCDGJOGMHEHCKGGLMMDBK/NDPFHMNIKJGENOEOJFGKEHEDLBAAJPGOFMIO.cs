@@ -53,9 +53,9 @@ namespace PEIENCENAELBKPMGCDGJOGMHEHCKGGLMMDBK
         }
 
         /// <summary>
-        /// The open command the "Open..." button runs (the FileOpen command of the window).
+        /// The open command the "Open..." button runs (the FileOpen command EVDENIA.DNFEDCMK… of the window).
         /// </summary>
-        public EVDENIA.DNFEDCMKJNICCLEHDONGDJBEPBGCGJNJBJCI DNFEDCMKJNICCLEHDONGDJBEPBGCGJNJBJCI { get; set; }
+        public CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.HIJPFGHHKFACLDFOKLFKPEFICHDLOENIAFJM DNFEDCMKJNICCLEHDONGDJBEPBGCGJNJBJCI { get; set; }
 
         /// <summary>
         /// The part of the panel that holds the open command.

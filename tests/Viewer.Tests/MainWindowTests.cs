@@ -1,0 +1,61 @@
+using System.Linq;
+using System.Windows.Forms;
+using EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD;
+using GARRARIX;
+using PEIENCENAELBKPMGCDGJOGMHEHCKGGLMMDBK;
+using Unity;
+using Xunit;
+
+namespace Viewer.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void InfoCommandsGetATextWindowFromTheContainer()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            using (var window = bootstrapper.Container.Resolve<IIBDDMFMKACLPNEPJHDFEKPABAMIJBELBEMP>())
+            {
+                Assert.IsType<LLLHNFJACAKFFPLGDIJBHOOAHGMNIACAPLGF>(window);
+                window.Title = "[log]";
+                window.DisplayText = "line 1\r\nline 2";
+                Assert.Equal("[log]", window.Title);
+                Assert.Equal("line 1\r\nline 2", window.DisplayText);
+            }
+        }
+
+        [Fact]
+        public void ReportHeaderIsTrimmedForStorageAndBlankedForPrinting()
+        {
+            var entered = new ProjectInfo { Company = "  Acme ", ProjectId = "   ", Operator = null, Client = "C" };
+            var stored = HJEDKOHAHOPLJGBDIMLNILGOJNHNHNMPHFNP.KGLAEPGMOINMMCFHLGPAIJNDNENHHFMHLJKF(entered);
+            Assert.Equal(new[] { "Acme", null, null, "C" }, new[] { stored.Company, stored.ProjectId, stored.Operator, stored.Client });
+            var printed = HJEDKOHAHOPLJGBDIMLNILGOJNHNHNMPHFNP.CNIKPIJNADDEHIODICDJNNADFOHCDCOEJLDG(stored);
+            Assert.Equal(new[] { "Acme", "", "", "C" }, new[] { printed.Company, printed.ProjectId, printed.Operator, printed.Client });
+        }
+
+        [Fact]
+        public void LeftPanelListsEachLogOnceAndSendsTheSelectedOneOn()
+        {
+            using (var panel = new NDPFHMNIKJGENOEOJFGKEHEDLBAAJPGOFMIO())
+            {
+                string overlay = null, cross = null;
+                panel.OAONLNLNKFMKFMDPPMMAONBHDNJCFHHKDEHA += (s, e) => overlay = e.DLEOCLBFFBCHKJNEEDHIDMBFJNDCKBJDOFOK;
+                panel.IGALKHNPBNCEDPDNBKMFOEJPJKONINIKCANL += (s, e) => cross = e.DLEOCLBFFBCHKJNEEDHIDMBFJNDCKBJDOFOK;
+                panel.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF(@"C:\logs\a.mip");
+                panel.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF(new System.Collections.Generic.List<string> { @"C:\LOGS\A.MIP", @"C:\logs\b.hpt" });
+                ListBox list = panel.Controls.OfType<ListBox>().Single();
+                Assert.Equal(new object[] { "a.mip", "b.hpt" }, list.Items.Cast<object>().ToArray());
+
+                panel.NBHHELDOHPALLLBILDLKMIBCGIICIJGOELNE(@"c:\logs\B.hpt");
+                list.ContextMenuStrip.Items[1].PerformClick();
+                Assert.Equal(@"C:\logs\b.hpt", overlay);
+
+                // With nothing selected (no single log shown), no request goes out.
+                panel.NBHHELDOHPALLLBILDLKMIBCGIICIJGOELNE(null);
+                list.ContextMenuStrip.Items[2].PerformClick();
+                Assert.Null(cross);
+            }
+        }
+    }
+}
