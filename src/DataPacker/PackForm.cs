@@ -71,7 +71,7 @@ namespace DataPacker
                 // Only the README's own folder is scanned, not its subfolders, and a data file
                 // must share the README's name without extension.
                 foreach(var file in Directory.GetFiles(directory)) {
-                    if(Path.GetFileNameWithoutExtension(file) == Path.GetFileNameWithoutExtension(readmeFilePath) && Regex.IsMatch(file, "^.{3}[0-9].fff$")) {
+                    if(IsPackedWith(file, readmeFilePath, "^.{3}[0-9].fff$")) {
                         dataFiles.Add(file);
                     }
                 }
@@ -195,11 +195,20 @@ namespace DataPacker
                 // without extension.
                 foreach (var file in Directory.GetFiles(Path.GetDirectoryName(autosaveFilePath))) {
                     // I'll also add other files that match this pattern as well
-                    if(Path.GetFileNameWithoutExtension(file) == Path.GetFileNameWithoutExtension(autosaveFilePath) && Regex.IsMatch(file, "^au[0-9]{5}$")) {
+                    if(IsPackedWith(file, autosaveFilePath, "^au[0-9]{5}$")) {
                         autosaveFiles.Add(file);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A file goes with the chosen one when it shares its name without extension and that
+        /// name follows the naming pattern (the pattern is matched against the name, not the path).
+        /// </summary>
+        private static bool IsPackedWith(string file, string chosenPath, string pattern) {
+            string name = Path.GetFileNameWithoutExtension(file);
+            return name == Path.GetFileNameWithoutExtension(chosenPath) && Regex.IsMatch(name, pattern);
         }
 
         private void ChooseLocationButton_Click(object sender, EventArgs e) {

@@ -51,7 +51,7 @@ namespace ECUFlasher.Logger
                 bitmap.SetResolution(ScreenDpi, ScreenDpi);
 
                 using (Graphics graphics = Graphics.FromImage(bitmap)) {
-                    var tmp = ((IGraph)graph).GetMinSize(graphics);
+                    var tmp = ((MELTALIO.IGraphSurface)graph).GetMinSize(graphics);
                     tmp.Width = (float)Math.Ceiling(tmp.Width);
                     tmp.Height = (float)Math.Ceiling(tmp.Height);
 
@@ -80,7 +80,7 @@ namespace ECUFlasher.Logger
 
                 // The panel is attached only while the dialog is open and is detached afterwards.
                 _renderer.SetGraphPanel(panel);
-                _sizeDialog.View.GraphNames = graph.Cast<IGraphLine>().
+                _sizeDialog.View.GraphNames = graph.Cast<MELTALIO.IXYGraph>().
                         Select(g => g.Text);
                 _sizeDialog.View.MaxGraphRangeCount = 6;
                 _sizeDialog.View.GraphRangeStart = graph.ViewportStart;

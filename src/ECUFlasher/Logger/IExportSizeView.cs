@@ -20,6 +20,9 @@ namespace ECUFlasher.Logger
         string SizeUnits { get; set; }
         float GraphFontSize { get; }
 
+        /// <summary>The exporter the preview draws with and the unit system of the sizes.</summary>
+        void UseExporterAndUnits(IGraphExporter exporter, Fennoro.Log.Data.Providers.Masked.IMaskedDataProvider units);
+
         /// <summary>Shows the dialog; true when the user accepts.</summary>
         bool Show();
     }

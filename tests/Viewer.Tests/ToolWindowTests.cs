@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DataPacker;
+using ECUFlasher.Logger;
+using Fennoro.Log.Data;
+using Fennoro.Log.Data.Providers.Masked;
+using Xunit;
+
+public class ToolWindowTests
+{
+    // PackForm: the README's data files and the autosave files are picked by name (not path).
+    [Fact]
+    public void PackFormPicksFilesNamedLikeTheChosenOne()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "h9pack" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        try
+        {
+            foreach (string name in new[] { "S011.fff.rei", "S011.fff.ctph", "S011.fff.dat", "S012.fff.dat", "S011.txt", "au12345.ads", "au12345.001", "au1234.ads" })
+                File.WriteAllText(Path.Combine(dir, name), "x");
+            MethodInfo packedWith = typeof(PackForm).GetMethod("IsPackedWith", BindingFlags.NonPublic | BindingFlags.Static);
+            Func<string, string, string[]> pick = (chosen, pattern) => Directory.GetFiles(dir)
+                .Where(f => (bool)packedWith.Invoke(null, new object[] { f, Path.Combine(dir, chosen), pattern }))
+                .Select(Path.GetFileName).OrderBy(n => n).ToArray();
+
+            Assert.Equal(new[] { "S011.fff.ctph", "S011.fff.dat", "S011.fff.rei" }, pick("S011.fff.rei", "^.{3}[0-9].fff$"));
+            Assert.Empty(pick("S011.txt", "^.{3}[0-9].fff$"));
+            Assert.Equal(new[] { "au12345.001", "au12345.ads" }, pick("au12345.ads", "^au[0-9]{5}$"));
+            Assert.Empty(pick("au1234.ads", "^au[0-9]{5}$"));
+            using (var form = new PackForm())
+                Assert.NotNull(form.Icon);
+        }
+        finally
+        {
+            Directory.Delete(dir, true);
+        }
+    }
+
+    private class View : IExportSizeView
+    {
+        public bool Accept = true;
+        public SizeF Shown;
+        public IEnumerable<string> GraphNames { get; set; }
+        public int MaxGraphRangeCount { get; set; }
+        public int GraphRangeStart { get; set; }
+        public int GraphRangeCount { get; set; }
+        public event EventHandler GraphRangeChanged { add { } remove { } }
+        public SizeF ExportSize { get; set; }
+        public SizeF MinExportSize { get; set; }
+        public string SizeUnits { get; set; }
+        public float GraphFontSize => 10f;
+        public void UseExporterAndUnits(IGraphExporter exporter, IMaskedDataProvider units) { }
+        public bool Show() { Shown = ExportSize; return Accept; }
+    }
+
+    private class Units : IMaskedDataProvider
+    {
+        public UnitSystem DefaultUnitType { get; set; }
+    }
+
+    private class Files : IGraphExportFileDialog
+    {
+        public string Name;
+        public string GetExportFileName() => Name;
+    }
+
+    private class Exporter : IGraphExporter, IGraphRenderer
+    {
+        public List<GraphExportOptions> Exports = new List<GraphExportOptions>();
+        public RectangleF Drawn;
+        public IGraphRenderer Graph { get; set; }
+        public void Export(string fileName, GraphExportOptions options) => Exports.Add(options);
+        public void Export(string fileName, GraphExportOptions options, float fontSize) => Exports.Add(options);
+        public void DrawGraph(Graphics graphics, RectangleF bounds, GraphExportOptions options, float fontSize) => Drawn = bounds;
+    }
+
+    // The size dialog shows metric sizes in cm (minimum included) and exports inches; English
+    // sizes stay inches; a cancelled view or file dialog exports nothing.
+    [Fact]
+    public void ExportSizeDialogShowsUserUnitsAndExportsInches()
+    {
+        var view = new View { GraphRangeStart = 1, GraphRangeCount = 2 };
+        var exporter = new Exporter();
+        var files = new Files { Name = "graph.png" };
+        var units = new Units { DefaultUnitType = UnitSystem.Metric };
+        var dialog = new ExportSizeDialog(view, files, exporter, units);
+
+        dialog.Show(new SizeF(2f, 1f), (start, count) => new SizeF(count, start));
+        Assert.Equal("cm", view.SizeUnits);
+        Assert.Equal(5.08f, view.Shown.Width, 2);
+        Assert.Equal(2.54f, view.Shown.Height, 2);
+        Assert.Equal(5.08f, view.MinExportSize.Width, 2);
+        Assert.Equal(2f, exporter.Exports.Single().Size.Width, 2);
+        Assert.Equal(1, exporter.Exports.Single().RangeStart);
+
+        units.DefaultUnitType = UnitSystem.English;
+        dialog.Show(new SizeF(2f, 1f), (start, count) => SizeF.Empty);
+        Assert.Equal("inches", view.SizeUnits);
+        Assert.Equal(2f, exporter.Exports.Last().Size.Width, 2);
+
+        files.Name = null;
+        dialog.Show(new SizeF(2f, 1f), (start, count) => SizeF.Empty);
+        view.Accept = false;
+        files.Name = "graph.png";
+        dialog.Show(new SizeF(2f, 1f), (start, count) => SizeF.Empty);
+        Assert.Equal(2, exporter.Exports.Count);
+    }
+
+    // The picture is the size in inches at 300 dpi; the renderer draws in hundredths of an inch.
+    [Fact]
+    public void GraphExporterWritesThreeHundredDpiPicture()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "h9export" + Guid.NewGuid().ToString("N") + ".png");
+        var renderer = new Exporter();
+        try
+        {
+            new GraphExporter { Graph = renderer }.Export(file, new GraphExportOptions { Size = new SizeF(1f, 0.5f) });
+            using (var image = Image.FromFile(file))
+                Assert.Equal(new Size(300, 150), image.Size);
+            Assert.Equal(100f, renderer.Drawn.Width, 1);
+            Assert.Equal(50f, renderer.Drawn.Height, 1);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+}
