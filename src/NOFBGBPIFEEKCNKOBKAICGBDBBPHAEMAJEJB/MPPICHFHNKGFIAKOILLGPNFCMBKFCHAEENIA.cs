@@ -133,7 +133,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                         {
                             // Multi mode rejects a depth log only when neither response exists; a
                             // log with just one of the two still contributes that one graph.
-                            if (logGraph.PreResponseGraph == null && logGraph.PostResponse == null)
+                            if (logGraph.PreResponseGraph == null && logGraph.PostResponseGraph == null)
                             {
                                 throw new InvalidDataException(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(31414));
                             }

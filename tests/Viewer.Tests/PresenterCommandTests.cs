@@ -189,5 +189,40 @@ namespace Viewer.Tests
             Assert.Contains("PrintToPrinterSelect", print.Calls);
             Assert.Throws<InvalidOperationException>(() => loader.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(selector.Object, commands.Object));
         }
+
+        [Fact]
+        public void ExportGraphSavesTheActivePresentersGraphAsAnImage()
+        {
+            var presenter = new Stub<IXDAREN.FIDEFGHCHGMGCIGOJJIFPIJBFGANKLIIFBBK>();
+            using (var graph = new Fennoro.Components.Graphing.StackedLineGraph { Size = new System.Drawing.Size(120, 90) })
+            {
+                presenter.Values["get_Graph"] = graph;
+                var dialog = new Stub<EVDENIA.EMMHDDFLMKAOPIELKNGNEMCDEKNMNBKIEIFN>();
+                IXDAREN.FIDEFGHCHGMGCIGOJJIFPIJBFGANKLIIFBBK exported = null;
+                dialog.Values["Show"] = (Action<IXDAREN.FIDEFGHCHGMGCIGOJJIFPIJBFGANKLIIFBBK>)(p => exported = p);
+                var cmd = new EVDENIA.FNHFHOOCBPGEMLFBADIIOIEAJEEHCIPOMJMH<IXDAREN.FIDEFGHCHGMGCIGOJJIFPIJBFGANKLIIFBBK>(dialog.Object);
+                cmd.ActivePresenter = presenter.Object;
+                cmd.Execute();
+                Assert.Null(exported);
+                presenter.Values["get_ContentVisible"] = true;
+                cmd.Execute();
+                Assert.Same(presenter.Object, exported);
+
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".png");
+                try
+                {
+                    EVDENIA.GraphImageExportDialog.Save(presenter.Object, file);
+                    using (var image = System.Drawing.Image.FromFile(file))
+                    {
+                        Assert.Equal(System.Drawing.Imaging.ImageFormat.Png.Guid, image.RawFormat.Guid);
+                        Assert.Equal(new System.Drawing.Size(120, 90), image.Size);
+                    }
+                }
+                finally
+                {
+                    System.IO.File.Delete(file);
+                }
+            }
+        }
     }
 }
