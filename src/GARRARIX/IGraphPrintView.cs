@@ -7,10 +7,11 @@ namespace GARRARIX
     /// <summary>
     /// Print view for a graph labelled by a base attribute name.
     /// </summary>
-    public interface IGraphPrintView : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
+    public interface FLOAHGOANFENJLKABDDPNHDJLACAEBMFKKBG : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
     {
         MELTALIO.IXYGraph Graph { get; set; }
         
-        string BaseAttributeName { get; set; }
+        string GMAEFIJLJGLPKMAOGMMDBJGDMFFOGJIOLFID();
+        void PMMCOHCGLHGGKPBGAEGDLMHPEOBPDPLHDJDG(string value);
     }
 }

@@ -5,7 +5,7 @@ namespace GARRARIX
     /// <summary>
     /// Dialog that prints a shear-wave graph together with its document.
     /// </summary>
-    public interface IHptSwlPrintDialog
+    public interface FIJEKPKEECEOOFFOABHKEGONHKFIFMHJJBJD
     {
         void Show(MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK graph, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NFMMKEEABNMBDGEKINJNJLJFIDNEIPIKNCIP doc);
     }

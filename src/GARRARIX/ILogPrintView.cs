@@ -8,12 +8,13 @@ namespace GARRARIX
     /// <summary>
     /// Print view for a single log; PrintType selects what is printed.
     /// </summary>
-    public interface ILogPrintView : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
+    public interface FJHDIMCCNGMIGPMPNAMHAOGHJFLFHJLPCGKD : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
     {
         MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK Graph { get; set; }
         
         IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC Log { get; set; }
 
-        PrintType PrintType { get; set; }
+        PrintType AOGNAEKDOEADBKAFKABMMAFGEOHIAECDKMBI();
+        void NPNBCBEKNHHBPFHNPIDALKOEIOEHFHLLPDIE(PrintType value);
     }
 }

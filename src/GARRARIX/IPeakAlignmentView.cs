@@ -11,14 +11,14 @@ namespace GARRARIX
     /// <summary>
     /// View for aligning detector peaks across logs.
     /// </summary>
-    public interface IPeakAlignmentView : AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD, IDisposable
+    public interface LCPGHJODLNNIGJCFKKKDINMBFGNNOEDEFLGO : AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD, IDisposable
     {
         /// <summary>
         /// Supplies the builder for context menu items at a clicked graph point.
         /// </summary>
-        void InitGraphContextMenuHandler(Func<MELTALIO.IGraphContext, IEnumerable<ICaptioned>> handler);
+        void InitGraphContextMenuHandler(Func<MELTALIO.IGraphContext, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> handler);
 
-        void InitAddLogCommand(ITopic command);
+        void InitAddLogCommand(JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO command);
 
         IEnumerable<DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> Detectors { get; set; }
 

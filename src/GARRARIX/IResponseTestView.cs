@@ -11,15 +11,15 @@ namespace GARRARIX
     /// <summary>
     /// View for a single response test, with entry fields for compound, concentration and flow.
     /// </summary>
-    public interface IResponseTestView : AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD, IDisposable
+    public interface FDNOPDFLNIBDGLMGFNMPLEGFHHNPIMGFPMFB : AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD, IDisposable
     {
         /// <summary>
         /// Wires the add and delete log commands and a handler that builds the graph context menu
         /// items for a clicked point.
         /// </summary>
-        void InitCommands(ITopic addLogCommand,
-            ITopic deleteLogCommand,
-            Func<MELTALIO.IGraphContext, IEnumerable<ICaptioned>> graphContextMenuHandler);
+        void InitCommands(JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO addLogCommand,
+            JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO deleteLogCommand,
+            Func<MELTALIO.IGraphContext, IEnumerable<MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA>> graphContextMenuHandler);
 
         string CompoundName { get; set; }
         event EventHandler CompoundNameChanged;

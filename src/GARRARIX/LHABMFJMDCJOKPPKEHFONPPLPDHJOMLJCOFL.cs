@@ -72,7 +72,7 @@ namespace GARRARIX
 			host = hostControl;
 			host.Layout += delegate(object sender, LayoutEventArgs e)
 			{
-				if (AINNCPDDOKHIMLHLGJGOIFAENBGIBCGHCDBE.AHCKDDEEBBGLEPBAPAADBEPEEDBCAFGDAPMB)
+				if (AINNCPDDOKHIMLHLGJGOIFAENBGIBCGHCDBE.IsClosing)
 				{
 					return;
 				}

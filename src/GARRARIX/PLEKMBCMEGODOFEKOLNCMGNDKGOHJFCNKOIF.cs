@@ -10,6 +10,7 @@ using DRARENEX;
 using CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI;
 using IXDAREN;
 using Fennoro.Components.Graphing;
+using Label = System.Windows.Forms.Label;
 
 namespace GARRARIX
 {
