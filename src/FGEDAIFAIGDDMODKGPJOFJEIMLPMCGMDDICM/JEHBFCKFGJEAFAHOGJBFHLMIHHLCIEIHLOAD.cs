@@ -134,7 +134,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	[MethodImpl(MethodImplOptions.NoInlining)]
     	void UpdateAverage()
     	{
-    	  IGraphLine all_series = averageGraph.GraphLines.Where(x=>x.Name=="").First();
+    	  IGraphLine all_series = averageGraph.GraphLines.Where(x=>x.Name=="VCL: ").First();
     	  all_series.Clear();
     	  if (logs.Count > 0)
     	  {

@@ -196,7 +196,7 @@ namespace SwlEditor
 			{
 				return;
 			}
-			result = depthConverter.ConvertToNative(result);
+			// The list holds depths in display units, so the typed depth is compared as typed.
 			// The factor is 0.05 as a float widened to double, so the rounded value can equal a
 			// float depth widened to double. For example, 3.27 becomes 3.25.
 			result = Math.Round(result / 0.05) * 0.05000000074505806;
@@ -232,14 +232,10 @@ namespace SwlEditor
 				{
 					return;
 				}
+				// Values stay in display units like the nodes (converted to native on save).
 				if (e.ColumnName == StringTable.Get(34962))
 				{
-					result = depthConverter.ConvertToNative(result);
 					result = Math.Round(result / 0.05) * 0.05000000074505806;
-				}
-				else
-				{
-					result = pressureConverter.ConvertToNative(result);
 				}
 				e.Value = result;
 			}
@@ -268,7 +264,10 @@ namespace SwlEditor
 
 		private void OnAddingNew(object sender, AddingNewEventArgs e)
 		{
-			(e.NewObject as PressureNode).Pressure = (float)pressureConverter.ConvertFromNative(atmosphericPressure);
+			// The list asks for the new row's object: a node at atmospheric pressure.
+			PressureNode node = nodeFactory();
+			node.Pressure = (float)pressureConverter.ConvertFromNative(atmosphericPressure);
+			e.NewObject = node;
 		}
 
 		private void OnSaveClicked(object sender, EventArgs e)
