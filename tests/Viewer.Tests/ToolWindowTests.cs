@@ -8,6 +8,7 @@ using DataPacker;
 using ECUFlasher.Logger;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Providers.Masked;
+using Fennoro.Log.Data.Seismic;
 using Xunit;
 
 public class ToolWindowTests
@@ -128,5 +129,24 @@ public class ToolWindowTests
         {
             File.Delete(file);
         }
+    }
+
+    // The trace filter is a low-pass: a steady trace passes, a fast wobble is damped (more by
+    // four poles than by two); an unknown filter kind gives null.
+    [Fact]
+    public void TraceFilterPassesSteadyValuesAndDampsFastOnes()
+    {
+        double[] steady = Enumerable.Repeat(1.0, 400).ToArray();
+        double[] wobble = Enumerable.Range(0, 400).Select(i => Math.Sin(i * Math.PI / 2)).ToArray();
+        Func<ButterworthFilters, double[], double[]> run = (kind, values) =>
+            NBJLPDKNIEBJKMANGMNENIPBLDIFFIJGCKIM.FOLHJOIFMEDAFONDMIPEGPLPEOPOAMCEANKK.FilterData(kind, values, 50, 1000);
+
+        Assert.Equal(1.0, run(ButterworthFilters.TwoPole, steady).Last(), 3);
+        Assert.Equal(1.0, run(ButterworthFilters.FourPole, steady).Last(), 3);
+        double two = run(ButterworthFilters.TwoPole, wobble).Skip(200).Max(Math.Abs);
+        double four = run(ButterworthFilters.FourPole, wobble).Skip(200).Max(Math.Abs);
+        Assert.True(two < 0.05 && four < two);
+        Assert.Equal(NBJLPDKNIEBJKMANGMNENIPBLDIFFIJGCKIM.FOLHJOIFMEDAFONDMIPEGPLPEOPOAMCEANKK.FilterData(steady, 50, 1000), run(ButterworthFilters.TwoPole, steady));
+        Assert.Null(run((ButterworthFilters)7, steady));
     }
 }
