@@ -149,4 +149,42 @@ public class ToolWindowTests
         Assert.Equal(NBJLPDKNIEBJKMANGMNENIPBLDIFFIJGCKIM.FOLHJOIFMEDAFONDMIPEGPLPEOPOAMCEANKK.FilterData(steady, 50, 1000), run(ButterworthFilters.TwoPole, steady));
         Assert.Null(run((ButterworthFilters)7, steady));
     }
+
+    // Attach secondary CPT: offered only for depth-indexed logs that are no CPT/CPT-Gregg/Pelraro
+    // log; the picked CPT becomes the card's secondary log; a refused card asks nothing.
+    [Fact]
+    public void SecondaryCptGoesOnlyOnDepthLogsThatAreNoCpt()
+    {
+        var page = new Viewer.Tests.Stub<OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.ILJDFBLPKLJCBCHLLOIBEBLONJIKFFIJKKPO>();
+        var cpt = new Viewer.Tests.Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+        page.Values["ShowImportCpt"] = cpt;
+        Func<LogType, ColumnType, Viewer.Tests.Stub<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG>> card = (type, index) =>
+        {
+            var general = new Viewer.Tests.Stub<DRARENEX.IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP>();
+            general.Values["NHJDBCOPKAEPNPFDFBIKLHKPIDJNKCJNEHHC"] = index;
+            var log = new Viewer.Tests.Stub<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG>();
+            log.Values["get_LogType"] = type;
+            log.Values["get_LogTypeGeneral"] = general.Object;
+            return log;
+        };
+        var cmd = new Fennoro.Argus.Common.Commands.CardCommands.SecondaryCptCommand(page.Object);
+        Assert.False(cmd.CanExecute);
+        int changes = 0;
+        cmd.CanExecuteChanged += (o, e) => changes++;
+
+        var hpt = card(LogType.Hpt, ColumnType.Depth);
+        Assert.Same(cmd, cmd.SetCard(hpt.Object));
+        Assert.True(cmd.CanExecute);
+        cmd.Execute();
+        Assert.Same(cpt, hpt.Values["get_SecondaryLog"]);
+
+        foreach (var refused in new[] { card(LogType.Cpt, ColumnType.Depth), card(LogType.CptGregg, ColumnType.Depth), card(LogType.Pelraro, ColumnType.Depth), card(LogType.Hpt, ColumnType.Time) })
+        {
+            cmd.SetCard(refused.Object);
+            Assert.False(cmd.CanExecute);
+            cmd.Execute();
+            Assert.False(refused.Values.ContainsKey("get_SecondaryLog"));
+        }
+        Assert.Equal(2, changes);
+    }
 }

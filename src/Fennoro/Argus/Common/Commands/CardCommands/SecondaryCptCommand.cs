@@ -1,7 +1,7 @@
-using Fennoro.Argus.Common.Dialogs;
-using Fennoro.Argus.Common.Dialogs.Models;
-using Fennoro.Argus.Common.Log;
-using Fennoro.Argus.Common.Log.Model.Interface;
+using CardCommand = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.CommandBase;
+using IArgusPage = OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.ILJDFBLPKLJCBCHLLOIBEBLONJIKFFIJKKPO;
+using OutputLog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using ICptFileSelectorViewModel = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH;
 using Fennoro.Kernel;
 using Fennoro.Log.Data;
 using System;
@@ -59,7 +59,7 @@ namespace Fennoro.Argus.Common.Commands.CardCommands {
         private bool CanAttachSecondaryCpt(OutputLog log) {
             // Eligible only for a non-null card whose type is not Cpt, CptGregg or Pelraro and whose
             // general type is indexed by depth; a null card disables the command.
-            return log != null && log.LogType != LogType.Cpt && log.LogType != LogType.CptGregg && log.LogType != LogType.Pelraro && log.LogTypeGeneral.GetIndexColumnType() == ColumnType.Depth;
+            return log != null && log.LogType != LogType.Cpt && log.LogType != LogType.CptGregg && log.LogType != LogType.Pelraro && log.LogTypeGeneral.NHJDBCOPKAEPNPFDFBIKLHKPIDJNKCJNEHHC() == ColumnType.Depth;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
