@@ -6,7 +6,7 @@ namespace DRARENEX
 	/// A cone (CPT) log: the area factors of its cone, which correct tip and friction for the
 	/// pore pressure acting on the cone's unequal end areas.
 	/// </summary>
-	public interface MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB : KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
+	public interface MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB : NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG
 	{
 		/// <summary>Net area ratio of the tip (a); NaN while unknown.</summary>
 		float AreaFactorA { get; }

@@ -32,6 +32,17 @@ namespace Viewer.Tests
             public void SetAreaFactors(float a, float b) { AreaFactorA = a; AreaFactorB = b; }
             public event EventHandler ConeAreaFactorsChanged { add { } remove { } }
             public event EventHandler ConeAreaFactorsInitialize { add { } remove { } }
+            public double Longitude => 0;
+            public double Latitude => 0;
+            public DateTime Date => DateTime.MinValue;
+            public string Company => null;
+            public string Operator => null;
+            public string ProjectID => null;
+            public string Client => null;
+            public string Location => null;
+            public string Version => null;
+            public string GetFormattedLatLong() => null;
+            public IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.MEFNLJEGIJIBPICMBMHPDJHPINCGOGOPNJJG AdditionalData { get; set; }
         }
 
         private class NoChanges : LLBEMEOJKFIGCNFHJFBIIFLMCIPNHPNEEKLE

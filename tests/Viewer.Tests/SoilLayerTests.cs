@@ -171,6 +171,17 @@ internal class Cone : MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB, GBLNBLGIECOIPPMBEOMG
 }
     public event EventHandler ConeAreaFactorsChanged;
     public event EventHandler ConeAreaFactorsInitialize;
+    public double Longitude => 0;
+    public double Latitude => 0;
+    public DateTime Date => DateTime.MinValue;
+    public string Company => null;
+    public string Operator => null;
+    public string ProjectID => null;
+    public string Client => null;
+    public string Location => null;
+    public string Version => null;
+    public string GetFormattedLatLong() => null;
+    public IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.MEFNLJEGIJIBPICMBMHPDJHPINCGOGOPNJJG AdditionalData { get; set; }
     // The column layout: Depth, TipPress, PorePress, Friction, HptAvg.
     public IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP General => null;
     public int LFHKNGNBKOCPCDNAECDJIMCLKGMPFKAEPIJM() => 0;
