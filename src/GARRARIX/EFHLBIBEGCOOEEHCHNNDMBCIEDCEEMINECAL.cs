@@ -27,7 +27,7 @@ namespace GARRARIX
         DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH _unitsHandler;
         BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN _updateGuard;
 
-        [Dependency]
+        [Unity.Dependency]
         public DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH UnitsHandler
         {
             // Lazily resolved from the container on first read. Because the getter fills the

@@ -48,6 +48,6 @@ namespace GARRARIX
         /// Binds the presenter to a test time, its owning form and a source presenter it can take
         /// settings from.
         /// </summary>
-        void Initialize(ResponseTestTime testTime, IMipResponseForm form, IMipLogPresenter source);
+        void Initialize(ResponseTestTime testTime, BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH form, IMipLogPresenter source);
     }
 }

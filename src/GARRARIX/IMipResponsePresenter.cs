@@ -12,7 +12,7 @@ namespace GARRARIX
         /// <summary>
         /// Sets the owning form; the log presenters depend on it.
         /// </summary>
-        void InitParent(IMipResponseForm owner);
+        void InitParent(BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH owner);
 
         void Autoscale();
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -78,7 +79,7 @@ namespace IXDAREN
             // The menu is rebuilt from scratch on every opening, so items from the previous
             // opening are cleared before the new ones are added.
             graphControl.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO().Clear();
-            graphControl.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO().AddRange(CreateMenuItems(commands));
+            graphControl.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO().AddRange(CreateMenuItems(commands).ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
