@@ -224,5 +224,24 @@ namespace Viewer.Tests
                 }
             }
         }
+
+        [Fact]
+        public void OverlayAddGraphAndElevateCommandsEditTheOverlayValueTypes()
+        {
+            var a = ValueType(null);
+            var b = ValueType(null);
+            var types = new List<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> { a };
+            var overlay = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.PCCLNFBBMEGIMALPDPCAFCEFKEFANNNCEIIM>();
+            overlay.Values["get_ValueTypes"] = types;
+            new FLBLLFBKAAHGGHCKFIGIBJGDDFLPCMKAABAP().HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(overlay.Object, b).Execute();
+            Assert.Equal(new[] { a, b }, types);
+
+            var elevate = new CDNMCHKNKBGOGANJJHDFFELCEIAKHENBABMP().HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(overlay.Object, b, 0);
+            Assert.False(elevate.IsSelected);
+            elevate.Execute();
+            Assert.Equal(new[] { b, b }, types);
+            Assert.True(elevate.IsSelected);
+            Assert.False(new CDNMCHKNKBGOGANJJHDFFELCEIAKHENBABMP().HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(overlay.Object, a, 2).CanExecute);
+        }
     }
 }
