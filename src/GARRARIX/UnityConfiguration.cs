@@ -17,6 +17,9 @@ namespace GARRARIX
             // every command that asks for one.
             container.RegisterType<IIBDDMFMKACLPNEPJHDFEKPABAMIJBELBEMP, LLLHNFJACAKFFPLGDIJBHOOAHGMNIACAPLGF>(
                 new InjectionConstructor(new Size(600, 400), new Size(300, 150), true));
+            // One host of the MIP response window for the program: the Tools menu of the viewer
+            // window and the MIP response command show the same window, created on first use.
+            container.RegisterType<MEMADNJCKOKCFLHOJIOOFLKLGGNOOPLHJIAG, PropertyEditorForm>(new ContainerControlledLifetimeManager());
         }
     }
 }
