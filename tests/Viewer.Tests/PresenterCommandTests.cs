@@ -76,7 +76,9 @@ namespace Viewer.Tests
             string name = call.MethodName;
             Calls.Add(name);
             object result;
-            if (name.StartsWith("set_")) { Values["get_" + name.Substring(4)] = call.InArgs[0]; result = null; }
+            if (name == "Equals" && call.ArgCount == 1) { result = ReferenceEquals(GetTransparentProxy(), call.InArgs[0]); }
+            else if (name == "GetHashCode" && call.ArgCount == 0) { result = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
+            else if (name.StartsWith("set_")) { Values["get_" + name.Substring(4)] = call.InArgs[0]; result = null; }
             else if (!Values.TryGetValue(name, out result))
             {
                 var rt = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
@@ -242,6 +244,35 @@ namespace Viewer.Tests
             Assert.Equal(new[] { b, b }, types);
             Assert.True(elevate.IsSelected);
             Assert.False(new CDNMCHKNKBGOGANJJHDFFELCEIAKHENBABMP().HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(overlay.Object, a, 2).CanExecute);
+        }
+
+        [Fact]
+        public void AddLogsPresenterAddsOnlyNewCompatibleLogsAndRaisesOnce()
+        {
+            var provider = new Stub<ILJDFBLPKLJCBCHLLOIBEBLONJIKFFIJKKPO>();
+            var addLogs = new JIGBPENCCAMBMLJEEMBIEKBALJHGLBKKDGBH(provider.Object).Initialize("Overlay", -1);
+            var mip = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+            var ec = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+            Assert.False(addLogs.AddLog(mip));
+
+            var held = new List<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>();
+            var logs = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>>();
+            logs.Values["Contains"] = (Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, bool>)held.Contains;
+            logs.Values["LogIsCompatible"] = (Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, bool>)(l => !ReferenceEquals(l, ec));
+            logs.Values["Add"] = (Action<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>)held.Add;
+            var multiLog = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO>();
+            multiLog.Values["get_Logs"] = logs.Object;
+            int added = 0;
+            addLogs.LogsAdded += (s, e) => added++;
+            addLogs.CGHOONAADOOLEPGIGGALBGOOOIFMGBKLAEPC(multiLog.Object);
+
+            Assert.True(addLogs.AddLogs(new[] { mip, ec, mip }));
+            Assert.Equal(new NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG[] { mip }, held);
+            Assert.Equal(1, added);
+            Assert.False(addLogs.AddLog(mip));
+            Assert.Equal(1, added);
+            provider.Values["ShowAddLogs"] = null;
+            Assert.False(addLogs.AddLogs());
         }
     }
 }
