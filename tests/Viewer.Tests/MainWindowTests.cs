@@ -5,6 +5,9 @@ using GARRARIX;
 using PEIENCENAELBKPMGCDGJOGMHEHCKGGLMMDBK;
 using Unity;
 using Xunit;
+using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
+using System;
+using System.Runtime.Serialization;
 
 namespace Viewer.Tests
 {
@@ -56,6 +59,33 @@ namespace Viewer.Tests
                 list.ContextMenuStrip.Items[2].PerformClick();
                 Assert.Null(cross);
             }
+        }
+    
+
+        private class MultiLog : EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD
+        {
+            public MELTALIO.IXYGraph Graph => null;
+            public GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> Logs => null;
+            public DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType { get; set; }
+            public bool PeaksAligned { get; set; }
+            public void AttachToGraph(MELTALIO.IXYGraph p0) { }
+            public void DetachFromGraph() { }
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void ResponseDocumentSavesItsLogsUnderTheirNamesAndRefusesOnceDisposed()
+        {
+            var document = new NOJHMBHCJNAHCEMEGEBIGMMPNBJKCOKFLBOG(new MultiLog());
+            var info = new SerializationInfo(typeof(NOJHMBHCJNAHCEMEGEBIGMMPNBJKCOKFLBOG), new FormatterConverter());
+            document.GetObjectData(info, new StreamingContext());
+            var names = new System.Collections.Generic.List<string>();
+            foreach (SerializationEntry entry in info) { names.Add(entry.Name); }
+            Assert.Equal(new[] { "preLog", "postLog", "stackedLineGraph" }, names);
+
+            document.Dispose();
+            Assert.Throws<ObjectDisposedException>(() => document.PreLog = null);
+            Assert.Throws<ObjectDisposedException>(() => document.GetObjectData(info, new StreamingContext()));
         }
     }
 }
