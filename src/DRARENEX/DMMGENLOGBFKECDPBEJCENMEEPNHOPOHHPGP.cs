@@ -71,7 +71,7 @@ namespace DRARENEX
 		{
 			switch (root)
 			{
-				case ColumnType.Depth: case ColumnType.HptDepth: case ColumnType.DistanceForward: case ColumnType.TVD:
+				case ColumnType.Depth: case ColumnType.HptDepth: case ColumnType.DistanceForward: case ColumnType.TVD: case ColumnType.Float:
 					unitType = UnitType.Distance; english = U.Feet; metric = U.Meters; return;
 				case ColumnType.Rop: case ColumnType.RopHpt: case ColumnType.RopCpt: case ColumnType.Speed:
 					unitType = UnitType.Speed; english = U.FeetPerMinute; metric = U.MetersPerMinute; return;
@@ -83,7 +83,7 @@ namespace DRARENEX
 					unitType = UnitType.Pressure; english = U.TonsPerSquareFoot; metric = U.MegaPascals; return;
 				case ColumnType.Hpt: case ColumnType.Line: case ColumnType.LineMip: case ColumnType.PorePress:
 				case ColumnType.BotLine: case ColumnType.PermLine: case ColumnType.TopLine: case ColumnType.DiffPress:
-				case ColumnType.TopTrans: case ColumnType.BotTrans: case ColumnType.MIPPressureAvg: case ColumnType.DissipationPressureAvg: case ColumnType.HptLastPoint:
+				case ColumnType.TopTrans: case ColumnType.BotTrans: case ColumnType.MIPPressureAvg: case ColumnType.DissipationPressureAvg: case ColumnType.HptLastPoint: case ColumnType.Pressure:
 					unitType = UnitType.Pressure; english = U.Psi; metric = U.KiloPascals; return;
 				case ColumnType.Flow: case ColumnType.BotFlow: case ColumnType.PermFlow: case ColumnType.TopFlow: case ColumnType.MipFlow: case ColumnType.EffectiveFlow:
 					unitType = UnitType.Flow; english = U.MillilitersPerMinute; metric = U.MillilitersPerMinute; return;

@@ -177,6 +177,8 @@ namespace Fennoro.Log.Data {
         Conductivity,
         TVD,
         APC,
+        Pressure,
+        Float,
 
         /// <summary>
         /// None is -1 so it never collides with a real column index.
