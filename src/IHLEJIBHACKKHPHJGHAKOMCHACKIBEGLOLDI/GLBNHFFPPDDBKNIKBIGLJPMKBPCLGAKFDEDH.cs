@@ -134,7 +134,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             log.SwlPointsCountChanged += Log_SwlPointsCountChanged;
             log.SwlPointsChanged += Log_SwlPointsChanged;
             singleCaseGraph = new MNKGDPLCIDMFBAPKOHIMJEPOFAMNALLDKDCF(log);
-            multiCaseGraph = new AMLJLPDKJLBIAAJAHPIMIDMNDEJHHKJCMCCP(log);
+            multiCaseGraph = new Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific.ValueGraphMarkup(log);
             // Both loads run after the graphs exist. LoadSwlData clears the dirty flag after
             // applying the points, so change events raised while loading do not count as unsaved
             // edits.

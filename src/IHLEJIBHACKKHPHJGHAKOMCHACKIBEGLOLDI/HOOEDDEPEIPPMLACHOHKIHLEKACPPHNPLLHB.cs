@@ -200,7 +200,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnUnitChanged(object sender, DRARENEX.ENNCNLDJILGNALEJGKKNHKHEEHPIHFJELONC e)
         {
-            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD timeUnit = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.TestDuration];
+            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD timeUnit = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Time];
             // Nothing to redraw when no points are plotted or neither axis unit changed. && binds
             // tighter than ||.
             if (DataPointsCount == 0 || !e.UnitHasChanged(timeUnit) && !e.UnitHasChanged(GraphTypeInfo))
@@ -326,7 +326,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         private PointF GetDisplayPoint(KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI @case, float atmosphericPsi)
         {
             PointF pointF = GetEnglishPoint(@case, atmosphericPsi);
-            return new PointF(ConvertFromEnglishUnit(pointF.X, ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.TestDuration]), ConvertFromEnglishUnit(pointF.Y, GraphTypeInfo));
+            return new PointF(ConvertFromEnglishUnit(pointF.X, ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Time]), ConvertFromEnglishUnit(pointF.Y, GraphTypeInfo));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -354,7 +354,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             {
                 return new PointF(0f, 0f);
             }
-            int gswlPressureIndex = @case.LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[Fennoro.Log.Data.ColumnType.GswlPressure];
+            int gswlPressureIndex = @case.LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA()[Fennoro.Log.Data.ColumnType.Hpt];
             x = @case.Depth;
             y = @case.DataTable[@case.SwlPointIndex][gswlPressureIndex];
             // Type 0 plots the raw reading. Every other type first subtracts atmospheric pressure.
@@ -456,7 +456,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             }
             // Axis labels are rewritten on every rebuild so they follow the current type and
             // units.
-            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD timeInfo = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.TestDuration];
+            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD timeInfo = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Time];
             targetGraph.XAxis.Text = timeInfo.Name;
             targetGraph.XAxis.UnitText = unitManager.GetUnit(timeInfo).Symbol;
             targetGraph.YAxis.Text = graphTypeInfo.Name;
@@ -499,7 +499,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             {
                 if (pendingOldXUnit != null)
                 {
-                    HHBJGMOGHMHNBLIMAIPMELFBNIGDOELEICLO.NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(targetGraph.XAxis, pendingOldXUnit, unitManager.GetUnit(ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.TestDuration]));
+                    HHBJGMOGHMHNBLIMAIPMELFBNIGDOELEICLO.NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(targetGraph.XAxis, pendingOldXUnit, unitManager.GetUnit(ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Time]));
                 }
                 if (pendingOldYUnit != null)
                 {

@@ -515,7 +515,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 // This defaults to the SWL column's value type when none was set. It bypasses the
                 // ValueType setter, so valueTypeChanged is not set and no required-column check is
                 // made.
-                valueType = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.SWL];
+                valueType = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Hpt];
             }
 
             if (graphProperties == null)
@@ -1014,8 +1014,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI currentCase = Cases[depthIndex][caseIndex];
             MELTALIO.CPFMOOIDCGMLCKPANOHKAMGPPPKGCLFCAKNO oldLswAnnotation = null;
 
-            HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ swlConverter = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.SWL].GetConverter();
-            HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ sweepConverter = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.SWEEP].GetConverter();
+            HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ swlConverter = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Hpt].GetConverter();
+            HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ sweepConverter = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Time].GetConverter();
 
             // The converters' units follow the preferences even when no graph is attached, which
             // is the only work done for a null graph.
