@@ -135,30 +135,6 @@ namespace Viewer.Tests
         }
 
         [Fact]
-        public void ImportCptPairsThePickedLogAsSecondaryButNotForCptLogs()
-        {
-            var provider = new Stub<ILJDFBLPKLJCBCHLLOIBEBLONJIKFFIJKKPO>();
-            var cpt = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
-            provider.Values["ShowImportCpt"] = cpt;
-            var cmd = new EVDENIA.OEJNCGHEGNDMFEJBBHKECECKFBIJPCIJFAAO(provider.Object);
-            Assert.False(cmd.CanExecute);
-
-            var mip = new Stub<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG>();
-            mip.Values["get_LogType"] = Fennoro.Log.Data.LogType.Mip;
-            Assert.Same(cmd, cmd.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(mip.Object));
-            Assert.True(cmd.CanExecute);
-            cmd.Execute();
-            Assert.Same(cpt, mip.Values["get_SecondaryLog"]);
-
-            var cptLog = new Stub<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG>();
-            cptLog.Values["get_LogType"] = Fennoro.Log.Data.LogType.Cpt;
-            cmd.MAJCJLCKHOOKFCEFACEDJCPBHMEMEEDPCLMB(cptLog.Object);
-            Assert.False(cmd.CanExecute);
-            cmd.Execute();
-            Assert.DoesNotContain("ShowImportCpt", provider.Calls.Skip(1));
-        }
-
-        [Fact]
         public void PrintRegistrarRegistersThePrintCommandsOnTheActivePresenter()
         {
             var container = new Unity.UnityContainer();

@@ -126,7 +126,7 @@ namespace DisplayLog.Export
                         // The column check uses the first row's width; a log too narrow gives NaN,
                         // and NaN values are dropped so the average covers only logs that have a
                         // value. For 2.0, NaN and 4.0 it writes 3.0.
-                        IEnumerable<float> values = logData.Select(x => x.DataTable[0].Count <= col ? float.NaN : x.DataTable[row][col]).Where(x => !float.IsNaN(x));
+                        IEnumerable<float> values = logData.Select(x => x.DataTable[0].Values.Count <= col ? float.NaN : x.DataTable[row][col]).Where(x => !float.IsNaN(x));
                         // NaN is written when no log has a value for this cell.
                         writer.Write(values.Count() > 0 ? values.Average() : float.NaN);
                         writer.Flush();
@@ -141,11 +141,11 @@ namespace DisplayLog.Export
             // FileMode.Create replaces any existing zip of that name.
             using (FileStream stream = new FileStream(zipPath, FileMode.Create, FileAccess.Write, FileShare.Write))
             {
-                using (ZipFile zip = new ZipFile(stream))
+                using (ZipFile zip = new ZipFile())
                 {
                     // Stores the temporary data file at the archive root.
                     zip.AddFile(tempPath, string.Empty);
-                    zip.Save();
+                    zip.Save(stream);
                 }
             }
 
