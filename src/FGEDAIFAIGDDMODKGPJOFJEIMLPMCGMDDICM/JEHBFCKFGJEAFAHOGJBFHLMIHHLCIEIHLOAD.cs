@@ -43,7 +43,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	  InitializeComponent();
     	  // The average graph carries one line per log plus the thick average line.
     	  averageGraph = stackedGraph.AddGraph();
-    	  CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA pen1 = averageGraph.GraphLines.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF();
+    	  IGraphLine pen1 = averageGraph.GraphLines.Add();
     	  pen1.Name = "VCL: ";
     	  pen1.LineWidth = 5f;
     	  averageGraph.GraphLines.ItemRemoved += GraphLines_ItemRemoved;
@@ -98,7 +98,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	    if (dialog.ShowDialog() == DialogResult.Cancel)
     	      return;
 
-    	    OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG opener = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve(typeof(AIPCMPOMDOFKPJCOMDFPGGMLNEEOJGBAAEMN),"") as OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG;
+    	    OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG opener = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve(typeof(OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG),"") as OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG;
     	    foreach (String path in dialog.FileNames)
     	    {
     	      // A path that is already loaded is skipped, so each file appears at most once in the
@@ -122,7 +122,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	        // by path. The path column is hidden but still holds the key.
     	        logGrid.Rows.Add(new Object[]{name,path});
     	        logs.Add(log);
-    	        CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA pen = averageGraph.GraphLines.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF();
+    	        IGraphLine pen = averageGraph.GraphLines.Add();
     	        pen.Name = name;
     	        pen.FilePath = path;
     	        FillLine(pen,log,seriesComboBox.SelectedIndex+1);
@@ -146,7 +146,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	      // A log whose row lacks the selected column gives NaN and is filtered out, so each
     	      // point averages only the logs that have a value. If no log has one, the point is
     	      // stored as NaN.
-    	      IEnumerable<float> cont = logs.Select(x=>x.DataTable[i].Count <= seriesComboBox.SelectedIndex+1 ?
+    	      IEnumerable<float> cont = logs.Select(x=>x.DataTable[i].Values.Count <= seriesComboBox.SelectedIndex+1 ?
 	                                                                               Single.NaN : x.DataTable[i][seriesComboBox.SelectedIndex+1]).Where(x=>!Single.IsNaN(x));
     	      ((IDictionary<float,float>)all_series).Add(logs.First().DataTable[i][0],cont.Count() > 0 ?
 	                     cont.Average() : Single.NaN);
@@ -159,7 +159,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	{
     	  // The form is cleared only when this call returns true. Otherwise the message is shown
     	  // and the logs stay loaded.
-    	  if(HOFCBOGNIMGIBFHAHCBCCHCLCBAGJCHJGNDP.BIKJIAEEHAIGFLDNMOMOLAMLOIPBJDKDHLNM(logs,logDirectory))
+    	  if(DisplayLog.Export.LogDataExporter.SaveAveragedLogData(logs,logDirectory))
     	    ClearButton_Click(sender,e);
     	  else
     	    MessageBox.Show("You have unsaved changes. Do you want to move on?","Unsaved Changes",MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -172,7 +172,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	  // Clearing removes the average line as well, so it is recreated with the same name and
     	  // width.
     	  averageGraph.GraphLines.Clear();
-    	  CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA pen1 = averageGraph.GraphLines.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF();
+    	  IGraphLine pen1 = averageGraph.GraphLines.Add();
     	  pen1.Name = "VCL: ";
     	  pen1.LineWidth = 5f;
     	}
@@ -200,7 +200,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     	void FillLine(IGraphLine pen,NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log,int series_idx)
     	{
     	  // Only the first row is checked. If it lacks the column, the line is left empty.
-    	  if (log.DataTable[0].Count<=series_idx)
+    	  if (log.DataTable[0].Values.Count<=series_idx)
     	    return;
     	  foreach (FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL line in log.DataTable)
     	    ((IDictionary<float,float>)pen).Add(line[0], line[series_idx]);
