@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-using Fennoro.Apps.DisplayLog.Helpers;
+using DictionaryExtensions = RalmeRio.Extensions.DictionaryExtensions;
 using Fennoro.Apps.DisplayLog.Log;
-using Fennoro.Apps.DisplayLog.Plugins.Attributes;
+using IGraphTypes = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.PGNMGFGNGADHIBJAHNBJDOJJMMLAOOLCOHCL;
+using ISwlGraphTypeInfo = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NGNCCFCNCDKGOGHJGPFMJIPICJJNLHFAACEC;
+using UnitAndHandler = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
 using Fennoro.Log.Data;
 
 namespace FennoroPlugins

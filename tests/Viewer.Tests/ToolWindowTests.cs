@@ -9,6 +9,7 @@ using ECUFlasher.Logger;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Providers.Masked;
 using Fennoro.Log.Data.Seismic;
+using Fennoro.Apps.DisplayLog.Log;
 using Xunit;
 
 public class ToolWindowTests
@@ -186,5 +187,32 @@ public class ToolWindowTests
             Assert.False(refused.Values.ContainsKey("get_SecondaryLog"));
         }
         Assert.Equal(2, changes);
+    }
+
+    private class NoFloat : FennoroPlugins.IUnitRetriever
+    {
+        public IDictionary<ColumnType, FennoroPlugins.ISwlColumnDefinition> MakeTitleLookup()
+        {
+            var all = new FennoroPlugins.SwlUnitRetriever().MakeTitleLookup();
+            all.Remove(ColumnType.Float);
+            return all;
+        }
+    }
+
+    // The SWL graph kinds, in the order the SWL view's combo lists them: both pressures in the
+    // pressure column's units, the water level in the float column's; the lookup is read-only
+    // and a retriever without the float column is refused.
+    [Fact]
+    public void SwlGraphKindsTakeTheUnitsOfTheirColumns()
+    {
+        var types = new FennoroPlugins.GraphTypeProvider(new FennoroPlugins.SwlUnitRetriever()).GraphTypes;
+        Assert.Equal(new[] { SwlGraphType.MeasuredPressure, SwlGraphType.TruePressure, SwlGraphType.StaticWaterLevel }, types.Keys.ToArray());
+        Assert.Same(DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.Psi, types[SwlGraphType.TruePressure].EnglishUnit);
+        Assert.Same(DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.KiloPascals, types[SwlGraphType.MeasuredPressure].MetricUnit);
+        Assert.Same(DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.Meters, types[SwlGraphType.StaticWaterLevel].MetricUnit);
+        Assert.Equal(UnitType.Distance, types[SwlGraphType.StaticWaterLevel].UnitType);
+        Assert.Equal(SwlGraphType.StaticWaterLevel, types[SwlGraphType.StaticWaterLevel].GraphType);
+        Assert.ThrowsAny<NotSupportedException>(() => types.Remove(SwlGraphType.TruePressure));
+        Assert.Throws<KeyNotFoundException>(() => new FennoroPlugins.GraphTypeProvider(new NoFloat()));
     }
 }
