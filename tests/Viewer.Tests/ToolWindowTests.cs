@@ -10,6 +10,7 @@ using Fennoro.Log.Data;
 using Fennoro.Log.Data.Providers.Masked;
 using Fennoro.Log.Data.Seismic;
 using Fennoro.Apps.DisplayLog.Log;
+using Unity;
 using Xunit;
 
 public class ToolWindowTests
@@ -214,5 +215,20 @@ public class ToolWindowTests
         Assert.Equal(SwlGraphType.StaticWaterLevel, types[SwlGraphType.StaticWaterLevel].GraphType);
         Assert.ThrowsAny<NotSupportedException>(() => types.Remove(SwlGraphType.TruePressure));
         Assert.Throws<KeyNotFoundException>(() => new FennoroPlugins.GraphTypeProvider(new NoFloat()));
+    }
+
+    // The picture export resolves as registered (its size view comes from the log parts).
+    [Fact]
+    public void GraphExportResolvesFromTheContainer()
+    {
+        var container = new Unity.UnityContainer();
+        Fennoro.Log.UnityConfiguration.Configure(container);
+        ECUFlasher.Logger.UnityConfiguration.Configure(container);
+        container.RegisterInstance<IMaskedDataProvider>(new Units { DefaultUnitType = UnitSystem.Metric });
+        container.RegisterInstance(new Viewer.Tests.Stub<Fennoro.Apps.DisplayLog.IDLAppSettings>().Object);
+        var dialog = container.Resolve<IExportSizeDialog>();
+        Assert.IsType<Fennoro.Log.UI.TimeGraphExporterForm>(dialog.View);
+        Assert.IsType<GraphExportController>(container.Resolve<IGraphExportController>());
+        ((IDisposable)dialog.View).Dispose();
     }
 }
