@@ -250,5 +250,43 @@ namespace Viewer.Tests
             provider.Values["ShowAddLogs"] = null;
             Assert.False(addLogs.AddLogs());
         }
+
+        [Fact]
+        public void SingleLogViewListsTheCommandsAndForwardsArrowKeys()
+        {
+            using (var view = new DisplayLog.UI.Views.SingleLogStackedGraphView())
+            {
+                var pressed = new List<System.Windows.Forms.Keys>();
+                view.InitArrowCommands(k => { pressed.Add(k); return true; }, k => true);
+                var command = new Toggle();
+                view.ViewCommands.Add(command);
+                var strip = view.Controls.OfType<System.Windows.Forms.ToolStrip>().Single();
+                Assert.False(strip.Items[0].Enabled);
+                command.On = true;
+                Assert.True(strip.Items[0].Enabled);
+                strip.Items[0].PerformClick();
+                Assert.Equal(1, command.Runs);
+                view.ViewCommands.Clear();
+                Assert.Empty(strip.Items);
+
+                var msg = new System.Windows.Forms.Message();
+                Assert.True((bool)typeof(DisplayLog.UI.Views.SingleLogStackedGraphView).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(view, new object[] { msg, System.Windows.Forms.Keys.Left }));
+                Assert.Equal("Left", string.Join(",", pressed));
+                view.LogName = "L1";
+                Assert.Equal("L1", view.LogName);
+                Assert.False(view.GraphIsVisible);
+            }
+        }
+
+        private class Toggle : CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase
+        {
+            private bool on;
+            public int Runs;
+            public bool On { set { on = value; OnCanExecuteChanged(); } }
+            public override string Caption { get { return "T"; } }
+            public override bool CanExecute { get { return on; } }
+            public override void Execute() { Runs++; }
+        }
     }
 }

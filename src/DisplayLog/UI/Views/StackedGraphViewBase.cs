@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Fennoro.Apps.DisplayLog.UI.MVPForms;
 using Fennoro.Components.Graphing;
 
 namespace DisplayLog.UI.Views
