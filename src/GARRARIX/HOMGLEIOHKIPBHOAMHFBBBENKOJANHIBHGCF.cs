@@ -284,7 +284,7 @@ namespace GARRARIX
         protected override void FileExport_Click(object sender, EventArgs e)
         {
             // Exports the graph of whichever view is current, with that view's print type.
-            m_exporter.Show(CurrentView.Graph, Log, CurrentView.PrintType);
+            m_exporter.Show((MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK)CurrentView.Graph, Log, CurrentView.PrintType);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

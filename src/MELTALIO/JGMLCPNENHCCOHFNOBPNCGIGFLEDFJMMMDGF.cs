@@ -14,5 +14,6 @@ namespace MELTALIO
         event EventHandler OrientationChanged;
         Fennoro.Components.Graphing.GraphMouseMode MouseMode { get; set; }
         event EventHandler MouseModeChanged;
+        void AutoScale();
     }
 }

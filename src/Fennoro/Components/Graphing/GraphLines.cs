@@ -50,6 +50,9 @@ namespace Fennoro.Components.Graphing
             get { return false; }
         }
 
+        /// <summary>The line at an index (the indexer under the name the main window calls).</summary>
+        public IGraphLine NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(int index) { return this[index]; }
+
         public IGraphLine this[int index]
         {
             get { return lines[index]; }
