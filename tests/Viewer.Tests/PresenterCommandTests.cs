@@ -279,6 +279,29 @@ namespace Viewer.Tests
             }
         }
 
+        [Fact]
+        public void CrossSectionViewListsTypesAndReportsChoices()
+        {
+            using (var view = new DisplayLog.UI.Views.CrossSectionStackedGraphView())
+            {
+                var events = new List<string>();
+                view.SelectedPriGraphTypeIndexChanged += (s, e) => events.Add("pri");
+                view.SyncCheckedChanged += (s, e) => events.Add("sync");
+                view.PriGraphTypes = new[] { "A", "B" };
+                view.SelectedPriGraphTypeIndex = 1;
+                view.SelectedPriGraphTypeIndex = 5;
+                view.SyncChecked = true;
+                Assert.Equal(new[] { "pri", "pri", "sync" }, events);
+                Assert.Equal(-1, view.SelectedPriGraphTypeIndex);
+
+                var add = new Toggle { On = true };
+                view.AddGraphCommands.Add(add);
+                var button = view.Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single().Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items.OfType<System.Windows.Forms.ToolStripDropDownButton>().Single();
+                button.DropDownItems[0].PerformClick();
+                Assert.Equal(1, add.Runs);
+            }
+        }
+
         private class Toggle : CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase
         {
             private bool on;
