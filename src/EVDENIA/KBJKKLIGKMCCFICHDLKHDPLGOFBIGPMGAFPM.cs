@@ -8,7 +8,7 @@ namespace EVDENIA
     /// File > Export log data, built twice: for the shown log (false) and for its secondary log
     /// (true). The value types of the shown graph layout are preselected.
     /// </summary>
-    public class KBJKKLIGKMCCFICHDLKHDPLGOFBIGPMGAFPM : CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.CommandBase
+    public class KBJKKLIGKMCCFICHDLKHDPLGOFBIGPMGAFPM : CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.HIJPFGHHKFACLDFOKLFKPEFICHDLOENIAFJM
     {
         private readonly NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.PGBJJMDEGOEOKCGPKKOOKEBFFCEFGLOIDAIJ exporter;
         private readonly DRARENEX.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE valueTypes;
@@ -62,6 +62,11 @@ namespace EVDENIA
         private DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG Item
         {
             get { return logGraph == null ? null : secondary ? logGraph.SecondaryLog : logGraph; }
+        }
+
+        public override string Caption
+        {
+            get { return secondary ? "Export Secondary Log Data..." : "Export Log Data..."; }
         }
 
         public override bool CanExecute

@@ -7,7 +7,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
     /// The single-log presenter: the log graph on show, its stacked graph and the elevation
     /// switch.
     /// </summary>
-    public interface OFBBNIMNKJIMEIMFABHALEEOGCCFKONABDBK
+    public interface OFBBNIMNKJIMEIMFABHALEEOGCCFKONABDBK : GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO
     {
         OFBBNIMNKJIMEIMFABHALEEOGCCFKONABDBK Initialize(EVDENIA.NJKIDMECGBPKEMLMADNMGJKPIICOAHECECDL addToOverlay, EVDENIA.NJKIDMECGBPKEMLMADNMGJKPIICOAHECECDL addToCrossSection);
 
@@ -21,6 +21,6 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 
         void UpdateLogData();
 
-        StackedLineGraph Graph { get; }
+        new StackedLineGraph Graph { get; }
     }
 }
