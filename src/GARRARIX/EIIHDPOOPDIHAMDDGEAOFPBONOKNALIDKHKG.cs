@@ -83,7 +83,7 @@ namespace GARRARIX
                         else
                         {
                             pageSize.Height = (float)Math.Round(pageSize.Height / sizeStep) * sizeStep;
-                            pageSize.Width = (float)Math.Round(pageSize.Height / sizeStep) * sizeStep;
+                            pageSize.Width = (float)Math.Round(pageSize.Width / sizeStep) * sizeStep;
                         }
                     }
                 }

@@ -188,7 +188,7 @@ namespace GARRARIX
                         graph.MultiCaseGraph.ValueType.Name);
             cell.X += cellSize.Width;
 
-            float depth = graph.Depths[graph.SingleCaseGraph.DepthInd];
+            float depth = graph.Depths[graph.MultiCaseGraph.DepthInd];
             text = string.Format("Depth = {0:g} {1}", FNCLHFBKNMMIIOOHOADAOKAEIFLOOGGGLPDL.MDHEAMFBKOHHKBNIONMFDOILNDAJDDFJHBGF(NCFPKABNCOHNLOKCBHENFAHDHELDJMDMMKGM, depth, System.Globalization.CultureInfo.CurrentCulture), NCFPKABNCOHNLOKCBHENFAHDHELDJMDMMKGM.CurrentUnit.Symbol);
             PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GFNNLMIFDKIBMICPFFGBKIFCDEBFJIFIAEGA(graphics, cell, FFMHHBJPDIMHAKOAPDDBDOLKOHFFPAJCNIFN, "", HDJNBNJGGENHABCAOIJFOJIOMMNMELKPBNMG, text);
             return box;

@@ -55,7 +55,7 @@ namespace GARRARIX
                     minSize.Height += margin + titleHeight;
                     float minWidth = minSize.Width;
                     titleSize = graphics.MeasureString(title, graph.Font);
-                    minSize.Width = Math.Min(minWidth, titleSize.Width + 2 * margin);
+                    minSize.Width = Math.Max(minWidth, titleSize.Width + 2 * margin);
                     // The window starts at twice the minimum size in each direction before it is
                     // fitted to the 3:2 ratio.
                     size = new SizeF(2 * minSize.Width, 2 * minSize.Height);
