@@ -250,5 +250,66 @@ namespace Viewer.Tests
             provider.Values["ShowAddLogs"] = null;
             Assert.False(addLogs.AddLogs());
         }
+
+        [Fact]
+        public void SingleLogViewListsTheCommandsAndForwardsArrowKeys()
+        {
+            using (var view = new DisplayLog.UI.Views.SingleLogStackedGraphView())
+            {
+                var pressed = new List<System.Windows.Forms.Keys>();
+                view.InitArrowCommands(k => { pressed.Add(k); return true; }, k => true);
+                var command = new Toggle();
+                view.ViewCommands.Add(command);
+                var strip = view.Controls.OfType<System.Windows.Forms.ToolStrip>().Single();
+                Assert.False(strip.Items[0].Enabled);
+                command.On = true;
+                Assert.True(strip.Items[0].Enabled);
+                strip.Items[0].PerformClick();
+                Assert.Equal(1, command.Runs);
+                view.ViewCommands.Clear();
+                Assert.Empty(strip.Items);
+
+                var msg = new System.Windows.Forms.Message();
+                Assert.True((bool)typeof(DisplayLog.UI.Views.SingleLogStackedGraphView).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(view, new object[] { msg, System.Windows.Forms.Keys.Left }));
+                Assert.Equal("Left", string.Join(",", pressed));
+                view.LogName = "L1";
+                Assert.Equal("L1", view.LogName);
+                Assert.False(view.GraphIsVisible);
+            }
+        }
+
+        [Fact]
+        public void CrossSectionViewListsTypesAndReportsChoices()
+        {
+            using (var view = new DisplayLog.UI.Views.CrossSectionStackedGraphView())
+            {
+                var events = new List<string>();
+                view.SelectedPriGraphTypeIndexChanged += (s, e) => events.Add("pri");
+                view.SyncCheckedChanged += (s, e) => events.Add("sync");
+                view.PriGraphTypes = new[] { "A", "B" };
+                view.SelectedPriGraphTypeIndex = 1;
+                view.SelectedPriGraphTypeIndex = 5;
+                view.SyncChecked = true;
+                Assert.Equal(new[] { "pri", "pri", "sync" }, events);
+                Assert.Equal(-1, view.SelectedPriGraphTypeIndex);
+
+                var add = new Toggle { On = true };
+                view.AddGraphCommands.Add(add);
+                var button = view.Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single().Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items.OfType<System.Windows.Forms.ToolStripDropDownButton>().Single();
+                button.DropDownItems[0].PerformClick();
+                Assert.Equal(1, add.Runs);
+            }
+        }
+
+        private class Toggle : CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase
+        {
+            private bool on;
+            public int Runs;
+            public bool On { set { on = value; OnCanExecuteChanged(); } }
+            public override string Caption { get { return "T"; } }
+            public override bool CanExecute { get { return on; } }
+            public override void Execute() { Runs++; }
+        }
     }
 }
