@@ -105,9 +105,6 @@ namespace GARRARIX
 			// Four 8-pixel gaps, above the compound label, the concentration label, the flow label
 			// and the add button.
 			sidePanelHeight = peakLabel.Height + compoundNameLabel.Height + compoundNameTextBox.Height + concentrationLabel.Height + concentrationTextBox.Height + flowLabel.Height + flowTextBox.Height + addButton.Height + 4 * spacing;
-			compoundNameTextBox.TextChanged += RaiseCompoundNameChanged;
-			concentrationTextBox.TextChanged += RaiseConcentrationChanged;
-			flowTextBox.TextChanged += RaiseFlowChanged;
 			base.SuspendLayout();
 			base.Controls.AddRange(new Control[]
 			{
