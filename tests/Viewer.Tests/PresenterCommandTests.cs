@@ -302,6 +302,40 @@ namespace Viewer.Tests
             }
         }
 
+        private class BarePresenter : FJDIFIEIFBJELKLLIHLBGCFIGKOFDNJFLKML
+        {
+            public BarePresenter(DisplayLog.UI.Views.IStackedGraphView view) : base(null) { InitializeView(view); }
+            public override void UpdateLogData() { }
+            public void InitAgain(DisplayLog.UI.Views.IStackedGraphView view) { InitializeView(view); }
+        }
+
+        [Fact]
+        public void PresenterBaseShowsItsContentThroughTheViewAndSwitchesLayoutCommands()
+        {
+            var view = new DisplayLog.UI.Views.SingleLogStackedGraphView();
+            var presenter = new BarePresenter(view);
+            int changes = 0;
+            presenter.ContentVisibleChanged += (s, e) => changes++;
+            Assert.Same(view, presenter.View);
+            Assert.Same(view.Graph, presenter.Graph);
+            Assert.False(presenter.ContentVisible);
+            view.GraphIsVisible = true;
+            Assert.True(presenter.ContentVisible);
+            Assert.Equal(1, changes);
+            Assert.Throws<InvalidOperationException>(() => presenter.InitAgain(view));
+
+            // The layout command follows the active presenter: a presenter that is not a
+            // single-log one disables the export of default settings.
+            var export = new EVDENIA.LDOLLEFGOAJKFOPMLKIPHEADBMJINDJDLIID();
+            var other = new Stub<GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO>();
+            other.Values["get_ContentVisible"] = true;
+            export.MHMHLADMMBBFHOGIMBKABFOBONCDLPJJGJGM(other.Object);
+            Assert.False(export.CanExecute);
+
+            presenter.Dispose();
+            Assert.True(view.IsDisposed);
+        }
+
         private class Toggle : CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase
         {
             private bool on;
