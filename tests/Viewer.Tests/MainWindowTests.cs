@@ -87,5 +87,29 @@ namespace Viewer.Tests
             Assert.Throws<ObjectDisposedException>(() => document.PreLog = null);
             Assert.Throws<ObjectDisposedException>(() => document.GetObjectData(info, new StreamingContext()));
         }
+    
+
+        [Fact]
+        public void ImageExportDialogGivesThePageInTheChosenUnitAndKeepsTheRangeInsideTheGraphs()
+        {
+            using (var dialog = new ALDPFBPLNJMKDKHPJBHBJICCPDCJPBDOBGAK())
+            {
+                dialog.HDOFIIKCLNOKCJBNNBEDOEGLEEKFKPLNEIDB(new[] { "MIP", "HPT", "EC" });
+                dialog.DBHHLNCFMHGNKFDBGKMOBFEJBAPGADCJDNHC(5);
+                dialog.GJDEFEACPIBCGNEEIOILKAGKGLMNDADKCFAP(1);
+                dialog.PFEKCCMPJNNDGMJMOJNELIDFFADHLEABFNLJ(5);
+                dialog.CNPEJOLOMMIDFNENHOCGAAAIECGFMGPLMLFJ(8.5f * 96f);
+                dialog.JIMICGAIOGKLIHIJJFCNLGCAJELCLNOPPMGK(11f * 96f);
+                Assert.Equal(816f, dialog.FHEFMHLDDPLABEPKACFAOLECEGKMGLIMJJKC());
+                dialog.NEFHDHNKHOONAFKIMBNNBDGMJNCALEEIAJIM(System.Drawing.GraphicsUnit.Inch);
+                Assert.Equal(new[] { 8.5f, 11f }, new[] { dialog.FHEFMHLDDPLABEPKACFAOLECEGKMGLIMJJKC(), dialog.HMIOEDIHALEOCNMECDNBELDNKMHLFMJJHANP() });
+                Assert.Equal(System.Drawing.GraphicsUnit.Inch, dialog.IBJMNHCMEIGNGIMCKLBHDIAGPOHCNCHEJFHK());
+                // Three graphs from the second: at most two remain, whatever length was asked.
+                Assert.Equal(1, dialog.BKKKBOPFCGHEDDGHNDCHLAJMHAEGGJPHFEAF());
+                Assert.Equal(2, dialog.JBJDGBNCBEOJFKLJEHPOIFFKOAJJMKHGCADI());
+                dialog.ANEJBOJFOHDNMEHJMDLFKOEGNGHCONADJHDK(Fennoro.Apps.DisplayLog.DpiType.Print);
+                Assert.Equal(300f, dialog.GGLFLHFOIPCLLOBGEGFKHOGDBLFABAODMKHK());
+            }
+        }
     }
 }
