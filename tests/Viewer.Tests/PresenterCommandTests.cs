@@ -336,6 +336,29 @@ namespace Viewer.Tests
             Assert.True(view.IsDisposed);
         }
 
+        [Fact]
+        public void OpenCommandShowsThePickedOrNamedLogAndKeepsTheOldOneOnFailure()
+        {
+            var provider = new Stub<ILJDFBLPKLJCBCHLLOIBEBLONJIKFFIJKKPO>();
+            var log = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+            provider.Values["GetLogFromPath"] = (Func<string, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>)(path => path == "a.dat" ? log : null);
+            provider.Values["ShowOpenSingle"] = log;
+            var host = new Stub<OFBBNIMNKJIMEIMFABHALEEOGCCFKONABDBK>();
+            using (var graph = new Fennoro.Components.Graphing.StackedLineGraph())
+            {
+                host.Values["get_Graph"] = graph;
+                var open = new EVDENIA.DNFEDCMKJNICCLEHDONGDJBEPBGCGJNJBJCI(provider.Object).HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(host.Object);
+                open.EALKKEBDBMLNCEEKMOGGKOMAEBKFLBONGFCN("bad");
+                Assert.False(host.Values.ContainsKey("get_LogGraph"));
+                open.EALKKEBDBMLNCEEKMOGGKOMAEBKFLBONGFCN("a.dat");
+                Assert.Same(log, host.Values["get_LogGraph"]);
+                host.Values.Remove("get_LogGraph");
+                open.Execute();
+                Assert.Same(log, host.Values["get_LogGraph"]);
+                Assert.Throws<InvalidOperationException>(() => open.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(host.Object));
+            }
+        }
+
         private class Toggle : CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MenuCommandBase
         {
             private bool on;
