@@ -85,7 +85,7 @@ namespace GARRARIX
             ColumnType ColumnType = ColumnType.Depth;
             
             DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB DepthUnits = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>();
-            Dictionary<ColumnType, EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH> CurDepthUnitDictionary = DepthUnits.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
+            var CurDepthUnitDictionary = DepthUnits.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
             _ = CurDepthUnitDictionary[ColumnType];
 
 
@@ -158,7 +158,7 @@ namespace GARRARIX
             ColumnType ColumnType = ColumnType.Depth;
             
             DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB DepthUnits = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>();
-            Dictionary<ColumnType, EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH> CurDepthUnitDictionary = DepthUnits.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
+            var CurDepthUnitDictionary = DepthUnits.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
             _ = CurDepthUnitDictionary[ColumnType];
 
 
@@ -188,7 +188,7 @@ namespace GARRARIX
                         graph.MultiCaseGraph.ValueType.Name);
             cell.X += cellSize.Width;
 
-            float depth = graph.Depths[graph.SingleCaseGraph.DepthInd];
+            float depth = graph.Depths[graph.MultiCaseGraph.DepthInd];
             text = string.Format("Depth = {0:g} {1}", FNCLHFBKNMMIIOOHOADAOKAEIFLOOGGGLPDL.MDHEAMFBKOHHKBNIONMFDOILNDAJDDFJHBGF(NCFPKABNCOHNLOKCBHENFAHDHELDJMDMMKGM, depth, System.Globalization.CultureInfo.CurrentCulture), NCFPKABNCOHNLOKCBHENFAHDHELDJMDMMKGM.CurrentUnit.Symbol);
             PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GFNNLMIFDKIBMICPFFGBKIFCDEBFJIFIAEGA(graphics, cell, FFMHHBJPDIMHAKOAPDDBDOLKOHFFPAJCNIFN, "", HDJNBNJGGENHABCAOIJFOJIOMMNMELKPBNMG, text);
             return box;
@@ -297,7 +297,7 @@ namespace GARRARIX
                 if (log.MLPlotProperties.IsAttached)
                 {
                     float textTop = textY - textOffset;
-                    foreach (MELTALIO.IGraphLine line in NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD.GraphLines)
+                    foreach (MELTALIO.IGraphLine line in ((MELTALIO.IGraphSurface)NGBOJCKDPGDFMLOKCLOHHGOJBCFHMFPGDAFD).GraphLines)
                     {
                         // Lines are matched to logs by name. Every line with that name draws its
                         // sample at the same spot.

@@ -11,7 +11,7 @@ private readonly MACAIGNBPNKBIIKAGIDAHFPHHPPDNKOJHMBL dataContext;
 {
 HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
 this.dataContext = dataContext;
-// The definition is looked up once by the CptFentatra log type; if the provider has no entry for
+// The definition is looked up once by the CptGregg log type; if the provider has no entry for
 // that type, the indexer throws and the table is never built.
 logDefinition = logDefinitionProvider.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[Fennoro.Log.Data.LogType.CptGregg];
 }
@@ -50,13 +50,13 @@ return this.InitializeLog((GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA)log);
 }
 }
 
-public static class LogHeaderExtensions
+public static class PMLIGBADFMKBFKDMGONFHGJBOCALEILNOGMJ
 {
 /// <summary>
 /// Fields are read from the result of KGLAEPGMOINMMCFHLGPAIJNDNENHHFMHLJKF, not from the log, so
 /// any change that method makes decides whether a header is returned.
 /// </summary>
-[MethodImpl(MethodImplOptions.NoInlining)]public static GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN GetProjectHeader(this DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log)
+[MethodImpl(MethodImplOptions.NoInlining)]public static GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN GINKDJCIEGBLFNMOMDCLGIOBBFKNEBDOJOMJ(this DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log)
 {
 GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN header = GARRARIX.HJEDKOHAHOPLJGBDIMLNILGOJNHNHNMPHFNP.KGLAEPGMOINMMCFHLGPAIJNDNENHHFMHLJKF(new GARRARIX.HFJFNKCGLDCACBDMDAHAGBAIPOJANHFMOALG{Client = log.Client,Company = log.Company,Operator = log.Operator,ProjectId = log.ProjectID});
 // A header with all four fields null counts as no header, so callers get null rather than an empty
