@@ -111,5 +111,19 @@ namespace Viewer.Tests
                 Assert.Null(settings.GetOverlayDefaultGraphs(group.LogType));
             }
         }
+
+        private class NoFormatter : Fennoro.Apps.DisplayLog.ViewModels.IFormatter { }
+
+        [Fact]
+        public void StaticPressureTableFindsItsColumnsByTheNamesItGaveThem()
+        {
+            using (var view = new Fennoro.Apps.DisplayLog.UI.StaticPressureDialogView(new NoFormatter()))
+            {
+                view.DepthHeaderText = "Depth (ft)";
+                view.PressureHeaderText = "Pressure (psi)";
+                Assert.Equal("Depth (ft)", view.DepthHeaderText);
+                Assert.Equal("Pressure (psi)", view.PressureHeaderText);
+            }
+        }
     }
 }

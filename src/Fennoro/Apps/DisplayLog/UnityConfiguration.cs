@@ -17,7 +17,8 @@ namespace Fennoro.Apps.DisplayLog
 			DependencyInjectionContainerFactory.SetDependencyInjectionContainer(container);
 			container
 				.RegisterSingleton<IDLAppSettings, DLAppSettings>()
-				.RegisterSingleton<IGeneralSettings, GeneralSettings>();
+				.RegisterSingleton<IGeneralSettings, GeneralSettings>()
+				.RegisterType<NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.DGJCCDLCCFGOGBFCAIGPJONHEMGCMNAACLMO, UI.LogExportDialogView>();
 		}
 	}
 }

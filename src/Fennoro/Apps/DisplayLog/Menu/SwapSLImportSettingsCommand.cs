@@ -79,7 +79,7 @@ namespace Fennoro.Apps.DisplayLog.Menu
 
 
         public override string Caption
-        { get { return l("Export Graph Export Settings..."); } }
+        { get { return l("Import Graph Export Settings..."); } }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,8 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using Kanals.Contracts.Interfaces;
-using Fennoro.Apps.DisplayLog.Models;
+using ILogExportDialogView = NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.DGJCCDLCCFGOGBFCAIGPJONHEMGCMNAACLMO;
+using DisplayLogType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
 
 namespace Fennoro.Apps.DisplayLog.UI
 {

@@ -8,6 +8,8 @@ using System.Runtime.CompilerServices;
 using System.Drawing;
 using Fennoro.Apps.DisplayLog.ViewModels;
 using Fennoro.Apps.DisplayLog.DAL;
+using NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB;
+using IStaticPressureNode = NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE;
 
 namespace Fennoro.Apps.DisplayLog.UI
 {
@@ -114,12 +116,12 @@ namespace Fennoro.Apps.DisplayLog.UI
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.grid.Columns[LocalizationManager.Translate("161")].HeaderText;
+				return this.grid.Columns[LocalizationManager.Translate("162")].HeaderText;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				this.grid.Columns[LocalizationManager.Translate("161")].HeaderText = value;
+				this.grid.Columns[LocalizationManager.Translate("162")].HeaderText = value;
 				// A new header text changes the measured column widths and so the grid and dialog
 				// size.
 				this.updateGridSize();
@@ -131,12 +133,12 @@ namespace Fennoro.Apps.DisplayLog.UI
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.grid.Columns[LocalizationManager.Translate("732")].HeaderText;
+				return this.grid.Columns[LocalizationManager.Translate("731")].HeaderText;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				this.grid.Columns[LocalizationManager.Translate("471")].HeaderText = value;
+				this.grid.Columns[LocalizationManager.Translate("731")].HeaderText = value;
 				this.updateGridSize();
 			}
 		}
@@ -262,9 +264,9 @@ namespace Fennoro.Apps.DisplayLog.UI
 		private void initGrid()
 		{
 			this.grid.Columns.Add(LocalizationManager.Translate("162"), LocalizationManager.Translate("163"));
-			this.grid.Columns[LocalizationManager.Translate("164")].DataPropertyName = (LocalizationManager.Translate("161"));
+			this.grid.Columns[LocalizationManager.Translate("162")].DataPropertyName = (LocalizationManager.Translate("161"));
 			this.grid.Columns.Add(LocalizationManager.Translate("731"), LocalizationManager.Translate("470"));
-			this.grid.Columns[LocalizationManager.Translate("472")].DataPropertyName = (LocalizationManager.Translate("471"));
+			this.grid.Columns[LocalizationManager.Translate("731")].DataPropertyName = (LocalizationManager.Translate("471"));
 			this.grid.RowHeadersVisible = true;
 			this.grid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
 			this.grid.AutoGenerateColumns = false;
@@ -288,8 +290,8 @@ namespace Fennoro.Apps.DisplayLog.UI
 			this.grid.RowsAdded += new DataGridViewRowsAddedEventHandler(this.grid_RowsAdded);
 			this.grid.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.grid_RowsRemoved);
 			this.grid.CellFormatting += new DataGridViewCellFormattingEventHandler(this.grid_CellFormatting);
-			this.grid.Columns[LocalizationManager.Translate("473")].SortMode = DataGridViewColumnSortMode.NotSortable;
-			this.grid.Columns[LocalizationManager.Translate("168")].SortMode = DataGridViewColumnSortMode.NotSortable;
+			this.grid.Columns[LocalizationManager.Translate("731")].SortMode = DataGridViewColumnSortMode.NotSortable;
+			this.grid.Columns[LocalizationManager.Translate("162")].SortMode = DataGridViewColumnSortMode.NotSortable;
 			this.grid.CellValueChanged += new DataGridViewCellEventHandler(this.grid_CellValueChanged);
 			this.grid.CellParsing += new DataGridViewCellParsingEventHandler(this.grid_CellParsing);
 			this.grid.CellValidating += new DataGridViewCellValidatingEventHandler(this.grid_CellValidating);
@@ -419,7 +421,7 @@ namespace Fennoro.Apps.DisplayLog.UI
 		private void grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
 			// The table is re-sorted only when a value changes in the column it is sorted by.
-			if (e.RowIndex < 0 || e.ColumnIndex < 0 || this.grid.Columns[e.ColumnIndex] != this.grid.Columns[LocalizationManager.Translate("168")])
+			if (e.RowIndex < 0 || e.ColumnIndex < 0 || this.grid.Columns[e.ColumnIndex] != this.grid.Columns[LocalizationManager.Translate("162")])
 			{
 				return;
 			}
@@ -439,7 +441,7 @@ namespace Fennoro.Apps.DisplayLog.UI
 				staticPressureNode = (this.grid.Rows[currentCell.RowIndex].DataBoundItem as IStaticPressureNode);
 				num = currentCell.ColumnIndex;
 			}
-			this.grid.Sort(this.grid.Columns[LocalizationManager.Translate("168")], ListSortDirection.Ascending);
+			this.grid.Sort(this.grid.Columns[LocalizationManager.Translate("162")], ListSortDirection.Ascending);
 			if (staticPressureNode != null)
 			{
 				// The new row index is taken from the item's position in PressureNodes, so the
