@@ -14,6 +14,7 @@ namespace Fennoro.Apps.DisplayLog.UI.MVPForms {
     using Fennoro.Mvp;
 
     using WP = System.Windows.Media;
+    using IScreenBasedView = IXDAREN.AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD;
     using Fennoro.Components.Graphing;
 
     /// <summary>
