@@ -33,14 +33,10 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 		/// </summary>
 		private static readonly IList<ColumnType> columnsOfInterest = new List<ColumnType>
 		{
-			ColumnType.ST3,
-			ColumnType.ST4,
-			ColumnType.ST5,
-			ColumnType.ST6,
-			ColumnType.ST7,
-			ColumnType.RunTime,
-			ColumnType.Absorbance0,
-			ColumnType.RunNumber
+			ColumnType.Det1,
+			ColumnType.Det2,
+			ColumnType.Det3,
+			ColumnType.Det4
 		}.AsReadOnly();
 
 		private readonly IAppServices services;

@@ -11,14 +11,10 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
     /// </summary>
     public class MultiLogGraphContent : Results.ILogGraph, IPrintable, Content.IContent, IDisposable, Content.IScalableContent {
         private static readonly IList<ColumnType> DisplayTypes = new List<ColumnType>() {
-            ColumnType.Calibration,
-            ColumnType.CalibrationIntercept,
-            ColumnType.CalibrationMolarEpsilon,
-            ColumnType.CalibrationSlope,
-            ColumnType.ExtractionMode,
-            ColumnType.PeptideName,
-            ColumnType.IonName,
-            ColumnType.ID
+            ColumnType.Det1,
+            ColumnType.Det2,
+            ColumnType.Det3,
+            ColumnType.Det4
         }.AsReadOnly();
         private readonly MultiLogGraphView LogView;
         private readonly AddLogCommand AddLogCommand;
