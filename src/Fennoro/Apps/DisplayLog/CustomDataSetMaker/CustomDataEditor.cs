@@ -12,7 +12,7 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker {
     public class CustomDataEditor : Form {
         private string amr;
 
-        private Fennoro.Log.Data.CustomDataSets.CustomDataObject _customData;
+        private Fennoro.Apps.DisplayLog.Interfaces.ICustomDataObject _customData;
         private System.Windows.Forms.DataGridView DataSeriesView;
         private System.Windows.Forms.Button AddButton;
         private System.Windows.Forms.Button EditButton;

@@ -8,6 +8,7 @@ namespace Fennoro.Apps.DisplayLog.Interfaces
 	/// </summary>
 	public interface ICustomDataObject : IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.MEFNLJEGIJIBPICMBMHPDJHPINCGOGOPNJJG
 	{
+		new System.Collections.Generic.IDictionary<string, CustomColumnObject> CustomColumns { get; set; }
 		string FilePath { get; set; }
 		CustomElevationObject Elevation { get; set; }
 		CustomSwlObject Swl { get; set; }
