@@ -26,6 +26,8 @@ namespace Fennoro.Log.Graph
         /// </summary>
         private readonly ValueTypeRegistry valueTypeRegistry;
 
+        private bool upgrading;
+
         public SingleLogStackedGraphSettings(ValueTypeRegistry lvtr)
         {
             if (lvtr == null)
@@ -148,8 +150,11 @@ namespace Fennoro.Log.Graph
         /// </summary>
         protected override void OnSettingsLoaded(object sender, SettingsLoadedEventArgs e)
         {
-            if (UpgradeSettings)
+            // Under Mono, Upgrade empties the loaded values, so clearing the flag loads them again
+            // and re-enters here: the flag keeps that nested load from upgrading once more.
+            if (!upgrading && UpgradeSettings)
             {
+                upgrading = true;
                 //Call Upgrade to refresh the settings values.
                 Upgrade();
                 // The flag must be cleared before Save, or the next load would upgrade again and
@@ -157,6 +162,7 @@ namespace Fennoro.Log.Graph
                 UpgradeSettings = false;
                 //Save the upgraded settings.
                 Save();
+                upgrading = false;
             }
             base.OnSettingsLoaded(sender, e);
         }
