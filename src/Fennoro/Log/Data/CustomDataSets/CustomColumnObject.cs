@@ -18,6 +18,12 @@ namespace Fennoro.Log.Data.CustomDataSets {
         public string Units { get; set; }
 
         public List<CustomColumnPoints> Points { get; set; }
+
+        /// <summary>The title with its units: the key the column is stored and listed under.</summary>
+        [JsonIgnore]
+        public string FullTitle {
+            get { return Title + " (" + Units + ")"; }
+        }
     }
 
     /// <summary>

@@ -36,6 +36,16 @@ namespace Fennoro.Log.Data.CustomDataSets {
         }
 
         public Dictionary<int, IDictionary<int, float>> DataPoints { get; set; }
+
+        /// <summary>Stores the point's level under its row and column (replacing one stored there).</summary>
+        public void Add(Fennoro.Log.Data.Dissipation.DissipationTestPoint point) {
+            IDictionary<int, float> row;
+            if (!DataPoints.TryGetValue(point.Row, out row)) {
+                row = new Dictionary<int, float>();
+                DataPoints[point.Row] = row;
+            }
+            row[point.Col] = point.Depth;
+        }
     }
 
     /// <summary>
