@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.IO;
+using Fennoro.Apps.DisplayLog.CustomDataSetMaker;
+using Fennoro.Log.Data.CustomDataSets;
+using Newtonsoft.Json;
 using System.Linq;
 using EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD;
 using Fennoro.Apps.DisplayLog;
@@ -124,6 +128,37 @@ namespace Viewer.Tests
                 Assert.Equal("Depth (ft)", view.DepthHeaderText);
                 Assert.Equal("Pressure (psi)", view.PressureHeaderText);
             }
+        }
+
+        [Fact]
+        public void CustomDataIsWrittenIntoTheLogZipAsJson()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string log = Path.Combine(dir, "well.zip");
+            using (var zip = new Ionic.Zip.ZipFile()) { zip.AddEntry("well.bin", new byte[] { 1 }); zip.Save(log); }
+
+            // A file the reader does not take gets an empty object that still writes into it.
+            var data = (CustomDataObject)CustomDataObject.FromFile(log);
+            Assert.Equal(log, data.FilePath);
+            Assert.Null(data.CustomColumns);
+            var column = new CustomColumnObject("Moisture", "%");
+            column.Points.Add(new CustomColumnPoints(1f, 0.3048f, 12.5f));
+            data.CustomColumns = new Dictionary<string, CustomColumnObject> { { column.FullTitle, column } };
+            data.WriteToFile();
+
+            using (var zip = Ionic.Zip.ZipFile.Read(log))
+            {
+                Assert.Contains(zip.Entries, e => e.FileName == "well.bin");
+                var entry = zip.Entries.Single(e => e.FileName != "well.bin");
+                string json;
+                using (var reader = new StreamReader(entry.OpenReader())) json = reader.ReadToEnd();
+                var back = JsonConvert.DeserializeObject<CustomDataObject>(json);
+                var point = back.CustomColumns[column.FullTitle].Points.Single();
+                Assert.Equal(12.5f, point.Value);
+                Assert.Equal(0.3048f, point.MetricDepth);
+            }
+            Directory.Delete(dir, true);
         }
     }
 }
