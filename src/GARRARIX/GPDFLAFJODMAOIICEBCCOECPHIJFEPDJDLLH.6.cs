@@ -42,7 +42,7 @@ namespace GARRARIX
 						matrix.Translate(left + maxWidth + rowHeight / 2f + 2f, (float)bottom + rowHeight / 2f);
 						graphicsPath.Transform(matrix);
 					}
-					using (System.Drawing.Pen pen = new System.Drawing.Pen(IBAPPCBIJEDNECNKMMEDPLMLCEKCEDPLKENI.KCBBAPAHEPHMMJHFJPEGMLGFMLHEFBIHGBDF[index % IBAPPCBIJEDNECNKMMEDPLMLCEKCEDPLKENI.KCBBAPAHEPHMMJHFJPEGMLGFMLHEFBIHGBDF.Count]))
+					using (System.Drawing.Pen pen = new System.Drawing.Pen(IBAPPCBIJEDNECNKMMEDPLMLCEKCEDPLKENI.SeriesColors[index % IBAPPCBIJEDNECNKMMEDPLMLCEKCEDPLKENI.SeriesColors.Count]))
 					{
 						graphics.DrawPath(pen, graphicsPath);
 					}
@@ -218,9 +218,8 @@ namespace GARRARIX
 					count += OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.Overlay.Logs.Cast<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>().Where((EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP x) => x.InfText != null).Count();
 					break;
 				case PrintType.CrossSection:
-					// Only visible cross-section logs are counted here, while LoadNextText walks
-					// all of them by index.
-					count = OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.CrossSection.Logs.Where((DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG x) => x.Visible).Cast<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>().Where((EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP x) => x.InfText != null)
+					// Every cross-section log is counted, as LoadNextText walks all of them by index.
+					count = OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.CrossSection.Logs.Cast<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>().Where((EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP x) => x.InfText != null)
 						.Count();
 					break;
 				case PrintType.MipResponsePrePost:

@@ -12,5 +12,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         {
             get;
         }
+
+        /// <summary>
+        /// The graph type's title (the print document heads SWL pages with it).
+        /// </summary>
+        string Name { get; }
     }
 }

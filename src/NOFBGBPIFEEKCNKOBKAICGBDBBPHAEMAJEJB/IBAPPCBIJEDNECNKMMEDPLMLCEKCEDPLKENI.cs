@@ -8,6 +8,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
 {
@@ -1014,6 +1015,8 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
         }
 
         public override Boolean ContentVisible => _graph != null && _graph.Visible;
+
+        public override bool PrintAllowed => ContentVisible;
 
         public override Fennoro.Apps.DisplayLog.PrintType PrintType => Fennoro.Apps.DisplayLog.PrintType.ShearWavePlot;
 
