@@ -181,9 +181,9 @@ namespace GARRARIX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnResetScaleButtonClick(object sender, EventArgs e)
         {
-            // The scaling dialog is shown modally.
+            // The scaling dialog is shown modally; confirming it rescales the graph to its data.
             DFNJLGNLCPGFDHLENGNGMIAIKCEMPPEBLOGM dialog = new DFNJLGNLCPGFDHLENGNGMIAIKCEMPPEBLOGM();
-            dialog.ShowDialog();
+            if (dialog.ShowDialog() == DialogResult.OK) this._graph.AutoScale();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,7 +191,7 @@ namespace GARRARIX
         {
             MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line = pointInfo.FMAPCEEAEMFINHENBOEMDIGHPNJJILHMENLO() as MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA;
 
-            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD quantity = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>().CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.HEAT_REJECT];
+            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD quantity = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>().CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth];
             DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<DRARENEX.HBJBDBOGFMLIIPFEBPLEHBKMOFBKGMGJHCDI>().GetUnit(quantity);
 
             // Only points on a graph line get a tooltip; null means none is shown.
@@ -211,7 +211,7 @@ namespace GARRARIX
             }
 
             // Depth is held in the quantity's English unit and is converted only when the unit
-            // chosen for the heat rejection column differs.
+            // chosen for the depth column (the X axis of the SWL plot) differs.
             float depth = swlPoint.Depth;
             if (unit != quantity.EnglishUnit)
             {
@@ -296,7 +296,7 @@ namespace GARRARIX
         private void OnGraphContextMenuOpening(object sender, EventArgs e)
         {
             Fennoro.Components.Graphing.GraphContext pointInfo = this._graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
-            List<ToolStripItem> items = this._graph.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO();
+            ToolStripItemCollection items = this._graph.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO();
 
             // The menu item list is cleared on every opening so entries do not pile up.
             // Right-clicking anywhere but a line leaves the menu empty.

@@ -200,7 +200,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnUnitChanged(object sender, DRARENEX.ENNCNLDJILGNALEJGKKNHKHEEHPIHFJELONC e)
         {
-            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD timeUnit = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Time];
+            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD timeUnit = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth];
             // Nothing to redraw when no points are plotted or neither axis unit changed. && binds
             // tighter than ||.
             if (DataPointsCount == 0 || !e.UnitHasChanged(timeUnit) && !e.UnitHasChanged(GraphTypeInfo))
@@ -326,7 +326,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         private PointF GetDisplayPoint(KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI @case, float atmosphericPsi)
         {
             PointF pointF = GetEnglishPoint(@case, atmosphericPsi);
-            return new PointF(ConvertFromEnglishUnit(pointF.X, ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Time]), ConvertFromEnglishUnit(pointF.Y, GraphTypeInfo));
+            return new PointF(ConvertFromEnglishUnit(pointF.X, ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Depth]), ConvertFromEnglishUnit(pointF.Y, GraphTypeInfo));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -425,7 +425,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                             graphLine.SetDefaultColor(logIndex);
                             // Shapes cycle through three values: log 0 gets shape 0, log 1 gets 1,
                             // log 3 gets 0 again.
-                            graphLine.PointsShape = (BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType)(logIndex % 3);
+                            graphLine.PointsShape = (Fennoro.Log.Graph.Rendering.Shapes.ShapeType)(logIndex % 3);
                         }
                         first = false;
                     }
@@ -456,7 +456,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             }
             // Axis labels are rewritten on every rebuild so they follow the current type and
             // units.
-            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD timeInfo = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Time];
+            DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD timeInfo = ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Depth];
             targetGraph.XAxis.Text = timeInfo.Name;
             targetGraph.XAxis.UnitText = unitManager.GetUnit(timeInfo).Symbol;
             targetGraph.YAxis.Text = graphTypeInfo.Name;
@@ -499,7 +499,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             {
                 if (pendingOldXUnit != null)
                 {
-                    HHBJGMOGHMHNBLIMAIPMELFBNIGDOELEICLO.NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(targetGraph.XAxis, pendingOldXUnit, unitManager.GetUnit(ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Time]));
+                    HHBJGMOGHMHNBLIMAIPMELFBNIGDOELEICLO.NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(targetGraph.XAxis, pendingOldXUnit, unitManager.GetUnit(ColumnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[Fennoro.Log.Data.ColumnType.Depth]));
                 }
                 if (pendingOldYUnit != null)
                 {

@@ -235,6 +235,9 @@ namespace Fennoro.Components.Graphing
         #region Public Fields
         public Graph.HPHINMCJHFGOENCMJFBLJEBHDKDFKJBIOBPI toolTipTextProvider;
 
+        /// <summary>The tool-tip text provider, as a property.</summary>
+        public Graph.HPHINMCJHFGOENCMJFBLJEBHDKDFKJBIOBPI EDPKJBBMGHJJICDBFHKBGDEKJHENDHDAGOOC { get { return toolTipTextProvider; } set { toolTipTextProvider = value; } }
+
         private const double IPKFLPAHPLNECAEAHNLADLOLBIOIPFBDPHBC = 100d;
         #endregion
 

@@ -17,6 +17,10 @@ namespace MELTALIO
             GraphAreaPermissions = new MPBICMJOKOPGDJOIAJLCAPNGIIFALNLFHAHK();
             AutoScale = true;
             PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG = true;
+            JOHCEADECIHNCALPEMLFHMNMLPOOEHIIANCO = true;
+            BMAJFPENMNFLOKOMODHOFEPEGDMAEHCCEIAD = true;
+            primaryItems = new NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ();
+            secondaryItems = new NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ();
         }
 
         public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI XAxisPrimaryPermissions { get; set; }
@@ -40,6 +44,20 @@ namespace MELTALIO
         /// The graph properties item.
         /// </summary>
         public bool PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG;
+
+        /// <summary>
+        /// Two further graph menu flags (plain flags like those of the item sets; the SWL and HPT dissipation views clear them).
+        /// </summary>
+        public bool JOHCEADECIHNCALPEMLFHMNMLPOOEHIIANCO, BMAJFPENMNFLOKOMODHOFEPEGDMAEHCCEIAD;
+
+        private readonly NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ primaryItems, secondaryItems;
+
+        /// <summary>The X and Y primary axis permissions, the line permissions and the two item sets, as the views read them.</summary>
+        public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI LGOOFCBMLHKBCAHDGJGBIAGCOBGBCODNMLPP() { return XAxisPrimaryPermissions; }
+        public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI KDKPEIKKFKMMFIBJIBPGFNLOHMIBBBFOIOJA() { return YAxisPrimaryPermissions; }
+        public KGHBJPAJPGNJBAEFJFOFAGHJHEMFLBIELCDL AIODHPOCOJMPMPOOPDICGACDDMJIAAGFIEOL() { return LinePermissions; }
+        public NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ PGHHLABJLCKPEBIJKAMGHMIMCEKIPCBLJAIP() { return primaryItems; }
+        public NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ FHEDNPKOOGOGNDJPJPIBLLALOPPKFNNGNFOA() { return secondaryItems; }
 
         /// <summary>
         /// Graph borders of a stack may be dragged.

@@ -7,65 +7,66 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using Fennoro.Apps;
-using Fennoro.Windows;
 using Microsoft.Practices.Unity;
+using MainFormBase = GARRARIX.LDHCDKJOJBGKCGAMAJGDINPGEOCJCDBHAOAJ;
+using IAppDoc = GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN;
+using SwlGraphView = GARRARIX.EFHLBIBEGCOOEEHCHNNDMBCIEDCEEMINECAL;
+using SwlExportDialog = GARRARIX.FIJEKPKEECEOOFFOABHKEGONHKFIFMHJJBJD;
+using App = GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN;
 
-namespace Fennoro.Apps.HptSwl
+namespace GARRARIX
 {
-    public class MainForm : MainFormBase
+    public class OHDMNJPGCILKOEHMMHMOPNFFGBLBHCMNCFBN : MainFormBase
     {
         private readonly bool isInitialized;
         private readonly SwlExportDialog exportDialog;
         private bool isDisposed;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MainForm(IAppDoc a, SwlGraphView b)
+        public OHDMNJPGCILKOEHMMHMOPNFFGBLBHCMNCFBN(IAppDoc a, SwlGraphView b)
         {
             HlosResources.Resources.SetCulture();
 
-            exportDialog = App.Container.Resolve<SwlExportDialog>();
+            exportDialog = App.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH().Resolve<SwlExportDialog>();
 
             Doc = a;
             Text = "Св-ва силового льна";
 
-            AddView(b);
+            AELILLNGJJCGLADKKHDCNNEBKAFOFMPEKOIJ(b);
 
             CurrentView = b;
 
-            FileNewMenuItem.Visible = false;
-            FileNewButton.Visible = false;
+            IEINPNIBMJBPEFBDEOBKKNDFGAEKIFFKJMDN.Visible = false;
+            GOFADFJGFPIDMOMJNNMMKMJOAFHIFMHEDDND.Visible = false;
 
-            FileOpenMenuItem.Visible = false;
-            FileOpenButton.Visible = false;
+            LKLACHANIHGLNJCHIDMPAHEHELGHDCNNJHDE.Visible = false;
+            IKEKPOILABCPCONJKOCEJFGPJCPPCJAOLFNA.Visible = false;
 
-            FileSaveButton.Visible = false;
-            FileSaveMenuItem.Visible = false;
+            MHBPNGHILIJCFIBEEOJDBNHMGPFHIHGPNCHP.Visible = false;
+            BMAKJGNHGLFGBFKKMNDPPKJCEMPGJKPHBHPC.Visible = false;
 
             // Hides the item just above FileSaveMenuItem in the File menu; this assumes
             // FileSaveMenuItem is not the first item, since an index of -1 would throw.
-            FileMenu.DropDownItems[FileMenu.DropDownItems.IndexOf(FileSaveMenuItem) - 1].Visible = false;
+            LDPBJKBADLEBGOEBJGAONGGCOJCKNGGMJBJM.DropDownItems[LDPBJKBADLEBGOEBJGAONGGCOJCKNGGMJBJM.DropDownItems.IndexOf(BMAKJGNHGLFGBFKKMNDPPKJCEMPGJKPHBHPC) - 1].Visible = false;
 
-            FileSaveAsMenuItem.Visible = false;
-            FileOpenDatMenuItem.Visible = false;
-            GraphAddMenuItem.Visible = false;
-            GraphAddButton.Visible = false;
-            GraphRemoveMenuItem.Visible = false;
-            GraphRemoveButton.Visible = false;
+            NFABCKDIOEAIAHPALMEPAHAOFBONBGJKDOOA.Visible = false;
+            IEONBOFEMMKEGBHEPPMHNKAABLPKAOMCMBLN.Visible = false;
+            EKCMKMJGECNEINNODAFONJHKGGAABLHKNAGD.Visible = false;
 
 
             // Any change in screen arrangement closes this window rather than repositioning it.
-            App.ScreenArrangementChanged += CallerLogWindowPositionChanged;
+            App.IPOJNEBIAAECKMJNDJALHEEKNFIEJGBOMGFL += CallerLogWindowPositionChanged;
 
             // Saved geometry is restored only when the stored size is at least MinimumSize in both
             // dimensions; otherwise the designer defaults stay.
-            Size S = App.Settings.HptSwlWindowSize;
+            Size S = App.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().HptSwlWindowSize;
             if (S.Width >= MinimumSize.Width)
             {
                 if (S.Height >= MinimumSize.Height)
                 {
                     Size = S;
-                    Location = App.Settings.HptSwlWindowLocation;
-                    WindowState = App.Settings.HptSwlWindowState;
+                    Location = App.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().HptSwlWindowLocation;
+                    WindowState = App.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().HptSwlWindowState;
                 }
             }
 
@@ -79,7 +80,7 @@ namespace Fennoro.Apps.HptSwl
         {
             // Every log saves its data when the window closes, before the base class handles the
             // close.
-            foreach (DisplayLogDoc.Log L in Doc.HptSwlDoc.Logs)
+            foreach (IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC L in Doc.HptSwlDoc.Logs)
             {
                 L.SaveSwlData(true);
             }
@@ -92,16 +93,16 @@ namespace Fennoro.Apps.HptSwl
         {
             // Minimized state is never stored, so reopening the window does not restore it
             // minimized.
-            if (isInitialized && (App.Settings != null) && (WindowState != FormWindowState.Minimized))
+            if (isInitialized && (App.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC() != null) && (WindowState != FormWindowState.Minimized))
             {
                 // Size is saved only in the Normal state so a maximized window does not overwrite
                 // the restorable size; the state itself is still saved.
                 if (WindowState == FormWindowState.Normal)
                 {
-                    App.Settings.HptSwlWindowSize = Size;
+                    App.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().HptSwlWindowSize = Size;
                 }
 
-                App.Settings.HptSwlWindowState = WindowState;
+                App.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().HptSwlWindowState = WindowState;
             }
 
             base.OnSizeChanged(a);
@@ -110,12 +111,12 @@ namespace Fennoro.Apps.HptSwl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnLocationChanged(EventArgs a)
         {
-            if (isInitialized && (App.Settings != null) && (WindowState != FormWindowState.Minimized))
+            if (isInitialized && (App.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC() != null) && (WindowState != FormWindowState.Minimized))
             {
                 // Location is saved only in the Normal state, matching how the size is saved.
                 if (WindowState == FormWindowState.Normal)
                 {
-                    App.Settings.HptSwlWindowLocation = Location;
+                    App.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().HptSwlWindowLocation = Location;
                 }
             }
 
@@ -128,7 +129,7 @@ namespace Fennoro.Apps.HptSwl
 
             var Eps = Doc.HptSwlDoc;
 
-            return PrintSettings.PromptDialog.Show(PrintSettings);
+            return DFCCBKGHHOOCNNEHNOEDOPDAJKHHCIGBIEKA().CGINDNHEABLJGGBFJFDNKNEJJBBJPILLEEKC().Show(DFCCBKGHHOOCNNEHNOEDOPDAJKHHCIGBIEKA());
         }//PrePrintPrompt
 
         /// <summary>
@@ -163,7 +164,7 @@ namespace Fennoro.Apps.HptSwl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void FileExport_Click(object a, EventArgs b)
         {
-            exportDialog.Show(CurrentView.Graph, Doc.HptSwlDoc);
+            exportDialog.Show((MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK)CurrentView.Graph, Doc.HptSwlDoc);
         }//FileExport
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -177,7 +178,7 @@ namespace Fennoro.Apps.HptSwl
                 return;
             }
 
-            Cur.Graph.PropertiesDialog.ShowDialog();
+            Cur.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO().PropertiesDialog.ShowDialog();
         }//GraphProperties_Click
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -202,4 +203,4 @@ namespace Fennoro.Apps.HptSwl
             Close();
         }
     }//class MainForm
-}//namespace Fennoro.Apps.HptSwl
+}//namespace GARRARIX

@@ -75,6 +75,22 @@ namespace Fennoro.Components.Graphing
             return ContextObject as GraphLine;
         }
 
+        /// <summary>The kind of thing hit, the line hit and the data values at the point, under the names the views call.</summary>
+        public GraphContextType Type
+        {
+            get { return ContextType; }
+        }
+
+        public GraphLine FMAPCEEAEMFINHENBOEMDIGHPNJJILHMENLO()
+        {
+            return GetLine();
+        }
+
+        public PointF DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN()
+        {
+            return PriPoint;
+        }
+
         public GraphLine GetSeries()
         {
             return GetLine();

@@ -27,6 +27,11 @@ namespace Fennoro.Components.Graphing
         private readonly List<IGraphLine> lines = new List<IGraphLine>();
         private bool applying;
 
+        /// <summary>Properties with no saved style yet: the first line attached gives it.</summary>
+        public GraphLineProperties()
+        {
+        }
+
         public GraphLineProperties(IGraphLine line)
         {
             AttachToGraphLine(line, true);
