@@ -179,6 +179,7 @@ namespace Fennoro.Log.Data {
         APC,
         Pressure,
         Float,
+        CustomString,
 
         /// <summary>
         /// None is -1 so it never collides with a real column index.

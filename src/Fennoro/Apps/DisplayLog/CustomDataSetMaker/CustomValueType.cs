@@ -1,13 +1,18 @@
 namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
 {
     using Fennoro.Toolkit.Interfaces.ValueTypes.Data;
-    using Fennoro.Toolkit.Interfaces.ValueTypes.New;
-    using Fennoro.Toolkit.ValueTypes.Data;
-    using Fennoro.Log;
-    using Fennoro.Log.CsvMapping;
+    using ILogValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+    using LogValueType = DRARENEX.NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF;
+    using ConvertPrintPair = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
     using Fennoro.Log.Data;
     using Fennoro.Log.Data.CustomDataSets;
-    using Fennoro.Toolkit.Interfaces.ValueTypes.Classes;
+    using IRangeUpdater = DRARENEX.LCKCIDLHEPMGGLDAGMPBBGPELHBFHGPHJDBG;
+    using IReadCsvColumnsInfo = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+    using ICsvColumnInfo = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+    using IUnitType = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+    using ILog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+    using DetailEntireLog = DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG;
+    using IDataRow = DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL;
     using Microsoft.Practices.Unity;
     using System;
     using System.Collections.Generic;
@@ -48,7 +53,7 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
 
             // Throws if the column setup has no CustomString entry; the type name is taken from
             // that entry.
-            ICsvColumnInfo customInfo = colsInfo.GetColumnsInfo()[ColumnType.CustomString];
+            ICsvColumnInfo customInfo = colsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.CustomString];
             this.SetCustomTypeName(customInfo);
         }
 
@@ -59,10 +64,10 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
         public override UnitType UnitType => UnitType.Ratio;
 
         /// <inheritdoc />
-        public override IUnitType EnglishUnit => Mapper.Instance[string.Empty];
+        public override IUnitType EnglishUnit => DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP[string.Empty];
 
         /// <inheritdoc />
-        public override IUnitType MetricUnit => Mapper.Instance[string.Empty];
+        public override IUnitType MetricUnit => DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP[string.Empty];
 
         /// <inheritdoc />
         public override IList<ColumnType> RequiredColumns => _requiredColumns;
@@ -77,7 +82,7 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
         }
 
         /// <inheritdoc />
-        public override IList<CustomColumnPoints> RetrieveCustomData(DetailEntireLog log)
+        public virtual IList<CustomColumnPoints> RetrieveCustomData(DetailEntireLog log)
         {
             IDictionary<string, CustomColumnObject> dict = log?.AdditionalData?.CustomColumns;
 

@@ -22,7 +22,7 @@ namespace Fennoro.Log.Data.CustomDataSets {
         /// <summary>The title with its units: the key the column is stored and listed under.</summary>
         [JsonIgnore]
         public string FullTitle {
-            get { return Title + " (" + Units + ")"; }
+            get { return Title + " " + Units; }
         }
     }
 

@@ -1,0 +1,43 @@
+namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
+{
+    using System;
+    using ILogValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+    using IRangeUpdater = DRARENEX.LCKCIDLHEPMGGLDAGMPBBGPELHBFHGPHJDBG;
+    using ICsvColumnInfo = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+
+    /// <summary>
+    /// The rest of <see cref="CustomValueType"/>: the value type of one custom column, made from the
+    /// container-built template with the column's title and units, and the helpers its constructor calls.
+    /// </summary>
+    public partial class CustomValueType
+    {
+        /// <summary>
+        /// A custom value type for the column with this title and units, converting as the template does.
+        /// </summary>
+        public CustomValueType(CustomValueType template, string title, string units)
+            : base((template ?? throw new ArgumentNullException())._converterFactory)
+        {
+            this._converterFactory = template._converterFactory;
+            this._customTypeName = title;
+            this._customUnits = units ?? "";
+        }
+
+        /// <summary>The value type reports the changes the updater reports.</summary>
+        private void UpdateRange(IRangeUpdater updater)
+        {
+            this.NJIIMNBAIICDIIBLCLDEEAPLFCEOEGMGJIAI(updater);
+        }
+
+        /// <summary>The template takes its name from the column set up for custom strings.</summary>
+        private void SetCustomTypeName(ICsvColumnInfo customInfo)
+        {
+            this._customTypeName = customInfo.Name;
+        }
+
+        /// <summary>Value types sort by their sort key.</summary>
+        public int CompareTo(ILogValueType other)
+        {
+            return other == null ? 1 : string.CompareOrdinal(this.SortKey, other.SortKey);
+        }
+    }
+}
