@@ -10,5 +10,11 @@ namespace ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO
             : base(value, unit)
         {
         }
+
+        /// <summary>The value with its unit symbol, as the image captions show it.</summary>
+        public override string ToString()
+        {
+            return Value.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture) + " " + Unit;
+        }
     }
 }
