@@ -13,6 +13,13 @@ namespace DRARENEX
 		private readonly Dictionary<string, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> valueTypes =
 			new Dictionary<string, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>();
 
+		/// <summary>
+		/// Other keys a value type is looked up by: a value type may read the one it builds on by a
+		/// key of its own (the string table's, which under placeholder texts differs from that
+		/// type's ValueTypeKey); each such key maps to the type it names and is indexed beside it.
+		/// </summary>
+		public static readonly IDictionary<string, Type> KeyAliases = new Dictionary<string, Type>();
+
 		public GJHIBADBKCKMNJHCACHHIOFFINHEKNJMMIIN(DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB columnsInfo)
 		{
 			if (columnsInfo == null) throw new ArgumentNullException("columnsInfo");
@@ -37,6 +44,10 @@ namespace DRARENEX
 		{
 			if (valueType == null) throw new ArgumentNullException("valueType");
 			valueTypes[valueType.ValueTypeKey] = valueType;
+			foreach (var alias in KeyAliases.Where(a => a.Value.IsInstanceOfType(valueType)))
+			{
+				valueTypes[alias.Key] = valueType;
+			}
 		}
 	}
 }

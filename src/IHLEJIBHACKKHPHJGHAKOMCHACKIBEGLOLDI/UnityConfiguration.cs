@@ -24,6 +24,13 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             {
                 container.RegisterType(typeof(DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD), valueType.Value, valueType.Key);
             }
+            // The value types read the ones they build on by keys of their own: the corrected pressure
+            // subtracts the hydrostatic one, the EC/HPT ratio and the estimated K divide by the corrected
+            // pressure. Each key is registered under the name it is read by (by name from the container,
+            // or by key from the value-type registry), so the lookups resolve under placeholder texts too.
+            container.RegisterType(typeof(DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD), typeof(HydrostaticValueTypes.HydrostaticPressureValueType), EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(49686));
+            container.RegisterType(typeof(DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD), typeof(HydrostaticValueTypes.CorrectedPressureValueType), EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(49820));
+            DRARENEX.GJHIBADBKCKMNJHCACHHIOFFINHEKNJMMIIN.KeyAliases[EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(49946)] = typeof(HydrostaticValueTypes.CorrectedPressureValueType);
             container
                 .RegisterType<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB, DNOKHCINLDMLBPJFFBLEDPJLHGMIJCOMHJDP>()
                 .RegisterType<MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL, DissipationLogReader>()
