@@ -90,6 +90,27 @@ public class SoilLayerTests
         Assert.Throws<InvalidOperationException>(() => tree.Insert(new ThickSegment(60, 80, 2)));
     }
 
+    [Fact]
+    public void ChartReadsSoilTypeOnLogScaleAndPullsOffChartReadingsToTheBorder()
+    {
+        // A 100 x 200 chart over friction ratio 0..10 and cone resistance 1..100: resistance 10 is y = 100.
+        var canvas = new System.Windows.Controls.Canvas { Width = 100, Height = 200 };
+        var upper = new System.Windows.FrameworkElement { Width = 100, Height = 100, Tag = (int)CptSoilType.Clay };
+        var lower = new System.Windows.FrameworkElement { Width = 100, Height = 100, Tag = (int)CptSoilType.Sand };
+        System.Windows.Controls.Canvas.SetTop(lower, 100);
+        canvas.Children.Add(upper);
+        canvas.Children.Add(lower);
+        var chart = new SoilClassification.SoilTypeChart();
+        chart.Initialize(canvas, 1, 100, 0, 10);
+
+        Assert.Equal(CptSoilType.Clay, chart.GetSoilType(50, 5));
+        Assert.Equal(CptSoilType.Sand, chart.GetSoilType(5, 5));
+        Assert.Equal(CptSoilType.Clay, chart.GetSoilType(1000, -3));
+        Assert.Equal(CptSoilType.Sand, chart.GetSoilType(0, 30));
+        Assert.Throws<InvalidOperationException>(() => chart.Initialize(canvas, 1, 100, 0, 10));
+        Assert.Throws<ArgumentException>(() => new SoilClassification.SoilTypeChart().Initialize(canvas, 100, 1, 0, 10));
+    }
+
     private class CountingDetector : ISoilLayerDetector
     {
         public int Builds;
