@@ -17,6 +17,8 @@ using MELTALIO;
 using DRARENEX;
 using GARRARIX;
 using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
+// The series log the form averages: a log read from a file (the .dat/hdf5 file log), whose rows hold the series.
+using BJAJEFGFPLOMGHOOJPDOELJNMPFFHLFLNOKP = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN;
 namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
 {
     public class JEHBFCKFGJEAFAHOGJBFHLMIHHLCIEIHLOAD : Form
@@ -257,7 +259,7 @@ namespace FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM
     					| AnchorStyles.Left) 
     					| AnchorStyles.Right);
     		this.stackedGraph.DrawAltOffset = new SizeF(0F, 0F);
-    		this.stackedGraph.HDFFBBDGCDOLANOFMKNOIBLMFOLAIFFAOFLL(null);
+    		// (the designer reset here to null, its default, a property the built graph does not have:) this.stackedGraph.HDFFBBDGCDOLANOFMKNOIBLMFOLAIFFAOFLL(null);
     		this.stackedGraph.DrawOffsetOverride = false;
     		this.stackedGraph.DrawPriOffset = new SizeF(0F, 0F);
     		this.stackedGraph.ElevationMode = false;

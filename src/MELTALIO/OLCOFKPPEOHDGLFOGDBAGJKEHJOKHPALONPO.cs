@@ -5,7 +5,7 @@ namespace MELTALIO
     /// graph areas of a stack, autoscaling and the properties dialogs. Everything is allowed until
     /// a flag is cleared. A stacked graph's graphs use the stack's permissions.
     /// </summary>
-    public class OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO
+    public partial class OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO
     {
         public OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO()
         {
