@@ -1,4 +1,3 @@
-using Fennoro.Utility.Class;
 
 using System;
 

@@ -14,6 +14,11 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             container.RegisterType<CIEHDOAOENEHJFENJJDOJOMEFJAJMAFHBPLG, ErrorConsoleForm>()
                      .RegisterType<AGLJKGPCOFEPJMMPCDBCEIGOJNPPILAABHHE, ErrorConsolePresenter>()
                      .RegisterType<IXDAREN.BDEPHFNDGKOAPNPEPJAOKDJBFPCBEJJNDBIN, EmbeddedIconProvider>();
+            // The single-log presenter looks its highlighted value type up by a key of its own (43374):
+            // the hydrostatic pressure, whose band shows the static pressure nodes as annotations (the
+            // highlight permissions show that annotations key's header). Indexed under that key so the
+            // lookup resolves under placeholder texts too.
+            DRARENEX.GJHIBADBKCKMNJHCACHHIOFFINHEKNJMMIIN.KeyAliases[EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(43374)] = typeof(HydrostaticValueTypes.HydrostaticPressureValueType);
         }
     }
 }

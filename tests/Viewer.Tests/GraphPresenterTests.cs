@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using DRARENEX;
+using Fennoro.Apps.DisplayLog.CustomDataSetMaker;
+using Fennoro.Log.Data;
+using Fennoro.Log.Data.CustomDataSets;
+using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
+using OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD;
+using Unity;
+using Xunit;
+
+namespace Viewer.Tests
+{
+    /// <summary>A graph that is also a shear-wave log (what the shear-wave commands act on).</summary>
+    public interface IShearWaveGraphForTests : FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH, NPKLIKOMOPAMEIABFIJLBCMLBOJIEBAFLJIA { }
+
+    public class GraphPresenterTests
+    {
+        private static NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG LogWithColumn(CustomColumnObject column)
+        {
+            var layout = new Stub<GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI>();
+            layout.Values["AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA"] = new Dictionary<ColumnType, int> { { ColumnType.Depth, 0 } };
+            var data = new Stub<MEFNLJEGIJIBPICMBMHPDJHPINCGOGOPNJJG>();
+            data.Values["get_CustomColumns"] = new Dictionary<string, CustomColumnObject> { { column.FullTitle, column } };
+            var log = new Stub<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>();
+            log.Values["get_LogTypeSpecific"] = layout.Object;
+            log.Values["get_AdditionalData"] = data.Object;
+            return log.Object;
+        }
+
+        [Fact]
+        public void CustomColumnIsGraphedAsAValueTypeAtTheRowsDepth()
+        {
+            var container = new UnityContainer();
+            CHCHOGADDICLAKIGMOIEAAGEIBCMOEJNIOLG.KOAMKJCLECNLEJLIHPJFGIGBOADELOAOKPOM.Configure(container);
+            var column = new CustomColumnObject("Moisture", "pct");
+            column.Points.Add(new CustomColumnPoints(10f, 3.048f, 42f));
+            var log = LogWithColumn(column);
+
+            var valueType = new CustomValueType(container.Resolve<CustomValueType>(), column.Title, column.Units);
+
+            Assert.Equal("CUST_Moisture_pct", valueType.ValueTypeKey);
+            Assert.Equal(UnitType.Ratio, valueType.UnitType);
+            Assert.True(valueType.IsAvailableForLog(log));
+            Assert.False(valueType.IsAvailableForLog(LogWithColumn(new CustomColumnObject("Other", "pct"))));
+            Assert.Equal(42f, valueType.GetNativeValue(new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(log, new List<float> { 10f })));
+            Assert.True(float.IsNaN(valueType.GetNativeValue(new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(log, new List<float> { 11f }))));
+            Assert.Same(column.Points, valueType.RetrieveCustomData(log));
+            Assert.Equal(valueType, new CustomValueType(valueType, "Moisture", "pct"));
+        }
+
+        [Fact]
+        public void ShearWaveExportIsEnabledOnlyForAShearWaveLog()
+        {
+            var container = new UnityContainer();
+            KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.UnityConfiguration.Configure(container);
+            var binder = container.Resolve<KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>();
+            var command = new JAKNGGNABHPCDCBDKMDKFBJODMDAFBBCOPEO(binder);
+            int changes = 0;
+            command.CanExecuteChanged += (s, e) => changes++;
+            Assert.False(command.CanExecute);
+
+            command.Log = new Stub<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+            Assert.False(command.CanExecute);
+
+            command.Log = new Stub<IShearWaveGraphForTests>().Object;
+            Assert.True(command.CanExecute);
+            Assert.True(changes > 0);
+
+            command.Log = null;
+            Assert.False(command.CanExecute);
+            // A disabled command does nothing (no folder dialog).
+            command.Execute();
+        }
+    }
+}
