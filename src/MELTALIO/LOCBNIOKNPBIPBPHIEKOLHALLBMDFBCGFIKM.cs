@@ -427,6 +427,11 @@ namespace Fennoro.Components.Graphing
         /// Each concrete chart decides what a point in client coordinates refers to.
         /// </summary>
         abstract protected GraphContext GetContext(Point location);
+
+        /// <summary>
+        /// What the point (client coordinates) hits, under the name the shear-wave plot calls.
+        /// </summary>
+        public GraphContext HAJJLCBIBJHCGCPJLENGLCPKNJOCHLCIMFHN(Point location) { return GetContext(location); }
         #endregion
 
         #region Private Fields

@@ -50,6 +50,8 @@ namespace MELTALIO
         /// </summary>
         public bool JOHCEADECIHNCALPEMLFHMNMLPOOEHIIANCO, BMAJFPENMNFLOKOMODHOFEPEGDMAEHCCEIAD;
 
+        public bool AKFDNEBCDNCMLIDFCLNDNEFKNHADLIMFJKEL = true, DOGGFLJCEOMILAHLCILNLBENMJEGEEBMDDNN = true;
+
         private readonly NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ primaryItems, secondaryItems;
 
         /// <summary>The X and Y primary axis permissions, the line permissions and the two item sets, as the views read them.</summary>

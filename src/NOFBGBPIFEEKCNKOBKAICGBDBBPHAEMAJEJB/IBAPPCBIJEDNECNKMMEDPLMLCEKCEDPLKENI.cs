@@ -862,7 +862,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                 // Shapes cycle through four and colours through SeriesColors (three entries).
                 // ShearWavePointsUI.OnPaint uses the same k % 4 and k % Count, so its marker
                 // matches this line.
-                g.PointsShape = (BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType) (k % 4);
+                g.PointsShape = (Fennoro.Log.Graph.Rendering.Shapes.ShapeType) (k % 4);
                 g.PointsLineColor = SeriesColors[k % SeriesColors.Count];
                 g.LineColor = SeriesColors[k % SeriesColors.Count];
                 g.PointsVisible = cols[k].Points;
@@ -1267,7 +1267,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                 }
 
                 using (var path = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN
-                    .OOHGJHKMOGPLNKLAPLKFLEMKNFMLPHAHFOFP((BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.ShapeType)(_index % 4), size))
+                    .OOHGJHKMOGPLNKLAPLKFLEMKNFMLPHAHFOFP((Fennoro.Log.Graph.Rendering.Shapes.ShapeType)(_index % 4), size))
                 {
                     using (var mat = new Matrix())
                     {

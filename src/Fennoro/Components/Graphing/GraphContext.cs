@@ -91,6 +91,12 @@ namespace Fennoro.Components.Graphing
             return PriPoint;
         }
 
+        public PointF MNLEBFADDNIDBGMJPFCDIPEPKBCELKEAHKBH() { return PriPoint; }
+
+        public GraphLine BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP() { return GetLine(); }
+
+        public SingleLineGraph MGHLNBPENKCGJIDFJJLLEEKBGHKEMDDHIJJD() { return GetGraph(); }
+
         public GraphLine GetSeries()
         {
             return GetLine();

@@ -312,6 +312,18 @@ namespace Fennoro.Components.Graphing
             return points.IndexOfKey(key);
         }
 
+        private bool transposed;
+
+        /// <summary>
+        /// Plots each point as (value, key), in key order: a line keyed by row (the arrival picks of
+        /// the shear-wave plot, one per row) runs down the rows at the picked times.
+        /// </summary>
+        public void DBOIGDGMNLKAGMKJDBBENFKAKICBKHONKDJB(bool transpose)
+        {
+            transposed = transpose;
+            OnDataChanged();
+        }
+
         public void Clear()
         {
             points.Clear();
@@ -462,10 +474,11 @@ namespace Fennoro.Components.Graphing
             for (int i = 0; i < points.Count; i++)
             {
                 PointF p = GetPoint(i);
+                if (transposed) p = new PointF(p.Y, p.X);
                 if (p.X >= lo && p.X <= hi) shown.Add(p);
             }
             if (shown.Count == 0) return;
-            shown.Sort((a, b) => a.X.CompareTo(b.X));
+            if (!transposed) shown.Sort((a, b) => a.X.CompareTo(b.X));
 
             if (barsVisible)
                 DrawBars(g, m, shown);

@@ -84,6 +84,18 @@ namespace Fennoro.Components.Graphing
             return line;
         }
 
+        /// <summary>
+        /// Adds a new line (as Add()) of the line class the shear-wave plot keeps.
+        /// </summary>
+        public MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF()
+        {
+            var line = new MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(owner);
+            line.SetDefaultColor(lines.Count);
+            line.Order = lines.Count;
+            Add(line);
+            return line;
+        }
+
         public void Add(IGraphLine line)
         {
             Insert(lines.Count, line);
