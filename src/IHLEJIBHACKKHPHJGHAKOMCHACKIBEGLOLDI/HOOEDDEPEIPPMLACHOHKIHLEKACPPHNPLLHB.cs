@@ -247,9 +247,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             {
                 return;
             }
-            // Only one log is kept at a time. logPointCounts stays index-aligned with logs.
-            logs.Clear();
-            logPointCounts.Clear();
+            // Logs are compared side by side (one style per log index); logPointCounts stays
+            // index-aligned with logs.
             logs.Add(log);
             logPointCounts.Add(log.SwlPointsCount);
             foreach (IList<KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI> branch in log.Cases)
