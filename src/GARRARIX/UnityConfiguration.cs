@@ -20,6 +20,9 @@ namespace GARRARIX
             // One host of the MIP response window for the program: the Tools menu of the viewer
             // window and the MIP response command show the same window, created on first use.
             container.RegisterType<MEMADNJCKOKCFLHOJIOOFLKLGGNOOPLHJIAG, PropertyEditorForm>(new ContainerControlledLifetimeManager());
+            // The pre/post response test logs of the display-log document, made on its first use
+            // (the document's MipResponse).
+            container.RegisterType<NHEONOGOAIGHIKELBIMBOMAIOKFFNGEKGMOI, NOJHMBHCJNAHCEMEGEBIGMMPNBJKCOKFLBOG>();
         }
     }
 }

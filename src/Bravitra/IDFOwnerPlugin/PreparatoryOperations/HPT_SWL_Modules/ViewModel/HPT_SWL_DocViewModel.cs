@@ -1,24 +1,31 @@
-using Bravitra.Framework.Common;
-using Bravitra.Framework.Services;
 using Microsoft.Practices.Unity;
 using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using Bravitra.Framework.DMS;
 
-using IDocument = Bravitra.Framework.Common.IDocument;
-using HPTLIBLL;
-using Bravitra.Framework.Controls;
-using DPTLIBLL;
-using GMFORM;
-using Bravitra.Framework.Gui;
+using IDocument = GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN;
 using System.Runtime.CompilerServices;
-using static TPTSLIBLL.FormStrings;
 using System.Runtime.Serialization;
-using Bravitra.IDFOwnerPlugin.Services;
-using Bravitra.Framework.Services.Internals;
 using System.Windows.Forms;
+// The readable names of this file, pointed at the program's types (the display-log document).
+using IPropertiesDocument = DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditorOwner;
+using MNIPProperties = DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.IPropertiesEditor;
+using PropertiesDialog = DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC;
+using IShearWaveOverlay = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.PCCLNFBBMEGIMALPDPCAFCEFKEFANNNCEIIM;
+using IHintSWaveHPTCrossSection = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII;
+using SLDataNamesAttribute = GARRARIX.GLNDABKHBIKLJIGMCBOGCDGMIKAMABHKHCBHAttribute;
+using BinarySerializable = GARRARIX.HGNHJHCFAJFHBMDDMMFJANPGMBOAPLKKNBNP;
+using SLDataViewModel = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH;
+using HptSLLogDataViewModel = DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG;
+using ILogData = DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG;
+using MipResponseDataViewModel = GARRARIX.NHEONOGOAIGHIKELBIMBOMAIOKFFNGEKGMOI;
+using HPTResponseDataViewModel = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NFMMKEEABNMBDGEKINJNJLJFIDNEIPIKNCIP;
+using ShearWaveGraphControl = MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK;
+using IShearWaveGraphSource = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.GMCGMIPIDMABFPAFKPAEIIBPDELJANMHHBNP;
+using IParameters = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using IViewParameters = DRARENEX.OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE;
+using GlobalData = Fennoro.Apps.DisplayLog.IDLAppSettings;
 
 namespace Bravitra.IDFOwnerPlugin.PreparatoryOperations.HPT_SWL_Modules.ViewModel
 {
@@ -69,7 +76,7 @@ namespace Bravitra.IDFOwnerPlugin.PreparatoryOperations.HPT_SWL_Modules.ViewMode
             _crossSectionFactory = crossSectionFactory;
 
             ///проставка компаний
-            GlobalData GD = GlobalData.GetGlobalData();
+            GlobalData GD = GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC();
             // Header fields are copied from global settings once, at construction. Later changes
             // to the settings do not reach this document.
             this.Company = GD.DocCompany;
@@ -129,6 +136,7 @@ namespace Bravitra.IDFOwnerPlugin.PreparatoryOperations.HPT_SWL_Modules.ViewMode
             {
                 GC.SuppressFinalize(this);
             }
+            _Disposed = true;
         }
         #endregion
 
@@ -159,7 +167,7 @@ namespace Bravitra.IDFOwnerPlugin.PreparatoryOperations.HPT_SWL_Modules.ViewMode
             if (_Disposed) throw new ObjectDisposedException("HPT_SWL_DocViewModel");
             // Serialization is done by BinarySerializable. Fields marked NonSerialized (editor,
             // dialog, disposed flag) are rebuilt lazily after loading.
-            BinarySerializable.GetObjectData(this, typeof(HPT_SWL_DocViewModel), info, context);
+            BinarySerializable.AIPALNOBHECNHICHLBGPDFBBFJGMGGEKIMFN(this, typeof(HPT_SWL_DocViewModel), info, context);
         }
 
         public string Company { get; set; }
@@ -184,7 +192,7 @@ namespace Bravitra.IDFOwnerPlugin.PreparatoryOperations.HPT_SWL_Modules.ViewMode
                     // a saved file.
                     // ShearWaveGraph will be NULL only when the real graph
                     // is not created (because there is not graph data, e.g. in LogData doc)
-                    if (owner.GetShearWaveGraph() != null) return owner.GetShearWaveGraph();
+                    if (owner.GetShearWaveGraph() != null) return owner.GetShearWaveGraph() as ShearWaveGraphControl;
 
                     // this looks like a re-open - have to make the graphs doc
                     _graphsSWaveDoc = new GraphsSWViewModel(
