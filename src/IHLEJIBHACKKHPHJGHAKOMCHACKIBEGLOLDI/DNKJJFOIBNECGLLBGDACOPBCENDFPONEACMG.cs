@@ -58,7 +58,7 @@ public static class PMLIGBADFMKBFKDMGONFHGJBOCALEILNOGMJ
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]public static GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN GINKDJCIEGBLFNMOMDCLGIOBBFKNEBDOJOMJ(this DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log)
 {
-GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN header = GARRARIX.HJEDKOHAHOPLJGBDIMLNILGOJNHNHNMPHFNP.KGLAEPGMOINMMCFHLGPAIJNDNENHHFMHLJKF(new GARRARIX.HFJFNKCGLDCACBDMDAHAGBAIPOJANHFMOALG{Client = log.Client,Company = log.Company,Operator = log.Operator,ProjectId = log.ProjectID});
+GARRARIX.DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN header = GARRARIX.HJEDKOHAHOPLJGBDIMLNILGOJNHNHNMPHFNP.KGLAEPGMOINMMCFHLGPAIJNDNENHHFMHLJKF(new GARRARIX.ProjectInfo{Client = log.Client,Company = log.Company,Operator = log.Operator,ProjectId = log.ProjectID});
 // A header with all four fields null counts as no header, so callers get null rather than an empty
 // object.
 if(header.Client != null || header.Company != null || header.Operator != null || header.ProjectId != null)

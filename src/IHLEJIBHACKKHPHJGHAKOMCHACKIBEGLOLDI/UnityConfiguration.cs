@@ -55,7 +55,16 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.Hpt.ToString())
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.HptPermeameter.ToString())
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, DissipationTestLog>(LogType.FFDHpt.ToString())
-                .RegisterFactory<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO, string>(c => path => c.Resolve<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO>().IBHLNGFEOCLOEJKJPKLHCABKNNEBLFGLKDBO(path));
+                .RegisterFactory<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO, string>(c => path => c.Resolve<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO>().IBHLNGFEOCLOEJKJPKLHCABKNNEBLFGLKDBO(path))
+                .RegisterFactory<GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA, string>(c => path => c.Resolve<CptLogTable>().Initialize(path))
+                // The graph of an opened log: the wrapper whose typed initialiser takes the log's kind
+                // (the first that matches), the plain log graph for any other log.
+                .RegisterFactory<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH, DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>(c => log =>
+                    (log is GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD ? (EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)c.Resolve<KOAAFBDDNFAEFFNLFIHIAHOEDLKCHLFLGHIP>()
+                        : log is DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB ? c.Resolve<HNEGFDPAMJJJLBPGLFCBJMCGGEHPNMJOMLPA>()
+                        : log is GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA ? c.Resolve<CptLogGraph>()
+                        : log is CHAGFBOCNKAGOANNDFJCPKBKNJHEGHJPCAJF ? c.Resolve<GraphImageViewer>()
+                        : c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>()).InitBaseLog(log));
         }
     }
 }

@@ -1,7 +1,10 @@
 using EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD;
 using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
 using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using Fennoro.Log.Data;
 using Unity;
 using Xunit;
 
@@ -23,6 +26,26 @@ namespace Viewer.Tests
                     Assert.Contains(type, types);
                 }
                 Assert.Throws<InvalidOperationException>(() => start.Initialize());
+            }
+        }
+    
+        [Fact]
+        public void LoaderFromTheProgramsContainerOpensALogOfTheChosenType()
+        {
+            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt]
+                    .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                File.WriteAllLines(dat, new[] { 1f, 2f }.Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
+                try
+                {
+                    var log = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt);
+                    Assert.IsType<JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(log);
+                    Assert.Equal(2, log.DataTable.Count);
+                }
+                finally { File.Delete(dat); }
             }
         }
     }
