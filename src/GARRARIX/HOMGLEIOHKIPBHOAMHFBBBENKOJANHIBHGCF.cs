@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using Fennoro.Apps.DisplayLog;
 using Microsoft.Practices.Unity;
 using System.Runtime.CompilerServices;
+using OPEHAEJCPACINHNPJLMFPHIDGICHPKPFIEHA = Fennoro.Apps.DisplayLog.Views.HptDissipationSingleCaseControl;
+using OCNCLJFDLNNIGAJFEMGDPCDGOPNMCHNKCCGG = Fennoro.Apps.HptDissipation.MultiCaseMainForm;
 
 namespace GARRARIX
 {
