@@ -430,6 +430,14 @@ namespace GARRARIX
             }
         }
 
+        /// <summary>
+        /// The line graph under the name the viewer window calls (its properties dialog).
+        /// </summary>
+        public SingleLineGraph HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO()
+        {
+            return LineGraph;
+        }
+
         public override Size DesiredMinSize
         {
             get

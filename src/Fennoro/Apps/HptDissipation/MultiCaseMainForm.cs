@@ -5,13 +5,9 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-using Fennoro.Windows;
 using Fennoro.Apps;
-using Fennoro.Attributes;
 using Microsoft.Practices.Unity;
 using Fennoro;
-using Fennoro.Time;
-using Fennoro.BaseDataXml;
 using Fennoro.Apps.DisplayLog;
 
 namespace Fennoro.Apps.HptDissipation
@@ -25,7 +21,7 @@ namespace Fennoro.Apps.HptDissipation
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MultiCaseMainForm(DisplayLogDoc.Log a) : base(a)
+        public MultiCaseMainForm(IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC a) : base(a)
         {
             HlosResources.Resources.SetCulture();
 
@@ -35,7 +31,7 @@ namespace Fennoro.Apps.HptDissipation
             // this initial assignment never runs Depth_Changed.
             DepthComboBox.SelectedIndex = Log.MultiCaseGraph.DepthInd;
 
-            Log.MultiCaseGraph.AttachToGraph(Graph);
+            Log.MultiCaseGraph.AttachToGraph(LineGraph);
 
             // IndexOf returns -1 when the stored value type is not in the list, which leaves the
             // combo box with no selection.

@@ -1,6 +1,4 @@
 using Fennoro.Apps.DisplayLog;
-using Fennoro.Apps.DisplayLog.Hpt;
-using Fennoro.Apps.DisplayLog.ValueTypes;
 using Fennoro.Components.Graphing;
 using Fennoro.Log.Data;
 using Microsoft.Practices.Unity;
@@ -10,6 +8,16 @@ using System.Windows.Forms;
 
 namespace Fennoro.Apps.DisplayLog.Views
 {
+    using HptDissipationGraphControlBase = GARRARIX.SingleCasePlotControl;
+    using HptDissipationForm = GARRARIX.HOMGLEIOHKIPBHOAMHFBBBENKOJANHIBHGCF;
+    using LogForm = GARRARIX.LDHCDKJOJBGKCGAMAJGDINPGEOCJCDBHAOAJ;
+    using HptDissipationLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC;
+    using HptDissipationCase = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI;
+    using DataValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+    using IDataValueTypeProvider = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+    using ContainerProvider = GARRARIX.Program;
+    using Localization = global::Localization.StringTable;
+
     /// <summary>
     /// Graph of one dissipation case. Static water level (SWL) points can be marked only while
     /// pressure is shown as the main or the secondary curve.
@@ -25,58 +33,58 @@ namespace Fennoro.Apps.DisplayLog.Views
         private HptDissipationSingleCaseControl() : base(null)
         {
             SwlValueType = ContainerProvider.GetContainer().Resolve<IDataValueTypeProvider>()
-                .GetValueTypes()[ColumnType.HptPressure];
+                .CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Hpt];
         }
         public HptDissipationSingleCaseControl(
             HptDissipationLog
                 log) : base(log)
         {
             SwlValueType = ContainerProvider.GetContainer().Resolve<IDataValueTypeProvider>()
-                .GetValueTypes()[ColumnType.HptPressure];
+                .CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Hpt];
             Tag = Localization.GetString(26736);
-            Log.SingleCaseGraph.AttachToGraph(Graph);
-            ComboBox_Dissipation_Value.SelectedIndex =
-                ComboBoxDissipationValueType_GetItems().IndexOf(Log.SingleCaseGraph.ValueType);
+            Log.SingleCaseGraph.AttachToGraph(LineGraph);
+            CaseList.SelectedIndex =
+                YValueTypes.IndexOf(Log.SingleCaseGraph.ValueType);
 
-            ComboBox_Depth.SelectedIndex = Log.SingleCaseGraph.DepthInd;
+            DepthList.SelectedIndex = Log.SingleCaseGraph.DepthInd;
             // CaseInd is zero-based and the spinner is one-based, so CaseInd 0 shows as 1.
-            NumericUpDown_Case.Value = Log.SingleCaseGraph.CaseInd + 1;
+            TimeList.Value = Log.SingleCaseGraph.CaseInd + 1;
             // Enabled only when pressure is on either curve and the current case already has an
             // SWL point (index 0 or above). This same test is rerun after every change of value,
             // secondary curve, depth or case.
-            CheckBox_AddSwlPoint.Enabled =
+            SeperateLabels.Enabled =
                 (Log.SingleCaseGraph.ValueType == SwlValueType || Log.SingleCaseGraph.AltValueType == SwlValueType) &&
-                Log.Cases[ComboBox_Depth.SelectedIndex][Log.SingleCaseGraph.CaseInd]
+                Log.Cases[DepthList.SelectedIndex][Log.SingleCaseGraph.CaseInd]
                     .SwlPointIndex >= 0;
 
             // Handlers are attached after the initial selections are set, so those assignments do
             // not run them.
-            Graph.ContextMenuRequested += Graph_ContextMenuRequested;
-            ComboBox_Dissipation_Value.SelectedIndexChanged +=
+            Graph.ALOBDDKKMFEKPDJCNBPNHPNCJNGKHPHFHNDC += Graph_ContextMenuRequested;
+            CaseList.SelectedIndexChanged +=
                 ComboBox_Dissipation_Value_SelectedIndexChanged;
-            CheckBox_AddSwlPoint.CheckedChanged += CheckBoxAddSwlPoint_CheckedChanged;
-            ComboBox_Depth.SelectedIndexChanged += ComboBox_Depth_SelectedIndexChanged;
-            NumericUpDown_Case.ValueChanged += NumericUpDown_Case_ValueChanged;
+            SeperateLabels.CheckedChanged += CheckBoxAddSwlPoint_CheckedChanged;
+            DepthList.SelectedIndexChanged += ComboBox_Depth_SelectedIndexChanged;
+            TimeList.ValueChanged += NumericUpDown_Case_ValueChanged;
 
-            InitializeData(true);
+            DetailsVisible = true;
         }
 
         private void CheckBoxAddSwlPoint_CheckedChanged(object sender, EventArgs e)
         {
-            Graph.AnnotationsVisible = !CheckBox_AddSwlPoint.Checked;
+            Graph.AnnotationsVisible = !SeperateLabels.Checked;
         }
 
         private void Graph_ContextMenuRequested(object sender, EventArgs e)
         {
-            var cpo = Graph.ContextMenuObject;
-            var tsis = Graph.ContextMenuItems;
-            var l = Log.Cases[ComboBox_Depth.SelectedIndex][(int)NumericUpDown_Case.Value - 1];
+            var cpo = Graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
+            var tsis = Graph.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO();
+            var l = Log.Cases[DepthList.SelectedIndex][(int)TimeList.Value - 1];
             tsis.Clear();
             ToolStripMenuItem mi;
             if (cpo.Type == GraphContextType.GraphLine)
             {
                 mi = new ToolStripMenuItem(Localization.GetString(26762), null, DissipationGraphLabel_Click);
-                int i = Graph.GraphLines.IndexOf(cpo.GraphLine);
+                int i = Graph.GraphLines.IndexOf(cpo.GetLine());
                 if ((i == 0 && SwlValueType == Log.SingleCaseGraph.ValueType) ||
                     (1 == i && SwlValueType == Log.SingleCaseGraph.AltValueType))
                 {
@@ -120,7 +128,7 @@ namespace Fennoro.Apps.DisplayLog.Views
                                                               SecondaryDissipationMenuItem_Click)
                     {Tag = ColumnType.None, Checked = Log.SingleCaseGraph.AltValueType == null};
                 mi.DropDownItems.Add(mi1);
-                foreach (DataValueType t in ComboBoxDissipationValueType_GetItems())
+                foreach (DataValueType t in YValueTypes)
                 {
                     mi1 = new ToolStripMenuItem(t.Name, null, SecondaryDissipationMenuItem_Click)
                         {
@@ -147,9 +155,9 @@ namespace Fennoro.Apps.DisplayLog.Views
             else
                 return;
             // Changing the secondary curve can add or remove pressure from the graph.
-            CheckBox_AddSwlPoint.Enabled =
+            SeperateLabels.Enabled =
                 (Log.SingleCaseGraph.ValueType == SwlValueType || Log.SingleCaseGraph.AltValueType == SwlValueType) &&
-                Log.Cases[ComboBox_Depth.SelectedIndex][(int)NumericUpDown_Case.Value - 1]
+                Log.Cases[DepthList.SelectedIndex][(int)TimeList.Value - 1]
                     .SwlPointIndex >= 0;
         }
 
@@ -160,31 +168,31 @@ namespace Fennoro.Apps.DisplayLog.Views
         {
             foreach (var cases in Log.Cases)
                 foreach (HptDissipationCase aCase in cases)
-                    aCase.SwlPoint_RestoreFromMemory();
+                    aCase.JMFOCOBGLGHMCKHLLEDBMEEHFIGKNAOKPKOD();
         }
 
         private void DissipationGraphLabel_Click(object sender, EventArgs e)
         {
-            var cpo = Graph.ContextMenuObject;
+            var cpo = Graph.DJPBINBPDDDACIJMDEOIDLPCCAHADFFJMELM;
             if (cpo.Type != GraphContextType.GraphLine)
                 return;
             // The X of the clicked point is taken as the dissipation value for the new SWL point.
-            PointF dissp = (PointF) cpo.Data;
+            PointF dissp = (PointF) cpo.Value;
 
-            LabelClicked_SingleCase(ComboBox_Depth.SelectedIndex, (int) NumericUpDown_Case.Value - 1,
+            LabelClicked_SingleCase(DepthList.SelectedIndex, (int) TimeList.Value - 1,
                 dissp.X);
             // Unchecking makes the graph annotations visible again (see
             // CheckBoxAddSwlPoint_CheckedChanged). The case now has a point, so the box is
             // enabled.
-            CheckBox_AddSwlPoint.Checked = false;
-            CheckBox_AddSwlPoint.Enabled = true;
+            SeperateLabels.Checked = false;
+            SeperateLabels.Enabled = true;
         }
 
         private void LabelClicked_SingleCase(int depthIndex, int caseIndex, float dissipation)
         {
             var l = Log.Cases[depthIndex][caseIndex];
-            l.Insert_SwlPoint_InMemory(dissipation); // insert new SwlPoint in memory
-            l.Graph_MakeSwlPoint_FromMostRecent(new Point(depthIndex, caseIndex));
+            l.KFAIKNHEMGICCGPFNJIHDLJLCAIHPHPFAHLN(dissipation); // insert new SwlPoint in memory
+            l.IGDOABHFCACCJODMJJOKMFELPLLEMIDGKCJD(new Point(depthIndex, caseIndex));
             ((LogForm) Parent).Doc.HptSwlDoc.AddLog(Log);
             var loglist = ((HptDissipationForm) Parent).Doc.HptSwlDoc.GetForm();
             loglist.Show();
@@ -193,9 +201,9 @@ namespace Fennoro.Apps.DisplayLog.Views
 
         private void DissipationGraphMarker_Click(object sender, EventArgs e)
         {
-            var l = Log.Cases[ComboBox_Depth.SelectedIndex][(int) NumericUpDown_Case.Value - 1];
-            l.SwlPoint_RestoreFromMemory(); // restore previously loaded SwlPoint
-            CheckBox_AddSwlPoint.Enabled = false;
+            var l = Log.Cases[DepthList.SelectedIndex][(int) TimeList.Value - 1];
+            l.JMFOCOBGLGHMCKHLLEDBMEEHFIGKNAOKPKOD(); // restore previously loaded SwlPoint
+            SeperateLabels.Enabled = false;
             var loglist = ((HptDissipationForm) Parent).Doc.HptSwlDoc.GetForm();
             loglist.Show();
             loglist.Focus();
@@ -203,28 +211,28 @@ namespace Fennoro.Apps.DisplayLog.Views
 
         private void NumericUpDown_Case_ValueChanged(object sender, EventArgs e)
         {
-            CaseChangeGuard.Invoke(NumericUpDown_Case_ValueChanged_NonReentrant);
+            _CaseNotifier.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(NumericUpDown_Case_ValueChanged_NonReentrant);
         }
 
         private void ComboBox_Depth_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DepthChangeGuard.Invoke(ComboBox_Depth_SelectedIndexChanged_NonReentrant);
+            _DepthNotifier.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(ComboBox_Depth_SelectedIndexChanged_NonReentrant);
         }
 
         private void ComboBox_Dissipation_Value_SelectedIndexChanged(object sender, EventArgs e)
         {
             // SelectedIndex is -1 when nothing is selected.
-            if (ComboBox_Dissipation_Value.SelectedIndex < 0 ||
-                ComboBox_Dissipation_Value.SelectedIndex >= ComboBoxDissipationValueType_GetItems().Count)
+            if (CaseList.SelectedIndex < 0 ||
+                CaseList.SelectedIndex >= YValueTypes.Count)
                 return;
             Log.SingleCaseGraph.ValueType =
-                ComboBoxDissipationValueType_GetItems()[ComboBox_Dissipation_Value.SelectedIndex];
+                YValueTypes[CaseList.SelectedIndex];
             // A secondary curve equal to the new main value is dropped.
             if (Log.SingleCaseGraph.ValueType == Log.SingleCaseGraph.AltValueType)
                 Log.SingleCaseGraph.AltValueType = null;
-            CheckBox_AddSwlPoint.Enabled =
+            SeperateLabels.Enabled =
                 (Log.SingleCaseGraph.ValueType == SwlValueType || Log.SingleCaseGraph.AltValueType == SwlValueType) &&
-                Log.Cases[ComboBox_Depth.SelectedIndex][(int)NumericUpDown_Case.Value - 1]
+                Log.Cases[DepthList.SelectedIndex][(int)TimeList.Value - 1]
                     .SwlPointIndex >= 0;
         }
 
@@ -242,40 +250,40 @@ namespace Fennoro.Apps.DisplayLog.Views
 
         private void NumericUpDown_Case_ValueChanged_NonReentrant()
         {
-            var ci = (int) NumericUpDown_Case.Value - 1;
+            var ci = (int) TimeList.Value - 1;
             // Ignores a case of 0 and a depth or case outside the log's lists.
-            if (ci < 0 || ComboBox_Depth.SelectedIndex < 0 ||
-                ComboBox_Depth.SelectedIndex >= Log.Cases.Count ||
-                ci >= Log.Cases[ComboBox_Depth.SelectedIndex].Count)
+            if (ci < 0 || DepthList.SelectedIndex < 0 ||
+                DepthList.SelectedIndex >= Log.Cases.Count ||
+                ci >= Log.Cases[DepthList.SelectedIndex].Count)
                 return;
-            Log.SingleCaseGraph.SetCase(ComboBox_Depth.SelectedIndex, ci);
+            Log.SingleCaseGraph.SetCase(DepthList.SelectedIndex, ci);
 
-            CheckBox_AddSwlPoint.Enabled =
+            SeperateLabels.Enabled =
                 (Log.SingleCaseGraph.ValueType == SwlValueType || Log.SingleCaseGraph.AltValueType == SwlValueType) &&
-                Log.Cases[ComboBox_Depth.SelectedIndex][ci]
+                Log.Cases[DepthList.SelectedIndex][ci]
                     .SwlPointIndex >= 0;
         }
 
         private void ComboBox_Depth_SelectedIndexChanged_NonReentrant()
         {
-            if (ComboBox_Depth.SelectedIndex < 0 ||
-                ComboBox_Depth.SelectedIndex >= Log.Cases.Count)
+            if (DepthList.SelectedIndex < 0 ||
+                DepthList.SelectedIndex >= Log.Cases.Count)
                 return;
             // Runs through the same guard that the case spinner's handler uses.
-            CaseChangeGuard.InvokeSuppressed(ComboBox_Depth_SelectedIndexChanged_NonReentrant_Delayed);
+            _CaseNotifier.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(ComboBox_Depth_SelectedIndexChanged_NonReentrant_Delayed);
         }
 
         private void ComboBox_Depth_SelectedIndexChanged_NonReentrant_Delayed()
         {
             // Reset to the first case before Maximum is lowered, so the new maximum never clamps
             // the old value.
-            NumericUpDown_Case.Value = 1;
-            NumericUpDown_Case.Maximum = Log.Cases[ComboBox_Depth.SelectedIndex].Count;
+            TimeList.Value = 1;
+            TimeList.Maximum = Log.Cases[DepthList.SelectedIndex].Count;
             // Case 0 matches spinner value 1.
-            Log.SingleCaseGraph.SetCase(ComboBox_Depth.SelectedIndex, 0);
-            CheckBox_AddSwlPoint.Enabled =
+            Log.SingleCaseGraph.SetCase(DepthList.SelectedIndex, 0);
+            SeperateLabels.Enabled =
                 (Log.SingleCaseGraph.ValueType == SwlValueType || Log.SingleCaseGraph.AltValueType == SwlValueType) &&
-                Log.Cases[ComboBox_Depth.SelectedIndex][(int)NumericUpDown_Case.Value - 1]
+                Log.Cases[DepthList.SelectedIndex][(int)TimeList.Value - 1]
                     .SwlPointIndex >= 0;
         }
     }
