@@ -12,7 +12,10 @@ namespace Fennoro.Apps.DisplayLog.Log {
     public enum
     ResponseTestTime {
         Pre,
-        Post
+        Post,
+        // The report section of a compound's .INF file a response file reads (MipResponse).
+        Continuous,
+        Intermittent
     }
 
     /// <summary>

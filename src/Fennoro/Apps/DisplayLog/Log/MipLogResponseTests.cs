@@ -42,7 +42,7 @@ namespace Fennoro.Apps.DisplayLog.Log
             if (initialized) throw new InvalidOperationException();
             initialized = true;
 
-            if (Path.GetExtension(datFilename).Trim().ToLower() == @"bin")
+            if (Path.GetExtension(datFilename).Trim().ToLower() == @".bin")
 			{
 				string path = Path.Combine(Path.GetDirectoryName(datFilename), @"Resp");
 				if (Directory.Exists(path))
@@ -53,7 +53,7 @@ namespace Fennoro.Apps.DisplayLog.Log
 						string[] files = Directory.GetFiles(path);
 						foreach (string file in files)
 						{
-							if (Path.GetExtension(file).Equals(@".response.xml", StringComparison.InvariantCultureIgnoreCase))
+							if (file.EndsWith(@".response.xml", StringComparison.InvariantCultureIgnoreCase))
 							{
 								responseFile = file;
 								break;

@@ -8,6 +8,23 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Fennoro.Log;
 using Fennoro.Log.Data;
+// The readable names of this reader are the log model's: the data buffer base, the response-log
+// role, the table and its rows, the version detector, the row reader and the detector titles.
+using BaseDataBuffer = DRARENEX.KPAIEDOKOEOHNBNNCJMCPGPLPPLADECJJHDB;
+using IPathLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON;
+using ILogTypeSpecific = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using IDataTable = DRARENEX.PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH;
+using IDataTableFactory = System.Func<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, DRARENEX.PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH>;
+using IDataCleanup = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM;
+using ILogFormat = DRARENEX.GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI;
+using IMipRowProvider = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN;
+using IMipDetectors = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC;
+using ILogTypeSpecificData = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP;
+using BaseLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD;
+using IFloatRow = DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL;
+using LogValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using CompositionValueTypeTitleChangedEventArgs = DRARENEX.EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK;
+using CollectionHelper = Utilities.CollectionHelper;
 
 namespace Fennoro.Apps.DisplayLog.Log
 {
@@ -68,7 +85,7 @@ namespace Fennoro.Apps.DisplayLog.Log
             // Every loaded row passes through UpdateFirstColumn, which prepends a running row
             // index unless the value-type column is hidden. This relies on valueTypeHidden being
             // set by the cleanup callback before the rows are loaded.
-            this.rowProvider.FilterRows(this.UpdateFirstColumn);
+            this.rowProvider.FBGDKCJMLELADCKDKLMPAKBKDNECFCFAIIJG(this.UpdateFirstColumn);
         }
 
         public IDictionary<ColumnType, PointF> Peaks { get { return this.peaks; } }
@@ -179,7 +196,7 @@ namespace Fennoro.Apps.DisplayLog.Log
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MipResponse OpenMipFile(string filename)
         {
-            Func<LogType, ILogFormat> loadAs = lt => this.dataCleanup.Cleanup(filename, lt, hh => {
+            Func<LogType, ILogFormat> loadAs = lt => this.dataCleanup.BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(filename, lt, hh => {
                 this.valueTypeHidden = hh;
                 if (hh) { return 0; }
                 return 1;
@@ -193,10 +210,10 @@ namespace Fennoro.Apps.DisplayLog.Log
             }
             // The display name is the upper-cased file name without its directory.
             this.Name = Path.GetFileName(filename).ToUpper();
-            this.ParseTimestamp(logType);
+            this.FHMEDPFNLPIJFOEMLDMKGKFDPEPBNJOGPFMB(logType);
             // ParseTimestamp has already run on the chosen format before the rows are loaded.
-            foreach (List<float> row in this.rowProvider.LoadExtraInfo(filename, logType)) {
-                RowBuffer.AddRow(row);
+            foreach (List<float> row in this.rowProvider.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(filename, logType)) {
+                LJPIGGEMODKPJIDDAEIAPIACMBJLDAGJFPHK.GEODEEOBCDHPAMKNBPHBBNFNHFDCGKOCBJPD(row);
             }
             var dt = this.DataTable;
             if (logType.LogType != LogType.MipResponse &&
@@ -225,7 +242,7 @@ namespace Fennoro.Apps.DisplayLog.Log
 
 				//for each column of the datatable, select the row holding its maximum value.
 				//will return one row for each column
-				var aggregatedList = from ct in logType.GetColumns()
+				var aggregatedList = from ct in logType.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP()
 				                     where ct != ColumnType.Time
 				                     select new { Col = ct, Row = dt.Aggregate((a, b) => maxRow(ct, a, b)) };
 
@@ -240,7 +257,7 @@ namespace Fennoro.Apps.DisplayLog.Log
                     // Group 1 is the compound prefix before the underscore. Group 2 selects which
                     // report section of the compound's .INF file is read.
                     this.infText = this.LoadOldInf(
-                        match.Groups[2].Value.ToLower() == "contin" ? ResponseTestTime.Continuous : ResponseTestTime.Intermittent,
+                        match.Groups[2].Value.ToLower() == "continuous" ? ResponseTestTime.Continuous : ResponseTestTime.Intermittent,
                         match.Groups[1].Value);
 
                     if (this.infText != null) { this.ResponseInfParseUsingInfText(); }
@@ -363,7 +380,7 @@ namespace Fennoro.Apps.DisplayLog.Log
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InnerValueTypeTitleChanged(object sender, CompositionValueTypeTitleChangedEventArgs e)
 		{
-			this.OnValueTypeTitleChanged(e.ModifiedCompositionNumber());
+			this.OnValueTypeTitleChanged(e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
