@@ -5,7 +5,7 @@ namespace MELTALIO
     /// graph areas of a stack, autoscaling and the properties dialogs. Everything is allowed until
     /// a flag is cleared. A stacked graph's graphs use the stack's permissions.
     /// </summary>
-    public class OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO
+    public partial class OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO
     {
         public OLCOFKPPEOHDGLFOGDBAGJKEHJOKHPALONPO()
         {
@@ -17,6 +17,10 @@ namespace MELTALIO
             GraphAreaPermissions = new MPBICMJOKOPGDJOIAJLCAPNGIIFALNLFHAHK();
             AutoScale = true;
             PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG = true;
+            JOHCEADECIHNCALPEMLFHMNMLPOOEHIIANCO = true;
+            BMAJFPENMNFLOKOMODHOFEPEGDMAEHCCEIAD = true;
+            primaryItems = new NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ();
+            secondaryItems = new NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ();
         }
 
         public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI XAxisPrimaryPermissions { get; set; }
@@ -40,6 +44,22 @@ namespace MELTALIO
         /// The graph properties item.
         /// </summary>
         public bool PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG;
+
+        /// <summary>
+        /// Two further graph menu flags (plain flags like those of the item sets; the SWL and HPT dissipation views clear them).
+        /// </summary>
+        public bool JOHCEADECIHNCALPEMLFHMNMLPOOEHIIANCO, BMAJFPENMNFLOKOMODHOFEPEGDMAEHCCEIAD;
+
+        public bool AKFDNEBCDNCMLIDFCLNDNEFKNHADLIMFJKEL = true, DOGGFLJCEOMILAHLCILNLBENMJEGEEBMDDNN = true;
+
+        private readonly NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ primaryItems, secondaryItems;
+
+        /// <summary>The X and Y primary axis permissions, the line permissions and the two item sets, as the views read them.</summary>
+        public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI LGOOFCBMLHKBCAHDGJGBIAGCOBGBCODNMLPP() { return XAxisPrimaryPermissions; }
+        public NIKGOBLNNGCPPEBLBGCIHFPNHHGEBJKAKPOI KDKPEIKKFKMMFIBJIBPGFNLOHMIBBBFOIOJA() { return YAxisPrimaryPermissions; }
+        public KGHBJPAJPGNJBAEFJFOFAGHJHEMFLBIELCDL AIODHPOCOJMPMPOOPDICGACDDMJIAAGFIEOL() { return LinePermissions; }
+        public NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ PGHHLABJLCKPEBIJKAMGHMIMCEKIPCBLJAIP() { return primaryItems; }
+        public NPFOMFHNJINDFFBLPOBBLLAGOKDNKIMLIJFJ FHEDNPKOOGOGNDJPJPIBLLALOPPKFNNGNFOA() { return secondaryItems; }
 
         /// <summary>
         /// Graph borders of a stack may be dragged.
