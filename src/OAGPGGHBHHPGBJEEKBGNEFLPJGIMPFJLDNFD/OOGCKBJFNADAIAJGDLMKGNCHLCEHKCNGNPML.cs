@@ -193,7 +193,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 			// extension is handled as .dat.
 			if (path.EndsWith(".phy", StringComparison.OrdinalIgnoreCase))
 			{
-				if ((log = __generateLogs.ImportPhyByMessageDef(path)) == null)
+				if ((log = __generateLogs.NPHELJPBDNDDGABCGHNOLJAPABBPAMOONHKG(path)) == null)
 					throw new InvalidDataException("PHY format error or message def not loaded!");
 			}
 			#endregion
@@ -201,20 +201,20 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 			else
 			{
 				if (__generateLogs.IsPelraroLog(path))
-					log = __generateLogs.GenerateLogByPathAndType(path, Fennoro.Log.Data.LogType.Pelraro);
-				else if (__generateLogs.IsVeronaLog(path))
-					log = __generateLogs.GenerateVeronaLog(path);
+					log = __generateLogs.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(path, Fennoro.Log.Data.LogType.Pelraro);
+				else if (__generateLogs.EKDALNFENNNGIMIOJPIIMNDAENBCAGNINHGN(path))
+					log = __generateLogs.HLMBLAPLEEEKHEDAMEHANJEEKDGBJEMEJCHC(path);
 				else
 				{
 					log =
 						__generateLogs.IsHWTLog(path) ?
 						__generateLogs.PreparedDatByMessageDef(path) :
-						__generateLogs.GenerateLogByPathAndType(path);
+						__generateLogs.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(path);
 				}
 				// The type picker is only reached when automatic detection returns null.
 				// SelectLogType throws OperationCanceledException when the user cancels it.
 				if (log == null)
-					log = __generateLogs.GenerateLogByPathAndType(path, logTypeGet().LogType);
+					log = __generateLogs.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(path, logTypeGet().LogType);
 				// Only logs of this type get the rsp check, and only on the .dat path.
 				if (log != null && log is IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH pelraro)
 					PelraroExpr(pelraro);
@@ -278,7 +278,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 			if (dlg.ShowDialog() != DialogResult.OK)
 				throw new OperationCanceledException();
 			// The picker's index is used directly as a position in LogsList.
-			return logGraphProvider.LogsList[dlg.GetSelectedIndex()];
+			return logGraphProvider.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[dlg.GIOGDAPLPKCJNIMCJHMKFKELDHNFIOGCLMNG()];
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		List<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH> MultipleLogFromPathList(IEnumerable<string> filenames)
@@ -295,7 +295,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 				GARRARIX.EJJGEGGDKLBAKOCPHHCOEFKNJPGKFBOHEEBG dlg = new GARRARIX.EJJGEGGDKLBAKOCPHHCOEFKNJPGKFBOHEEBG();
 				if (dlg.ShowDialog() != DialogResult.OK)
 					throw new OperationCanceledException();
-				return logGraphProvider.LogsList[dlg.GetSelectedIndex()];
+				return logGraphProvider.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[dlg.GIOGDAPLPKCJNIMCJHMKFKELDHNFIOGCLMNG()];
 			});
 
 			if (filenames == null || !filenames.Any())
