@@ -37,5 +37,8 @@ namespace CALLETO
         void UpdateGraphLine(IGraphLine line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType);
         void UpdateGraphLine(IGraphLine line, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType, float fromX);
         IEnumerable<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> GetAllowedValueTypes();
+
+        /// <summary>The line width a new line of the graph starts with.</summary>
+        float GetDefaultLineWidth();
     }
 }

@@ -22,7 +22,9 @@ namespace DRARENEX
 		{
 			columns = new ReadOnlyDictionary<ColumnType, FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ>(
 				Enum.GetValues(typeof(ColumnType)).Cast<ColumnType>().ToDictionary(
-					ct => ct, ct => (FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ)new LHBNBBNHHBDFENMIDHEOLCJBFNDADGBOEFNP(converterFactory, ct)));
+					ct => ct, ct => GetRoot(ct, out _) == ColumnType.ShearWave
+						? new Fennoro.Log.Model.Seismic.ShearWaveValueType(converterFactory, ct)
+						: (FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ)new LHBNBBNHHBDFENMIDHEOLCJBFNDADGBOEFNP(converterFactory, ct)));
 		}
 
 		public IDictionary<ColumnType, FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ> CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()

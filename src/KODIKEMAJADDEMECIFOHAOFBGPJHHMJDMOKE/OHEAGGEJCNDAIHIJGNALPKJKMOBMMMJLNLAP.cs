@@ -18,6 +18,8 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 		private readonly Func<object> root;
 		private readonly MemberExpression[] chain;
 		private readonly Func<object, T> convert;
+		private readonly MethodInfo indexer;
+		private readonly Func<object>[] indexArgs;
 		private readonly List<Action> unsubscribers = new List<Action>();
 		private ISynchronizeInvoke synchronizingObject;
 		private T value;
@@ -40,6 +42,15 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 				node = ((UnaryExpression)node).Operand;
 				ParameterExpression raw = Expression.Parameter(typeof(object));
 				convert = Expression.Lambda<Func<object, T>>(Expression.Convert(Expression.Convert(raw, node.Type), typeof(T)), raw).Compile();
+			}
+			// A chain ending in an indexer, as in () => a.B[key], reads the item and watches the
+			// collection's DictionaryChanged event; while the key is missing, HasValue is false.
+			if (node is MethodCallExpression && ((MethodCallExpression)node).Method.Name == "get_Item" && ((MethodCallExpression)node).Object != null)
+			{
+				var call = (MethodCallExpression)node;
+				indexer = call.Method;
+				indexArgs = call.Arguments.Select(a => Expression.Lambda<Func<object>>(Expression.Convert(a, typeof(object))).Compile()).ToArray();
+				node = call.Object;
 			}
 			while (node is MemberExpression)
 			{
@@ -131,6 +142,26 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 				}
 				current = member is PropertyInfo ? ((PropertyInfo)member).GetValue(current, null) : ((FieldInfo)member).GetValue(current);
 			}
+			if (indexer != null && count == chain.Length)
+			{
+				if (current == null)
+				{
+					return false;
+				}
+				if (watch)
+				{
+					WatchEvent(current, current.GetType().GetEvent("DictionaryChanged"));
+				}
+				try
+				{
+					current = indexer.Invoke(current, indexArgs.Select(arg => arg()).ToArray());
+				}
+				catch (TargetInvocationException e) when (e.InnerException is KeyNotFoundException)
+				{
+					current = null;
+					return false;
+				}
+			}
 			return true;
 		}
 
@@ -144,6 +175,20 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 			object current;
 			hasValue = TryRead(chain.Length, true, out current);
 			value = !hasValue || current == null ? default(T) : convert != null ? convert(current) : (T)current;
+		}
+
+		private void WatchEvent(object owner, EventInfo changedEvent)
+		{
+			if (changedEvent != null)
+			{
+				MethodInfo onChanged = typeof(OHEAGGEJCNDAIHIJGNALPKJKMOBMMMJLNLAP<T>).GetMethod("OnMemberChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+				Delegate handler = Delegate.CreateDelegate(changedEvent.EventHandlerType, this, onChanged, false);
+				if (handler != null)
+				{
+					changedEvent.AddEventHandler(owner, handler);
+					unsubscribers.Add(() => changedEvent.RemoveEventHandler(owner, handler));
+				}
+			}
 		}
 
 		private void Watch(object owner, MemberInfo member)

@@ -815,6 +815,11 @@ namespace LogGraphing {
         }
         #endregion
 
+        /// <summary>The width of the wrapped graph source's lines.</summary>
+        public float GetDefaultLineWidth() {
+            return this.dataProvider.LineWidth;
+        }
+
         #region IDataProvider members under the graph source's names
         PointF IDataProvider.AnchorPoint { get { return GetOrigin(); } set { SetOrigin(value); } }
         float IDataProvider.LineWidth { get { return GetXOffset(); } set { SetXOffset(value); } }

@@ -48,5 +48,33 @@ namespace Viewer.Tests
                 finally { File.Delete(dat); }
             }
         }
+    
+        [Fact]
+        public void OpenedLogGetsItsGraphWhosePanelsFollowTheLogTypesDefaultCharts()
+        {
+            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                var general = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt];
+                int columns = general.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                File.WriteAllLines(dat, new[] { 1f, 2f, 3f }.Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
+                try
+                {
+                    var log = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt);
+                    var graph = (EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)c.Resolve<Func<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()(log);
+                    var stack = new Fennoro.Components.Graphing.StackedLineGraph();
+                    graph.AttachToGraph(stack);
+                    Assert.Same(stack, graph.Graph);
+                    Assert.Equal(general.DKEDHFBDBGKDMCGCMDDOHJEHOBGEPMMLLMGI(), stack.Count);
+                    Assert.Equal(general.MNFBLDCBGLPNFPMKPOLFPPENGBBOPCGGNKIJ()[0], ((DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ)graph.GetGraphPrimaryType(0)).ColumnType);
+                    Assert.Equal(3, stack[0].GraphLines[0].Count);
+                    // Each plotted type's plot style is bound to its line: a new colour on the line reaches the style.
+                    stack[0].GraphLines[0].LineColor = System.Drawing.Color.Teal;
+                    Assert.Equal(System.Drawing.Color.Teal, graph.PlotStyles[graph.GetGraphPrimaryType(0)].LineColor);
+                }
+                finally { File.Delete(dat); }
+            }
+        }
     }
 }

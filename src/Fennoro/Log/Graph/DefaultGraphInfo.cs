@@ -22,6 +22,12 @@ namespace Fennoro.Log.Graph
 			GraphType = type;
 		}
 
+		/// <summary>A panel of the given value types, stored by their keys (null for none).</summary>
+		public DefaultGraphInfo(DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD priType, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD altType, float prop, bool log, Fennoro.Log.Data.ColumnDisplayType type)
+			: this(priType?.ValueTypeKey, altType?.ValueTypeKey, prop, log, type)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool nanEqual(float a, float b)
 		{

@@ -8,7 +8,7 @@ namespace Fennoro.Log.Graph
     /// <summary>
     /// The user's default graph layouts and plot styles per log type, and the image display types.
     /// </summary>
-    public interface ISingleLogStackedGraphSettings
+    public interface ISingleLogStackedGraphSettings : EGHEFHLNDFMIPNJFFACDAKEAJEDHDOAPJJFL.IImageDisplaySettings
     {
         void SetDefaultGraphs(LogType logType, IEnumerable<DefaultGraphInfo> graphs, GraphView view = GraphView.SingleLog);
         IList<DefaultGraphInfo> GetDefaultGraphs(IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP logTypeGeneral, GraphView view = GraphView.SingleLog);

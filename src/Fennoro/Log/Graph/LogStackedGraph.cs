@@ -3,18 +3,46 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using Fennoro.Bindings;
-using Fennoro.Collections;
 using Fennoro.Components.Graphing;
 using Fennoro.Components.Graphing.Core;
 using Fennoro.Components.Imaging;
 using Fennoro.Log.Data;
 using Fennoro.Log.Graph.Core;
-using Fennoro.Log.Imaging;
-using Fennoro.Log.Model;
+using Fennoro.Utilities;
 using Fennoro.Log.Model.Seismic;
 using Fennoro.Log.Resources;
-using Fennoro.Utilities;
+using Fennoro.Apps.DisplayLog.CustomDataSetMaker;
+using ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM;
+using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
+using MELTALIO;
+using ILog = DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG;
+using IValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using LogViewBase = DRARENEX.EIKLDFHGMOFEBEPDNNFGFBCCBGAIBOIAJOMK;
+using ILogGraph = CALLETO.JHIKJFCCALHDPFPPBCKNDGJNGGLLBIOGKHLP;
+using ILogGraphLayout = CALLETO.LDCDDKAFEBIAKDNPAPPAHNCCMAFPLKEMHJCB;
+using ILogGraphCommon = CALLETO.FLGKEOOPNGOJFFIDLJJILFPHGOHMGBMJAOOL;
+using ILogGraphLineUpdater = CALLETO.FLGKEOOPNGOJFFIDLJJILFPHGOHMGBMJAOOL;
+using ICustomPlots = CALLETO.GMDLOEFMLNNEELIKBCEHEHPLFHLOEBMDEKGA;
+using IValueTypeRegistry = DRARENEX.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE;
+using IColumnsInfo = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using IValuesMonitor = DRARENEX.JGOEFDKIOFPHDCBIGGFBHHOJEPNLHBAFDFBA;
+using IUnitsHandler = DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH;
+using ILogTypeGeneral = DRARENEX.IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP;
+using ColumnValueType = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+using ValueTypeTitleChangedEventArgs = DRARENEX.EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK;
+using ValueTypeEventArgs = DRARENEX.IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA;
+using IGraphLine = MELTALIO.IGraphLine;
+using ShearWaveLog = DRARENEX.DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP.HMEKNBIDJPJLIJFFCMOCPFLMKCMLJJBAHNCM;
+using IImageSource = Fennoro.Components.Graphing.IImageMonitor;
+using SingleImageDisplayBase = Fennoro.Components.Graphing.SingleImageDisplay;
+using IImageDisplaySettings = EGHEFHLNDFMIPNJFFACDAKEAJEDHDOAPJJFL.IImageDisplaySettings;
+using IGraphLineCollection = MELTALIO.IGraphLineCollection;
+using ISingleLineGraph = MELTALIO.IXYGraph;
+using IGraphBase = MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK;
+using GraphLinePosition = GraphCore.YValueTypeRequest;
+using EventLatch = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN;
+using PlotStyleHelper = CALLETO.JLGDACCPHHKPKADFCJDJOJIOOKHIFNNKEHDJ;
+using BindingManager = KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC;
 
 namespace Fennoro.Log.Graph
 {
@@ -37,7 +65,7 @@ namespace Fennoro.Log.Graph
         private readonly IUnitsHandler _unitsHandler;
         private readonly ICustomPlots _customPlots;
         private readonly IValuesMonitor _valuesMonitor;
-        private readonly IObservableDictionary<IValueType, IGraphPlotStyle> _plotStyles;
+        private readonly AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<IValueType, IGraphPlotStyle> _plotStyles;
         private readonly BindingManager _bindings;
         private readonly Func<IGraphPlotStyle> _plotStyleFactory;
         private readonly Dictionary<IGraphLine, IDisposable> _plotStyleBindings;
@@ -55,7 +83,7 @@ namespace Fennoro.Log.Graph
         /// </summary>
         private int glCount;
 
-        public IObservableDictionary<IValueType, IGraphPlotStyle> PlotStyles
+        public AHPJEEMHMDOKLMIIGGLEMHNGLFKKNLNIHPPA<IValueType, IGraphPlotStyle> PlotStyles
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _plotStyles; }
@@ -68,7 +96,7 @@ namespace Fennoro.Log.Graph
             ICustomPlots customPlots, IValuesMonitor valuesMonitor,
             BindingManager bindings, Func<IGraphPlotStyle> plotStyleFactory)
         {
-            _plotStyles = new ObservableDictionary<IValueType, IGraphPlotStyle>();
+            _plotStyles = new MIEKHPJMFGABDKBJMFGFFCBEAGIMDMLCEEGG<IValueType, IGraphPlotStyle>();
             _plotStyleBindings = new Dictionary<IGraphLine, IDisposable>();
             _secondaryPlotAxisColorBindings = new Dictionary<IGraphLine, IDisposable>();
 
@@ -95,7 +123,7 @@ namespace Fennoro.Log.Graph
             _logGraphCommon.GraphChanged += OnGraphChanged;
             // These callbacks let the shared graph logic read this class's panel type lists. Until
             // the log and graph are attached, those lists may still be null.
-            _logGraphCommon.SetCallbacks(RepopulateGraphForUnitsChange, GetYMainValueType, AttachToGraphCore, UpdateGraphCore);
+            _logGraphCommon.Initialize(RepopulateGraphForUnitsChange, GetYMainValueType, AttachToGraphCore, UpdateGraphCore);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -160,7 +188,7 @@ namespace Fennoro.Log.Graph
                 {
                     if (key == EncodedStrings.Get(108528)) { return true; }
                     IValueType vt = _valueTypeRegistry.GetValueTypeByKey(key);
-                    if (vt != null) { return vt.RequiredColumns.All(ct => LogTypeSpecific.GetColumns().ContainsKey(ct)); }
+                    if (vt != null) { return vt.RequiredColumns.All(ct => LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA().ContainsKey(ct)); }
                     return false;
                 };
 
@@ -234,7 +262,7 @@ namespace Fennoro.Log.Graph
             priSLGraphTypes.Add(priType);
             altSLGraphTypes.Add(altType);
 
-            _eventLatch.RunLatched(() =>
+            _eventLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() =>
             {
                 var silg = Graph.AddGraph();
                 silg.ElevationMode = silg.Parent.ElevationMode;
@@ -246,8 +274,8 @@ namespace Fennoro.Log.Graph
                 // nothing to autoscale on.
                 if (DataTable.Count == 0)
                 {
-                    _logGraphCommon.SetDefaultAxisRange(silg.YAxis, priType);
-                    _logGraphCommon.SetDefaultAxisRange(silg.AltYAxis, altType);
+                    _logGraphCommon.SetDefaultRange(silg.YAxis, priType);
+                    _logGraphCommon.SetDefaultRange(silg.AltYAxis, altType);
                 }
                 else if (AutoscaleWholeGraphOnAddOrChange || Graph.Count == 1)
                 {
@@ -255,11 +283,11 @@ namespace Fennoro.Log.Graph
                 }
                 else
                 {
-                    _logGraphCommon.RescaleAxes();
+                    _logGraphCommon.ScaleAxes();
                 }
                 // Synching comes after scaling, so both Y axes end up spanning the rounded union
                 // of the two lines.
-                if (priType != null && altType != null && _logGraphCommon.ShouldSynchYAxes( priType, altType ) ) SynchYAxes(silg);
+                if (priType != null && altType != null && _logGraphCommon.HaveSameUnit( priType, altType ) ) SynchYAxes(silg);
                 // Once a panel is set up, any change to its lines made outside a latch throws.
                 // Later line edits must go through this class.
                 silg.GraphLines.Cleared += SlGraphLines_Cleared;
@@ -280,7 +308,7 @@ namespace Fennoro.Log.Graph
             {
                 priSLGraphTypes.Add(_valueTypeRegistry.GetValueTypeByKey(EncodedStrings.Get(81466)));
                 altSLGraphTypes.Add(null);
-                _eventLatch.RunLatched(() => AddSingleImageDisplay(Graph, _defaultGraphSettings));
+                _eventLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => AddSingleImageDisplay(Graph, _defaultGraphSettings));
             }
             OnGraphLayoutChanged();
         }
@@ -291,7 +319,7 @@ namespace Fennoro.Log.Graph
             // Unlike the single-image panel, any number of multi-image panels can be added.
             priSLGraphTypes.Add(_valueTypeRegistry.GetValueTypeByKey(EncodedStrings.Get(81494)));
             altSLGraphTypes.Add(null);
-            _eventLatch.RunLatched(() => AddMultiImageDisplay(Graph));
+            _eventLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => AddMultiImageDisplay(Graph));
             OnGraphLayoutChanged();
         }
 
@@ -300,10 +328,10 @@ namespace Fennoro.Log.Graph
         {
             // If the base log gives no images, an empty source still adds a panel so the panel
             // list stays aligned with the type lists. In that case the method returns null.
-            if (GetBaseLog() is IImageSource)
+            if (KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL() is IImageSource)
             {
 
-                var simg = graph.AddSingleImageDisplay((IImageSource)GetBaseLog(), settings);
+                var simg = graph.AddSingleImageDisplay((IImageSource)KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL(), settings);
                 simg.Text = EncodedStrings.Get(81522);
                 return simg;
             }
@@ -317,9 +345,9 @@ namespace Fennoro.Log.Graph
         [MethodImpl(MethodImplOptions.NoInlining)]
         private MultiImageDisplay AddMultiImageDisplay(IStackedLineGraph graph)
         {
-            if (GetBaseLog() is IImageSource)
+            if (KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL() is IImageSource)
             {
-                MultiImageDisplay mimg = graph.AddMultiImageDisplay((IImageSource)GetBaseLog());
+                MultiImageDisplay mimg = graph.AddMultiImageDisplay((IImageSource)KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL());
                 mimg.Text = EncodedStrings.Get(81552);
                 return mimg;
             }
@@ -348,7 +376,7 @@ namespace Fennoro.Log.Graph
             float oldXMax = 0;
             // An index out of range for Graph fails here, before anything changes.
             var silg = Graph[graphInd];
-            _eventLatch.RunLatched(() =>
+            _eventLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() =>
             {
                 // Remove old lines and arrange bindings properly, then clear the line list.
                 foreach (var gl in silg.GraphLines)
@@ -382,8 +410,8 @@ namespace Fennoro.Log.Graph
 
                 if (DataTable.Count == 0)
                 {
-                    _logGraphCommon.SetDefaultAxisRange(silg.YAxis, priType);
-                    _logGraphCommon.SetDefaultAxisRange(silg.AltYAxis, altType);
+                    _logGraphCommon.SetDefaultRange(silg.YAxis, priType);
+                    _logGraphCommon.SetDefaultRange(silg.AltYAxis, altType);
                 }
                 else if (AutoscaleWholeGraphOnAddOrChange || Graph.Count == 1)
                 {
@@ -450,7 +478,7 @@ namespace Fennoro.Log.Graph
                     }
                 }
 
-                if (priType != null && altType != null && _logGraphCommon.ShouldSynchYAxes( priType, altType ) ) SynchYAxes(silg);
+                if (priType != null && altType != null && _logGraphCommon.HaveSameUnit( priType, altType ) ) SynchYAxes(silg);
             });
             OnGraphLayoutChanged();
         }
@@ -529,13 +557,13 @@ namespace Fennoro.Log.Graph
             // AttachToGraphCore and fills the lists.
             var needsDefaultGraphs = priSLGraphTypes == null;
             _logGraphCommon.AttachToGraph(graph);
-            _eventLatch.RunLatched(() =>
+            _eventLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() =>
             {
                 // Runs after AttachToGraphCore has built the panels, so each index of the type
                 // lists has a matching panel in Graph.
                 var synchedGraphs = priSLGraphTypes
                     .Select((vt, ind) => new { Pri = vt, Alt = altSLGraphTypes[ind], SLGraph = Graph[ind] })
-                    .Where(rec => rec.Alt != null && _logGraphCommon.ShouldSynchYAxes(rec.Pri, rec.Alt))
+                    .Where(rec => rec.Alt != null && _logGraphCommon.HaveSameUnit(rec.Pri, rec.Alt))
                     .Select(rec => rec.SLGraph);
                 foreach (var silg in synchedGraphs) { SynchYAxes(silg); }
             });
@@ -567,7 +595,7 @@ namespace Fennoro.Log.Graph
         IGraphBase ILogGraph.Graph
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return _logGraphCommon.Graph; }
+            get { return (IGraphBase)_logGraphCommon.Graph; }
         }
 
         public event EventHandler GraphChanged;
@@ -779,31 +807,31 @@ namespace Fennoro.Log.Graph
             {
                 // Titles set inside a latched change are handled by that change, so only outside
                 // title changes are applied here.
-                _eventLatch.RunIfNotLatched(() =>
+                _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() =>
                 {
-                    var xVt = _columnsInfo.GetValueTypesByColumn()[LogTypeGeneral.GetXColumn()];
-                    if (e.GetValueType() == xVt)
+                    var xVt = _columnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[LogTypeGeneral.NHJDBCOPKAEPNPFDFBIKLHKPIDJNKCJNEHHC()];
+                    if (e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN() == xVt)
                     {
                         Graph.XAxis.Text = GetValueTypeTitle(xVt);
                     }
                     else
                     {
                         var priRecs = priSLGraphTypes.Select((vt, ind) => new { VT = vt, Ind = ind })
-                            .Where(r => r.VT == e.GetValueType());
+                            .Where(r => r.VT == e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN());
                         foreach (var r in priRecs)
                         {
-                            Graph[r.Ind].YAxis.Text = GetValueTypeTitle(e.GetValueType());
+                            Graph[r.Ind].YAxis.Text = GetValueTypeTitle(e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN());
                             // This assumes that any value type used as a panel's primary type is a
                             // ColumnValueType. Any other type fails this cast.
-                            ColumnType ctype = ((ColumnValueType)e.GetValueType()).ColumnType;
+                            ColumnType ctype = ((ColumnValueType)e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN()).ColumnType;
                             if (ctype == ColumnType.Fluorescence || ctype == ColumnType.Fluorescence2)
                                 UpdateGraphTitle(Graph[r.Ind], priSLGraphTypes[r.Ind], altSLGraphTypes[r.Ind]);
                         }
                         var altRecs = altSLGraphTypes.Select((vt, ind) => new { VT = vt, Ind = ind })
-                            .Where(r => r.VT == e.GetValueType());
+                            .Where(r => r.VT == e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN());
                         foreach (var r in altRecs)
                         {
-                            Graph[r.Ind].AltYAxis.Text = GetValueTypeTitle(e.GetValueType());
+                            Graph[r.Ind].AltYAxis.Text = GetValueTypeTitle(e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN());
                         }
                     }
                 });
@@ -863,9 +891,9 @@ namespace Fennoro.Log.Graph
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IValueType GetYMainValueType(GraphLinePosition p)
         {
-            return p.IsPrimary
-                ? priSLGraphTypes[p.GraphIndex]
-                : altSLGraphTypes[p.GraphIndex];
+            return p.IsMainY
+                ? priSLGraphTypes[p.SeriesIndex]
+                : altSLGraphTypes[p.SeriesIndex];
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -900,26 +928,26 @@ namespace Fennoro.Log.Graph
                                 })
                         .Where(
                             x =>
-                                ValueTypeAvailability.IsAvailable(x.PriType, GetBaseLog()) ||
-                                (x.AltType != null && ValueTypeAvailability.IsAvailable(x.AltType, GetBaseLog())))
+                                ValueTypeAvailability.IsAvailable(x.PriType, KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL()) ||
+                                (x.AltType != null && ValueTypeAvailability.IsAvailable(x.AltType, KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL())))
                         .Select(
                             x =>
-                                x.AltType == null || ValueTypeAvailability.IsAvailable(x.AltType, GetBaseLog())
+                                x.AltType == null || ValueTypeAvailability.IsAvailable(x.AltType, KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL())
                                     ? x
                                     : new { x.PriType, AltType = default(IValueType), x.Prop, x.Log, x.Type })
                         .Select(
                             x =>
-                                ValueTypeAvailability.IsAvailable(x.PriType, GetBaseLog())
+                                ValueTypeAvailability.IsAvailable(x.PriType, KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL())
                                     ? x
                                     : new { PriType = x.AltType, AltType = default(IValueType), x.Prop, x.Log, x.Type })
                         .Select(
                             x =>
-                                _customPlots.GetCustomPlot(x.PriType) == null
+                                _customPlots.GetGraph(x.PriType) == null
                                     ? x
                                     : new { x.PriType, AltType = default(IValueType), x.Prop, x.Log, x.Type })
                         .Select(
                             x =>
-                                _customPlots.GetCustomPlot(x.AltType) == null
+                                _customPlots.GetGraph(x.AltType) == null
                                     ? x
                                     : new { PriType = x.AltType, AltType = default(IValueType), x.Prop, x.Log, x.Type })
                         .Select(
@@ -930,24 +958,24 @@ namespace Fennoro.Log.Graph
                 altSLGraphTypes = new List<IValueType>();
                 if (defaultGraphs == null || defaultGraphs.Count == 0)
                 {
-                    priSLGraphTypes.AddRange(valueMode.GetDefaultPrimaryColumns()
-                        .Take(valueMode.GetDefaultGraphCount())
-                        .Select(ct => _columnsInfo.GetValueTypesByColumn()[ct]));
-                    var allVts = valueMode.GetDefaultAlternateColumns()
-                        .Select(ct => ct != ColumnType.None ? _columnsInfo.GetValueTypesByColumn()[ct] : null);
+                    priSLGraphTypes.AddRange(valueMode.MNFBLDCBGLPNFPMKPOLFPPENGBBOPCGGNKIJ()
+                        .Take(valueMode.DKEDHFBDBGKDMCGCMDDOHJEHOBGEPMMLLMGI())
+                        .Select(ct => _columnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ct]));
+                    var allVts = valueMode.GJBHHAOINJFAGJDJOGAGDENGDHDDKEFMFGKF()
+                        .Select(ct => ct != ColumnType.None ? _columnsInfo.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ct] : null);
                     // The alternate list is padded with nulls, or cut short, to match the number
                     // of default graphs. Example: 4 graphs and 2 alternates gives 2 alternates
                     // followed by 2 nulls.
-                    if (allVts.Count() >= valueMode.GetDefaultGraphCount())
+                    if (allVts.Count() >= valueMode.DKEDHFBDBGKDMCGCMDDOHJEHOBGEPMMLLMGI())
                     {
-                        altSLGraphTypes.AddRange(allVts.Take(valueMode.GetDefaultGraphCount()));
+                        altSLGraphTypes.AddRange(allVts.Take(valueMode.DKEDHFBDBGKDMCGCMDDOHJEHOBGEPMMLLMGI()));
                     }
                     else
                     {
                         altSLGraphTypes.AddRange(allVts);
-                        altSLGraphTypes.AddRange(Enumerable.Repeat<IValueType>(null, valueMode.GetDefaultGraphCount() - allVts.Count()));
+                        altSLGraphTypes.AddRange(Enumerable.Repeat<IValueType>(null, valueMode.DKEDHFBDBGKDMCGCMDDOHJEHOBGEPMMLLMGI() - allVts.Count()));
                     }
-                    typelist = valueMode.GetDefaultDisplayTypes().ToList();
+                    typelist = valueMode.KMPENIOEHHJIENEGHOMFCKODILMJBBJHKJLH().ToList();
                 }
                 else
                 {
@@ -970,7 +998,7 @@ namespace Fennoro.Log.Graph
                     {
                         // Each default style is copied into a new instance, so later edits do not
                         // change the stored defaults.
-                        _plotStyles.Add(kvp.Key, PlotStyleHelper.CopyFrom(_plotStyleFactory(), kvp.Value));
+                        _plotStyles.Add(kvp.Key, PlotStyleHelper.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(_plotStyleFactory(), kvp.Value));
                     }
                 }
             }
@@ -1000,12 +1028,12 @@ namespace Fennoro.Log.Graph
                 if (logList.Count > i) { silg.Logarithmic = logList[i]; }
 
                 if (silg.GraphLines != null) { silg.GraphLines.Clear(); }
-                var customPlot = _customPlots.GetCustomPlot(priSLGraphTypes[i]);
+                var customPlot = _customPlots.GetGraph(priSLGraphTypes[i]);
                 if (customPlot != null)
                 {
                     // A custom plot fills the panel's lines itself, so no primary or alternate
                     // lines are added for it.
-                    customPlot.Populate(GetBaseLog(), silg);
+                    customPlot.AttachToGraph(KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL(), silg);
                 }
                 else
                 {
@@ -1056,10 +1084,10 @@ namespace Fennoro.Log.Graph
             for (int i = 0; i < Graph.Count; ++i)
             {
                 var silg = Graph[i];
-                var customPlot = _customPlots.GetCustomPlot(priSLGraphTypes[i]);
+                var customPlot = _customPlots.GetGraph(priSLGraphTypes[i]);
                 if (customPlot != null)
                 {
-                    customPlot.UpdateGraph(GetBaseLog(), silg, repopFromX);
+                    customPlot.UpdateGraph(KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL(), silg, repopFromX);
                 }
                 else
                 {
@@ -1119,9 +1147,9 @@ namespace Fennoro.Log.Graph
             {
                 // An alternate line's axis text follows the line's colour, so the two scales stay
                 // apart visually. That binding is stored by line so it can be disposed later.
-                Bind.Source<IGraphLine>(gl, _bindings)
-                    .To(() => axis.ForeColor)
+                KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.DLABNBMLGFDOLHLDAGGGBIBJOHHNOMDEAPOH<IGraphLine>(gl, _bindings)
                     .From(line => line.LineColor)
+                    .To(() => axis.ForeColor)
                     .Add(b => _secondaryPlotAxisColorBindings[gl] = b);
                 axis.ForeColor = gl.LineColor;
                 axis.Visible = true;
@@ -1134,7 +1162,7 @@ namespace Fennoro.Log.Graph
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IGraphLine PopulateShearWaveGraphLine(IGraphLine gl, ShearWaveValueType yType)
         {
-            var shearVelocities = yType.GetShearWaveVelocities(GetBaseLog() as ShearWaveLog);
+            var shearVelocities = yType.GetShearWaveVelocities(KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL() as ShearWaveLog);
             gl.SquareLines = true;
             // A log that is not a shear wave log, or has no velocities, leaves an empty line.
             // SquareLines is still set on it.
@@ -1152,9 +1180,9 @@ namespace Fennoro.Log.Graph
         {
             var usesSecondaryFields = false;
             Func<IValueType, bool> haveCols = vt =>
-                vt.RequiredColumns.All(ct => LogTypeSpecific.GetColumns().ContainsKey(ct));
+                vt.RequiredColumns.All(ct => LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA().ContainsKey(ct));
             if (Graph == null) { return; }
-            _eventLatch.RunLatched(() =>
+            _eventLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() =>
             {
                 for (int i = 0; i < priSLGraphTypes.Count; i++)
                 {
@@ -1194,16 +1222,16 @@ namespace Fennoro.Log.Graph
         {
             // The binding looks up _plotStyles[valueType] by key, so it works the same whether the
             // style below is new or already there.
-            ISourceBinding<IGraphPlotStyle> plotStyleBinding = BindingCasts.Cast<ISourceBinding<IGraphPlotStyle>, IGraphPlotStyle, IGraphPlotStyle>(
-                Bind.Value<IGraphPlotStyle>(_bindings).From(() => _plotStyles[valueType]));
+            ELPEBEOOBHPGLLMNJFKDPFCBLDDDFCEBOIID<IGraphPlotStyle> plotStyleBinding =
+                _bindings.AOIMAMBHIDGCGGMDOJHJNJHNPLOOEDPJAAAN<IGraphPlotStyle>().From(() => _plotStyles[valueType]).IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF();
             if (!(_plotStyles.ContainsKey(valueType)))
             {
                 _plotStyles.Add(valueType, _plotStyleFactory());
-                _plotStyleBindings.Add(graphLine, PlotStyleHelper.BindNewPlotStyle(graphLine, _bindings, plotStyleBinding));
+                _plotStyleBindings.Add(graphLine, PlotStyleHelper.OBNCIHLMPGKGMGFIJHJCNPCKODEJNHJOFEKN(graphLine, _bindings, plotStyleBinding));
             }
             else
             {
-                _plotStyleBindings.Add(graphLine, PlotStyleHelper.BindExistingPlotStyle(graphLine, _bindings, plotStyleBinding));
+                _plotStyleBindings.Add(graphLine, PlotStyleHelper.IADABCEMAGNGONAEAHMGCOHJAGHKHNHLOJNE(graphLine, _bindings, plotStyleBinding));
             }
         }
 
@@ -1211,11 +1239,11 @@ namespace Fennoro.Log.Graph
         private void DetachFromOldSecondaryLog()
         {
             Func<IValueType, bool> secHasCols = vt =>
-                vt != null && vt.RequiredColumns.All(ct => oldSecondaryLog.LogTypeSpecific.GetColumns().ContainsKey(ct));
+                vt != null && vt.RequiredColumns.All(ct => oldSecondaryLog.LogTypeSpecific.AFLACMAOMMKPOBEMGBCDNNGDMGPKAMFCHBEA().ContainsKey(ct));
             // If the new secondary log is of the same log type, the same fields still resolve, so
             // the panels are kept.
             if (Graph == null || (SecondaryLog != null && SecondaryLog.LogType == oldSecondaryLog.LogType)) { return; }
-            _eventLatch.RunLatched(() =>
+            _eventLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() =>
             {
                 for (int i = 0; i < priSLGraphTypes.Count; i++)
                 {
@@ -1274,9 +1302,9 @@ namespace Fennoro.Log.Graph
         {
             // A panel with fewer than two lines has nothing to synch, so it is left alone.
             if (silg.GraphLines.Count < 2) { return; }
-            ValueRange q = silg.GraphLines[0].YRange;
+            PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA q = silg.GraphLines[0].YRange;
             q = q.Union(silg.GraphLines[1].YRange);
-            ValueRange r = q.RoundOut();
+            PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA r = q.GetRoundedRange();
             r.ApplyTo(silg.YAxis);
             r.ApplyTo(silg.AltYAxis);
         }
@@ -1288,7 +1316,7 @@ namespace Fennoro.Log.Graph
         {
             // Swaps done by this class change the lists themselves, so only swaps from outside are
             // mirrored here.
-            _eventLatch.RunIfNotLatched(() =>
+            _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() =>
             {
                 IValueType vt = priSLGraphTypes[e.Index1];
                 priSLGraphTypes[e.Index1] = priSLGraphTypes[e.Index2];
@@ -1307,12 +1335,12 @@ namespace Fennoro.Log.Graph
         /// misaligned, so it throws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SlGraph_GraphAdded(object sender, ListItemEventArgs<ISingleLineGraph> e) { _eventLatch.RunIfNotLatched(() => { throw new InvalidOperationException(); }); }
+        private void SlGraph_GraphAdded(object sender, ItemEventArgs<ISingleLineGraph> e) { _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => { throw new InvalidOperationException(); }); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SlGraph_Cleared(object sender, EventArgs e)
         {
-            _eventLatch.RunIfNotLatched(() =>
+            _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() =>
             {
                 foreach (var sb in _plotStyleBindings)
                 {
@@ -1339,11 +1367,11 @@ namespace Fennoro.Log.Graph
             if (Graph == null) { return; }
             // The outer guard skips autoscales started by this class. The inner latch stops the
             // axis writes made while synching from being handled again here.
-            _eventLatch.RunIfNotLatched(() => _eventLatch.RunLatched(() =>
+            _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => _eventLatch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() =>
             {
                 for (int i = 0; i < Graph.Count; i++)
                 {
-                    if (priSLGraphTypes[i] != null && altSLGraphTypes[i] != null && _logGraphCommon.ShouldSynchYAxes(priSLGraphTypes[i], altSLGraphTypes[i]))
+                    if (priSLGraphTypes[i] != null && altSLGraphTypes[i] != null && _logGraphCommon.HaveSameUnit(priSLGraphTypes[i], altSLGraphTypes[i]))
                     {
                         SynchYAxes(Graph[i]);
                     }
@@ -1364,9 +1392,9 @@ namespace Fennoro.Log.Graph
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SlGraph_GraphRemoved(object sender, ListItemEventArgs<ISingleLineGraph> e)
+        private void SlGraph_GraphRemoved(object sender, ItemEventArgs<ISingleLineGraph> e)
         {
-            _eventLatch.RunIfNotLatched(() =>
+            _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() =>
             {
                 foreach (var gl in e.GetItem().GraphLines)
                 {
@@ -1391,16 +1419,16 @@ namespace Fennoro.Log.Graph
         /// remove, clear or reorder throws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SlGraphLines_Cleared(Object sender, EventArgs e) { _eventLatch.RunIfNotLatched(() => { throw new InvalidOperationException(); }); }
+        private void SlGraphLines_Cleared(Object sender, EventArgs e) { _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => { throw new InvalidOperationException(); }); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SlGraphLine_OrderChanged(object sender, EventArgs e) { _eventLatch.RunIfNotLatched(() => { throw new InvalidOperationException(); }); }
+        private void SlGraphLine_OrderChanged(object sender, EventArgs e) { _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => { throw new InvalidOperationException(); }); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SlGraphLines_ItemRemoved(Object sender, ListItemEventArgs<IGraphLine> e) { _eventLatch.RunIfNotLatched(() => { throw new InvalidOperationException(); }); }
+        private void SlGraphLines_ItemRemoved(Object sender, ItemEventArgs<IGraphLine> e) { _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => { throw new InvalidOperationException(); }); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SlGraphLines_ItemAdded(Object sender, ListItemEventArgs<IGraphLine> e) { _eventLatch.RunIfNotLatched(() => { throw new InvalidOperationException(); }); }
+        private void SlGraphLines_ItemAdded(Object sender, ItemEventArgs<IGraphLine> e) { _eventLatch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => { throw new InvalidOperationException(); }); }
 
         #endregion // Graph event handlers
 
