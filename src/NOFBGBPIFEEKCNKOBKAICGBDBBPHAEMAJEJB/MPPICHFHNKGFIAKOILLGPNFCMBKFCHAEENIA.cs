@@ -43,14 +43,14 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ DKCNEFDDNEKMDINPPAFGLABFNPPGNEMDLCKO(Fennoro.Apps.DisplayLog.Log.ResponseTestTime testTime)
         {
-            // Only PreResponse and Post are accepted here; any other value throws before the
+            // Only Pre and Post are accepted here; any other value throws before the
             // dialog opens.
-            if (testTime != Fennoro.Apps.DisplayLog.Log.ResponseTestTime.PreResponse && testTime != Fennoro.Apps.DisplayLog.Log.ResponseTestTime.Post)
+            if (testTime != Fennoro.Apps.DisplayLog.Log.ResponseTestTime.Pre && testTime != Fennoro.Apps.DisplayLog.Log.ResponseTestTime.Post)
             {
                 throw new InvalidEnumArgumentException(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(31208), (int)testTime, typeof(Fennoro.Apps.DisplayLog.Log.ResponseTestTime));
             }
-            // The single-file modes map PreResponse to Pre and Post to Post.
-            List<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> graphs = LoadResponseGraphs(testTime == Fennoro.Apps.DisplayLog.Log.ResponseTestTime.PreResponse ? ResponseType.Pre : ResponseType.Post);
+            // The single-file modes map Pre to Pre and Post to Post.
+            List<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> graphs = LoadResponseGraphs(testTime == Fennoro.Apps.DisplayLog.Log.ResponseTestTime.Pre ? ResponseType.Pre : ResponseType.Post);
             // Returns null for a cancelled dialog, a failed load or no graphs; otherwise only the
             // first graph.
             if (graphs == null || graphs.Count == 0)

@@ -65,7 +65,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             m_printPreviewDialog.StartPosition = FormStartPosition.Manual;
             // The saved location is used only when the check accepts it; otherwise the window
             // opens at (10,10).
-            m_printPreviewDialog.Location = BLNEHMJOPONKMGIILECAPJPLLIFCHIBLKHMO.DPJOOMOLAHLBAMAFDMNHNAMCJEKJDBJPAKGH(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().PrintPreviewLocation) ? NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().PrintPreviewLocation : new Point(10, 10);
+            m_printPreviewDialog.Location = ScreenHelper.IsOnScreen(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().PrintPreviewLocation) ? NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().PrintPreviewLocation : new Point(10, 10);
             m_printPreviewDialog.Size = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().PrintPreviewSize;
             m_printPreviewDialog.WindowState = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC().PrintPreviewWindowState;
             m_printPreviewDialog.SizeChanged += PrintPreviewDialog_SizeChanged;
@@ -183,7 +183,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
                 {
                     // Every selected file is loaded and given its own graph that carries the
                     // current graph's settings and layout.
-                    FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH newSLDataSet = GenericDisplayLog.GetSLDataSet(fileName);
+                    FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH newSLDataSet = GenericDisplayLog.PLONAMNKPLGKGGFFCJMCLGAAODOLKMOCDBPI(fileName);
                     ((LDCDDKAFEBIAKDNPAPPAHNCCMAFPLKEMHJCB) newSLDataSet).AttachToGraph(new StackedLineGraph() { ElevationMode = graph.ElevationMode });
                     newSLDataSet.GraphLayout = graphLayout;
                     newSLDataSet.Graph.CopySettingsFromGraph(graph as StackedLineGraph);

@@ -38,6 +38,19 @@ namespace Fennoro.Components.Graphing
     /// <summary>
     /// A value with the unit it is shown in.
     /// </summary>
+    /// <summary>
+    /// An image of an image log named by its name.
+    /// </summary>
+    public class NamedImage
+    {
+        public NamedImage(string image)
+        {
+            Image = image;
+        }
+
+        public string Image { get; }
+    }
+
     public class NativeMarker
     {
         public NativeMarker(double value, string unit)
@@ -102,6 +115,11 @@ namespace Fennoro.Components.Graphing
         }
 
         public EGHEFHLNDFMIPNJFFACDAKEAJEDHDOAPJJFL.IImageDisplaySettings Settings { get; set; }
+
+        /// <summary>
+        /// The image chosen to show by default, by name (batch printing selects it on the image logs it prints).
+        /// </summary>
+        public NamedImage DefaultImage { get; set; }
     }
 
     /// <summary>
