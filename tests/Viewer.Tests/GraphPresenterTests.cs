@@ -72,5 +72,18 @@ namespace Viewer.Tests
             // A disabled command does nothing (no folder dialog).
             command.Execute();
         }
+
+        [Fact]
+        public void SingleLogPresentersHighlightedValueTypeIsFoundAfterStartUp()
+        {
+            // The single-log presenter's constructor throws when this lookup finds nothing.
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                bootstrapper.Container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                var registry = bootstrapper.Container.Resolve<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>();
+                var key = EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(43374);
+                Assert.IsType<HydrostaticValueTypes.HydrostaticPressureValueType>(registry.GetValueTypeByKey(key));
+            }
+        }
     }
 }
