@@ -89,7 +89,7 @@ namespace GARRARIX
                 }
             }
 
-          OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.GIFMKENPONEDOFBONGKPCABLJANGJOLMBEHC.GNDCPFEGDAGMIJCGPHJCBCMNIGNDNONDIHHM(m_pageSettings, pageSize, psize);
+          ECUFlasher.Logger.ExportSizeDialogExtensions.ShowWithMinSize(m_pageSettings, pageSize, psize);
 
                 // The print document holds the graph and log only for the length of this call.
                 m_printDoc.Graph = null;

@@ -35,7 +35,7 @@ namespace GARRARIX
             // been set.
             printType = PrintType.Invalid;
             depthConverter =
-                columnSource.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.PositionFromBottom].GetConverter();
+                columnSource.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth].GetConverter();
             // Stored depths are read as English units; the caption shows them in the converter's
             // current unit, with its symbol.
             depthConverter.NativeUnitSystem = UnitSystem.English;

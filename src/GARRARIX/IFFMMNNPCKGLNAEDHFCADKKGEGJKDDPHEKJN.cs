@@ -92,7 +92,7 @@ namespace GARRARIX
                 }
             }
 
-            OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.GIFMKENPONEDOFBONGKPCABLJANGJOLMBEHC.GNDCPFEGDAGMIJCGPHJCBCMNIGNDNONDIHHM(attributeContainer, size, graphParentSize);
+            ECUFlasher.Logger.ExportSizeDialogExtensions.ShowWithMinSize(attributeContainer, size, graphParentSize);
             
             line.Graph = null;
             line.KGMFPJDNNAHJKIKMDOPLAOHENEKNGENFHJNE(null);

@@ -87,7 +87,7 @@ namespace GARRARIX
                     }
                 }
             }
-            GIFMKENPONEDOFBONGKPCABLJANGJOLMBEHC.GNDCPFEGDAGMIJCGPHJCBCMNIGNDNONDIHHM(host, size, minSize);
+            ECUFlasher.Logger.ExportSizeDialogExtensions.ShowWithMinSize(host, size, minSize);
             // The graph and caption are cleared after the window call, so the shared content keeps
             // neither between calls to Show.
             content.Graph = null;
