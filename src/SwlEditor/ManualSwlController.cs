@@ -5,9 +5,24 @@ using System.Globalization;
 using System.Linq;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.CustomDataSets;
-using LogModel;
 using StringResources;
 using UnitConversion;
+// The controller's model and view under the names they are built with: the static-pressure dialog,
+// its depth/pressure rows, the hydrostatic data of a dissipation log and its user pressure nodes,
+// the column definitions and unit converters, and the view's cell/row event arguments.
+using ControllerBase = Wizards.ControllerBase;
+using ManualSwlView = Fennoro.Apps.DisplayLog.ViewModels.IStaticPressureDialogView;
+using PressureNode = NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE;
+using PressureNodeList = NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.EHDHBJOKEBLDBIOEHGGECCFJBKGEOMJCFELJ;
+using LogSection = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF;
+using LogFile = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH;
+using SwlPoint = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB;
+using ColumnDefinitionProvider = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using UnitConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+using UnitConverterRegistry = DRARENEX.OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE;
+using CellFormattingArgs = Fennoro.Apps.DisplayLog.DAL.HandledDataGridViewCellFormattingEventArgs;
+using CellParsingArgs = Fennoro.Apps.DisplayLog.DAL.HandledDataGridViewCellParsingEventArgs;
+using CellValidatingArgs = Fennoro.Apps.DisplayLog.DAL.HandledDataGridViewCellValidatingEventArgs;
 namespace SwlEditor
 
 {
@@ -50,12 +65,12 @@ namespace SwlEditor
 			}
 			this.nodeFactory = nodeFactory;
 			this.view = view;
-			depthConverter = columnProvider.GetColumns()[ColumnType.Depth].GetConverter();
+			depthConverter = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth].GetConverter();
 			depthConverter.NativeUnitSystem = UnitSystem.English;
-			pressureConverter = columnProvider.GetColumns()[ColumnType.Pressure].GetConverter();
+			pressureConverter = columnProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Pressure].GetConverter();
 			pressureConverter.NativeUnitSystem = UnitSystem.English;
-			converterRegistry.Register(depthConverter);
-			converterRegistry.Register(pressureConverter);
+			converterRegistry.DBMKDPNDBKICDNFLKJGKICILJDJDALBNCLFP(depthConverter);
+			converterRegistry.DBMKDPNDBKICDNFLKJGKICILJDJDALBNCLFP(pressureConverter);
 			nodes = nodeList;
 			nodes.AllowEdit = true;
 			nodes.AllowNew = true;
@@ -78,8 +93,8 @@ namespace SwlEditor
 			string atmosphericText = (float.IsNaN(atmosphericPressure) ? StringTable.Get(34270) : string.Format(StringTable.Get(34252), UnitConverterExtensions.FormatValue(pressureConverter, (double)atmosphericPressure, CultureInfo.CurrentCulture), pressureConverter.CurrentUnit.Symbol));
 			view.AtmosphericLabelText = StringTable.Get(34292) + atmosphericText;
 			nodes.Clear();
-			foreach (PressureNode node in from spn in section.GetSwlPoints()
-				select CreateNode(spn.Depth, spn.Pressure))
+			foreach (PressureNode node in from spn in section.GetUserPressureNodes()
+				select CreateNode(spn.CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE, spn.JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF))
 			{
 				nodes.Add(node);
 			}
@@ -92,10 +107,10 @@ namespace SwlEditor
 			}
 			// The section's points are replaced only when the dialog is accepted. They are written
 			// in native units, sorted by ascending depth.
-			section.GetSwlPoints().Clear();
-			foreach (SwlPoint point in nodes.Select((PressureNode d) => new SwlPoint((float)depthConverter.ConvertToNative((double)d.Depth), (float)pressureConverter.ConvertToNative((double)d.Pressure), true)).OrderBy((SwlPoint spn) => spn.Depth))
+			section.GetUserPressureNodes().Clear();
+			foreach (SwlPoint point in nodes.Select((PressureNode d) => new SwlPoint((float)depthConverter.ConvertToNative((double)d.Depth), (float)pressureConverter.ConvertToNative((double)d.Pressure), true)).OrderBy((SwlPoint spn) => spn.CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE))
 			{
-				section.GetSwlPoints().Add(point);
+				section.GetUserPressureNodes().Add(point);
 			}
 		}
 
@@ -131,9 +146,9 @@ namespace SwlEditor
 			return node;
 		}
 
-		private void OnRowValidating(object sender, RowValidatingArgs<PressureNode> e)
+		private void OnRowValidating(object sender, NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.RowValidatingEventArgs<PressureNode> e)
 		{
-			if (e.Item == null)
+			if (e.Row == null)
 			{
 				return;
 			}
@@ -144,12 +159,12 @@ namespace SwlEditor
 				e.Cancel = true;
 				e.SetErrorText(msg);
 			};
-			if (float.IsNaN(e.Item.Depth))
+			if (float.IsNaN(e.Row.Depth))
 			{
 				action(StringTable.Get(34340));
 				return;
 			}
-			if (e.Item.Depth < 0f)
+			if (e.Row.Depth < 0f)
 			{
 				action(StringTable.Get(34390));
 				return;
@@ -157,7 +172,7 @@ namespace SwlEditor
 			// Rounds to the nearest 0.05 before the duplicate check, so 12.37 and 12.35 count as
 			// the same depth. The comparison is exact float equality against the depths held in
 			// the list.
-			float d = (float)Math.Round(e.Item.Depth / 0.05) * 0.05f;
+			float d = (float)Math.Round(e.Row.Depth / 0.05) * 0.05f;
 			for (int num = 0; num < nodes.Count; num++)
 			{
 				// The row's own index is skipped so that re-committing an unchanged depth is not
@@ -168,11 +183,11 @@ namespace SwlEditor
 					return;
 				}
 			}
-			if (float.IsNaN(e.Item.Pressure))
+			if (float.IsNaN(e.Row.Pressure))
 			{
 				action(StringTable.Get(34580));
 			}
-			else if (e.Item.Pressure < 0f)
+			else if (e.Row.Pressure < 0f)
 			{
 				action(StringTable.Get(34636));
 			}

@@ -11,7 +11,7 @@ namespace LogGraph.Commands
     public class SetAlternateGraphTypeCommand : GraphTypeCommandBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SetAlternateGraphTypeCommand Setup(ILogStackedGraph graph, GraphTypeCatalog.GraphTypeEntry graphType, Int32 graphIndex)
+        public SetAlternateGraphTypeCommand Setup(ILogStackedGraph graph, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD graphType, Int32 graphIndex)
         {
             SetupCore(graph, graphType, graphIndex);
             return this;

@@ -11,7 +11,7 @@ namespace LogGraph.Commands
     public class SetPrimaryGraphTypeCommand : GraphTypeCommandBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SetPrimaryGraphTypeCommand Setup(ILogStackedGraph graph, GraphTypeCatalog.GraphTypeEntry graphType, Int32 graphIndex)
+        public SetPrimaryGraphTypeCommand Setup(ILogStackedGraph graph, DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD graphType, Int32 graphIndex)
         {
             // Only the primary type is mandatory; the alternate setup accepts null, which
             // SetupCore receives as is.
