@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD;
+using Fennoro.Apps.DisplayLog.ViewModels;
+using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
+using NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB;
+using Unity;
+using Xunit;
+
+namespace Viewer.Tests
+{
+    public class SideFeatureTests
+    {
+        [Fact]
+        public void ManualSwlEditorLoadsTheUserNodesValidatesRowsAndWritesThemBackSorted()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var container = bootstrapper.Container;
+                var view = new Stub<IStaticPressureDialogView>();
+                EventHandler<RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>> validate = null;
+                view.Values["add_RowValidating"] = (Action<EventHandler<RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>>>)(h => validate = h);
+                container.RegisterInstance<IStaticPressureDialogView>(view.Object);
+
+                // Built as the single-log presenter gets it: by the container.
+                var controller = container.Resolve<SwlEditor.ManualSwlController>();
+                var nodes = (IList<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>)view.Values["get_PressureNodes"];
+
+                var log = new Stub<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH>();
+                log.Values["get_AtmosphericPsi"] = 14.7f;
+                var userNodes = new ObservableCollection<NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB>
+                {
+                    new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(20f, 9f, true),
+                    new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(10f, 5f, true),
+                };
+                var section = new Stub<IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF>();
+                section.Values["get_ParentLog"] = log.Object;
+                section.Values["GetUserPressureNodes"] = (Func<IList<NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB>>)(() => userNodes);
+
+                IList<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE> shown = null;
+                view.Values["Show"] = (Func<bool>)(() =>
+                {
+                    // What the user sees: the two nodes, nearest first as stored; then edits.
+                    shown = nodes.Select(n => (FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE)new DepthPressurePoint { Depth = n.Depth, Pressure = n.Pressure }).ToList();
+                    nodes[0].Depth = 3f;
+                    nodes[1].Depth = 5f;
+                    // A row repeating another row's depth (after rounding to 0.05) is refused, so is a negative depth.
+                    var duplicate = new RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>(0, new DepthPressurePoint { Depth = 5.01f, Pressure = 1f });
+                    validate(view.Object, duplicate);
+                    var negative = new RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>(0, new DepthPressurePoint { Depth = -1f, Pressure = 1f });
+                    validate(view.Object, negative);
+                    var good = new RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>(0, new DepthPressurePoint { Depth = 4f, Pressure = 1f });
+                    validate(view.Object, good);
+                    Assert.True(duplicate.Cancel);
+                    Assert.True(negative.Cancel);
+                    Assert.False(good.Cancel);
+                    // A new grid row starts at the log's atmospheric pressure.
+                    var added = (FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE)((IBindingList)nodes).AddNew();
+                    Assert.Equal(14.7f * shown[1].Pressure / 5f, added.Pressure, 3);
+                    return true;
+                });
+
+                controller.Show(section.Object);
+
+                Assert.Equal(2, shown.Count);
+                Assert.Equal(9f / 5f, shown[0].Pressure / shown[1].Pressure, 3);
+                // Accepted: the rows replace the section's user nodes, sorted by depth, in native units.
+                Assert.Equal(3, userNodes.Count);
+                Assert.True(userNodes.All(n => n.IsUserNode));
+                var depths = userNodes.Select(n => n.CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE).ToList();
+                Assert.Equal(depths.OrderBy(d => d), depths);
+                Assert.Equal(new[] { 14.7f, 9f, 5f }, userNodes.Select(n => (float)Math.Round(n.JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF, 3)));
+            }
+        }
+    }
+}
