@@ -251,6 +251,18 @@ namespace Fennoro.Apps.DisplayLog.Properties
 		}
 
 		/// <summary>
+		///   Looks up a localized resource of type System.Drawing.Bitmap.
+		/// </summary>
+		internal static System.Drawing.Bitmap FooterLogo
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("FooterLogo", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+
+		/// <summary>
 		///   Looks up a localized resource of type System.Byte[].
 		/// </summary>
 		internal static byte[] ViewerManual

@@ -9,6 +9,13 @@ using System.Collections.Generic;
 using Fennoro.Log.Data;
 using Fennoro.Components.Graphing;
 using System.Windows.Forms;
+// The print document's contracts are the log model's: the options it keeps, the shear-wave log
+// whose document fields and vertical offset the pages show, the converter registry and the unit
+// converters.
+using SeismicResultsPrintOptions = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.GMCGMIPIDMABFPAFKPAEIIBPDELJANMHHBNP;
+using ISeismicPrintDocument = Fennoro.Apps.DisplayLog.Seismic.SeismicLog.Preferences;
+using ConverterRegistry = DRARENEX.OKKJAENIJKLFJJJALJPOIAFIAIGBMIBENNLE;
+using MeasurementConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
 
 namespace Fennoro.Apps.DisplayLog.Seismic
 {
@@ -36,11 +43,11 @@ namespace Fennoro.Apps.DisplayLog.Seismic
             this.seismicLog = log;
             this.converterRegistry = registry;
             this.depthConverter = log.GetColumns()[ColumnType.Depth].GetConverter();
-            this.velocityConverter = log.GetColumns()[ColumnType.Velocity].GetConverter();
+            this.velocityConverter = log.GetColumns()[ColumnType.ShearWave].GetConverter();
             // Both converters are registered here and disposed through the registry in Dispose, so
             // every registration made in the constructor has a matching release.
-            converterRegistry.Register( depthConverter );
-            converterRegistry.Register( velocityConverter );
+            converterRegistry.DBMKDPNDBKICDNFLKJGKICILJDJDALBNCLFP( depthConverter );
+            converterRegistry.DBMKDPNDBKICDNFLKJGKICILJDJDALBNCLFP( velocityConverter );
 
         }
 
@@ -51,7 +58,7 @@ namespace Fennoro.Apps.DisplayLog.Seismic
             // the flag false, so the dialog appears again next time.
             if ( !_propertiesShown )
             {
-                using ( SeismicPrintDocPropertiesEditor editor = new SeismicPrintDocPropertiesEditor( printOptions , this ) )
+                using ( SeismicPrintDocPropertiesEditor editor = new SeismicPrintDocPropertiesEditor( seismicLog , this ) )
                 {
                     using ( SeismicResultsSettingsDialog dialog = new SeismicResultsSettingsDialog( editor ) )
                     {
@@ -153,7 +160,7 @@ namespace Fennoro.Apps.DisplayLog.Seismic
 
                 graph.XAxisVertical = true;
 
-                GraphLine line = graph.GraphLines.AddNew();
+                GraphLine line = (GraphLine)graph.GraphLines.Add();
                 line.SquareLines = true;
 
                 // The NaN endpoints at depth 0 and just past the deepest point stretch the depth
@@ -453,8 +460,8 @@ namespace Fennoro.Apps.DisplayLog.Seismic
         /// </summary>
         protected override void Dispose( bool disposing )
         {
-            converterRegistry.LookupAndDisposeOf( depthConverter );
-            converterRegistry.LookupAndDisposeOf( velocityConverter );
+            converterRegistry.PFMEHBMAFGIAPNAJIAJLEMIGOKLCKIDLIAFK( depthConverter );
+            converterRegistry.PFMEHBMAFGIAPNAJIAJLEMIGOKLCKIDLIAFK( velocityConverter );
 
             base.Dispose( disposing );
         }
