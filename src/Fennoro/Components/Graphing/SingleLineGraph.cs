@@ -285,6 +285,8 @@ namespace Fennoro.Components.Graphing
                 return _yAxis;
             }
         }
+        IGraphAxis JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA.YAxis => _yAxis;
+
         IGraphAxis IXYGraph.YAxis
         {
             get
