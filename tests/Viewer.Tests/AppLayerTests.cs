@@ -53,5 +53,32 @@ namespace Viewer.Tests
             Assert.Equal(time == 0 ? peakAt : peakAt * 2.5f, pre.Peaks[det].X);
             Assert.False(pre.Peaks.ContainsKey(ColumnType.Time));
         }
+    
+        // The recent-logs panel keeps its logs in the settings (path -> last opened): a log added
+        // again only gets its new time, the oldest beyond 50 is dropped, a removed log leaves the
+        // settings, and the entry of the log shown now is told so.
+        [Fact]
+        public void RecentLogsPanelKeepsItsLogsInTheSettings()
+        {
+            var container = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA().Container;
+            if (!container.IsRegistered<Fennoro.Log.Graph.ISingleLogStackedGraphSettings>())
+                container.RegisterSingleton<Fennoro.Log.Graph.ISingleLogStackedGraphSettings, Fennoro.Log.Graph.SingleLogStackedGraphSettings>();
+            var logs = Fennoro.Apps.DisplayLog.SettingsManager.Default.GetSettings();
+            logs.PreviousLogs = new System.Collections.Generic.Dictionary<string, DateTime>();
+            using (var panel = new Fennoro.Apps.DisplayLog.SummaryList())
+            {
+                var start = new DateTime(2020, 1, 1);
+                for (int i = 0; i < 51; i++) panel.AddLog("log" + i + ".dat", start.AddDays(i), false);
+                Assert.Equal(50, logs.PreviousLogs.Count);
+                Assert.False(logs.PreviousLogs.ContainsKey("log0.dat"));
+                panel.AddLog("log5.dat", start.AddYears(1), true);
+                Assert.Equal(50, logs.PreviousLogs.Count);
+                Assert.Equal(start.AddYears(1), logs.PreviousLogs["log5.dat"]);
+                panel.RemoveLog("log7.dat");
+                Assert.False(logs.PreviousLogs.ContainsKey("log7.dat"));
+                panel.SetCurrentLog("log5.dat");
+                Assert.Equal("log5.dat", panel.GetCurrentLog());
+            }
+        }
     }
 }
