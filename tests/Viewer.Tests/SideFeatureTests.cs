@@ -20,6 +20,8 @@ namespace Viewer.Tests
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             {
                 var container = bootstrapper.Container;
+                using (var dialog = (System.Windows.Forms.Form)container.Resolve<IStaticPressureDialogView>())
+                    Assert.IsType<Fennoro.Apps.DisplayLog.UI.StaticPressureDialogView>(dialog);
                 var view = new Stub<IStaticPressureDialogView>();
                 EventHandler<RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>> validate = null;
                 view.Values["add_RowValidating"] = (Action<EventHandler<RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>>>)(h => validate = h);
