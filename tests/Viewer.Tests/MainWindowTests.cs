@@ -96,17 +96,20 @@ namespace Viewer.Tests
             {
                 dialog.HDOFIIKCLNOKCJBNNBEDOEGLEEKFKPLNEIDB(new[] { "MIP", "HPT", "EC" });
                 dialog.DBHHLNCFMHGNKFDBGKMOBFEJBAPGADCJDNHC(5);
-                dialog.GJDEFEACPIBCGNEEIOILKAGKGLMNDADKCFAP(1);
-                dialog.PFEKCCMPJNNDGMJMOJNELIDFFADHLEABFNLJ(5);
+                dialog.GJDEFEACPIBCGNEEIOILKAGKGLMNDADKCFAP(2);
+                dialog.PFEKCCMPJNNDGMJMOJNELIDFFADHLEABFNLJ(2);
                 dialog.CNPEJOLOMMIDFNENHOCGAAAIECGFMGPLMLFJ(8.5f * 96f);
                 dialog.JIMICGAIOGKLIHIJJFCNLGCAJELCLNOPPMGK(11f * 96f);
                 Assert.Equal(816f, dialog.FHEFMHLDDPLABEPKACFAOLECEGKMGLIMJJKC());
                 dialog.NEFHDHNKHOONAFKIMBNNBDGMJNCALEEIAJIM(System.Drawing.GraphicsUnit.Inch);
-                Assert.Equal(new[] { 8.5f, 11f }, new[] { dialog.FHEFMHLDDPLABEPKACFAOLECEGKMGLIMJJKC(), dialog.HMIOEDIHALEOCNMECDNBELDNKMHLFMJJHANP() });
+                // The unit set before the dialog shows does not rescale the sizes just given.
+                Assert.Equal(new[] { 816f, 1056f }, new[] { dialog.FHEFMHLDDPLABEPKACFAOLECEGKMGLIMJJKC(), dialog.HMIOEDIHALEOCNMECDNBELDNKMHLFMJJHANP() });
                 Assert.Equal(System.Drawing.GraphicsUnit.Inch, dialog.IBJMNHCMEIGNGIMCKLBHDIAGPOHCNCHEJFHK());
-                // Three graphs from the second: at most two remain, whatever length was asked.
+                // Two graphs from the third of three: the start moves back so both fit; a length
+                // beyond the graphs is refused.
                 Assert.Equal(1, dialog.BKKKBOPFCGHEDDGHNDCHLAJMHAEGGJPHFEAF());
                 Assert.Equal(2, dialog.JBJDGBNCBEOJFKLJEHPOIFFKOAJJMKHGCADI());
+                Assert.Throws<ArgumentOutOfRangeException>(() => dialog.PFEKCCMPJNNDGMJMOJNELIDFFADHLEABFNLJ(4));
                 dialog.ANEJBOJFOHDNMEHJMDLFKOEGNGHCONADJHDK(Fennoro.Apps.DisplayLog.DpiType.Print);
                 Assert.Equal(300f, dialog.GGLFLHFOIPCLLOBGEGFKHOGDBLFABAODMKHK());
             }
