@@ -80,5 +80,26 @@ namespace Viewer.Tests
                 Assert.Equal("log5.dat", panel.GetCurrentLog());
             }
         }
+    
+        // A still's "show image" command selects the image by its entry name at the stored depth.
+        // Under placeholder texts no entry name matches the naming pattern: the entry is an
+        // Invalid image at NaN depth (its depth label still converts through the log).
+        [Fact]
+        public void StillImageCommandSelectsTheImageByItsEntryName()
+        {
+            var image = new ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO.KLCBLANDJNPBPNBLBNNEPPNKFDHGMADANBCJ(
+                "img/0001.jpg", v => new ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO.NCODOMKJLKENIDEPIHKPNANAJMJGEOICCMHF(v * 2, "ft"));
+            Assert.Equal(Fennoro.Components.Imaging.ImageType.Invalid, image.EKFFBIBIHLBHOIPDPNCHJAKAILMEEPHJAGJM);
+            Assert.True(float.IsNaN(image.Depth));
+            Assert.Equal("ft", image.CNPPMPADGDHJMGOMPMLNEJFFDIAEFICBMMNH.Unit);
+
+            double shownAt = 0; string shown = null;
+            var command = new CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.IKHFCBNJMMHIGIBLGIKCOBGDPNHEBILEKAMC()
+                .HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(image, 12.5, (depth, name) => { shownAt = depth; shown = name; });
+            Assert.False(string.IsNullOrEmpty(command.Caption));
+            command.Execute();
+            Assert.Equal(12.5, shownAt);
+            Assert.Equal("img/0001.jpg", shown);
+        }
     }
 }
