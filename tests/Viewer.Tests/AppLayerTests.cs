@@ -53,5 +53,53 @@ namespace Viewer.Tests
             Assert.Equal(time == 0 ? peakAt : peakAt * 2.5f, pre.Peaks[det].X);
             Assert.False(pre.Peaks.ContainsKey(ColumnType.Time));
         }
+    
+        // The recent-logs panel keeps its logs in the settings (path -> last opened): a log added
+        // again only gets its new time, the oldest beyond 50 is dropped, a removed log leaves the
+        // settings, and the entry of the log shown now is told so.
+        [Fact]
+        public void RecentLogsPanelKeepsItsLogsInTheSettings()
+        {
+            var container = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA().Container;
+            if (!container.IsRegistered<Fennoro.Log.Graph.ISingleLogStackedGraphSettings>())
+                container.RegisterSingleton<Fennoro.Log.Graph.ISingleLogStackedGraphSettings, Fennoro.Log.Graph.SingleLogStackedGraphSettings>();
+            var logs = Fennoro.Apps.DisplayLog.SettingsManager.Default.GetSettings();
+            logs.PreviousLogs = new System.Collections.Generic.Dictionary<string, DateTime>();
+            using (var panel = new Fennoro.Apps.DisplayLog.SummaryList())
+            {
+                var start = new DateTime(2020, 1, 1);
+                for (int i = 0; i < 51; i++) panel.AddLog("log" + i + ".dat", start.AddDays(i), false);
+                Assert.Equal(50, logs.PreviousLogs.Count);
+                Assert.False(logs.PreviousLogs.ContainsKey("log0.dat"));
+                panel.AddLog("log5.dat", start.AddYears(1), true);
+                Assert.Equal(50, logs.PreviousLogs.Count);
+                Assert.Equal(start.AddYears(1), logs.PreviousLogs["log5.dat"]);
+                panel.RemoveLog("log7.dat");
+                Assert.False(logs.PreviousLogs.ContainsKey("log7.dat"));
+                panel.SetCurrentLog("log5.dat");
+                Assert.Equal("log5.dat", panel.GetCurrentLog());
+            }
+        }
+    
+        // A still's "show image" command selects the image by its entry name at the stored depth.
+        // Under placeholder texts no entry name matches the naming pattern: the entry is an
+        // Invalid image at NaN depth (its depth label still converts through the log).
+        [Fact]
+        public void StillImageCommandSelectsTheImageByItsEntryName()
+        {
+            var image = new ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO.KLCBLANDJNPBPNBLBNNEPPNKFDHGMADANBCJ(
+                "img/0001.jpg", v => new ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO.NCODOMKJLKENIDEPIHKPNANAJMJGEOICCMHF(v * 2, "ft"));
+            Assert.Equal(Fennoro.Components.Imaging.ImageType.Invalid, image.EKFFBIBIHLBHOIPDPNCHJAKAILMEEPHJAGJM);
+            Assert.True(float.IsNaN(image.Depth));
+            Assert.Equal("ft", image.CNPPMPADGDHJMGOMPMLNEJFFDIAEFICBMMNH.Unit);
+
+            double shownAt = 0; string shown = null;
+            var command = new CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.IKHFCBNJMMHIGIBLGIKCOBGDPNHEBILEKAMC()
+                .HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(image, 12.5, (depth, name) => { shownAt = depth; shown = name; });
+            Assert.False(string.IsNullOrEmpty(command.Caption));
+            command.Execute();
+            Assert.Equal(12.5, shownAt);
+            Assert.Equal("img/0001.jpg", shown);
+        }
     }
 }
