@@ -51,6 +51,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                         ? c.Resolve<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>(logType.ToString())
                         : c.Resolve<LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF>())
                 .RegisterType<JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC, FEGCEPOFPEHFJCLCIMNIONDMFCFCDGANLMPJ>()
+                // The log lists (overlay, cross-section, SWL): each keeps the logs of one version family.
+                .RegisterType(typeof(GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<>), typeof(FNFJBMIOLOALGCJIECICMLHMKJGEALBELLDL<>))
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, MipLog>(LogType.Mip.ToString())
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.Hpt.ToString())
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.HptPermeameter.ToString())

@@ -423,6 +423,8 @@ namespace LogReaders
 
 		bool ILogFileReader.EKDALNFENNNGIMIOJPIIMNDAENBCAGNINHGN (string filePath) => IsCptLogFile (filePath) || IsCptGreggLogFile (filePath);
 
+		bool ILogFileReader.IsPelraroLog (string filePath) => IsLogFile (filePath);
+
 		LogBase ILogFileReader.HLMBLAPLEEEKHEDAMEHANJEEKDGBJEMEJCHC (string filePath) => IsCptGreggLogFile (filePath) ? (LogBase)OpenCptGreggLog (filePath) : OpenCptLog (filePath);
 
 		LogBase ILogFileReader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG (string filePath) => OpenLog (filePath);
