@@ -27,6 +27,30 @@ namespace BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE
 		{
 			RunSuspended(action);
 		}
+
+		/// <summary>Runs the action with the latch held (the log viewers' name).</summary>
+		public void OnSuspend(Action action)
+		{
+			RunSuspended(action);
+		}
+
+		/// <summary>Runs the action only while the latch is free (the log viewers' name).</summary>
+		public void OnSuspendedRunOrLatch(Action action)
+		{
+			RunIfNotSuspended(action);
+		}
+
+		/// <summary>Takes the latch until OnSuspendedReleaseLatch releases it.</summary>
+		public void LGHOOMMEOHPHAKLPJAINCGIEEIHCIGNCFGGM()
+		{
+			Suspend();
+		}
+
+		/// <summary>Releases the latch LGHOOMME… took.</summary>
+		public void OnSuspendedReleaseLatch()
+		{
+			Resume();
+		}
 	}
 
 	public static class JIOBJOMMDPPHEEPOHOMJEGMLLHNEPMGEGEDI

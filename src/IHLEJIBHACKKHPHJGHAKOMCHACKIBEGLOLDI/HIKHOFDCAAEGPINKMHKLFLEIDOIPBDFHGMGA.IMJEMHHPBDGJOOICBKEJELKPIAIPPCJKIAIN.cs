@@ -11,13 +11,23 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     using AxisRange = MELTALIO.PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA;
     using AxisUnitConverter = CALLETO.HHBJGMOGHMHNBLIMAIPMELFBNIGDOELEICLO;
-    using GraphListEventArgs = ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<XYGraph>;
+    using GraphListEventArgs = ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MELTALIO.IXYGraph>;
     using GraphProperties = GraphLayouts.StackedLineGraphSettings;
-    using LogListEventArgs = ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<Log>;
+    using LogListEventArgs = ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>;
     using ValueTypeProvider = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
     using ValueTypeSupport = DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG;
     using ValueTypeTitleChangedEventArgs = DRARENEX.EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK;
     using ValueType = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+    using XYGraph = MELTALIO.IXYGraph;
+    using Log = DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG;
+    using LatchResult = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN;
+    using GraphPrimaryDataPointFactory = DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH;
+    using IPlotDataGenerator = CALLETO.HJKKMCFDGCGBLBADKBAHELJMJDEDBOOMJPJG;
+    using ValueTypeChangedEventArgs = FINDKFNCJCPBLCANLGPMMAHAIJEPGPDONADN;
+    using UnitChangedEventArgs = DRARENEX.ENNCNLDJILGNALEJGKKNHKHEEHPIHFJELONC;
+    using GraphLine = MELTALIO.IGraphLine;
+    using IGraphLines = MELTALIO.IGraphLineCollection;
+    using CombustionPhase = EBJBEKEHDHNJACMBKHILCCDKHLNFECGHAOHB;
 
     /// <summary>
     /// Synchronizes a stack of XYGraph charts with the log list: one chart per log, at the same
@@ -26,7 +36,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// </summary>
     public class OMHOEGBFKBGDLMJENFOFFPDAPGGBMFJEGGCL : DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII, HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO, IDisposable
     {
-        private readonly LogReadOnlyList<Log> logs;
+        private readonly GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<Log> logs;
         /// <summary>
         /// logsLatch guards changes made from the log side, and graphLatch guards changes made from
         /// the graph side. Each latch keeps a change applied to one list from re-entering through
@@ -54,7 +64,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         private EventHandler yAxesSynchedChanged;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public OMHOEGBFKBGDLMJENFOFFPDAPGGBMFJEGGCL(LogReadOnlyList<Log> logList, Func<LatchResult> latchFactory, GraphPrimaryDataPointFactory primaryDataPointFactory, ValueTypeProvider valueTypeProvider, IPlotDataGenerator plotDataGenerator)
+        public OMHOEGBFKBGDLMJENFOFFPDAPGGBMFJEGGCL(GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<Log> logList, Func<LatchResult> latchFactory, GraphPrimaryDataPointFactory primaryDataPointFactory, ValueTypeProvider valueTypeProvider, IPlotDataGenerator plotDataGenerator)
         {
             HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
             this.plotDataGenerator = plotDataGenerator;
@@ -84,16 +94,16 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             get { return attachedGraph; }
         }
 
-        public LogReadOnlyList<Log> Logs
+        public GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<Log> Logs
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return logs; }
         }
 
-        XYGraph HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO.Graph
+        MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO.Graph
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return attachedGraph; }
+            get { return (MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK)attachedGraph; }
         }
 
         public ValueType PriValueType
@@ -309,7 +319,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO.AttachToGraph(XYGraph graph)
+        void HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO.AttachToGraph(MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK graph)
         {
             AttachToGraph((IStackedLineGraph)graph);
         }
@@ -318,7 +328,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         public void AttachToGraph(IStackedLineGraph graph)
         {
             // The parameter value type supplies the X axis title and unit.
-            ValueType parameterType = valueTypeProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Parameter];
+            ValueType parameterType = valueTypeProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth];
             bool propertiesCreated = false;
             // Detaches any earlier chart first, so its handlers and line properties do not stay
             // bound to two charts.
@@ -432,7 +442,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                         // The backing fields are set directly to skip the setter's redraw. The
                         // change events are raised at the end instead.
                         priValueType =
-                            valueTypeProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[newLog.LogTypeGeneral.EnabledPrimaryColumns[0]];
+                            valueTypeProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[newLog.LogTypeGeneral.MNFBLDCBGLPNFPMKPOLFPPENGBBOPCGGNKIJ()[0]];
                         priChanged = true;
                     }
                     if (altValueType != null &&
@@ -600,7 +610,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 // Goes through the property setters, so the charts redraw and the change events
                 // are raised.
                 PriValueType = valueTypeProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[
-                    Logs.LogTypeGeneral.EnabledPrimaryColumns[0]];
+                    Logs.LogTypeGeneral.MNFBLDCBGLPNFPMKPOLFPPENGBBOPCGGNKIJ()[0]];
             }
             if (AltValueType != null && !Logs.ValueTypeIsAllowed(AltValueType))
             {
@@ -620,7 +630,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                     return;
                 }
                 bool unitsChanged = false;
-                ValueType type = valueTypeProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Parameter];
+                ValueType type = valueTypeProvider.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth];
                 if (e.UnitHasChanged(type))
                 {
                     unitsChanged = true;
@@ -1082,7 +1092,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SyncAxes(Axis yAxis, Axis altYAxis)
+        private void SyncAxes(MELTALIO.IGraphAxis yAxis, MELTALIO.IGraphAxis altYAxis)
         {
             foreach (XYGraph g in Graph)
             {

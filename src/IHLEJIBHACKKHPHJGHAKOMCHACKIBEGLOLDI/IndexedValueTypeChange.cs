@@ -26,5 +26,11 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 		public int Index { get; private set; }
 
 		public KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD CLKPLHMEDGFEJEJPJGHLAPOJNDBHBPECCCPC => ValueType;
+
+		/// <summary>The log's position in the list (the viewers' name).</summary>
+		public int Position => Index;
+
+		/// <summary>The value type that changed (the viewers' name).</summary>
+		public KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD OldValueType => ValueType;
 	}
 }

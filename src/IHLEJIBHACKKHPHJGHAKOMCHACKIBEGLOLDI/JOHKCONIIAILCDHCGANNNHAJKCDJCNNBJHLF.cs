@@ -115,7 +115,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
             get {
                 // This resolves to the public IStackedLineGraph property, not to this explicit
                 // member, so the call does not recurse.
-                return this.Graph;
+                return (MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK)this.Graph;
             }
         }
 

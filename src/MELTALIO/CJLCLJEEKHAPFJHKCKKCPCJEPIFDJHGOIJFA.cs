@@ -11,5 +11,11 @@ namespace MELTALIO
             : base(graph)
         {
         }
+
+        /// <summary>The graph the line is drawn on.</summary>
+        public IXYGraph DHJHAFOJEINOBKJPJJPFFNDABBFJMANOJDNE()
+        {
+            return ParentGraph;
+        }
     }
 }

@@ -160,6 +160,15 @@ namespace MELTALIO
 
         public PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA BAGBEECCHOMBOLBONMMCMIADCMGMPCAMGKAG() => Normalized();
 
+        /// <summary>The empty range, under the name the log viewers use.</summary>
+        public static PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA ACBNJIGIOEGNBPHBIAEGHDIKHHCMEFDLOGMP() => Empty();
+
+        /// <summary>Whether this range covers the other one (an empty one is covered by any).</summary>
+        public bool HOFIDJPFLCLPLAFKLNCJFIEBJIMIEHKOKDIJ(PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA other) => other.IsEmpty || (!IsEmpty && Min <= other.Min && other.Max <= Max);
+
+        /// <summary>The union, under the name the log viewers use.</summary>
+        public PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA KBKIOPLCMEPHLOCPFFAJGCDPKDLPFEEDIPGE(PIDIBIPJFADJALIHBHFNMFLPFCNCMLKABFMA other) => Union(other);
+
         public void AIDPMMOPLLBIGBCFEICHCKOMCDNIJAKAOHJE(IGraphAxis axis)
         {
             ApplyTo(axis);

@@ -77,7 +77,9 @@ namespace Fennoro.Components.Graphing
         /// </summary>
         public IGraphLine Add()
         {
-            GraphLine line = new GraphLine(owner);
+            // The program's line class (the log viewers, main form and print code read every line of
+            // a collection as it).
+            GraphLine line = new MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA(owner);
             line.SetDefaultColor(lines.Count);
             line.Order = lines.Count;
             Add(line);

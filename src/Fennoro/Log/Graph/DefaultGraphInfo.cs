@@ -28,6 +28,12 @@ namespace Fennoro.Log.Graph
 		{
 		}
 
+		/// <summary>A panel of one value type (no alternate), as the overlay stores its subplots.</summary>
+		public DefaultGraphInfo(DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD priType, float prop, bool log, Fennoro.Log.Data.ColumnDisplayType type)
+			: this(priType, null, prop, log, type)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool nanEqual(float a, float b)
 		{
