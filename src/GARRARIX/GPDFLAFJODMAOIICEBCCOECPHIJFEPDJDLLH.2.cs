@@ -86,7 +86,7 @@ namespace GARRARIX
 								peakLine.GFLDIPLNHOIIBMALHIKLMECDBHJEIGAPHIBK(new PointF(pointF.X, (float)converter.ConvertFromNative(pointF.Y)));
 							}
 							singleLineGraph.YAxis.Text = postLog.GetValueTypeTitle(postLog.GetAllowedValueTypes().ToArray()[prePostResponseDetector]);
-							singleLineGraph.YAxis.UnitText = postLog.GetAllowedValueTypes().ToArray()[prePostResponseDetector].MetricUnit.Symbol;
+							singleLineGraph.YAxis.UnitText = UnityContainerExtensions.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH(), Array.Empty<ResolverOverride>()).GetUnit(postLog.GetAllowedValueTypes().ToArray()[prePostResponseDetector]).Symbol;
 							singleLineGraph.GraphLines.Add(lineObj);
 						}
 					}
@@ -262,7 +262,7 @@ namespace GARRARIX
 						// + 188.67.
 						y = (float)row * ((graphBounds.Height - 2f * outerMargin - (Math.Min(5, count) - 1) * intraMargin) / (float)Math.Min(5, count) + intraMargin) + outerMargin + graphBounds.Top;
 						RectangleF layoutRectangle = new RectangleF(graphBounds.Right, y, descriptionSize.Width * 0.75f, descriptionSize.Height);
-						BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GFNNLMIFDKIBMICPFFGBKIFCDEBFJIFIAEGA(a.Graphics, layoutRectangle, FFMHHBJPDIMHAKOAPDDBDOLKOHFFPAJCNIFN, EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(22708), HDJNBNJGGENHABCAOIJFOJIOMMNMELKPBNMG, OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.MipResponse.PreLog.GetValueTypeTitle(OJGMPCNDGNCOGPGJILOAAPECPBLINAFBGEKJ.MipResponse.PreLog.GetAllowedValueTypes().ToArray()[prePostResponseDetector]));
+						BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GFNNLMIFDKIBMICPFFGBKIFCDEBFJIFIAEGA(a.Graphics, layoutRectangle, FFMHHBJPDIMHAKOAPDDBDOLKOHFFPAJCNIFN, EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(22708), HDJNBNJGGENHABCAOIJFOJIOMMNMELKPBNMG, log.GetValueTypeTitle(valueType));
 						layoutRectangle = new RectangleF(graphBounds.Right, y + descriptionSize.Height, descriptionSize.Width * 0.75f, descriptionSize.Height);
 						BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.GFNNLMIFDKIBMICPFFGBKIFCDEBFJIFIAEGA(a.Graphics, layoutRectangle, FFMHHBJPDIMHAKOAPDDBDOLKOHFFPAJCNIFN, peakLabel, HDJNBNJGGENHABCAOIJFOJIOMMNMELKPBNMG, peakText);
 						layoutRectangle = new RectangleF(graphBounds.Right, y + descriptionSize.Height * 2f, descriptionSize.Width * 0.75f, descriptionSize.Height);

@@ -33,12 +33,6 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
             return item;
         }
 
-        public static T AddControl<T>(this T parent, Control[] controls) where T : Control
-        {
-            parent.Controls.AddRange(controls);
-            return parent;
-        }
-
         public static IXDAREN.OJALJJDPCLEJPCCIKNKIAELMEOJKFBCHCKEE<T> WithItems<T>(this IXDAREN.OJALJJDPCLEJPCCIKNKIAELMEOJKFBCHCKEE<T> box, IEnumerable<T> items)
         {
             foreach (T item in items) { box.Items.Add(item); }

@@ -91,7 +91,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                 .To(() => ClientSize)
                 .From(x => x.Size)
                 .ToControl()
-                .AddControl(new Control[]
+                .AddControls(new Control[]
                 {
                     _batchProperties.Bind(tmpl)
                         .To(x => x.Visible)
@@ -138,7 +138,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                         .To(x => x.Visible)
                         .From(() => GraphsPerPageVisible)
                         .ToControl()
-                        .AddControl(new Control[]
+                        .AddControls(new Control[]
                         {
                             new Label()
                             {
@@ -186,7 +186,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                         .To(x => x.Visible)
                         .From(() => IncludeAllDissipationTestsVisible)
                         .ToControl()
-                        .AddControl(new Control[]
+                        .AddControls(new Control[]
                         {
                             new Label()
                             {
@@ -263,7 +263,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                         FlowDirection = FlowDirection.LeftToRight,
                         WrapContents = false,
                         Anchor = AnchorStyles.Right
-                    }.AddControl(new Control[]
+                    }.AddControls(new Control[]
                     {
                         new Button()
                         {
