@@ -207,8 +207,10 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 				else
 				{
 					log =
-						__generateLogs.IsHWTLog(path) ?
-						__generateLogs.PreparedDatByMessageDef(path) :
+						// An HWT .dat read by its message definition: no HWT format, reader or message
+						// definition stands in this program, so that branch is kept as a comment.
+						// __generateLogs.IsHWTLog(path) ?
+						// __generateLogs.PreparedDatByMessageDef(path) :
 						__generateLogs.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(path);
 				}
 				// The type picker is only reached when automatic detection returns null.
