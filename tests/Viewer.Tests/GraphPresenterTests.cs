@@ -85,5 +85,35 @@ namespace Viewer.Tests
                 Assert.IsType<HydrostaticValueTypes.HydrostaticPressureValueType>(registry.GetValueTypeByKey(key));
             }
         }
+
+        [Fact]
+        public void StaticPressureCommandFollowsTheHydrostaticBandAndTheGraphsFile()
+        {
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var table = bootstrapper.Container.Resolve<SwlEditor.ManualSwlController>();
+                var binder = bootstrapper.Container.Resolve<KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC>();
+                var valueTypes = new Stub<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>();
+                Assert.Throws<InvalidOperationException>(() => new DBEHGLDAIHDMIKLINOCKBAKFAKOGJANGDKOJ(table, valueTypes.Object, binder));
+                valueTypes.Values["GetValueTypeByKey"] = (Func<string, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>)(key =>
+                    key == DBEHGLDAIHDMIKLINOCKBAKFAKOGJANGDKOJ.HydrostaticKey ? new Stub<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>().Object : null);
+                var command = new DBEHGLDAIHDMIKLINOCKBAKFAKOGJANGDKOJ(table, valueTypes.Object, binder);
+
+                var graph = new Stub<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>();
+                graph.Values["get_FilePath"] = "log.dat";
+                graph.Values["get_GraphLayout"] = new[]
+                {
+                    new Fennoro.Log.Graph.DefaultGraphInfo("other", null, 1f, false, default(ColumnDisplayType)),
+                    new Fennoro.Log.Graph.DefaultGraphInfo("other", DBEHGLDAIHDMIKLINOCKBAKFAKOGJANGDKOJ.HydrostaticKey, 1f, false, default(ColumnDisplayType))
+                };
+                command.LogGraph = graph.Object;
+                Assert.Equal("log.dat", table.FilePath);
+                Assert.False(command.CanExecute);
+                command.GraphInd = 1;
+                Assert.True(command.CanExecute);
+                command.GraphInd = 2;
+                Assert.False(command.CanExecute);
+            }
+        }
     }
 }
