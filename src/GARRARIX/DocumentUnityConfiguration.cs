@@ -15,10 +15,8 @@ namespace GARRARIX
             // One document for the program: the main window, File > Properties, Tools > SWL and
             // the print document all work on the same logs and report header.
             container.RegisterType<IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN, Bravitra.IDFOwnerPlugin.PreparatoryOperations.HPT_SWL_Modules.ViewModel.HPT_SWL_DocViewModel>(new ContainerControlledLifetimeManager());
-            // Its SWL log collection (HptSwlDoc), its overlay and its cross-section viewer.
+            // Its SWL log collection (HptSwlDoc).
             container.RegisterType<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.NFMMKEEABNMBDGEKINJNJLJFIDNEIPIKNCIP, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.HOOEDDEPEIPPMLACHOHKIHLEKACPPHNPLLHB>();
-            container.RegisterType<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.PCCLNFBBMEGIMALPDPCAFCEFKEFANNNCEIIM, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.JOHKCONIIAILCDHCGANNNHAJKCDJCNNBJHLF>();
-            container.RegisterType<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.OMHOEGBFKBGDLMJENFOFFPDAPGGBMFJEGGCL>();
         }
     }
 }
