@@ -85,7 +85,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
           // InfText before the title and response providers below receive them.
           this.detectors.PopulateFromInf(this.InfText);
           this.valueTypeTitleProvider.Initialize(this.detectors, logInfo);
-          this.responseProvider.Initialize(logPath, this.detectors, (FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH) this);
+          this.responseProvider.Initialize(logPath, this.detectors, (GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD) this);
         }
 
         public override string GetValueTypeTitle(DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
@@ -278,7 +278,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
           if (this.log.DissipationLog != null)
             this.dissipationLogGraph = this.dissipationLogFactory(this.log.DissipationLog, (ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC) this);
           // The overlay is attached after the response and dissipation graphs exist.
-          this.staticPressureOverlay.ILAMLJFDHFKLPMJBCCNDKLIFKDOEGCLDGMBD((KEBPOOAIBFGMNDDHDOPCFIGBINOEBBPBFKLO) this);
+          this.staticPressureOverlay.ILAMLJFDHFKLPMJBCCNDKLIFKDOEGCLDGMBD((ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC) this);
           // The graph subscribes to the log and raises its own event, so graph listeners get the
           // graph as sender.
           this.log.AtmosphericPsiChanged += new EventHandler(this.HandleAtmosphericPsiChanged);

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Fennoro.Misc.Unity;
 using Fennoro.Log.Data;
@@ -12,6 +13,17 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// </summary>
     public static class UnityConfiguration
     {
+        /// <summary>
+        /// The log kinds a log graph is chosen by, most specific first (a MIP-HPT log is also a
+        /// MIP log and an HPT log); each graph is registered under its kind's name.
+        /// </summary>
+        public static readonly System.Type[] GraphKinds =
+        {
+            typeof(PCMHAODOJFGFDJOIKFPOMJFPAFCAGEGPGNFF), typeof(JLKAGLMOHOEMCMLHGJAOBPNDCHHMGBDJGDBE), typeof(FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH),
+            typeof(ELOJOEFAJDMOFLFDJMHOEBOILPPBEEBAGKCP), typeof(GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD), typeof(DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB),
+            typeof(GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA), typeof(CHAGFBOCNKAGOANNDFJCPKBKNJHEGHJPCAJF),
+        };
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [UnityConfigurer]
         public static void Configure(IUnityContainer container)
@@ -59,14 +71,16 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, DissipationTestLog>(LogType.FFDHpt.ToString())
                 .RegisterFactory<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO, string>(c => path => c.Resolve<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO>().IBHLNGFEOCLOEJKJPKLHCABKNNEBLFGLKDBO(path))
                 .RegisterFactory<GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA, string>(c => path => c.Resolve<CptLogTable>().Initialize(path))
-                // The graph of an opened log: the wrapper whose typed initialiser takes the log's kind
-                // (the first that matches), the plain log graph for any other log.
+                // The graph of an opened log: the wrapper registered for the first of the log kinds
+                // (GraphKinds, most specific first) the log is, the plain log graph for any other log.
                 .RegisterFactory<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH, DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>(c => log =>
-                    (log is GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD ? (EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)c.Resolve<KOAAFBDDNFAEFFNLFIHIAHOEDLKCHLFLGHIP>()
-                        : log is DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB ? c.Resolve<HNEGFDPAMJJJLBPGLFCBJMCGGEHPNMJOMLPA>()
-                        : log is GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA ? c.Resolve<CptLogGraph>()
-                        : log is CHAGFBOCNKAGOANNDFJCPKBKNJHEGHJPCAJF ? c.Resolve<GraphImageViewer>()
-                        : c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>()).InitBaseLog(log));
+                    GraphKinds.Where(kind => kind.IsInstanceOfType(log) && c.IsRegistered<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>(kind.Name))
+                        .Select(kind => c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>(kind.Name))
+                        .DefaultIfEmpty(c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>()).First().InitBaseLog(log))
+                .RegisterType<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP, KOAAFBDDNFAEFFNLFIHIAHOEDLKCHLFLGHIP>(typeof(GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD).Name)
+                .RegisterType<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP, HNEGFDPAMJJJLBPGLFCBJMCGGEHPNMJOMLPA>(typeof(DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB).Name)
+                .RegisterType<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP, CptLogGraph>(typeof(GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA).Name)
+                .RegisterType<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP, GraphImageViewer>(typeof(CHAGFBOCNKAGOANNDFJCPKBKNJHEGHJPCAJF).Name);
         }
     }
 }
