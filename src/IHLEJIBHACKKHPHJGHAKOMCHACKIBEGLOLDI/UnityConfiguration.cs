@@ -43,6 +43,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 .RegisterFactory<IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF, FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH>(
                     c => log => c.Resolve<PressureNodeProfile>().Initialize(log))
                 .RegisterSingleton<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO, DOGMEAHKDMCGLAJEBOLFHBBCDNIIACCKJMBD>()
+                // The dissipation-window log an HPT log graph makes of its dissipation tests.
+                .RegisterFactory<DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC, NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK, ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC>(c => (tests, graph) => new GLBNHFFPPDDBKNIKBIGLJPMKBPCLGAKFDEDH().Initialize(tests, graph))
                 // The log loader: the reader picks the log object by log type (a type with no
                 // class of its own opens as the plain file log), and the CPT logs by their files.
                 .RegisterType<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG, LogReaders.PelraroLogReader>()
