@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD;
+using Fennoro.Apps.DisplayLog;
+using Fennoro.Mvp.Command;
+using GARRARIX;
+using Unity;
+using Xunit;
+
+namespace Viewer.Tests
+{
+    public class StartTests
+    {
+        private static void SetProgram(string field, object value)
+        {
+            typeof(AINNCPDDOKHIMLHLGJGOIFAENBGIBCGHCDBE).Assembly.GetType("GARRARIX.Program")
+                .GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+        }
+
+        // Program.Main's start up to the main window: the container the bootstrapper fills, the
+        // start-up service, the settings, then the window, whose constructor registers its commands.
+        [Fact]
+        public void StartBuildsTheMainWindowWithItsCommandsUnderTheirNames()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                try
+                {
+                    SetProgram("bootstrapper", bootstrapper);
+                    IUnityContainer container = NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH();
+                    Assert.Same(bootstrapper.Container, container);
+                    container.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                    SetProgram("appSettings", container.Resolve<IDLAppSettings>());
+                    using (var window = new AINNCPDDOKHIMLHLGJGOIFAENBGIBCGHCDBE())
+                    {
+                        var registry = (DesktopCommands.CommandRegistry)typeof(CommandMenus.MenuCommandRegistrar)
+                            .GetField("commands", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.Commands);
+                        Func<CommandName, int> count = name => CommandMenus.CommandRegistryNames.GetCommandList(registry, name).Count;
+                        Assert.Equal(1, count(CommandName.FileOpen));
+                        Assert.Equal(1, count(CommandName.FileProperties));
+                        Assert.Equal(2, count(CommandName.FileExportLogData));
+                        Assert.Equal(4, count(CommandName.GraphDefaultLayouts));
+                        Assert.Equal(1, count(CommandName.ToolsMergeLogs));
+                        Assert.Equal(1, count(CommandName.HelpAbout));
+                        // The document is one for the program: the window and the container share it.
+                        Assert.Same(container.Resolve<IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>(), container.Resolve<IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>());
+                        Assert.NotEmpty(window.MainMenuStrip.Items.Cast<ToolStripItem>());
+                    }
+                }
+                finally
+                {
+                    SetProgram("appSettings", null);
+                    SetProgram("bootstrapper", null);
+                }
+            }
+        }
+    }
+}
