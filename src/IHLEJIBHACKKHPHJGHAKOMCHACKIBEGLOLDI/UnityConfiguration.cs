@@ -66,7 +66,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                         : log is DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB ? c.Resolve<HNEGFDPAMJJJLBPGLFCBJMCGGEHPNMJOMLPA>()
                         : log is GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA ? c.Resolve<CptLogGraph>()
                         : log is CHAGFBOCNKAGOANNDFJCPKBKNJHEGHJPCAJF ? c.Resolve<GraphImageViewer>()
-                        : c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>()).InitBaseLog(log));
+                        : c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>()).InitBaseLog(log))
+                .RegisterType<MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE, StaticPressureNodesOverlay>();
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using DRARENEX;
 using EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD;
 using Fennoro.Apps.DisplayLog.ViewModels;
 using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
@@ -75,6 +76,66 @@ namespace Viewer.Tests
                 var depths = userNodes.Select(n => n.CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE).ToList();
                 Assert.Equal(depths.OrderBy(d => d), depths);
                 Assert.Equal(new[] { 14.7f, 9f, 5f }, userNodes.Select(n => (float)Math.Round(n.JJAFOEIOEGHJGFMMMOBFMLFOGOLAHFNCEELF, 3)));
+            }
+        }
+
+        private class StaticType : ADHCBDEGDJMEBDGMLNONJOAACKBIPOFCIBAP
+        {
+            public StaticType(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ converter) : base(vt => converter) { }
+            public override string Name => "static";
+            public override IList<Fennoro.Log.Data.ColumnType> RequiredColumns => new List<Fennoro.Log.Data.ColumnType>();
+            public override float GetNativeValue(DRARENEX.FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL row) => 0f;
+        }
+
+        [Fact]
+        public void StaticPressureNodesAreMarkedOnStaticPressureLinesAndFollowTheNodes()
+        {
+            var converter = new Stub<HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ>();
+            converter.Values["ConvertFromNative"] = (Func<double, double>)(v => v);
+            var depthColumn = new Stub<DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ>();
+            depthColumn.Values["GetConverter"] = converter.Object;
+            var columns = new Stub<DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>();
+            columns.Values["CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG"] = new Dictionary<Fennoro.Log.Data.ColumnType, DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ> { { Fennoro.Log.Data.ColumnType.Depth, depthColumn.Object } };
+
+            var nodes = new List<NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB>
+            {
+                new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(0f, 14.7f, false),
+                new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(10f, 19f, true),
+                new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(20f, 23f, true),
+            };
+            EventHandler nodesChanged = null;
+            var hydrostatic = new Stub<IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF>();
+            hydrostatic.Values["get_PressureNodes"] = nodes;
+            hydrostatic.Values["add_PressureNodesChanged"] = (Action<EventHandler>)(h => nodesChanged = h);
+            var log = new Stub<ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC>();
+            log.Values["get_HydrostaticData"] = hydrostatic.Object;
+            log.Values["get_AtmosphericPsi"] = 14.7f;
+
+            var overlay = new StaticPressureNodesOverlay(new Stub<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>().Object, columns.Object);
+            overlay.ILAMLJFDHFKLPMJBCCNDKLIFKDOEGCLDGMBD(log.Object);
+            var staticType = new StaticType(converter.Object);
+            using (var graph = new Fennoro.Components.Graphing.SingleLineGraph())
+            {
+                var line = graph.GraphLines.Add();
+                Func<List<MELTALIO.CPFMOOIDCGMLCKPANOHKAMGPPPKGCLFCAKNO>> marks = () => graph.Annotations.OfType<MELTALIO.CPFMOOIDCGMLCKPANOHKAMGPPPKGCLFCAKNO>().ToList();
+
+                overlay.UpdateStaticPressureNodesOverlay(graph, staticType, null, line);
+                Assert.Equal(3, marks().Count);
+                Assert.All(marks(), m => { Assert.Same(line, m.ForLine); Assert.False(m.UseAltY); });
+
+                // On the alternate axis; drawn again, not added twice.
+                overlay.UpdateStaticPressureNodesOverlay(graph, null, staticType, line);
+                Assert.Equal(3, marks().Count);
+                Assert.All(marks(), m => Assert.True(m.UseAltY));
+
+                // Unknown atmospheric pressure: the sea-level node is left out when the nodes change.
+                log.Values["get_AtmosphericPsi"] = float.NaN;
+                nodesChanged(hydrostatic.Object, EventArgs.Empty);
+                Assert.Equal(2, marks().Count);
+
+                // A graph no longer showing a static-pressure type loses the marks.
+                overlay.UpdateStaticPressureNodesOverlay(graph, null, null, line);
+                Assert.Empty(marks());
             }
         }
     }
