@@ -137,6 +137,10 @@ namespace Viewer.Tests
                     var file = (ToolStripMenuItem)form.MainMenuStrip.Items[0];
                     // New, Open, Open DAT, Save and Save As are hidden; Export and the rest stay.
                     Assert.Equal(new[] { false, false, false, false, false, true, true }, file.DropDownItems.Cast<ToolStripItem>().Take(7).Select(i => i.Available));
+                    // The view's graph-type chooser sets the plot's type, in the order of the type table.
+                    var view = form.Controls.OfType<EFHLBIBEGCOOEEHCHNNDMBCIEDCEEMINECAL>().Single();
+                    view.Controls.OfType<ComboBox>().Single().SelectedIndex = 2;
+                    Assert.Equal(container.Resolve<PGNMGFGNGADHIBJAHNBJDOJJMMLAOOLCOHCL>().GraphTypes.Keys.ElementAt(2), swl.GraphType);
                     // A normal window's place goes to the settings.
                     form.WindowState = FormWindowState.Normal;
                     form.Location = new System.Drawing.Point(40, 30);
