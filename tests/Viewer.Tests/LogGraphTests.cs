@@ -63,6 +63,8 @@ namespace Viewer.Tests
                 {
                     var log = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt);
                     var graph = (EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)c.Resolve<Func<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()(log);
+                    // An HPT log (with hydrostatics) gets the HPT graph, not the plain log graph.
+                    Assert.IsType<MMEPNGNBCPHMGFDFDHNDHOGILEFOHMPFLIPM>(graph);
                     var stack = new Fennoro.Components.Graphing.StackedLineGraph();
                     graph.AttachToGraph(stack);
                     Assert.Same(stack, graph.Graph);
