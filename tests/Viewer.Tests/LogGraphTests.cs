@@ -78,5 +78,34 @@ namespace Viewer.Tests
                 finally { File.Delete(dat); }
             }
         }
+    
+        [Fact]
+        public void CrossSectionShowsOneChartPerLogInListOrder()
+        {
+            var dats = new[] { 1f, 5f }.Select(d => Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat")).ToArray();
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt]
+                    .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                try
+                {
+                    var loader = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
+                    var viewer = c.Resolve<DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII>();
+                    var stack = new Fennoro.Components.Graphing.StackedLineGraph();
+                    viewer.AttachToGraph(stack);
+                    for (int k = 0; k < dats.Length; k++)
+                    {
+                        File.WriteAllLines(dats[k], Enumerable.Range(0, 2 + k).Select(r => string.Join("\t", Enumerable.Range(0, columns).Select(i => (r + 1 + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
+                        viewer.Logs.Add(loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[k], LogType.Hpt));
+                    }
+                    Assert.Equal(2, stack.Count);
+                    Assert.Equal(new[] { 2, 3 }, stack.Select(g => g.GraphLines[0].Count));
+                    viewer.Logs.RemoveAt(0);
+                    Assert.Equal(3, Assert.Single(stack).GraphLines[0].Count);
+                }
+                finally { foreach (var dat in dats) { File.Delete(dat); } }
+            }
+        }
     }
 }
