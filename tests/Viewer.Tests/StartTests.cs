@@ -56,5 +56,35 @@ namespace Viewer.Tests
                 }
             }
         }
+
+        // The document's data set raises its change only on a real change, and a disposed
+        // document says so and refuses use (its Dispose once left the flag unset).
+        [Fact]
+        public void DocumentRaisesDataSetChangesOnceAndRefusesUseAfterDispose()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                try
+                {
+                    SetProgram("bootstrapper", bootstrapper);
+                    SetProgram("appSettings", bootstrapper.Container.Resolve<IDLAppSettings>());
+                    var document = bootstrapper.Container.Resolve<IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>();
+                    int changes = 0;
+                    document.SLDataSetChanged += (s, e) => changes++;
+                    document.SLDataSet = null;
+                    Assert.Equal(0, changes);
+                    Assert.False(document.IsDisposed());
+                    document.Dispose();
+                    Assert.True(document.IsDisposed());
+                    Assert.Throws<ObjectDisposedException>(() => document.SLDataSet);
+                    document.Dispose();
+                }
+                finally
+                {
+                    SetProgram("appSettings", null);
+                    SetProgram("bootstrapper", null);
+                }
+            }
+        }
     }
 }
