@@ -46,7 +46,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 			// One dialog instance serves every picker, so each method resets it before setting its
 			// own filter, title and selection mode.
 			setLogName.Reset();
-			setLogName.Filter = "Log File (*.dat, *.phy)        *.dat; *.phy |All files (*)|*";
+			setLogName.Filter = "Log File (*.dat, *.phy)|*.dat; *.phy|All files (*)|*";
 			setLogName.FilterIndex = 0;
 			setLogName.Title = "Choose DDS Data";
 			setLogName.Multiselect = false;
@@ -86,7 +86,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 		public IEnumerable<string> ShowGetLogPaths()
 		{
 			setLogName.Reset();
-			setLogName.Filter = "Log File (*.dat, *.phy, *.rsp)        *.dat; *.phy; *.rsp |All files (*)|*";
+			setLogName.Filter = "Log File (*.dat, *.phy, *.rsp)|*.dat; *.phy; *.rsp|All files (*)|*";
 			setLogName.FilterIndex = 0;
 			setLogName.Title = "Choose Log Files";
 			setLogName.Multiselect = true;
@@ -101,7 +101,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 		public IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH ShowImportCpt()
 		{
 			setLogName.Reset();
-			setLogName.Filter = "Cept File (*.cpt, *.blf)        *.cpt; *.blf |All files (*)|*";
+			setLogName.Filter = "Cept File (*.cpt, *.blf)|*.cpt; *.blf|All files (*)|*";
 			setLogName.FilterIndex = 0;
 			setLogName.Title = "Choose CPT Data";
 			setLogName.Multiselect = false;

@@ -115,5 +115,30 @@ namespace Viewer.Tests
                 Assert.False(command.CanExecute);
             }
         }
+
+        [Fact]
+        public void LogFileDialogsUseFiltersAFileDialogAcceptsAndCancelGivesNothing()
+        {
+            var dialog = new Stub<OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE>();
+            var filters = new List<string>();
+            dialog.Values["Show"] = (Func<bool>)(() => { filters.Add((string)dialog.Values["get_Filter"]); return false; });
+            var provider = new OOGCKBJFNADAIAJGDLMKGNCHLCEHKCNGNPML(dialog.Object, new Stub<Fennoro.Apps.DisplayLog.IDLAppSettings>().Object,
+                new Stub<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().Object, new Stub<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().Object,
+                new Stub<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().Object, log => null);
+
+            Assert.Null(provider.ShowOpenSingle());
+            Assert.Null(provider.ShowAddLogs());
+            Assert.Null(provider.ShowGetLogPaths());
+            Assert.Null(provider.ShowImportCpt());
+            Assert.Null(provider.ShowOpenImage());
+            Assert.Equal(5, filters.Count);
+            using (var fileDialog = new System.Windows.Forms.OpenFileDialog())
+            {
+                foreach (var filter in filters)
+                {
+                    fileDialog.Filter = filter;
+                }
+            }
+        }
     }
 }
