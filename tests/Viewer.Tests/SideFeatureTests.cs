@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using DRARENEX;
 using EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD;
 using Fennoro.Apps.DisplayLog.ViewModels;
@@ -136,6 +137,55 @@ namespace Viewer.Tests
                 // A graph no longer showing a static-pressure type loses the marks.
                 overlay.UpdateStaticPressureNodesOverlay(graph, null, null, line);
                 Assert.Empty(marks());
+            }
+        }
+
+        private static NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG SeriesLog(string path, params float[][] rows)
+        {
+            var log = new Stub<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>();
+            log.Values["get_FilePath"] = path;
+            log.Values["get_DataTable"] = rows.Select(r => new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(null, r)).ToList();
+            return log.Object;
+        }
+
+        [Fact]
+        public void AveragingFormAveragesTheLogsRowByRowOverTheShortestAndClears()
+        {
+            var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
+            var programField = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField("bootstrapper", BindingFlags.NonPublic | BindingFlags.Static);
+            var saved = programField.GetValue(null);
+            programField.SetValue(null, bootstrapper);
+            try
+            {
+                using (var form = new FGEDAIFAIGDDMODKGPJOFJEIMLPMCGMDDICM.JEHBFCKFGJEAFAHOGJBFHLMIHHLCIEIHLOAD())
+                {
+                    var series = (System.Windows.Forms.ComboBox)form.Controls["comboBox1"];
+                    Assert.NotEmpty(series.Items);
+                    Assert.DoesNotContain("Timestamp", series.Items.Cast<string>());
+                    var graph = (Fennoro.Components.Graphing.StackedLineGraph)form.Controls["ygStackedLineGraph1"];
+                    var lines = graph[0].GraphLines;
+
+                    // Two logs as the import leaves them; the average spans the shorter one, and a
+                    // missing (NaN) value is left out of its row's mean.
+                    var type = form.GetType();
+                    var logs = (List<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>)type.GetField("logs", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    logs.Add(SeriesLog("a", new[] { 1f, 2f }, new[] { 2f, 4f }, new[] { 3f, 9f }));
+                    logs.Add(SeriesLog("b", new[] { 1f, 6f }, new[] { 2f, float.NaN }));
+                    series.SelectedIndex = 0;
+                    type.GetMethod("UpdateAverage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    var average = lines.Single(l => l.Name == "VCL: ");
+                    Assert.Equal(new[] { 1f, 2f }, average.Keys.ToArray());
+                    Assert.Equal(new[] { 4f, 4f }, average.Values.ToArray());
+
+                    type.GetMethod("ClearButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Empty(logs);
+                    Assert.Equal("VCL: ", lines.Single().Name);
+                }
+            }
+            finally
+            {
+                programField.SetValue(null, saved);
+                bootstrapper.Dispose();
             }
         }
     }
