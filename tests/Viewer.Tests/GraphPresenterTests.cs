@@ -140,5 +140,41 @@ namespace Viewer.Tests
                 }
             }
         }
+
+        [Fact]
+        public void SingleLogPresenterShowsTheLogItIsGivenAndAllowsPrintingOnlyThen()
+        {
+            var program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            var bootField = program.GetField("bootstrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var settingsField = program.GetField("appSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            try
+            {
+                // The document the per-log commands take reads the program's settings.
+                bootField.SetValue(null, bootstrapper);
+                bootstrapper.Container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                settingsField.SetValue(null, bootstrapper.Container.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
+                var presenter = bootstrapper.Container.Resolve<DPDOMDBLHCCGGFMKGPMAAIDMILDLMOJAGGCP>();
+                Assert.False(presenter.PrintAllowed);
+                int printChanges = 0;
+                presenter.PrintAllowedChanged += (s, e) => printChanges++;
+
+                var graph = new Stub<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>();
+                graph.Values["get_Name"] = "HOLE-1";
+                presenter.LogGraph = graph.Object;
+                Assert.True(presenter.PrintAllowed);
+                Assert.Equal(1, printChanges);
+                Assert.Contains("AttachToGraph", graph.Calls);
+
+                presenter.LogGraph = null;
+                Assert.False(presenter.PrintAllowed);
+                Assert.Contains("DetachFromGraph", graph.Calls);
+            }
+            finally
+            {
+                settingsField.SetValue(null, null);
+                bootField.SetValue(null, null);
+            }
+        }
     }
 }
