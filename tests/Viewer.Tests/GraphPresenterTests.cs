@@ -40,6 +40,8 @@ namespace Viewer.Tests
             var valueType = new CustomValueType(container.Resolve<CustomValueType>(), column.Title, column.Units);
 
             Assert.Equal("CUST_Moisture_pct", valueType.ValueTypeKey);
+            // The overlay and cross-section presenters list custom types apart by this marker.
+            Assert.IsAssignableFrom<PGBBKFIEPHFKJCHNOHFDMHHGHHLIGCALAPBL>(valueType);
             Assert.Equal(UnitType.Ratio, valueType.UnitType);
             Assert.True(valueType.IsAvailableForLog(log));
             Assert.False(valueType.IsAvailableForLog(LogWithColumn(new CustomColumnObject("Other", "pct"))));

@@ -8,8 +8,10 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
     /// <summary>
     /// The rest of <see cref="CustomValueType"/>: the value type of one custom column, made from the
     /// container-built template with the column's title and units, and the helpers its constructor calls.
+    /// It is the custom-column value type the overlay and cross-section presenters and the overlay
+    /// viewer tell apart (DRARENEX.PGBBKFIE…).
     /// </summary>
-    public partial class CustomValueType
+    public partial class CustomValueType : DRARENEX.PGBBKFIEPHFKJCHNOHFDMHHGHHLIGCALAPBL
     {
         /// <summary>
         /// A custom value type for the column with this title and units, converting as the template does.
