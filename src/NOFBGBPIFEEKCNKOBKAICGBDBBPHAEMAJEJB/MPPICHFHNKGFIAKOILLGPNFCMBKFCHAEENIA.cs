@@ -151,7 +151,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                     {
                         // Response-test logs get a fresh detector list from the factory for every
                         // file, so files do not share detector state.
-                        list.Add(_responseGraphFactory(_responseLogFactory(text).InitDetectorsAndParent(IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.JIGMFIKJAGMOKBEOINJKAHLMJPPKGJDGMNIH.CMJAMPIAHKGJIGFJHOFPAAMNMAJAGIFPEPLG(_detectorListFactory()), null)));
+                        list.Add(_responseGraphFactory(_responseLogFactory(text).InitDetectorsAndParent(IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DetectorsExtensions.AssignDefaultNames(_detectorListFactory()), null)));
                     }
                 }
                 catch (Exception ex)
