@@ -49,6 +49,10 @@ namespace Viewer.Tests
             Assert.True(float.IsNaN(valueType.GetNativeValue(new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(log, new List<float> { 11f }))));
             Assert.Same(column.Points, valueType.RetrieveCustomData(log));
             Assert.Equal(valueType, new CustomValueType(valueType, "Moisture", "pct"));
+            // Custom types are listed sorted (the cross-section presenter sorts a list of value types).
+            var sorted = new List<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> { valueType, new CustomValueType(valueType, "Clay", "pct") };
+            sorted.Sort();
+            Assert.Equal("CUST_Clay_pct", sorted[0].ValueTypeKey);
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
     /// It is the custom-column value type the overlay and cross-section presenters and the overlay
     /// viewer tell apart (DRARENEX.PGBBKFIE…).
     /// </summary>
-    public partial class CustomValueType : DRARENEX.PGBBKFIEPHFKJCHNOHFDMHHGHHLIGCALAPBL
+    public partial class CustomValueType : DRARENEX.PGBBKFIEPHFKJCHNOHFDMHHGHHLIGCALAPBL, IComparable
     {
         /// <summary>
         /// A custom value type for the column with this title and units, converting as the template does.
@@ -40,6 +40,15 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
         public int CompareTo(ILogValueType other)
         {
             return other == null ? 1 : string.CompareOrdinal(this.SortKey, other.SortKey);
+        }
+
+        /// <summary>
+        /// The same order for a list of value types (List&lt;ILogValueType&gt;.Sort, as the cross-section presenter sorts
+        /// the custom types, compares through this: the value-type interface itself is not comparable).
+        /// </summary>
+        int IComparable.CompareTo(object other)
+        {
+            return CompareTo(other as ILogValueType);
         }
     }
 }
