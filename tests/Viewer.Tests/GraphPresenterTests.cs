@@ -182,5 +182,28 @@ namespace Viewer.Tests
                 bootField.SetValue(null, null);
             }
         }
+
+        [Fact]
+        public void OpenSingleLoadsTheChosenPelraroFileAsItsGraphAndRemembersItsFolder()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j5-logs", "push1.dat");
+            var dialog = new Stub<OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE>();
+            dialog.Values["Show"] = (Func<bool>)(() => true);
+            dialog.Values["get_FileName"] = path;
+            var settings = new Stub<Fennoro.Apps.DisplayLog.IDLAppSettings>();
+            var log = new Stub<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>().Object;
+            var loader = new Stub<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
+            var opened = new List<LogType>();
+            loader.Values["IsPelraroLog"] = (Func<string, bool>)(p => p == path);
+            loader.Values["CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG"] = (Func<string, LogType, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>)((p, t) => { opened.Add(t); return log; });
+            var graph = new Stub<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+            var provider = new OOGCKBJFNADAIAJGDLMKGNCHLCEHKCNGNPML(dialog.Object, settings.Object,
+                new Stub<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().Object, new Stub<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().Object,
+                loader.Object, l => ReferenceEquals(l, log) ? graph : null);
+
+            Assert.Same(graph, provider.ShowOpenSingle());
+            Assert.Equal(LogType.Pelraro, Assert.Single(opened));
+            Assert.Equal(System.IO.Path.GetDirectoryName(path), settings.Values["get_WorkingDirectory"]);
+        }
     }
 }
