@@ -49,6 +49,10 @@ namespace Viewer.Tests
             Assert.True(float.IsNaN(valueType.GetNativeValue(new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(log, new List<float> { 11f }))));
             Assert.Same(column.Points, valueType.RetrieveCustomData(log));
             Assert.Equal(valueType, new CustomValueType(valueType, "Moisture", "pct"));
+            // Custom types are listed sorted (the cross-section presenter sorts a list of value types).
+            var sorted = new List<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> { valueType, new CustomValueType(valueType, "Clay", "pct") };
+            sorted.Sort();
+            Assert.Equal("CUST_Clay_pct", sorted[0].ValueTypeKey);
         }
 
         [Fact]
@@ -177,6 +181,29 @@ namespace Viewer.Tests
                 settingsField.SetValue(null, null);
                 bootField.SetValue(null, null);
             }
+        }
+
+        [Fact]
+        public void OpenSingleLoadsTheChosenPelraroFileAsItsGraphAndRemembersItsFolder()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j5-logs", "push1.dat");
+            var dialog = new Stub<OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE>();
+            dialog.Values["Show"] = (Func<bool>)(() => true);
+            dialog.Values["get_FileName"] = path;
+            var settings = new Stub<Fennoro.Apps.DisplayLog.IDLAppSettings>();
+            var log = new Stub<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>().Object;
+            var loader = new Stub<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
+            var opened = new List<LogType>();
+            loader.Values["IsPelraroLog"] = (Func<string, bool>)(p => p == path);
+            loader.Values["CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG"] = (Func<string, LogType, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>)((p, t) => { opened.Add(t); return log; });
+            var graph = new Stub<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+            var provider = new OOGCKBJFNADAIAJGDLMKGNCHLCEHKCNGNPML(dialog.Object, settings.Object,
+                new Stub<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().Object, new Stub<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().Object,
+                loader.Object, l => ReferenceEquals(l, log) ? graph : null);
+
+            Assert.Same(graph, provider.ShowOpenSingle());
+            Assert.Equal(LogType.Pelraro, Assert.Single(opened));
+            Assert.Equal(System.IO.Path.GetDirectoryName(path), settings.Values["get_WorkingDirectory"]);
         }
     }
 }
