@@ -145,5 +145,28 @@ namespace Viewer.Tests
             Assert.Equal(false, view.Values["get_GraphsPerPageVisible"]);
             Assert.Equal(3, printDoc.ALAJPDIKOPGPCLGHCALONOCBOLEHHFFGLDMA());
         }
+
+        [Fact]
+        public void TextPagesWrapAfterTheLastWholeWordAndBreakOverlongWords()
+        {
+            var fitLine = typeof(GARRARIX.GPDFLAFJODMAOIICEBCCOECPHIJFEPDJDLLH).GetMethod("FitLine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            using (var bmp = new System.Drawing.Bitmap(10, 10))
+            using (var g = System.Drawing.Graphics.FromImage(bmp))
+            {
+                var font = System.Drawing.SystemFonts.DefaultFont;
+                float width = g.MeasureString("aaa bbb", font).Width + 1f;
+                var args = new object[] { "aaa bbb ccc", 0, g, font, width, null };
+                Assert.Equal(8, fitLine.Invoke(null, args));
+                Assert.Equal("aaa bbb ", args[5]);
+                // The rest of the line starts where the last call stopped and fits whole.
+                args = new object[] { "aaa bbb ccc", 8, g, font, width, null };
+                Assert.Equal(3, fitLine.Invoke(null, args));
+                // A single word wider than the page is cut to what fits.
+                args = new object[] { "abcdefghijklmnopqrstuvwxyz", 0, g, font, width, null };
+                int n = (int)fitLine.Invoke(null, args);
+                Assert.InRange(n, 1, 25);
+                Assert.True(g.MeasureString((string)args[5], font).Width <= width);
+            }
+        }
     }
 }
