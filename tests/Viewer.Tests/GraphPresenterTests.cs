@@ -205,5 +205,40 @@ namespace Viewer.Tests
             Assert.Equal(LogType.Pelraro, Assert.Single(opened));
             Assert.Equal(System.IO.Path.GetDirectoryName(path), settings.Values["get_WorkingDirectory"]);
         }
+
+        [Fact]
+        public void CrossSectionPresenterSyncsTheYAxesAsTheBoxSaysAndSavesTheChoice()
+        {
+            var program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            var bootField = program.GetField("bootstrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var settingsField = program.GetField("appSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            try
+            {
+                bootField.SetValue(null, bootstrapper);
+                var container = bootstrapper.Container;
+                container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                settingsField.SetValue(null, container.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
+                var settings = new Stub<Fennoro.Apps.DisplayLog.IDLAppSettings>();
+                settings.Values["get_CrossSectionYAxesSynched"] = true;
+                var view = container.Resolve<Fennoro.PcrDataSal.I_PCR_CrossSection_Graph_View>();
+                var presenter = new MKCLOBGGFJGKHMBANFGKEBBKJFEIAIGMMKFB(container, container.Resolve<IXDAREN.GHGEGCCIFFGMLDBMKLHMAPHFLKFEHONBIBDI>(), view, settings.Object);
+                Assert.True(view.SyncChecked);
+
+                var crossSection = container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().CrossSection;
+                presenter.CrossSection = crossSection;
+                Assert.True(crossSection.YAxesSynched);
+
+                view.SyncChecked = false;
+                Assert.False(crossSection.YAxesSynched);
+                Assert.Equal(false, settings.Values["get_CrossSectionYAxesSynched"]);
+                Assert.Contains("Save", settings.Calls);
+            }
+            finally
+            {
+                settingsField.SetValue(null, null);
+                bootField.SetValue(null, null);
+            }
+        }
     }
 }
