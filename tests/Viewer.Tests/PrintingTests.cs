@@ -168,5 +168,41 @@ namespace Viewer.Tests
                 Assert.True(g.MeasureString((string)args[5], font).Width <= width);
             }
         }
+
+        [Fact]
+        public void AllDissipationTestsAreOfferedOnlyWithMoreThanOneAndWrittenBackOnOk()
+        {
+            var container = Container();
+            CHCHOGADDICLAKIGMOIEAAGEIBCMOEJNIOLG.KOAMKJCLECNLEJLIHPJFGIGBOADELOAOKPOM.Configure(container);
+            var view = new Stub<JJANKOPAKCGIDJAOHCHJPGPFKMLLBMENGIBC>();
+            view.Values["Show"] = (Func<bool>)(() => true);
+            var footer = new Stub<HOONCFAAPOALGDLABNOJMHINIBFGPOMLECGB>();
+            footer.Values["InitializeView"] = (Func<JELFGOEBFFLIIMLNKONDFODGHALHNHMOPKLP, HOONCFAAPOALGDLABNOJMHINIBFGPOMLECGB>)(v => footer.Object);
+            var options = new PrintOptionsController(view.Object, footer.Object);
+            var printDoc = container.Resolve<GARRARIX.GPDFLAFJODMAOIICEBCCOECPHIJFEPDJDLLH>(new Unity.Resolution.ParameterOverride("options", options));
+            printDoc.Document = new Stub<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().Object;
+            var cases = new List<IList<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI>> { new List<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI> { null } };
+            var log = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC>();
+            log.Values["get_Cases"] = cases;
+            log.Values["get_ParentLog"] = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH>().Object;
+            log.Values["get_ParentLogGraph"] = new Stub<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC>().Object;
+            printDoc.MIDMDGNPLECPEBNIGKEJOACIGCDBOJNOKBNJ(log.Object);
+
+            printDoc.PrintType = Fennoro.Apps.DisplayLog.PrintType.HptDissipationSingleCase;
+            Assert.True(options.Show(printDoc));
+            Assert.Equal(false, view.Values["get_IncludeAllDissipationTestsVisible"]);
+
+            // A second test in the single case offers the choice, and the user's answer reaches the log.
+            cases[0].Add(null);
+            view.Values["Show"] = (Func<bool>)(() => { view.Values["get_IncludeAllDissipationTests"] = true; return true; });
+            Assert.True(options.Show(printDoc));
+            Assert.Equal(true, view.Values["get_IncludeAllDissipationTestsVisible"]);
+            Assert.Equal(true, log.Values["get_PrintAllCases"]);
+
+            // The multi-case view needs several cases.
+            printDoc.PrintType = Fennoro.Apps.DisplayLog.PrintType.HptDissipationMultiCase;
+            Assert.True(options.Show(printDoc));
+            Assert.Equal(false, view.Values["get_IncludeAllDissipationTestsVisible"]);
+        }
     }
 }
