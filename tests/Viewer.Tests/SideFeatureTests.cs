@@ -47,7 +47,7 @@ namespace Viewer.Tests
                 IList<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE> shown = null;
                 view.Values["Show"] = (Func<bool>)(() =>
                 {
-                    // What the user sees: the two nodes, nearest first as stored; then edits.
+                    // What the user sees: the two stored nodes in their order; then the user edits.
                     shown = nodes.Select(n => (FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE)new DepthPressurePoint { Depth = n.Depth, Pressure = n.Pressure }).ToList();
                     nodes[0].Depth = 3f;
                     nodes[1].Depth = 5f;
