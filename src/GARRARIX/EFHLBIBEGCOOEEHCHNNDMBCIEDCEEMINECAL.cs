@@ -218,10 +218,9 @@ namespace GARRARIX
                 depth *= (float)quantity.EnglishUnit.PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(unit);
             }
 
-            // Point numbers shown to the user are one-based. Heat rejection is formatted with
-            // group separators and no decimals, so 12345.6 appears as 12,346 under an en-US
-            // culture.
-            return String.Format("Data Set: {0}\nDepth: {1} {2}\nData Point #: {3}\nHeat Rejection: {4:N0} Btu/hr", new Object[] { line.Name, depth, unit.Symbol, pointIndex + 1, pointInfo.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN().Y });
+            // Point numbers shown to the user are one-based. The value is the point's Y on the SWL
+            // plot: the current graph type's value in its unit, with two decimals.
+            return String.Format("Data Set: {0}\nDepth: {1} {2}\nData Point #: {3}\n{5}: {4:N2} {6}", new Object[] { line.Name, depth, unit.Symbol, pointIndex + 1, pointInfo.DLCNGLEGNBJHHELOFMEEKLJNCJFIMAFDAHLN().Y, this._swlDoc.GraphTypeInfo.Name, this.UnitsHandler.GetUnit(this._swlDoc.GraphTypeInfo).Symbol });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -64,7 +64,7 @@ namespace Viewer.Tests
             return Fake.Of<DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC>(new Dictionary<string, Func<object>>
             {
                 ["SwlPointsCount"] = () => 1, ["ParentLogGraph"] = () => parent,
-                ["Cases"] = () => new List<IList<KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI>> { new List<KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI> { test } },
+                ["Cases"] = () => new List<IList<KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI>> { new List<KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI> { test }.AsReadOnly() },
             });
         }
 
@@ -141,6 +141,14 @@ namespace Viewer.Tests
                     var view = form.Controls.OfType<EFHLBIBEGCOOEEHCHNNDMBCIEDCEEMINECAL>().Single();
                     view.Controls.OfType<ComboBox>().Single().SelectedIndex = 2;
                     Assert.Equal(container.Resolve<PGNMGFGNGADHIBJAHNBJDOJJMMLAOOLCOHCL>().GraphTypes.Keys.ElementAt(2), swl.GraphType);
+                    // A point's tool tip names its test and gives the plotted value under the graph type's name.
+                    swl.AddLog(SwlLog("a", 100f, 20f, 14.7f));
+                    swl.AddLog(SwlLog("b", 50f, 16f, 14.7f));
+                    SingleLineGraph graph = view.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+                    var context = new GraphContext { ContextType = GraphContextType.GraphLine, ContextObject = graph.GraphLines[1], PriPoint = new System.Drawing.PointF(50f, 7f) };
+                    string tip = graph.EDPKJBBMGHJJICDBFHKBGDEKJHENDHDAGOOC(graph, context);
+                    Assert.StartsWith("Data Set: b\n", tip);
+                    Assert.EndsWith(string.Format("{0}: {1:N2} {2}", swl.GraphTypeInfo.Name, 7f, container.Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>().GetUnit(swl.GraphTypeInfo).Symbol), tip);
                     // A normal window's place goes to the settings.
                     form.WindowState = FormWindowState.Normal;
                     form.Location = new System.Drawing.Point(40, 30);
