@@ -40,6 +40,8 @@ namespace Viewer.Tests
             var valueType = new CustomValueType(container.Resolve<CustomValueType>(), column.Title, column.Units);
 
             Assert.Equal("CUST_Moisture_pct", valueType.ValueTypeKey);
+            // The overlay and cross-section presenters list custom types apart by this marker.
+            Assert.IsAssignableFrom<PGBBKFIEPHFKJCHNOHFDMHHGHHLIGCALAPBL>(valueType);
             Assert.Equal(UnitType.Ratio, valueType.UnitType);
             Assert.True(valueType.IsAvailableForLog(log));
             Assert.False(valueType.IsAvailableForLog(LogWithColumn(new CustomColumnObject("Other", "pct"))));
@@ -47,6 +49,10 @@ namespace Viewer.Tests
             Assert.True(float.IsNaN(valueType.GetNativeValue(new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(log, new List<float> { 11f }))));
             Assert.Same(column.Points, valueType.RetrieveCustomData(log));
             Assert.Equal(valueType, new CustomValueType(valueType, "Moisture", "pct"));
+            // Custom types are listed sorted (the cross-section presenter sorts a list of value types).
+            var sorted = new List<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD> { valueType, new CustomValueType(valueType, "Clay", "pct") };
+            sorted.Sort();
+            Assert.Equal("CUST_Clay_pct", sorted[0].ValueTypeKey);
         }
 
         [Fact]
@@ -138,6 +144,100 @@ namespace Viewer.Tests
                 {
                     fileDialog.Filter = filter;
                 }
+            }
+        }
+
+        [Fact]
+        public void SingleLogPresenterShowsTheLogItIsGivenAndAllowsPrintingOnlyThen()
+        {
+            var program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            var bootField = program.GetField("bootstrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var settingsField = program.GetField("appSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            try
+            {
+                // The document the per-log commands take reads the program's settings.
+                bootField.SetValue(null, bootstrapper);
+                bootstrapper.Container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                settingsField.SetValue(null, bootstrapper.Container.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
+                var presenter = bootstrapper.Container.Resolve<DPDOMDBLHCCGGFMKGPMAAIDMILDLMOJAGGCP>();
+                Assert.False(presenter.PrintAllowed);
+                int printChanges = 0;
+                presenter.PrintAllowedChanged += (s, e) => printChanges++;
+
+                var graph = new Stub<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>();
+                graph.Values["get_Name"] = "HOLE-1";
+                presenter.LogGraph = graph.Object;
+                Assert.True(presenter.PrintAllowed);
+                Assert.Equal(1, printChanges);
+                Assert.Contains("AttachToGraph", graph.Calls);
+
+                presenter.LogGraph = null;
+                Assert.False(presenter.PrintAllowed);
+                Assert.Contains("DetachFromGraph", graph.Calls);
+            }
+            finally
+            {
+                settingsField.SetValue(null, null);
+                bootField.SetValue(null, null);
+            }
+        }
+
+        [Fact]
+        public void OpenSingleLoadsTheChosenPelraroFileAsItsGraphAndRemembersItsFolder()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j5-logs", "push1.dat");
+            var dialog = new Stub<OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE>();
+            dialog.Values["Show"] = (Func<bool>)(() => true);
+            dialog.Values["get_FileName"] = path;
+            var settings = new Stub<Fennoro.Apps.DisplayLog.IDLAppSettings>();
+            var log = new Stub<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>().Object;
+            var loader = new Stub<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
+            var opened = new List<LogType>();
+            loader.Values["IsPelraroLog"] = (Func<string, bool>)(p => p == path);
+            loader.Values["CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG"] = (Func<string, LogType, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>)((p, t) => { opened.Add(t); return log; });
+            var graph = new Stub<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>().Object;
+            var provider = new OOGCKBJFNADAIAJGDLMKGNCHLCEHKCNGNPML(dialog.Object, settings.Object,
+                new Stub<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().Object, new Stub<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().Object,
+                loader.Object, l => ReferenceEquals(l, log) ? graph : null);
+
+            Assert.Same(graph, provider.ShowOpenSingle());
+            Assert.Equal(LogType.Pelraro, Assert.Single(opened));
+            Assert.Equal(System.IO.Path.GetDirectoryName(path), settings.Values["get_WorkingDirectory"]);
+        }
+
+        [Fact]
+        public void CrossSectionPresenterSyncsTheYAxesAsTheBoxSaysAndSavesTheChoice()
+        {
+            var program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            var bootField = program.GetField("bootstrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var settingsField = program.GetField("appSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            try
+            {
+                bootField.SetValue(null, bootstrapper);
+                var container = bootstrapper.Container;
+                container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                settingsField.SetValue(null, container.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
+                var settings = new Stub<Fennoro.Apps.DisplayLog.IDLAppSettings>();
+                settings.Values["get_CrossSectionYAxesSynched"] = true;
+                var view = container.Resolve<Fennoro.PcrDataSal.I_PCR_CrossSection_Graph_View>();
+                var presenter = new MKCLOBGGFJGKHMBANFGKEBBKJFEIAIGMMKFB(container, container.Resolve<IXDAREN.GHGEGCCIFFGMLDBMKLHMAPHFLKFEHONBIBDI>(), view, settings.Object);
+                Assert.True(view.SyncChecked);
+
+                var crossSection = container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().CrossSection;
+                presenter.CrossSection = crossSection;
+                Assert.True(crossSection.YAxesSynched);
+
+                view.SyncChecked = false;
+                Assert.False(crossSection.YAxesSynched);
+                Assert.Equal(false, settings.Values["get_CrossSectionYAxesSynched"]);
+                Assert.Contains("Save", settings.Calls);
+            }
+            finally
+            {
+                settingsField.SetValue(null, null);
+                bootField.SetValue(null, null);
             }
         }
     }
