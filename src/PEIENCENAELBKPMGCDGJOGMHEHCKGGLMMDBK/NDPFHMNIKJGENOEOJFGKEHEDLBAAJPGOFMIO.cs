@@ -70,7 +70,16 @@ namespace PEIENCENAELBKPMGCDGJOGMHEHCKGGLMMDBK
         /// </summary>
         public void IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF(string path)
         {
-            if (string.IsNullOrEmpty(path) || paths.Any(p => string.Equals(p, path, StringComparison.OrdinalIgnoreCase))) { return; }
+            if (string.IsNullOrEmpty(path)) { return; }
+            // Like the first commit's panel (SummaryList), every log listed is remembered in the
+            // settings with the time it was last listed: the main window reopens the newest at start.
+            Fennoro.Apps.DisplayLog.IDLAppSettings settings = GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.FOOCGEFGNEMNGHLIPLLMAFHKEELGFJAJFMIC();
+            if (settings != null)
+            {
+                if (settings.PreviousLogs == null) { settings.PreviousLogs = new Dictionary<string, DateTime>(); }
+                settings.PreviousLogs[path] = DateTime.Now;
+            }
+            if (paths.Any(p => string.Equals(p, path, StringComparison.OrdinalIgnoreCase))) { return; }
             paths.Add(path);
             fileList.Items.Add(Path.GetFileName(path));
         }

@@ -86,5 +86,29 @@ namespace Viewer.Tests
                 }
             }
         }
+
+        // The left panel remembers each log it lists, so the next start can reopen the newest.
+        [Fact]
+        public void LeftPanelRemembersListedLogsForTheNextStart()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            using (var panel = new PEIENCENAELBKPMGCDGJOGMHEHCKGGLMMDBK.NDPFHMNIKJGENOEOJFGKEHEDLBAAJPGOFMIO())
+            {
+                var settings = bootstrapper.Container.Resolve<IDLAppSettings>();
+                try
+                {
+                    SetProgram("appSettings", settings);
+                    settings.PreviousLogs = null;
+                    panel.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF("/logs/push1.dat");
+                    panel.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF("/logs/push2.dat");
+                    Assert.Equal(new[] { "/logs/push1.dat", "/logs/push2.dat" }, settings.PreviousLogs.Keys.OrderBy(k => k));
+                }
+                finally
+                {
+                    settings.PreviousLogs = null;
+                    SetProgram("appSettings", null);
+                }
+            }
+        }
     }
 }
