@@ -71,6 +71,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.Hpt.ToString())
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.HptPermeameter.ToString())
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, DissipationTestLog>(LogType.FFDHpt.ToString())
+                .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, MipHptLog>(LogType.MipHpt.ToString())
+                // A MIP log's pre- and post-test responses are drawn by the MIP response graph.
+                .RegisterFactory<LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ, OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON>(c => response =>
+                    c.Resolve<KFCCCPLLKAMMMAHBLPPMCJOAEGBCNADNAGGH>().NALHPOOIGBALFOFPHAPNCBJINFGCJICFGFMM(response))
                 .RegisterFactory<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO, string>(c => path => c.Resolve<EHFJGONEDIGFKFAOKHFFKMDPLKEOMLBAHLIO>().IBHLNGFEOCLOEJKJPKLHCABKNNEBLFGLKDBO(path))
                 .RegisterFactory<GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA, string>(c => path => c.Resolve<CptLogTable>().Initialize(path))
                 // The graph of an opened log: the wrapper registered for the first of the log kinds

@@ -328,7 +328,8 @@ namespace Fennoro.Log.Graph
         private SingleImageDisplay AddSingleImageDisplay(IStackedLineGraph graph, IImageDisplaySettings settings)
         {
             // If the base log gives no images, an empty source still adds a panel so the panel
-            // list stays aligned with the type lists. In that case the method returns null.
+            // list stays aligned with the type lists; that empty panel is returned (the caller sets
+            // up every panel it gets back).
             if (KAGOGDPHAKAPHFEHGMCHKBOPKCIOGDMICMNL() is IImageSource)
             {
 
@@ -338,8 +339,7 @@ namespace Fennoro.Log.Graph
             }
             else
             {
-                graph.AddSingleImageDisplay(new EmptyImageSource(), settings);
-                return null;
+                return graph.AddSingleImageDisplay(new EmptyImageSource(), settings);
             }
         }
 
@@ -354,8 +354,7 @@ namespace Fennoro.Log.Graph
             }
             else
             {
-                graph.AddMultiImageDisplay(new EmptyImageSource());
-                return null;
+                return graph.AddMultiImageDisplay(new EmptyImageSource());
             }
         }
 
