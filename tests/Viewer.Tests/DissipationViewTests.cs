@@ -25,7 +25,9 @@ namespace Viewer.Tests
         {
             Directory.CreateDirectory(dir);
             // The views and graphs resolve their services through the program's container, as after Main.
-            typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField("bootstrapper", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, bootstrapper);
+            Type program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            program.GetField("bootstrapper", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, bootstrapper);
+            program.GetField("appSettings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, bootstrapper.Container.Resolve<IDLAppSettings>());
         }
 
         public void Dispose()
@@ -167,7 +169,38 @@ namespace Viewer.Tests
                 Assert.Equal(0, log.MultiCaseGraph.DepthInd);
                 Application.DoEvents();
                 Assert.Equal(1, log.MultiCaseGraph.DepthInd);
-                Assert.Equal(1, lines.Count);
+                Assert.Single(lines);
+            }
+        }
+        [Fact]
+        public void DissipationWindow_OnePerLog_OpensOnTheSavedView_KeepsItsSizeOnTheLog()
+        {
+            var hptLog = (NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG)DissipationTests().ParentLog;
+            var hptGraph = (ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC)bootstrapper.Container.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()(hptLog);
+            DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC log = hptGraph.DissipationLogGraph;
+            var doc = bootstrapper.Container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>();
+            log.PrintType = PrintType.HptDissipationMultiCase;
+
+            GARRARIX.HOMGLEIOHKIPBHOAMHFBBBENKOJANHIBHGCF window = log.ShowForm(doc);
+            try
+            {
+                Assert.Same(window, log.ShowForm(doc));
+                Assert.True(window.Controls.OfType<Fennoro.Apps.HptDissipation.MultiCaseMainForm>().Single().Visible);
+                Assert.False(window.Controls.OfType<HptDissipationSingleCaseControl>().Single().Visible);
+
+                window.Size = new System.Drawing.Size(window.MinimumSize.Width + 300, window.MinimumSize.Height + 200);
+                Assert.Equal(window.Size, log.FormSize);
+                window.WindowState = FormWindowState.Minimized;
+                Assert.Equal(FormWindowState.Normal, log.FormWindowState);
+
+                // Closed, the log lets go of the window: the next show builds a new one.
+                window.Close();
+                window = log.ShowForm(doc);
+                Assert.Equal(log.FormSize, window.Size);
+            }
+            finally
+            {
+                window.Close();
             }
         }
     }
