@@ -110,5 +110,25 @@ namespace Viewer.Tests
                 }
             }
         }
+
+        // The stitch wizard's start (IHEAJ… Program.Main, also Tools > Merge Logs): its presenter
+        // comes from the container over the stitch window and takes the window's browse and stitch
+        // commands.
+        [Fact]
+        public void WizardStartGetsItsPresenterOverTheStitchWindow()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var presenter = Assert.IsType<LogStitcher.Presenters.FileGenerateLog>(bootstrapper.Container.Resolve<LogStitcher.Views.ILogStitcherPresenter>());
+                var window = (LogStitcher.Files.IDepthLogFile)typeof(LogStitcher.Presenters.FileGenerateLog)
+                    .GetField("LogStitcherWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(presenter);
+                using ((IDisposable)window)
+                {
+                    Assert.IsType<IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB>(window);
+                    Assert.Same(presenter, window.FileBrowseCommand);
+                    Assert.Same(presenter, window.StitchRunner);
+                }
+            }
+        }
     }
 }
