@@ -110,25 +110,26 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
                 t => table.RowStyles.Add(new RowStyle(SizeType.Percent, 24.51923f)));
 
             // The controls fill the three-column table row by row: a label, the bound file name
-            // and a browse button per file, then the stitch button in the last cell.
+            // and a browse button per file, then the stitch button in the last cell. Their texts are
+            // those of the readable twin (LogStitcher/MainWindow.cs); this copy had them empty.
             Control[] controls = new Control[]
             {
-                new Label { AutoSize = true, Text = "", Anchor = AnchorStyles.Left },
+                new Label { AutoSize = true, Text = "Log 1:", Anchor = AnchorStyles.Left },
                 CreateBoundLabel(() => Log1Name),
                 JIOBJOMMDPPHEEPOHOMJEGMLLHNEPMGEGEDI.BDCLMLCAOECJAFGDBMKFDMDMDHKBMHNILJDL<Button>(
-                    new Button { Text = "", Anchor = AnchorStyles.Right }, WireLog1Browse),
-                new Label { AutoSize = true, Text = "", Anchor = AnchorStyles.Left },
+                    new Button { Text = "&Browse", Anchor = AnchorStyles.Right }, WireLog1Browse),
+                new Label { AutoSize = true, Text = "Log 2:", Anchor = AnchorStyles.Left },
                 CreateBoundLabel(() => Log2Name),
                 JIOBJOMMDPPHEEPOHOMJEGMLLHNEPMGEGEDI.BDCLMLCAOECJAFGDBMKFDMDMDHKBMHNILJDL<Button>(
-                    new Button { Text = "", Anchor = AnchorStyles.Right }, WireLog2Browse),
-                new Label { AutoSize = true, Text = "", Anchor = AnchorStyles.Left },
+                    new Button { Text = "&Browse", Anchor = AnchorStyles.Right }, WireLog2Browse),
+                new Label { AutoSize = true, Text = "Output Log:", Anchor = AnchorStyles.Left },
                 CreateBoundLabel(() => OutputLogName),
                 JIOBJOMMDPPHEEPOHOMJEGMLLHNEPMGEGEDI.BDCLMLCAOECJAFGDBMKFDMDMDHKBMHNILJDL<Button>(
-                    new Button { Text = "", Anchor = AnchorStyles.Right }, WireOutputBrowse),
+                    new Button { Text = "Br&owse", Anchor = AnchorStyles.Right }, WireOutputBrowse),
                 new Label { Text = "" },
                 new Label { Text = "" },
                 JIOBJOMMDPPHEEPOHOMJEGMLLHNEPMGEGEDI.BDCLMLCAOECJAFGDBMKFDMDMDHKBMHNILJDL<Button>(
-                    new Button { Text = "", Anchor = AnchorStyles.Right }, WireStitch)
+                    new Button { Text = "&Stitch", Anchor = AnchorStyles.Right }, WireStitch)
             };
             Controls.AddRange(new Control[]
             {
