@@ -28,6 +28,12 @@ namespace DRARENEX
 
 		public abstract string Name { get; }
 
+		/// <summary>A value type shows as its name (lists with no display member, e.g. the log export dialog), like MetaValueType.</summary>
+		public override string ToString()
+		{
+			return Name;
+		}
+
 		/// <summary>The column this value type stands in for, whose units it shows (see BindHiddenColumnToSource).</summary>
 		protected FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ HiddenColumn { get; private set; }
 
