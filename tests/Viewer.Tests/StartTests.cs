@@ -86,5 +86,49 @@ namespace Viewer.Tests
                 }
             }
         }
+
+        // The left panel remembers each log it lists, so the next start can reopen the newest.
+        [Fact]
+        public void LeftPanelRemembersListedLogsForTheNextStart()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            using (var panel = new PEIENCENAELBKPMGCDGJOGMHEHCKGGLMMDBK.NDPFHMNIKJGENOEOJFGKEHEDLBAAJPGOFMIO())
+            {
+                var settings = bootstrapper.Container.Resolve<IDLAppSettings>();
+                try
+                {
+                    SetProgram("appSettings", settings);
+                    settings.PreviousLogs = null;
+                    panel.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF("/logs/push1.dat");
+                    panel.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF("/logs/push2.dat");
+                    Assert.Equal(new[] { "/logs/push1.dat", "/logs/push2.dat" }, settings.PreviousLogs.Keys.OrderBy(k => k));
+                }
+                finally
+                {
+                    settings.PreviousLogs = null;
+                    SetProgram("appSettings", null);
+                }
+            }
+        }
+
+        // The stitch wizard's start (IHEAJ… Program.Main, also Tools > Merge Logs): its presenter
+        // comes from the container over the stitch window and takes the window's browse and stitch
+        // commands.
+        [Fact]
+        public void WizardStartGetsItsPresenterOverTheStitchWindow()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var presenter = Assert.IsType<LogStitcher.Presenters.FileGenerateLog>(bootstrapper.Container.Resolve<LogStitcher.Views.ILogStitcherPresenter>());
+                var window = (LogStitcher.Files.IDepthLogFile)typeof(LogStitcher.Presenters.FileGenerateLog)
+                    .GetField("LogStitcherWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(presenter);
+                using ((IDisposable)window)
+                {
+                    Assert.IsType<IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM.KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB>(window);
+                    Assert.Same(presenter, window.FileBrowseCommand);
+                    Assert.Same(presenter, window.StitchRunner);
+                }
+            }
+        }
     }
 }
