@@ -31,6 +31,23 @@ namespace Viewer.Tests
             }
         }
 
+        private class KeyGraph : Fennoro.Components.Graphing.SingleLineGraph
+        {
+            public bool Press(Keys k) { var m = new Message(); return ProcessCmdKey(ref m, k) || IsInputKey(k); }
+        }
+
+        // A key pressed while a graph has the focus (F9–F11, Ctrl+A, …) goes through the graph's key
+        // handlers, which ask its axis-label editor; that editor was made only on the first label
+        // edit, so any key before one threw and ended the viewer.
+        [Fact]
+        public void KeyOnAGraphBeforeAnyLabelEditPassesOn()
+        {
+            using (var graph = new KeyGraph())
+            {
+                Assert.False(graph.Press(Keys.F10));
+            }
+        }
+
         // Tools > Custom data: the editor and its point dialog read their designer icon from the
         // assembly's resources; without them the tool threw before showing.
         [Fact]

@@ -112,7 +112,8 @@ namespace Fennoro.Components.Graphing
         private bool navNextHover;
         private bool navPrevHover;
 
-        private AxisLabelEditor labelEditor;
+        // Made with the graph: the key handlers (IsInputKey, IsInputChar, ProcessCmdKey) ask it on every key.
+        private readonly AxisLabelEditor labelEditor = new AxisLabelEditor();
         private object editingObject;
         private GraphContextType editingType;
         private bool editorIsActive;
@@ -515,9 +516,8 @@ namespace Fennoro.Components.Graphing
         {
             AxisLabelFormat label = context.Value as AxisLabelFormat;
             if (label == null) return;
-            if (labelEditor == null)
+            if (labelEditor.Parent == null)
             {
-                labelEditor = new AxisLabelEditor();
                 labelEditor.Deactivated += HandleKeyPress;
                 Controls.Add(labelEditor);
             }
