@@ -25,13 +25,17 @@ namespace Viewer.Tests
         {
             Directory.CreateDirectory(dir);
             // The views and graphs resolve their services through the program's container, as after Main.
-            Type program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
-            program.GetField("bootstrapper", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, bootstrapper);
-            program.GetField("appSettings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, bootstrapper.Container.Resolve<IDLAppSettings>());
+            SetProgram("bootstrapper", bootstrapper);
+            SetProgram("appSettings", bootstrapper.Container.Resolve<IDLAppSettings>());
         }
+
+        private static void SetProgram(string field, object value) =>
+            typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
 
         public void Dispose()
         {
+            SetProgram("appSettings", null);
+            SetProgram("bootstrapper", null);
             bootstrapper.Dispose();
             Directory.Delete(dir, true);
         }
@@ -197,6 +201,38 @@ namespace Viewer.Tests
                 window.Close();
                 window = log.ShowForm(doc);
                 Assert.Equal(log.FormSize, window.Size);
+            }
+            finally
+            {
+                window.Close();
+            }
+        }
+        [Fact]
+        public void SingleCaseView_SwlPointSetFromTheCurvesMenu_AtTheClickedTime_LogGoesToTheSwlWindow()
+        {
+            NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK tests = DissipationTests();
+            var hptGraph = (ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC)bootstrapper.Container.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()((NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG)tests.ParentLog);
+            DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC log = hptGraph.DissipationLogGraph;
+            var doc = bootstrapper.Container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>();
+            GARRARIX.HOMGLEIOHKIPBHOAMHFBBBENKOJANHIBHGCF window = log.ShowForm(doc);
+            try
+            {
+                var view = window.Controls.OfType<HptDissipationSingleCaseControl>().Single();
+                SingleLineGraph graph = view.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+                // A right click on the HPT curve at time 2, then the menu's first item ("SWL point here").
+                typeof(Graph).GetField("currentContext", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(graph,
+                    new GraphContext { ContextType = GraphContextType.GraphLine, ContextObject = graph.GraphLines[0], Value = new System.Drawing.PointF(2f, 5f) });
+                typeof(Graph).GetMethod("ContextMenuStripOnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(graph, null);
+                var item = graph.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO()[0];
+                Assert.True(item.Enabled);
+                item.PerformClick();
+
+                Assert.Equal(1, tests.Cases[0][0].SwlPointIndex);
+                Assert.Contains(log, doc.HptSwlDoc.Logs);
+                Assert.True(view.Controls.OfType<CheckBox>().Single().Enabled);
+                // Unsaved points: closing the SWL window would ask for a data-set name, so it is only hidden.
+                Assert.True(log.SwlPointsDirty);
+                doc.HptSwlDoc.GetForm().Hide();
             }
             finally
             {
