@@ -25,11 +25,17 @@ namespace Viewer.Tests
         {
             Directory.CreateDirectory(dir);
             // The views and graphs resolve their services through the program's container, as after Main.
-            typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField("bootstrapper", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, bootstrapper);
+            SetProgram("bootstrapper", bootstrapper);
+            SetProgram("appSettings", bootstrapper.Container.Resolve<IDLAppSettings>());
         }
+
+        private static void SetProgram(string field, object value) =>
+            typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
 
         public void Dispose()
         {
+            SetProgram("appSettings", null);
+            SetProgram("bootstrapper", null);
             bootstrapper.Dispose();
             Directory.Delete(dir, true);
         }
@@ -167,7 +173,70 @@ namespace Viewer.Tests
                 Assert.Equal(0, log.MultiCaseGraph.DepthInd);
                 Application.DoEvents();
                 Assert.Equal(1, log.MultiCaseGraph.DepthInd);
-                Assert.Equal(1, lines.Count);
+                Assert.Single(lines);
+            }
+        }
+        [Fact]
+        public void DissipationWindow_OnePerLog_OpensOnTheSavedView_KeepsItsSizeOnTheLog()
+        {
+            var hptLog = (NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG)DissipationTests().ParentLog;
+            var hptGraph = (ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC)bootstrapper.Container.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()(hptLog);
+            DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC log = hptGraph.DissipationLogGraph;
+            var doc = bootstrapper.Container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>();
+            log.PrintType = PrintType.HptDissipationMultiCase;
+
+            GARRARIX.HOMGLEIOHKIPBHOAMHFBBBENKOJANHIBHGCF window = log.ShowForm(doc);
+            try
+            {
+                Assert.Same(window, log.ShowForm(doc));
+                Assert.True(window.Controls.OfType<Fennoro.Apps.HptDissipation.MultiCaseMainForm>().Single().Visible);
+                Assert.False(window.Controls.OfType<HptDissipationSingleCaseControl>().Single().Visible);
+
+                window.Size = new System.Drawing.Size(window.MinimumSize.Width + 300, window.MinimumSize.Height + 200);
+                Assert.Equal(window.Size, log.FormSize);
+                window.WindowState = FormWindowState.Minimized;
+                Assert.Equal(FormWindowState.Normal, log.FormWindowState);
+
+                // Closed, the log lets go of the window: the next show builds a new one.
+                window.Close();
+                window = log.ShowForm(doc);
+                Assert.Equal(log.FormSize, window.Size);
+            }
+            finally
+            {
+                window.Close();
+            }
+        }
+        [Fact]
+        public void SingleCaseView_SwlPointSetFromTheCurvesMenu_AtTheClickedTime_LogGoesToTheSwlWindow()
+        {
+            NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK tests = DissipationTests();
+            var hptGraph = (ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC)bootstrapper.Container.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()((NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG)tests.ParentLog);
+            DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC log = hptGraph.DissipationLogGraph;
+            var doc = bootstrapper.Container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>();
+            GARRARIX.HOMGLEIOHKIPBHOAMHFBBBENKOJANHIBHGCF window = log.ShowForm(doc);
+            try
+            {
+                var view = window.Controls.OfType<HptDissipationSingleCaseControl>().Single();
+                SingleLineGraph graph = view.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+                // A right click on the HPT curve at time 2, then the menu's first item ("SWL point here").
+                typeof(Graph).GetField("currentContext", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(graph,
+                    new GraphContext { ContextType = GraphContextType.GraphLine, ContextObject = graph.GraphLines[0], Value = new System.Drawing.PointF(2f, 5f) });
+                typeof(Graph).GetMethod("ContextMenuStripOnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(graph, null);
+                var item = graph.MGCOCGLEMPIBGPJEPPEECLIOODKEINFMKAEO()[0];
+                Assert.True(item.Enabled);
+                item.PerformClick();
+
+                Assert.Equal(1, tests.Cases[0][0].SwlPointIndex);
+                Assert.Contains(log, doc.HptSwlDoc.Logs);
+                Assert.True(view.Controls.OfType<CheckBox>().Single().Enabled);
+                // Unsaved points: closing the SWL window would ask for a data-set name, so it is only hidden.
+                Assert.True(log.SwlPointsDirty);
+                doc.HptSwlDoc.GetForm().Hide();
+            }
+            finally
+            {
+                window.Close();
             }
         }
     }
