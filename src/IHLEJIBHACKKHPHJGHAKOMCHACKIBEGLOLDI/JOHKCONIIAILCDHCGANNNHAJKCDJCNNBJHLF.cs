@@ -311,6 +311,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
 
                 // The x axis follows the general log type of the first log
                 this.xUnit = this.log.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[this.Logs[0].LogTypeGeneral.NHJDBCOPKAEPNPFDFBIKLHKPIDJNKCJNEHHC()];
+                // An attached graph is relabelled as AttachToGraph labels it (it was attached before the first log).
+                if (this.Graph != null) { this.Graph.XAxis.Text = this.xUnit.Name; this.Graph.XAxis.UnitText = this.Provider.GetUnit(this.xUnit).Symbol; }
 
                 // The layout is only rebuilt when the first log arrives. Later inserts keep the
                 // current value types and only add or rebuild lines.

@@ -31,6 +31,40 @@ namespace Viewer.Tests
             }
         }
 
+        // Overlay (F10): the view attaches its graph before any log; the first log moves the x axis to
+        // its general column (depth) and the axis must say so (it kept the time column's label).
+        [Fact]
+        public void OverlayXAxisFollowsTheFirstLogsIndexColumn()
+        {
+            var program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            var bootField = program.GetField("bootstrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var settingsField = program.GetField("appSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j9-" + Guid.NewGuid().ToString("N") + ".dat");
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            try
+            {
+                var c = bootstrapper.Container;
+                bootField.SetValue(null, bootstrapper);
+                Unity.UnityContainerExtensions.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>(c).Initialize();
+                settingsField.SetValue(null, Unity.UnityContainerExtensions.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>(c));
+                var hpt = Unity.UnityContainerExtensions.Resolve<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>(c).HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt];
+                int columns = hpt.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                System.IO.File.WriteAllLines(dat, new[] { 1, 2 }.Select(d => string.Join("\t", Enumerable.Repeat(d.ToString(), columns))));
+                var log = Unity.UnityContainerExtensions.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>(c).CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt);
+                var overlay = Unity.UnityContainerExtensions.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.JOHKCONIIAILCDHCGANNNHAJKCDJCNNBJHLF>(c);
+                var stack = new Fennoro.Components.Graphing.StackedLineGraph();
+                overlay.AttachToGraph(stack);
+                overlay.Logs.Add(Unity.UnityContainerExtensions.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>(c)(log));
+                Assert.Equal(Columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[hpt.NHJDBCOPKAEPNPFDFBIKLHKPIDJNKCJNEHHC()].Name, stack.XAxis.Text);
+            }
+            finally
+            {
+                settingsField.SetValue(null, null);
+                bootField.SetValue(null, null);
+                System.IO.File.Delete(dat);
+            }
+        }
+
         private class KeyGraph : Fennoro.Components.Graphing.SingleLineGraph
         {
             public bool Press(Keys k) { var m = new Message(); return ProcessCmdKey(ref m, k) || IsInputKey(k); }
