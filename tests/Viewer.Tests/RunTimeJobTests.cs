@@ -65,6 +65,27 @@ namespace Viewer.Tests
             }
         }
 
+        // Tools > MIP Detectors is on for the shown log graph only when it is a detector log; a MIP log's graph must be one.
+        [Fact]
+        public void MipLogsGraphEnablesMipDetectors()
+        {
+            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j9-" + Guid.NewGuid().ToString("N") + ".dat");
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            try
+            {
+                var c = bootstrapper.Container;
+                var mip = Unity.UnityContainerExtensions.Resolve<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>(c).HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Mip];
+                int columns = mip.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                System.IO.File.WriteAllLines(dat, new[] { 1, 2 }.Select(d => string.Join("\t", Enumerable.Repeat(d.ToString(), columns))));
+                var log = Unity.UnityContainerExtensions.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>(c).CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Mip);
+                var graph = Unity.UnityContainerExtensions.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>(c)(log);
+                var command = new EVDENIA.NGFFHPLLCNNDPPGHFOLFIFFJDCGJLOLJNAGB();
+                command.HNLLNMIFDDAGOKHMEDIGNOLLLHHDIAKHDKMM(graph);
+                Assert.True(command.CanExecute);
+            }
+            finally { System.IO.File.Delete(dat); }
+        }
+
         private class KeyGraph : Fennoro.Components.Graphing.SingleLineGraph
         {
             public bool Press(Keys k) { var m = new Message(); return ProcessCmdKey(ref m, k) || IsInputKey(k); }
