@@ -72,6 +72,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, JEHKDOIHEFLOBMGLOGBNPOLJBLBBNMKMLDOI>(LogType.HptPermeameter.ToString())
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, DissipationTestLog>(LogType.FFDHpt.ToString())
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, MipHptLog>(LogType.MipHpt.ToString())
+                .RegisterSingleton<BNGOKHBEGPBCPDHKGIECGAJMJECJPIKKHECA, ResponseGraphCollection>()
                 // A MIP log's pre- and post-test responses are drawn by the MIP response graph.
                 .RegisterFactory<LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ, OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON>(c => response =>
                     c.Resolve<KFCCCPLLKAMMMAHBLPPMCJOAEGBCNADNAGGH>().NALHPOOIGBALFOFPHAPNCBJINFGCJICFGFMM(response))
