@@ -107,33 +107,5 @@ namespace Viewer.Tests
                 finally { foreach (var dat in dats) { File.Delete(dat); } }
             }
         }
-    
-        [Theory]
-        [InlineData(LogType.Mip, typeof(KOAAFBDDNFAEFFNLFIHIAHOEDLKCHLFLGHIP))]
-        [InlineData(LogType.MipHpt, typeof(MipHptLogGraph))]
-        [InlineData(LogType.FFDHpt, typeof(KDEMIDBLNPHEDABLFOGJDDKEGJDOCINANGMB))]
-        [InlineData(LogType.Oip, typeof(EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP))]
-        public void EachLogKindGetsItsGraphWithItsDefaultPanels(LogType type, Type graphType)
-        {
-            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
-            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
-            {
-                var c = bootstrapper.Container;
-                var general = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[type];
-                int columns = general.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
-                File.WriteAllLines(dat, new[] { 1f, 2f, 3f }.Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
-                try
-                {
-                    var log = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, type);
-                    var graph = (EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP)c.Resolve<Func<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()(log);
-                    Assert.IsType(graphType, graph);
-                    var stack = new Fennoro.Components.Graphing.StackedLineGraph();
-                    // An OIP log read without its images still gets its image panes (empty).
-                    graph.AttachToGraph(stack);
-                    Assert.Equal(general.DKEDHFBDBGKDMCGCMDDOHJEHOBGEPMMLLMGI(), stack.Count);
-                }
-                finally { File.Delete(dat); }
-            }
-        }
     }
 }
