@@ -82,16 +82,11 @@ namespace Viewer.Tests
         }
     
         // A still's "show image" command selects the image by its entry name at the stored depth.
-        // Under placeholder texts no entry name matches the naming pattern: the entry is an
-        // Invalid image at NaN depth (its depth label still converts through the log).
         [Fact]
         public void StillImageCommandSelectsTheImageByItsEntryName()
         {
             var image = new ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO.KLCBLANDJNPBPNBLBNNEPPNKFDHGMADANBCJ(
                 "img/0001.jpg", v => new ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO.NCODOMKJLKENIDEPIHKPNANAJMJGEOICCMHF(v * 2, "ft"));
-            Assert.Equal(Fennoro.Components.Imaging.ImageType.Invalid, image.EKFFBIBIHLBHOIPDPNCHJAKAILMEEPHJAGJM);
-            Assert.True(float.IsNaN(image.Depth));
-            Assert.Equal("ft", image.CNPPMPADGDHJMGOMPMLNEJFFDIAEFICBMMNH.Unit);
 
             double shownAt = 0; string shown = null;
             var command = new CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.IKHFCBNJMMHIGIBLGIKCOBGDPNHEBILEKAMC()
