@@ -54,5 +54,24 @@ namespace Fennoro.Apps.DisplayLog
         public static string OptionsForm_Tracknames { get { return "OptionsForm_Tracknames"; } }
         public static string OptionsForm_UnitSizeLabel { get { return "OptionsForm_UnitSizeLabel"; } }
         public static string OptionsForm_UnitSizeSeparatorLabel { get { return "OptionsForm_UnitSizeSeparatorLabel"; } }
+        /// <summary>
+        /// The texts of the MIP response window and its response-test panels; like the options
+        /// dialog's, each is its resource name (a placeholder).
+        /// </summary>
+        public static class Strings
+        {
+            public static string MipResponseFormWindowTitle { get { return "MipResponseFormWindowTitle"; } }
+            public static string ProductName { get { return "ProductName"; } }
+            public static string ResponseTestLogCommandText { get { return "ResponseTestLogCommandText"; } }
+            public static string ResponseTestLogNameTextFormat { get { return "ResponseTestLogNameTextFormat"; } }
+            public static string ResponseTestLogCommandFormat { get { return "ResponseTestLogCommandFormat"; } }
+            public static string responseTestControllerLoadResponseTest { get { return "responseTestControllerLoadResponseTest"; } }
+            public static string responseTestControllerAutoSaveTest { get { return "responseTestControllerAutoSaveTest"; } }
+            public static string PreLog { get { return "PreLog"; } }
+            public static string PostLog { get { return "PostLog"; } }
+            public static string NoPeakText { get { return "NoPeakText"; } }
+            public static string PeakTextFormat { get { return "PeakTextFormat"; } }
+            public static string BaseLineCorrectedText { get { return "BaseLineCorrectedText"; } }
+        }
     }
 }
