@@ -2,20 +2,30 @@ using System;
 using System.Collections.Generic;
 using Fennoro.Apps.DisplayLog.Log;
 using Fennoro.Apps.DisplayLog.Graphs;
-using Fennoro.Apps.DisplayLog.Presenters;
 using Fennoro.Apps.DisplayLog.Printing;
-using Fennoro.Common;
-using Fennoro.Common.Components;
+using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
+using BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE;
+using IGroupPresenter = IXDAREN.COCPLDGNPFKGPHIDAMHCCCKPHKLJIGJGLDGA;
+using ILogPresenter = IXDAREN.FIDEFGHCHGMGCIGOJJIFPIJBFGANKLIIFBBK;
+using IGraphContainer = IXDAREN.PMCBFKDGHKCJOIPLHLBNMBGIMIIJHOPANEGM;
+using ILogPrintPresenter = OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO;
+using ILogGroupPresenter = GARRARIX.BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH;
+using ISingleLogPresenter = GARRARIX.IMipLogPresenter;
+using IGroupView = IXDAREN.AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD;
+using IGraph = MELTALIO.JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF;
+using IGraphPresenter = MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA;
+using IDisposableComponent = KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC;
 
 namespace Fennoro.Apps.DisplayLog.Groups {
-    public class MipResponseGroupPresenter : IGroupPresenter, ILogPresenter, IGraphContainer, ILogPrintPresenter, IDisposable, IPrintView {
+    // IPrintView (the print controller's PrintView) is the same interface as ILogPrintPresenter.
+    public class MipResponseGroupPresenter : IGroupPresenter, ILogPresenter, IGraphContainer, ILogPrintPresenter, IDisposable, GARRARIX.IMipResponsePresenter {
 
         private readonly IPrePostGroupView groupView;
         private readonly ISingleLogPresenter preLogPresenter;
         private readonly ISingleLogPresenter postLogPresenter;
         private readonly IMultiGraphPresenter multiGraphPresenter;
         private ILogGroupPresenter logGroupPresenter;
-        private readonly IBoundValue<bool> printAllowed;
+        private readonly COFCHJLLEFHEEGANACFPPEOAEAEOINJMCKII<bool> printAllowed;
         private bool disposed;
         private IList<IGraphPresenter> graphs;
 
@@ -41,11 +51,11 @@ namespace Fennoro.Apps.DisplayLog.Groups {
             // Printing is allowed while at least one log is loaded: pre only gives true, post only
             // gives true, neither gives false. Every change of that value raises
             // PrintAllowedChanged.
-            printAllowed = component.Property<bool>()
+            printAllowed = component.AOIMAMBHIDGCGGMDOJHJNJHNPLOOEDPJAAAN<bool>()
                                     .From(() => preLogPresenter.Log, () => postLogPresenter.Log)
                                     .WithFunc((d, e) => d != null || e != null)
-                                    .Create()
-                                    .With(delegate (IBoundValue<bool> bv) {
+                                    .IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF()
+                                    .BDCLMLCAOECJAFGDBMKFDMDMDHKBMHNILJDL(delegate (COFCHJLLEFHEEGANACFPPEOAEAEOINJMCKII<bool> bv) {
                                         bv.ValueChanged += (a, b) => OnPrintAllowedChanged();
                                     });
         }
@@ -85,7 +95,7 @@ namespace Fennoro.Apps.DisplayLog.Groups {
         }
 
         public IGraph Graph {
-            get {return preLogPresenter.Graph;}
+            get {return ((ILogPresenter)preLogPresenter).Graph;}
         }
 
         public bool ContentVisible {
@@ -170,6 +180,10 @@ namespace Fennoro.Apps.DisplayLog.Groups {
                 // graph.
                 return graphs ?? (graphs = new List<IGraphPresenter>{preLogPresenter.Graph, postLogPresenter.Graph}.AsReadOnly());
             }
+        }
+
+        IEnumerable<IGraphPresenter> IGroupPresenter.Graphs {
+            get {return Graphs;}
         }
     }
 }
