@@ -25,7 +25,7 @@ namespace GARRARIX
         DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD SelectedDetector { get; set; }
         event EventHandler SelectedDetectorChanged;
 
-        MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA Graph { get; }
+        SingleLineGraph Graph { get; }
         /// <summary>
         /// True while peaks are aligned; changes raise PeaksAlignedChanged.
         /// </summary>

@@ -210,7 +210,7 @@ namespace GARRARIX
 
 		public Button ClearButton => clearButton;
 		public Button AddButton => addButton;
-		public MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA Graph => graph;
+		public SingleLineGraph Graph => graph;
 		public bool PeaksAligned { get => peaksAlignedCheckBox.Checked; set => peaksAlignedCheckBox.Checked = value; }
 
 		public event EventHandler PeaksAlignedChanged;

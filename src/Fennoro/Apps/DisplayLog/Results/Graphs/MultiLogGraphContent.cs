@@ -4,12 +4,30 @@ using System.Collections.Specialized;
 using System.Linq;
 
 using Fennoro.Log.Data;
+using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
+// The readable names of this presenter are the built framework's: the presenter roles (view and
+// name, the graph with autoscale, printing), the multi-log view and graph, the detectors (the
+// value types of the MIP response columns), the container, the context-menu entry and the graphs.
+using ILogGraph = IXDAREN.PMCBFKDGHKCJOIPLHLBNMBGIMIIJHOPANEGM;
+using IPrintable = OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO;
+using IContent = IXDAREN.FIDEFGHCHGMGCIGOJJIFPIJBFGANKLIIFBBK;
+using View = IXDAREN.AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD;
+using MultiLogGraphView = GARRARIX.LCPGHJODLNNIGJCFKKKDINMBFGNNOEDEFLGO;
+using IMultiLogGraph = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD;
+using Detector = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+using DetectorCatalog = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using CommandRegistry = Unity.IUnityContainer;
+using ContextMenuItem = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA;
+using GraphContextMenuArgs = MELTALIO.IGraphContext;
+using Graph = MELTALIO.JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF;
+using IBindingContext = KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.KIDBFAHKCKIBCCMPDCOHIBJCDCOOGHGAAPFC;
 
 namespace Fennoro.Apps.DisplayLog.Results.Graphs {
     /// <summary>
     /// Displays a graph of multiple MipResponseGraphs.
     /// </summary>
-    public class MultiLogGraphContent : Results.ILogGraph, IPrintable, Content.IContent, IDisposable, Content.IScalableContent {
+    // The framework's scalable content (Autoscale, OrientationChangeAllowed) is IContent's role here.
+    public class MultiLogGraphContent : ILogGraph, IPrintable, IContent, IDisposable, GARRARIX.IMultiLogPresenter {
         private static readonly IList<ColumnType> DisplayTypes = new List<ColumnType>() {
             ColumnType.Det1,
             ColumnType.Det2,
@@ -18,11 +36,11 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
         }.AsReadOnly();
         private readonly MultiLogGraphView LogView;
         private readonly AddLogCommand AddLogCommand;
-        private readonly IList<Detection.Detector> Detectors;
-        private MultiLogs.IMultiLogGraph _multiLogGraph = null;
-        private readonly Detection.DetectorCatalog DetectorCatalog;
-        private readonly Ui.CommandRegistry CommandRegistry;
-        private readonly Binding.LazyProperty<bool> _PrintAllowed;
+        private readonly IList<Detector> Detectors;
+        private IMultiLogGraph _multiLogGraph = null;
+        private readonly DetectorCatalog DetectorCatalog;
+        private readonly CommandRegistry CommandRegistry;
+        private readonly COFCHJLLEFHEEGANACFPPEOAEAEOINJMCKII<bool> _PrintAllowed;
         private bool _isDisposed;
         public event EventHandler PrintAllowedChanged;
         public bool PrintAllowed { get { return _PrintAllowed.Value; } }
@@ -30,7 +48,7 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
             PrintAllowedChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        public MultiLogGraphContent(MultiLogGraphView view, Ui.CommandRegistry commandRegistry, Detection.DetectorCatalog detectorCatalog, Binding.IBindingContext bindingContext) {
+        public MultiLogGraphContent(MultiLogGraphView view, CommandRegistry commandRegistry, DetectorCatalog detectorCatalog, IBindingContext bindingContext) {
             // view, commandRegistry and detectorCatalog are required.
             if (view == null || commandRegistry == null || detectorCatalog == null) {
                 throw new ArgumentNullException();
@@ -43,42 +61,39 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
             this.Detectors = DisplayTypes.Select(GetDetector).ToList().AsReadOnly();
             this.LogView.Graph.VisibleChanged += Graph_VisibleChanged;
             this.LogView.InitGraphContextMenuHandler(AppendMenuItems);
-            // The graph is fixed for this content: no graph or log type changes, no zoom, pan,
-            // cursor or measure tools, and no axis range or scale changes.
-            this.LogView.Graph.UserPermissions.ChangeGraphType = false;
-            this.LogView.Graph.UserPermissions.ChangeLogType = false;
-            this.LogView.Graph.UserPermissions.Tools().Zoom = false;
-            this.LogView.Graph.UserPermissions.Tools().Pan = false;
-            this.LogView.Graph.UserPermissions.Tools().Cursor = false;
-            this.LogView.Graph.UserPermissions.Tools().Measure = false;
-            this.LogView.Graph.UserPermissions.XAxis().ChangeRange = false;
-            this.LogView.Graph.UserPermissions.XAxis().ChangeScale = false;
-            this.LogView.Graph.UserPermissions.YAxis().ChangeRange = false;
-            this.LogView.Graph.UserPermissions.YAxis().ChangeScale = false;
+            // The graph is fixed for this content: no graph or log type changes and no axis range
+            // or scale changes. (The graph engine keeps no per-graph tool permissions: zoom and
+            // pan are mouse modes the window's mouse-mode commands switch.)
+            this.LogView.Graph.UserPermissions.JOHCEADECIHNCALPEMLFHMNMLPOOEHIIANCO = false;
+            this.LogView.Graph.UserPermissions.BMAJFPENMNFLOKOMODHOFEPEGDMAEHCCEIAD = false;
+            this.LogView.Graph.UserPermissions.LGOOFCBMLHKBCAHDGJGBIAGCOBGBCODNMLPP().IPEBBLIKFIJFNNJKJMFKBFKBOIIBPACOGMLJ = false;
+            this.LogView.Graph.UserPermissions.LGOOFCBMLHKBCAHDGJGBIAGCOBGBCODNMLPP().FBEIBFBMAGKMINDIHHHJNGBLMAAEHFLJEIBB = false;
+            this.LogView.Graph.UserPermissions.KDKPEIKKFKMMFIBJIBPGFNLOHMIBBBFOIOJA().IPEBBLIKFIJFNNJKJMFKBFKBOIIBPACOGMLJ = false;
+            this.LogView.Graph.UserPermissions.KDKPEIKKFKMMFIBJIBPGFNLOHMIBBBFOIOJA().FBEIBFBMAGKMINDIHHHJNGBLMAAEHFLJEIBB = false;
             this.LogView.SelectedDetectorChanged += View_SelectedDetectorChanged;
             this.LogView.PeaksAlignedChanged += View_PeaksAlignedChanged;
             this.LogView.ClearButton.Click += ClearButton_Click;
             this.LogView.InitAddLogCommand(this.AddLogCommand);
             // PrintAllowed follows Logs.Count > 0: 0 logs gives false, 3 logs give true.
             // Subscribing to ValueChanged relays each change as PrintAllowedChanged.
-            this._PrintAllowed = Utilities.ObjectExtensions.With(
-                Binding.PropertyBuilder.Build<Binding.LazyProperty<bool>, int, bool>(
-                    Binding.Bind.OneWay<bool>(bindingContext)
+            this._PrintAllowed = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.JIOBJOMMDPPHEEPOHOMJEGMLLHNEPMGEGEDI.BDCLMLCAOECJAFGDBMKFDMDMDHKBMHNILJDL(
+                ONNGJOOMHDNNOMPCNENEONAECLBHOCIFHPEF.IONDIDBIAEPBJCOJHDOHBBFCMGIGJHMHGNHF<COFCHJLLEFHEEGANACFPPEOAEAEOINJMCKII<bool>, int, bool>(
+                    KFOMPPEFHIDFAHJPPHOKHBBOOEONMMEMEILC.AOIMAMBHIDGCGGMDOJHJNJHNPLOOEDPJAAAN<bool>(bindingContext)
                         .From(() => MultiLogGraph.Logs.Count)
                         .WithConversion(x => x > 0)),
                 SubscribePrintAllowed);
         }
 
-        private IEnumerable<Ui.ContextMenuItem> AppendMenuItems(Graphing.GraphContextMenuArgs args) {
+        private IEnumerable<ContextMenuItem> AppendMenuItems(GraphContextMenuArgs args) {
             // A right-click that hits no line adds no log items to the menu.
-            if (args.GetClickedLine() == null) { yield break; }
+            if (args.GetLine() == null) { yield break; }
             // The clicked line's position in GraphLines is used as the index into Logs, so graph
             // lines must stay in the same order as the logs.
             yield return CommandRegistry.Resolve<LogMenuItemFactory>()
-                .CreateFor(MultiLogGraph.Logs[LogView.Graph.GraphLines.IndexOf(args.GetClickedLine())]);
+                .CreateFor(MultiLogGraph.Logs[LogView.Graph.GraphLines.IndexOf(args.GetLine())]);
         }
 
-        public MultiLogs.IMultiLogGraph MultiLogGraph {
+        public IMultiLogGraph MultiLogGraph {
             get {
                 return _multiLogGraph;
             }
@@ -136,7 +151,7 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
                 MultiLogGraph.ValueType = LogView.SelectedDetector;
             }
         }
-        public Graphing.LogGraph Graph {
+        public MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA Graph {
             get {
                 return LogView.Graph;
             }
@@ -165,7 +180,7 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
         /// Gets whether or not this LogGraph can change orientations.
         /// </summary>
         public bool OrientationChangeAllowed { get { return false; } }
-        Graphing.Graph Content.IContent.Graph { get { return LogView.Graph; } }
+        Graph IContent.Graph { get { return LogView.Graph; } }
 
         /// <summary>
         /// Gets whether or not this content is visible.
@@ -195,7 +210,7 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
             LogView.ClearButton.Visible = false;
         }
 
-        private void SubscribePrintAllowed(Binding.LazyProperty<bool> bv) {
+        private void SubscribePrintAllowed(COFCHJLLEFHEEGANACFPPEOAEAEOINJMCKII<bool> bv) {
             bv.ValueChanged += PrintAllowed_ValueChanged;
         }
 
@@ -212,14 +227,14 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
         /// <summary>
         /// Gets the View for this ILogGraph
         /// </summary>
-        public Content.View View {
+        public View View {
             get { return LogView; }
         }
 
         public PrintType PrintType { get { return PrintType.MipResponseMultiLog; } }
 
-        private Detection.Detector GetDetector(ColumnType x) {
-            return DetectorCatalog.GetColumnDetectors()[x];
+        private Detector GetDetector(ColumnType x) {
+            return DetectorCatalog.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[x];
         }
     }
 }
