@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DRARENEX;
+using Fennoro.Apps.DisplayLog;
+using Fennoro.Apps.DisplayLog.Results.Graphs;
+using Fennoro.Log.Data;
+using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
+using Unity;
+using Xunit;
+
+namespace Viewer.Tests
+{
+    public class MipResponseMultiLogTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "m2-" + Guid.NewGuid().ToString("N"));
+        private readonly EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
+
+        public MipResponseMultiLogTests()
+        {
+            Directory.CreateDirectory(dir);
+            SetProgram("bootstrapper", bootstrapper);
+            SetProgram("appSettings", bootstrapper.Container.Resolve<IDLAppSettings>());
+            if (!bootstrapper.Container.IsRegistered<Fennoro.Log.Graph.ISingleLogStackedGraphSettings>())
+                bootstrapper.Container.RegisterSingleton<Fennoro.Log.Graph.ISingleLogStackedGraphSettings, Fennoro.Log.Graph.SingleLogStackedGraphSettings>();
+        }
+
+        private static void SetProgram(string field, object value) =>
+            typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+
+        public void Dispose()
+        {
+            SetProgram("appSettings", null);
+            SetProgram("bootstrapper", null);
+            bootstrapper.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        // A headerless MIP response file (columns of the MIP response format, Time and Det1..Det4 among them).
+        private string ResponseFile(string name, float peak)
+        {
+            var columns = bootstrapper.Container.Resolve<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>()
+                .HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.MipResponse].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP();
+            string file = Path.Combine(dir, name + ".bin.response.xml");
+            File.WriteAllLines(file, Enumerable.Range(0, 3).Select(r => string.Join("\t", Enumerable.Range(1, columns.Count - 1)
+                .Select(i => (columns[i] == ColumnType.Time ? r * 2f : r == 1 ? peak : 1f).ToString(CultureInfo.InvariantCulture)))));
+            return file;
+        }
+
+        // The multi-log view: the presenter the window resolves shows the document's multi-log graph;
+        // the add command opens response files and adds their graphs, which shows the graph, offers
+        // the four detectors and allows printing; the clear button empties it again.
+        [Fact]
+        public void AddedResponseFilesShowOnTheMultiLogGraph()
+        {
+            IUnityContainer container = bootstrapper.Container;
+            var doc = container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().MipResponse;
+            using (var presenter = container.Resolve<GARRARIX.IMultiLogPresenter>())
+            {
+                var view = (GARRARIX.LCPGHJODLNNIGJCFKKKDINMBFGNNOEDEFLGO)presenter.View;
+                int printChanges = 0;
+                presenter.PrintAllowedChanged += (s, e) => printChanges++;
+                presenter.MultiLogGraph = doc.MultiLog;
+                Assert.False(presenter.PrintAllowed);
+                Assert.False(presenter.ContentVisible);
+
+                var add = container.Resolve<AddLogCommand>();
+                add.Logs = doc.MultiLog.Logs;
+                var failed = add.Add(new[] { ResponseFile("a", 9f), ResponseFile("b", 5f), Path.Combine(dir, "missing.bin.response.xml") });
+
+                Assert.Equal(new[] { Path.Combine(dir, "missing.bin.response.xml") }, failed);
+                Assert.Equal(new[] { "A.BIN.RESPONSE.XML", "B.BIN.RESPONSE.XML" }, doc.MultiLog.Logs.Select(l => l.Name));
+                Assert.True(presenter.PrintAllowed);
+                Assert.Equal(1, printChanges);
+                Assert.True(presenter.ContentVisible);
+                Assert.Equal(new List<ColumnType> { ColumnType.Det1, ColumnType.Det2, ColumnType.Det3, ColumnType.Det4 },
+                    view.Detectors.Select(d => ((FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ)d).ColumnType).ToList());
+
+                view.ClearButton.PerformClick();
+                Assert.Empty(doc.MultiLog.Logs);
+                Assert.False(presenter.PrintAllowed);
+                Assert.False(presenter.ContentVisible);
+            }
+        }
+    }
+}
