@@ -4,13 +4,22 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Fennoro.Apps.DisplayLog;
 using Fennoro.Apps.DisplayLog.Log;
-using Fennoro.Apps.DisplayLog.Data;
+using MipLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ;
 using Fennoro.Apps.DisplayLog.Commands;
-using Fennoro.Apps.DisplayLog.Infrastructure;
+using IAppContext = GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN;
 using Fennoro.Mvp.Command;
 using Fennoro.Mvp.Forms;
-using Fennoro.Mvp.Settings;
+using MipResponseDocument = GARRARIX.NHEONOGOAIGHIKELBIMBOMAIOKFFNGEKGMOI;
 using Strings = Fennoro.Apps.DisplayLog.Resources.Strings;
+using IMipResponseController = GARRARIX.BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH;
+using ResponseGraphPresenter = GARRARIX.IMipResponsePresenter;
+using MultiLogGraphPresenter = GARRARIX.IMultiLogPresenter;
+using PrintPresenter = OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.CDAACMFMNKCEOKMOFLAFDLLBLOAAPCKCOCIN;
+using ICommandFactory = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.HEELFIJFIBONBJCKMMGGHPNFOLACNEDGPPJA;
+using CommandRegistration = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.PresenterCommandsExtensions;
+using FilePropertiesCommand = EVDENIA.BBHHKBMONMNDKIPECDKBNMAIKHGLFEJDHACE;
+using HelpAboutCommand = EVDENIA.NIAHAAFCCNDDJECPLIEGBDPGBCPLNONAIMBE;
+using HelpUserGuideCommand = EVDENIA.JBBANCMOFHBBMDJJKKGJOHBENNBFPDADHFID;
 
 namespace Fennoro.Apps.DisplayLog.MipResponse
 {
@@ -28,7 +37,7 @@ namespace Fennoro.Apps.DisplayLog.MipResponse
     private EventHandler docChanged;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public MipResponseController(GraphForm form, ResponseGraphPresenter responseGraphPresenter, MultiLogGraphPresenter multiLogGraphPresenter, ICommandFactory commandFactory, IAppContext context, IGraphFormInitializer formInitializer, StateUpdater<IDLAppSettings> stateUpdater)
+    public MipResponseController(GraphForm form, ResponseGraphPresenter responseGraphPresenter, MultiLogGraphPresenter multiLogGraphPresenter, ICommandFactory commandFactory, IAppContext context, IGraphFormInitializer formInitializer, IXDAREN.EAJJCKPCMLHJHIGKKOJDIFECHMGGLAFLACEA<IDLAppSettings> stateUpdater)
     {
       if(form == null || responseGraphPresenter == null || multiLogGraphPresenter == null || context == null)
         throw new ArgumentNullException();
@@ -61,29 +70,29 @@ namespace Fennoro.Apps.DisplayLog.MipResponse
       // File
       
       CommandRegistration.Register(
-        this.form.CommandManager, CommandName.FileProperties, commandFactory.Create<FilePropertiesCommand>().Initialize(this.context)
+        this.form.CommandManager, CommandName.FileProperties, commandFactory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<FilePropertiesCommand>().HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(this.context)
       );
       
       // The three export commands share one command name; each is handed the active presenter in
       // UpdateCommands.
       CommandRegistration.Register(
-        this.form.CommandManager, CommandName.FileExportGraph, exportPreGraphCommand = commandFactory.Create<ExportResponseGraphCommand>().Initialize(ResponseTestTime.Pre)
+        this.form.CommandManager, CommandName.FileExportGraph, exportPreGraphCommand = commandFactory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<ExportResponseGraphCommand>().Initialize(ResponseTestTime.Pre)
       );
       
       CommandRegistration.Register(
-        this.form.CommandManager, CommandName.FileExportGraph, exportPostGraphCommand = commandFactory.Create<ExportResponseGraphCommand>().Initialize(ResponseTestTime.Post)
+        this.form.CommandManager, CommandName.FileExportGraph, exportPostGraphCommand = commandFactory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<ExportResponseGraphCommand>().Initialize(ResponseTestTime.Post)
       );
       
       CommandRegistration.Register(
-        this.form.CommandManager, CommandName.FileExportGraph, exportMultiLogGraphCommand = commandFactory.Create<ExportMultiLogGraphCommand>()
+        this.form.CommandManager, CommandName.FileExportGraph, exportMultiLogGraphCommand = commandFactory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<ExportMultiLogGraphCommand>()
       );
       
       CommandRegistration.Register(
-        this.form.CommandManager, CommandName.HelpAbout, commandFactory.Create<HelpAboutCommand>()
+        this.form.CommandManager, CommandName.HelpAbout, commandFactory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<HelpAboutCommand>()
       );
       
       CommandRegistration.Register(
-        this.form.CommandManager, CommandName.HelpUserGuide, commandFactory.Create<HelpUserGuideCommand>()
+        this.form.CommandManager, CommandName.HelpUserGuide, commandFactory.LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<HelpUserGuideCommand>()
       );
       
       // The first presenter is set before the handler is attached, so the command state is brought
