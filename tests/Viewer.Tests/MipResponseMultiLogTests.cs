@@ -67,8 +67,9 @@ namespace Viewer.Tests
                 Assert.False(presenter.PrintAllowed);
                 Assert.False(presenter.ContentVisible);
 
-                var add = container.Resolve<AddLogCommand>();
-                add.Logs = doc.MultiLog.Logs;
+                // The add button carries the presenter's command; it is enabled once a graph is set.
+                var add = (AddLogCommand)view.AddButton.Tag;
+                Assert.True(view.AddButton.Enabled);
                 var failed = add.Add(new[] { ResponseFile("a", 9f), ResponseFile("b", 5f), Path.Combine(dir, "missing.bin.response.xml") });
 
                 Assert.Equal(new[] { Path.Combine(dir, "missing.bin.response.xml") }, failed);
@@ -83,6 +84,42 @@ namespace Viewer.Tests
                 Assert.Empty(doc.MultiLog.Logs);
                 Assert.False(presenter.PrintAllowed);
                 Assert.False(presenter.ContentVisible);
+            }
+        }
+
+        // The view drives the graph set on the presenter (detector -> value type, peak alignment);
+        // a new graph replaces the old one (detached, its alignment not carried over), and with no
+        // graph the view is hidden and the add button disabled.
+        [Fact]
+        public void ViewChoicesGoToTheCurrentGraphOnly()
+        {
+            IUnityContainer container = bootstrapper.Container;
+            using (var presenter = container.Resolve<GARRARIX.IMultiLogPresenter>())
+            using (var first = container.Resolve<EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD>())
+            using (var second = container.Resolve<EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD>())
+            {
+                var view = (GARRARIX.LCPGHJODLNNIGJCFKKKDINMBFGNNOEDEFLGO)presenter.View;
+                presenter.MultiLogGraph = first;
+                ((AddLogCommand)view.AddButton.Tag).Add(new[] { ResponseFile("a", 9f), ResponseFile("b", 5f) });
+                var det3 = view.Detectors.First(d => ((FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ)d).ColumnType == ColumnType.Det3);
+                view.SelectedDetector = det3;
+                view.PeaksAligned = true;
+                Assert.Same(det3, first.ValueType);
+                Assert.True(first.PeaksAligned);
+                Assert.Same(presenter.Graph, first.Graph);
+
+                presenter.MultiLogGraph = second;
+                Assert.Null(first.Graph);
+                Assert.Same(presenter.Graph, second.Graph);
+                Assert.False(view.PeaksAligned);
+                Assert.False(presenter.ContentVisible);
+                view.PeaksAligned = true;
+                Assert.True(second.PeaksAligned);
+
+                presenter.MultiLogGraph = null;
+                Assert.Null(second.Graph);
+                Assert.False(presenter.ContentVisible);
+                Assert.False(view.AddButton.Enabled);
             }
         }
     }
