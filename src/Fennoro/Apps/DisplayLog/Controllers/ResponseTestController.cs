@@ -12,6 +12,30 @@ using Fennoro.Collection;
 
 using System.Windows.Forms;
 using Fennoro.Apps.DisplayLog.Properties;
+using IController = IXDAREN.FIDEFGHCHGMGCIGOJJIFPIJBFGANKLIIFBBK;
+using IComponentController = IXDAREN.PMCBFKDGHKCJOIPLHLBNMBGIMIIJHOPANEGM;
+using IResponseTestController = GARRARIX.IMipLogPresenter;
+using IResponseTestControl = GARRARIX.FDNOPDFLNIBDGLMGFNMPLEGFHHNPIMGFPMFB;
+using IAppSyncManager = GARRARIX.BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH;
+using IResponseTestLog = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ;
+using IResponseTestLogCommand = GARRARIX.MCPIPPOHHNABGKONMKIKEIGILGPAHNEMPKCB;
+using IGraphLog = CALLETO.GKEGPMAAJMGLPNOJCJMBLJMBPDEOLKFHCIPJ;
+using IGraphControl = MELTALIO.JOKPCMPOJHKBACGOKOEAAFOEICGNELIAIJIA;
+using IGraphComponent = MELTALIO.JGMLCPNENHCCOHFNOBPNCGIGFLEDFJMMMDGF;
+using GraphContext = MELTALIO.IGraphContext;
+using IAppView = IXDAREN.AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD;
+using Globalization = DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH;
+using UnitChangedEventArgs = DRARENEX.ENNCNLDJILGNALEJGKKNHKHEEHPIHFJELONC;
+using IUnitConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+using IDetectorRegistry = DRARENEX.DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB;
+using BaseDetection = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+using DetectorItem = GARRARIX.FHPFNIBECIOMCNILIIADIDDCHACPHOAKDEBF;
+using Latch = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PAEIGJJDNKKGPCPEDMLMOCBFBOIMECLANLBN;
+using IMenuCommand = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.LMEGHCAMENLCHCOIDKELIHDANCFKDGIALOJL;
+using MenuCommands = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.HJHBEBEKBIDCLLMIKFPBHOLKPELPJMEDKOKL;
+using ICommandAction = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.PCOJDCHNADFPLPIEHCMLLCKNGEODJKFNLCGH;
+using ICommandItem = CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.MMPBJHFPMKNIPDNOPADEBLJMLLPPHHKBAHPA;
+using Strings = Fennoro.Apps.DisplayLog.Resources.Strings;
 
 namespace Fennoro.Apps.DisplayLog.Controllers
 {
@@ -68,7 +92,7 @@ namespace Fennoro.Apps.DisplayLog.Controllers
             responseTestRepository = this.services.GetRequiredService<IResponseTestRepository>();
 			rrTestTimesSaver = this.services.GetRequiredService<IDataSaver>().ForController( this );
 			logCommand = this.services.GetRequiredService<IResponseTestLogCommand>();
-			logMenuCommand = MenuCommands.Create( this.services.GetRequiredService<IMenuCommand>(), ( ICommandAction )logCommand, Strings.ResponseTestLogCommandText );
+			logMenuCommand = MenuCommands.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI( this.services.GetRequiredService<IMenuCommand>(), ( ICommandAction )logCommand, Strings.ResponseTestLogCommandText );
 
             this.responseTestControl.ConcentrationChanged            += SaveConcentration;
             this.responseTestControl.FlowChanged                     += SaveFlow;
@@ -84,18 +108,18 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 			// The chart is read-only here. Editing, selection, and the standard menu and axis
 			// items are turned off, so peaks and baselines change only through the commands from
 			// GetGraphCommands.
-			Graph.UserPermissions.AllowEdit = false;
-			Graph.UserPermissions.AllowSelection = false;
-			Graph.UserPermissions.GetContextMenu().ShowCopy = false;
-			Graph.UserPermissions.GetContextMenu().ShowPaste = false;
-			Graph.UserPermissions.GetContextMenu().ShowSave = false;
-			Graph.UserPermissions.GetContextMenu().ShowPrint = false;
-			Graph.UserPermissions.GetContextMenu().ShowProperties = false;
-			Graph.UserPermissions.GetContextMenu().ShowAutoscale = false;
-			Graph.UserPermissions.GetY1Axis().MenuEnabled = false;
-			Graph.UserPermissions.GetY1Axis().MenuVisible = false;
-			Graph.UserPermissions.GetY2Axis().MenuEnabled = false;
-			Graph.UserPermissions.GetY2Axis().MenuVisible = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.AKFDNEBCDNCMLIDFCLNDNEFKNHADLIMFJKEL = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.DOGGFLJCEOMILAHLCILNLBENMJEGEEBMDDNN = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.JOHCEADECIHNCALPEMLFHMNMLPOOEHIIANCO = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.BMAJFPENMNFLOKOMODHOFEPEGDMAEHCCEIAD = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.PGHHLABJLCKPEBIJKAMGHMIMCEKIPCBLJAIP().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.FHEDNPKOOGOGNDJPJPIBLLALOPPKFNNGNFOA().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.AutoScale = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.KDKPEIKKFKMMFIBJIBPGFNLOHMIBBBFOIOJA().PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.KDKPEIKKFKMMFIBJIBPGFNLOHMIBBBFOIOJA().BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.YAxisSecondaryPermissions.PEHJIPBDDFHAAKBNFIALJGKECDMCMMPPBEHG = false;
+			( ( MELTALIO.IInteractiveGraph )Graph ).UserPermissions.YAxisSecondaryPermissions.BDCNDIDLMJLBCAGCPIECPIDOHOKBKAKBBDOK = false;
 
 			Graph.VisibleChanged += Graph_VisibleChanged;
 			PopulateDetectorList();
@@ -141,7 +165,7 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 			{
 				this.otherController.SelectedDetectorChanged += OtherController_SelectedDetectorChanged;
 			}
-			logCommand.Initialize( appSyncManager );
+			logCommand.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI( appSyncManager );
 		}
 
 		#region IController Members
@@ -160,7 +184,7 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return responseTestControl.Graph;
+				return ( IGraphComponent )responseTestControl.Graph;
 			}
 		}
 
@@ -173,7 +197,7 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 				// the same instance back.
 				return new StackedLineGraph
 				{
-					Graph
+					( MELTALIO.IXYGraph )Graph
 				};
 			}
 		}
@@ -243,7 +267,7 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 						responseTestLog.GraphDataType = SelectedDetector;
 					}
 
-					( ( IGraphLog )responseTestLog ).AttachToGraph( Graph );
+					( ( IGraphLog )responseTestLog ).AttachToGraph( ( MELTALIO.IXYGraph )Graph );
 
 					PopulateDetectorList();
 					PromptToCopyOtherLog();
@@ -381,14 +405,14 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 				// peaks and baselines are stored in native units, as UpdatePeak's
 				// ConvertFromNative shows.
 				IUnitConverter converter = UnitConverterFactory.Create( SelectedDetector.GetConverter(), responseTestLog.LogTypeGeneral, globalization );
-				PointF point = ( PointF )context.GetValue();
+				PointF point = ( PointF )context.GetPrimaryValue();
 				point.Y = ( float )converter.ConvertToNative( point.Y );
 
-				yield return services.GetRequiredService<IPeakCommandFactory>().Create( this, point.Y );
+				yield return services.GetRequiredService<IBaseLineCommandFactory>().Create( this, point.Y );
 
 				if ( responseTestLog.UserBaseLines.ContainsKey( columnType ) )
 				{
-					yield return services.GetRequiredService<IBaseLineCommandFactory>().Create( this, point );
+					yield return services.GetRequiredService<IPeakCommandFactory>().Create( this, point );
 				}
 			}
 
@@ -397,7 +421,7 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 				yield return services.GetRequiredService<IRemoveBaseLineCommandFactory>().Create( this );
 			}
 
-			yield return MenuCommands.Create(
+			yield return MenuCommands.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(
 				services.GetRequiredService<IMenuCommand>(),
 				( ICommandAction )services.GetRequiredService<ILogCommandFactory>().Create( responseTestLog ),
 				String.Format( Strings.ResponseTestLogCommandFormat, responseTestLog.Name ) );
@@ -559,18 +583,18 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 			if ( responseTestLog == null && otherLog == null )
 			{
 				responseTestControl.Detectors = columnsOfInterest
-					.Select( ct => detectorRegistry.GetDetectors()[ct] )
+					.Select( ct => detectorRegistry.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ct] )
 					.Select( ci => new DetectorItem( ci, ci.Name ) );
 				return;
 			}
 
 			IEnumerable<ColumnType> columns = responseTestLog != null
-				? responseTestLog.LogTypeSpecific.GetColumnTypes()
+				? responseTestLog.LogTypeSpecific.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP()
 				: Enumerable.Empty<ColumnType>();
 
 			if ( otherLog != null )
 			{
-				columns = columns.Concat( otherLog.LogTypeSpecific.GetColumnTypes() );
+				columns = columns.Concat( otherLog.LogTypeSpecific.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP() );
 			}
 
 			List<ColumnType> availableCols = columns.Distinct().ToList();
@@ -588,7 +612,7 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 			// columnsOfInterest, and Distinct removes columns that both logs share.
 			responseTestControl.Detectors = columnsOfInterest
 				.Where( ct => availableCols.Contains( ct ) )
-				.Select( ct => detectorRegistry.GetDetectors()[ct] )
+				.Select( ct => detectorRegistry.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ct] )
 				.Select( ci => new DetectorItem( ci, firstLog.GetValueTypeTitle( ci ) ) );
 		}
 
