@@ -26,6 +26,8 @@ namespace Fennoro.Apps.DisplayLog.Commands
         public void UpdatePresenter(OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO presenter)
         {
             ActivePresenter = presenter as GARRARIX.IMultiLogPresenter;
+            // As for the pre/post exports: a graph hidden with its view may not report it.
+            OnCanExecuteChanged();
         }
     }
 }

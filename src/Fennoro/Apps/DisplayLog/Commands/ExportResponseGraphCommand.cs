@@ -38,12 +38,10 @@ namespace Fennoro.Apps.DisplayLog.Commands
         public void UpdatePresenter(OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.GIEAFBIIGMPOFFBHKLKDOLDCOLFAMHOOCBFO presenter)
         {
             GARRARIX.IMipResponsePresenter responsePresenter = presenter as GARRARIX.IMipResponsePresenter;
-            if (responsePresenter == null)
-            {
-                ActivePresenter = null;
-                return;
-            }
-            ActivePresenter = testTime == ResponseTestTime.Pre ? responsePresenter.PreLogPresenter : responsePresenter.PostLogPresenter;
+            ActivePresenter = responsePresenter == null ? null : testTime == ResponseTestTime.Pre ? responsePresenter.PreLogPresenter : responsePresenter.PostLogPresenter;
+            // The switch has just hidden the other view, and a graph hidden with its view may not
+            // report it (Mono raises no VisibleChanged for it), so the state is announced anew.
+            OnCanExecuteChanged();
         }
     }
 }
