@@ -26,7 +26,27 @@ namespace Viewer.Tests
             SetProgram("appSettings", bootstrapper.Container.Resolve<IDLAppSettings>());
             if (!bootstrapper.Container.IsRegistered<Fennoro.Log.Graph.ISingleLogStackedGraphSettings>())
                 bootstrapper.Container.RegisterSingleton<Fennoro.Log.Graph.ISingleLogStackedGraphSettings, Fennoro.Log.Graph.SingleLogStackedGraphSettings>();
+            bootstrapper.Container.RegisterInstance<OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE>(dialog);
         }
+
+        // The open-file dialog the response-graph loader shows, answered with the given files.
+        private class ChosenFiles : OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE
+        {
+            public string[] Files = new string[0];
+            public string Filter { get; set; }
+            public int FilterIndex { get; set; }
+            public string Title { get; set; }
+            public bool Multiselect { get; set; }
+            public string InitialDirectory { get; set; }
+            public string FileName => Files.FirstOrDefault();
+            public string[] FileNames => Files;
+            public void Reset() { }
+            public bool Show() => Files.Length > 0;
+            public void ADAJBHCLEHCDEGONHPOACABNIMNKPJDBANIB(bool multiselect) => Multiselect = multiselect;
+            public string[] BKMGNHBADNPJMCDEKGAEHNEFIPGKGFNEAHIH() => Files;
+        }
+
+        private readonly ChosenFiles dialog = new ChosenFiles();
 
         private static void SetProgram(string field, object value) =>
             typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
@@ -51,8 +71,8 @@ namespace Viewer.Tests
         }
 
         // The multi-log view: the presenter the window resolves shows the document's multi-log graph;
-        // the add command opens response files and adds their graphs, which shows the graph, offers
-        // the four detectors and allows printing; the clear button empties it again.
+        // the add button's command loads the chosen response files and adds their graphs, which shows
+        // the graph, offers the four detectors and allows printing; the clear button empties it again.
         [Fact]
         public void AddedResponseFilesShowOnTheMultiLogGraph()
         {
@@ -70,9 +90,10 @@ namespace Viewer.Tests
                 // The add button carries the presenter's command; it is enabled once a graph is set.
                 var add = (AddLogCommand)view.AddButton.Tag;
                 Assert.True(view.AddButton.Enabled);
-                var failed = add.Add(new[] { ResponseFile("a", 9f), ResponseFile("b", 5f), Path.Combine(dir, "missing.bin.response.xml") });
+                dialog.Files = new[] { ResponseFile("a", 9f), ResponseFile("b", 5f) };
+                add.Execute();
+                Assert.True(dialog.Multiselect);
 
-                Assert.Equal(new[] { Path.Combine(dir, "missing.bin.response.xml") }, failed);
                 Assert.Equal(new[] { "A.BIN.RESPONSE.XML", "B.BIN.RESPONSE.XML" }, doc.MultiLog.Logs.Select(l => l.Name));
                 Assert.True(presenter.PrintAllowed);
                 Assert.Equal(1, printChanges);
@@ -100,7 +121,8 @@ namespace Viewer.Tests
             {
                 var view = (GARRARIX.LCPGHJODLNNIGJCFKKKDINMBFGNNOEDEFLGO)presenter.View;
                 presenter.MultiLogGraph = first;
-                ((AddLogCommand)view.AddButton.Tag).Add(new[] { ResponseFile("a", 9f), ResponseFile("b", 5f) });
+                dialog.Files = new[] { ResponseFile("a", 9f), ResponseFile("b", 5f) };
+                ((AddLogCommand)view.AddButton.Tag).Execute();
                 var det3 = view.Detectors.First(d => ((FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ)d).ColumnType == ColumnType.Det3);
                 view.SelectedDetector = det3;
                 view.PeaksAligned = true;

@@ -1,22 +1,19 @@
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
 using IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI;
 
 namespace Fennoro.Apps.DisplayLog.Results.Graphs {
     /// <summary>
-    /// The multi-log view's add button: picks MIP response files and adds each one's response
-    /// graph to Logs (the multi-log graph's logs; null while no graph is set, which disables it).
+    /// The multi-log view's add button: the response-graph loader picks the files (response tests,
+    /// or the pre/post tests of MIP logs) and every graph it returns is added to Logs (the
+    /// multi-log graph's logs; null while no graph is set, which disables the command).
     /// </summary>
     public class AddLogCommand : CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.HIJPFGHHKFACLDFOKLFKPEFICHDLOENIAFJM {
-        private readonly Func<string, OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON> responseFactory;
-        private readonly Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> graphFactory;
+        private readonly NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.JAMJKMFOOIJLBFAHIMMLCCEPCPNICGHAFENJ loader;
         private GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> logs;
 
-        public AddLogCommand(Func<string, OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON> responseFactory, Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> graphFactory) {
-            if (responseFactory == null || graphFactory == null) { throw new ArgumentNullException(); }
-            this.responseFactory = responseFactory;
-            this.graphFactory = graphFactory;
+        public AddLogCommand(NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.JAMJKMFOOIJLBFAHIMMLCCEPCPNICGHAFENJ loader) {
+            if (loader == null) { throw new ArgumentNullException(); }
+            this.loader = loader;
         }
 
         public GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> Logs {
@@ -34,39 +31,16 @@ namespace Fennoro.Apps.DisplayLog.Results.Graphs {
 
         public override void Execute() {
             if (!CanExecute) { return; }
-            using (var dialog = new OpenFileDialog()) {
-                dialog.Multiselect = true;
-                dialog.Filter = "MIP response (*response.xml)|*response.xml|All files (*.*)|*.*";
-                if (dialog.ShowDialog() != DialogResult.OK) { return; }
-                var failed = Add(dialog.FileNames);
-                if (failed.Count > 0) {
-                    MessageBox.Show(string.Join(Environment.NewLine, failed), Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            // Null: the dialog was cancelled or the load stopped after a bad file.
+            var graphs = loader.CLHECCBNPKLBJIMPMCDGAEECOKHLJHLNOCOE();
+            if (graphs == null) { return; }
+            foreach (var graph in graphs) {
+                // The loader hands back a graph already shown when its data matches, and the
+                // collection takes only logs that fit the ones it holds.
+                if (!logs.Contains(graph) && logs.LogIsCompatible(graph)) {
+                    logs.Add(graph);
                 }
             }
-        }
-
-        /// <summary>
-        /// Opens each file as a response test and adds its response graph to Logs. A file that
-        /// does not load, or whose log does not fit the logs already there, is left out; their
-        /// names are returned.
-        /// </summary>
-        public IList<string> Add(IEnumerable<string> files) {
-            var failed = new List<string>();
-            foreach (string file in files) {
-                LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ log;
-                try {
-                    log = graphFactory(responseFactory(file));
-                } catch (Exception) {
-                    failed.Add(file);
-                    continue;
-                }
-                if (logs.LogIsCompatible(log)) {
-                    logs.Add(log);
-                } else {
-                    failed.Add(file);
-                }
-            }
-            return failed;
         }
     }
 }
