@@ -14,19 +14,12 @@ using Xunit;
 
 namespace Viewer.Tests
 {
-    public class MipResponseMultiLogTests : IDisposable
+    public class MipResponseMultiLogTests : MipResponseTestBase
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "m2-" + Guid.NewGuid().ToString("N"));
-        private readonly EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
 
         public MipResponseMultiLogTests()
         {
-            Directory.CreateDirectory(dir);
-            SetProgram("bootstrapper", bootstrapper);
-            SetProgram("appSettings", bootstrapper.Container.Resolve<IDLAppSettings>());
-            if (!bootstrapper.Container.IsRegistered<Fennoro.Log.Graph.ISingleLogStackedGraphSettings>())
-                bootstrapper.Container.RegisterSingleton<Fennoro.Log.Graph.ISingleLogStackedGraphSettings, Fennoro.Log.Graph.SingleLogStackedGraphSettings>();
-            bootstrapper.Container.RegisterInstance<OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE>(dialog);
+            container.RegisterInstance<OKCLGIHOBDPOFLFOAGDHEKNBLONOEOKKHMHD.MFIODCFOIBANNMJDAFBCCPCFEGJGMABKLKEE>(dialog);
         }
 
         // The open-file dialog the response-graph loader shows, answered with the given files.
@@ -48,21 +41,10 @@ namespace Viewer.Tests
 
         private readonly ChosenFiles dialog = new ChosenFiles();
 
-        private static void SetProgram(string field, object value) =>
-            typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
-
-        public void Dispose()
-        {
-            SetProgram("appSettings", null);
-            SetProgram("bootstrapper", null);
-            bootstrapper.Dispose();
-            Directory.Delete(dir, true);
-        }
-
         // A headerless MIP response file (columns of the MIP response format, Time and Det1..Det4 among them).
         private string ResponseFile(string name, float peak)
         {
-            var columns = bootstrapper.Container.Resolve<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>()
+            var columns = container.Resolve<FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>()
                 .HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.MipResponse].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP();
             string file = Path.Combine(dir, name + ".bin.response.xml");
             File.WriteAllLines(file, Enumerable.Range(0, 3).Select(r => string.Join("\t", Enumerable.Range(1, columns.Count - 1)
@@ -76,7 +58,6 @@ namespace Viewer.Tests
         [Fact]
         public void AddedResponseFilesShowOnTheMultiLogGraph()
         {
-            IUnityContainer container = bootstrapper.Container;
             var doc = container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>().MipResponse;
             using (var presenter = container.Resolve<GARRARIX.IMultiLogPresenter>())
             {
@@ -114,7 +95,6 @@ namespace Viewer.Tests
         [Fact]
         public void ViewChoicesGoToTheCurrentGraphOnly()
         {
-            IUnityContainer container = bootstrapper.Container;
             using (var presenter = container.Resolve<GARRARIX.IMultiLogPresenter>())
             using (var first = container.Resolve<EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD>())
             using (var second = container.Resolve<EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD>())

@@ -21,35 +21,9 @@ namespace Viewer.Tests
 {
     // The response-test panels of the MIP response window (Fennoro.Apps.DisplayLog.Controllers
     // .ResponseTestController over the PLEKMBCM… view), made the way the window makes them.
-    public class MipResponsePanelTests : IDisposable
+    public class MipResponsePanelTests : MipResponseTestBase
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "m1-" + Guid.NewGuid().ToString("N"));
-        private readonly IUnityContainer container;
         private readonly Window window = new Window();
-
-        private readonly NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
-
-        public MipResponsePanelTests()
-        {
-            Directory.CreateDirectory(dir);
-            container = bootstrapper.Container;
-            if (!container.IsRegistered<Fennoro.Log.Graph.ISingleLogStackedGraphSettings>())
-                container.RegisterSingleton<Fennoro.Log.Graph.ISingleLogStackedGraphSettings, Fennoro.Log.Graph.SingleLogStackedGraphSettings>();
-            // The panels' services resolve through the program's container, as after Main.
-            SetProgram("bootstrapper", bootstrapper);
-            SetProgram("appSettings", container.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
-        }
-
-        private static void SetProgram(string field, object value) =>
-            typeof(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
-
-        public void Dispose()
-        {
-            SetProgram("appSettings", null);
-            SetProgram("bootstrapper", null);
-            bootstrapper.Dispose();
-            Directory.Delete(dir, true);
-        }
 
         private sealed class Window : BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH
         {

@@ -18,33 +18,8 @@ namespace Viewer.Tests
 {
     // The pre/post view of the MIP response window (Fennoro.Apps.DisplayLog.Groups
     // .MipResponseGroupPresenter), resolved as the window resolves it, over the real panels.
-    public class MipResponsePrePostTests : IDisposable
+    public class MipResponsePrePostTests : MipResponseTestBase
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "m3-" + Guid.NewGuid().ToString("N"));
-        private readonly NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
-        private readonly IUnityContainer container;
-
-        public MipResponsePrePostTests()
-        {
-            Directory.CreateDirectory(dir);
-            container = bootstrapper.Container;
-            if (!container.IsRegistered<Fennoro.Log.Graph.ISingleLogStackedGraphSettings>())
-                container.RegisterSingleton<Fennoro.Log.Graph.ISingleLogStackedGraphSettings, Fennoro.Log.Graph.SingleLogStackedGraphSettings>();
-            SetProgram("bootstrapper", bootstrapper);
-            SetProgram("appSettings", container.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
-        }
-
-        private static void SetProgram(string field, object value) =>
-            typeof(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
-
-        public void Dispose()
-        {
-            SetProgram("appSettings", null);
-            SetProgram("bootstrapper", null);
-            bootstrapper.Dispose();
-            Directory.Delete(dir, true);
-        }
-
         private sealed class Window : BDJHLNAKBBDDLJNHDJEFAGHAMHCNCEMBFKGH
         {
             public NHEONOGOAIGHIKELBIMBOMAIOKFFNGEKGMOI Doc { get; private set; }

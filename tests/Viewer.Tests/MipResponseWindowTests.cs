@@ -21,33 +21,13 @@ namespace Viewer.Tests
 {
     // The MIP response window (MipResponseController in its GraphForm), opened by Tools > MIP
     // Response through the container as the viewer does.
-    public class MipResponseWindowTests : IDisposable
+    public class MipResponseWindowTests : MipResponseTestBase
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "m4-" + Guid.NewGuid().ToString("N"));
-        private readonly NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
-        private readonly IUnityContainer container;
         private readonly MEMADNJCKOKCFLHOJIOOFLKLGGNOOPLHJIAG host;
 
         public MipResponseWindowTests()
         {
-            Directory.CreateDirectory(dir);
-            container = bootstrapper.Container;
-            if (!container.IsRegistered<Fennoro.Log.Graph.ISingleLogStackedGraphSettings>())
-                container.RegisterSingleton<Fennoro.Log.Graph.ISingleLogStackedGraphSettings, Fennoro.Log.Graph.SingleLogStackedGraphSettings>();
-            SetProgram("bootstrapper", bootstrapper);
-            SetProgram("appSettings", container.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
             host = container.Resolve<MEMADNJCKOKCFLHOJIOOFLKLGGNOOPLHJIAG>();
-        }
-
-        private static void SetProgram(string field, object value) =>
-            typeof(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
-
-        public void Dispose()
-        {
-            SetProgram("appSettings", null);
-            SetProgram("bootstrapper", null);
-            bootstrapper.Dispose();
-            Directory.Delete(dir, true);
         }
 
         private static T Field<T>(object o, string name) =>
