@@ -655,6 +655,10 @@ namespace GARRARIX {
       Control viewControl = (Control)view.View;
       // Added views start hidden. Only the current view's control is ever made visible.
       viewControl.Visible = false;
+      // A view may already have its window (the plot views measure with CreateGraphics). Mono
+      // moves it into this window only if this window's handle exists as the view joins, not when
+      // the handle is made later, so a hidden view would show nothing when it becomes current.
+      if(!IsHandleCreated) CreateHandle();
       this.Controls.Add(viewControl);
       view.View.DesiredMinSizeChanged += View_DesiredMinSizeChanged;
       if(view.Graph != null) {

@@ -239,5 +239,29 @@ namespace Viewer.Tests
                 window.Close();
             }
         }
+
+        [Fact]
+        public void DissipationWindow_SwitchedFromTheSingleCase_ShowsTheMultiCaseViewInItself()
+        {
+            NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK tests = DissipationTests();
+            var hptGraph = (ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC)bootstrapper.Container.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()((NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG)tests.ParentLog);
+            GARRARIX.HOMGLEIOHKIPBHOAMHFBBBENKOJANHIBHGCF window = hptGraph.DissipationLogGraph.ShowForm(bootstrapper.Container.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>());
+            try
+            {
+                Assert.True(window.Controls.OfType<HptDissipationSingleCaseControl>().Single().Visible);
+                var multi = window.Controls.OfType<Fennoro.Apps.HptDissipation.MultiCaseMainForm>().Single();
+                // Away from the screen's corner, where a view left outside the window would also sit.
+                window.Location = new System.Drawing.Point(200, 150);
+                window.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripButton>()).Single(b => b.Tag == (object)multi).PerformClick();
+
+                Assert.True(multi.Visible);
+                Assert.Equal(window.PointToScreen(multi.Location), multi.PointToScreen(System.Drawing.Point.Empty));
+                Assert.Equal(2, multi.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO().GraphLines.Count);
+            }
+            finally
+            {
+                window.Close();
+            }
+        }
     }
 }
