@@ -20,7 +20,7 @@ namespace GARRARIX
         public const string CopyrightYear = "2019";
         private static EventHandler applicationNotification = null;
         private static IDLAppSettings appSettings;
-        private static EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.GGBKOIFFMPLLMOPCOBPMLIEHGDGPLFACHOMN bootstrapper;
+        internal static EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.GGBKOIFFMPLLMOPCOBPMLIEHGDGPLFACHOMN bootstrapper;
 
         public static event EventHandler ApplicationNotification
         {
@@ -136,7 +136,7 @@ namespace GARRARIX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void OnThreadException(object a, ThreadExceptionEventArgs b)
+        internal static void OnThreadException(object a, ThreadExceptionEventArgs b)
         {
             ReportException(b.Exception);
         }

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM;
 using KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE;
 using LogStitcher.Files;
@@ -82,6 +85,52 @@ namespace Viewer.Tests
                 window.Log2Data = log;
                 Assert.Equal(0.5f, form.Depth);
             }
+        }
+
+        // The wizard started on its own (its Program.Main, no viewer start before it): opening a log
+        // asks its type in the viewer's log-type picker, which reads the container the wizard made.
+        [Fact]
+        public void WizardStartedOnItsOwnOpensALogOfThePickedType()
+        {
+            string path = Path.Combine(dir, "ec.dat");
+            File.WriteAllLines(path, new[] { "Depth\tEC\tRop", "0.00\t10.0\t1.0", "0.25\t11.0\t1.0" });
+            KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log = null;
+            bool opened = false;
+            // Answers the modal windows as a user would: the picker with its first type (EC), the
+            // wizard with the log, any error box by closing it.
+            EventHandler idle = (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form is GARRARIX.EJJGEGGDKLBAKOCPHHCOEFKNJPGKFBOHEEBG)
+                        form.DialogResult = DialogResult.OK;
+                    else if (form is KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB wizard)
+                    {
+                        if (opened) continue;
+                        opened = true;
+                        log = ((FileGenerateLog)wizard.FileBrowseCommand).TryOpenLog(path);
+                        wizard.Close();
+                    }
+                    else
+                        form.Close();
+                }
+            };
+            Type program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            FieldInfo bootstrapper = program.GetField("bootstrapper", BindingFlags.NonPublic | BindingFlags.Static);
+            Application.Idle += idle;
+            try
+            {
+                Program.Main();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+                Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), program.GetMethod("OnThreadException", BindingFlags.NonPublic | BindingFlags.Static));
+                ((IDisposable)bootstrapper.GetValue(null))?.Dispose();
+                bootstrapper.SetValue(null, null);
+            }
+            Assert.Equal(path, log?.FilePath);
+            Assert.Equal(new[] { 10f, 11f }, log.DataTable.Select(r => r[1]));
         }
     }
 }
