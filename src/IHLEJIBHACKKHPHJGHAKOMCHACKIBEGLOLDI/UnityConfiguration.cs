@@ -81,9 +81,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 // The graph of an opened log: the wrapper registered for the first of the log kinds
                 // (GraphKinds, most specific first) the log is, the plain log graph for any other log.
                 .RegisterFactory<FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH, DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG>(c => log =>
-                    GraphKinds.Where(kind => kind.IsInstanceOfType(log) && c.IsRegistered<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>(kind.Name))
+                    (GraphKinds.Where(kind => kind.IsInstanceOfType(log) && c.IsRegistered<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>(kind.Name))
                         .Select(kind => c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>(kind.Name))
-                        .DefaultIfEmpty(c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>()).First().InitBaseLog(log))
+                        .FirstOrDefault() ?? c.Resolve<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP>()).InitBaseLog(log))
                 .RegisterType<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP, KOAAFBDDNFAEFFNLFIHIAHOEDLKCHLFLGHIP>(typeof(GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD).Name)
                 .RegisterType<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP, HNEGFDPAMJJJLBPGLFCBJMCGGEHPNMJOMLPA>(typeof(DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB).Name)
                 .RegisterType<EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP, CptLogGraph>(typeof(GLFPHNCJFKINNCLBHGBKNKGJJIOPJIKCAAEA).Name)

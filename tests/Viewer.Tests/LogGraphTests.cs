@@ -80,6 +80,33 @@ namespace Viewer.Tests
         }
     
         [Fact]
+        public void LogOpenedTwiceBuildsOneLogGraphEachTime()
+        {
+            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt]
+                    .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                File.WriteAllLines(dat, new[] { 1f, 2f }.Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
+                try
+                {
+                    // Every log graph takes the panel-graph factory once when it is built: count those.
+                    int built = 0;
+                    var panels = c.Resolve<Func<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, Fennoro.Log.Graph.ILogStackedGraph>>();
+                    c.RegisterFactory<Func<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, Fennoro.Log.Graph.ILogStackedGraph>>(x => { built++; return panels; });
+                    var open = c.Resolve<Func<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>();
+                    for (int n = 1; n <= 2; n++)
+                    {
+                        open(c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt));
+                        Assert.Equal(n, built);
+                    }
+                }
+                finally { File.Delete(dat); }
+            }
+        }
+    
+        [Fact]
         public void CrossSectionShowsOneChartPerLogInListOrder()
         {
             var dats = new[] { 1f, 5f }.Select(d => Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat")).ToArray();
