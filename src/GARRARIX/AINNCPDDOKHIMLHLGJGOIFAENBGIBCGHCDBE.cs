@@ -328,6 +328,7 @@ namespace GARRARIX
         {
             IStackedLineGraph graph = null;
             List<string> paths = new List<string>();
+            IEnumerable<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG> logs = null;
             // Collects the file paths shown by the chosen presenter. Single requires a loaded
             // single log. Cross takes the first data line of each line and skips empty lines.
             // Overlay takes every data line of the first line, so the overlay graph must hold at
@@ -337,6 +338,7 @@ namespace GARRARIX
                 case Fennoro.Apps.DisplayLog.Presenter.Single:
                     graph = singleLog.Graph;
                     paths.Add(singlePresenter.LogGraph.FilePath);
+                    logs = new[] { singlePresenter.LogGraph };
                     break;
                 case Fennoro.Apps.DisplayLog.Presenter.Cross:
                     graph = crossPresenter.CrossSection.Graph;
@@ -344,12 +346,17 @@ namespace GARRARIX
                     {
                         if (line.GraphLines.Count != 0) { paths.Add(line.GraphLines.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF(0).FilePath); }
                     }
+                    logs = crossPresenter.MultiLog.Logs;
                     break;
                 case Fennoro.Apps.DisplayLog.Presenter.Overlay:
                     graph = overlayPresenter.OverlayGraph.Graph;
                     foreach (MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA line in graph[0].GraphLines) { paths.Add(line.FilePath); }
+                    logs = overlayPresenter.MultiLog.Logs;
                     break;
             }
+            // Each log on the graph gets its model length (model file, inf data or the prompt)
+            // before the edit below reads the lengths of these paths.
+            foreach (DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log in logs) { NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC.HEPGGEBLNHHCGGFAJNMMFHGCHOKDPOKBENCF.AFCNJHELJOKNIOODDJMDKKCOFLGNMHEFFMOO(log.Name, log.FilePath, log.InfText, graph.XAxis.UnitText == ""); }
             Dictionary<string, float> changes;
             // Nothing changes when this call returns false. The second argument is true only when
             // the X axis has an empty unit text. On success, changes is keyed by file path.

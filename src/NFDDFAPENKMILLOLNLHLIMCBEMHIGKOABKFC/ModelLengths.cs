@@ -302,8 +302,6 @@ namespace NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC
             {
                 form.Close();
             };
-            f.Dispose();
-            fb.Dispose();
             while(true2 != null)
             {
                 true2 = null;
@@ -319,6 +317,8 @@ namespace NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC
                     tempLabel.Text = string.Format("{0:0.00}", GetLengths(isMetric)[true2]);
                 }
             }
+            f.Dispose();
+            fb.Dispose();
             return changes.Count > 0;
         }
 

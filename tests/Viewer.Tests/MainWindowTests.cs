@@ -89,6 +89,65 @@ namespace Viewer.Tests
         }
     
 
+        // Ticking Elevation on the single-log view (log opened before): the model length is asked
+        // (answered 30), the length table lists it (closed), every pane is in elevation mode;
+        // unticking returns to depth without asking again.
+        [Fact]
+        public void ElevationBoxAsksTheLogsModelLengthAndSwitchesThePanes()
+        {
+            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i17-" + Guid.NewGuid().ToString("N") + ".dat");
+            var program = typeof(AINNCPDDOKHIMLHLGJGOIFAENBGIBCGHCDBE).Assembly.GetType("GARRARIX.Program");
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            using (var timer = new Timer { Interval = 50 })
+            try
+            {
+                var c = bootstrapper.Container;
+                program.GetField("bootstrapper", flags).SetValue(null, bootstrapper);
+                c.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                program.GetField("appSettings", flags).SetValue(null, c.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
+                int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[Fennoro.Log.Data.LogType.Hpt]
+                    .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                System.IO.File.WriteAllLines(dat, new[] { "1.0", "2.0" }.Select(d => string.Join("\t", Enumerable.Repeat(d, columns))));
+                using (var window = new AINNCPDDOKHIMLHLGJGOIFAENBGIBCGHCDBE())
+                {
+                    var log = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, Fennoro.Log.Data.LogType.Hpt);
+                    window.SingleLog = c.Resolve<Func<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()(log);
+                    var prompts = new System.Collections.Generic.List<string>();
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            prompts.Add(dialog.Text);
+                            TextBox input = dialog.Controls.OfType<TextBox>().FirstOrDefault();
+                            if (input == null) { dialog.Close(); continue; }
+                            input.Text = "30";
+                            dialog.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    var field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    object presenter = typeof(AINNCPDDOKHIMLHLGJGOIFAENBGIBCGHCDBE).GetField("singlePresenter", field).GetValue(window);
+                    var view = (Control)presenter.GetType().GetField("_view", field).GetValue(presenter);
+                    CheckBox box = view.Controls.OfType<CheckBox>().Single();
+                    Action click = () => typeof(Control).GetMethod("InvokeOnClick", field).Invoke(box, new object[] { box, EventArgs.Empty });
+                    click();
+                    Assert.Equal(new[] { "Model Length", "Model Length Config" }, prompts);
+                    Assert.Equal(30f, NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC.ModelLengths.GetLengths(false)[dat]);
+                    Assert.All(window.SingleLog.Graph.Cast<Fennoro.Components.Graphing.SingleLineGraph>(), pane => Assert.True(pane.ElevationMode));
+                    click();
+                    Assert.False(window.SingleLog.Graph.ElevationMode);
+                    Assert.Equal(2, prompts.Count);
+                }
+            }
+            finally
+            {
+                program.GetField("appSettings", flags).SetValue(null, null);
+                program.GetField("bootstrapper", flags).SetValue(null, null);
+                System.IO.File.Delete(dat);
+            }
+        }
+
         [Fact]
         public void ImageExportDialogGivesThePageInTheChosenUnitAndKeepsTheRangeInsideTheGraphs()
         {

@@ -45,7 +45,7 @@ namespace DisplayLog.UI.Views
             addGraphStrip.Items.Add(addGraphButton);
             addLogsButton.Click += (s, e) => { if (addLogs != null && addLogs.CanExecute) addLogs.Execute(); };
             removeAllButton.Click += (s, e) => { if (logList != null) logList.RemoveAll(); };
-            elevationBox.Click += (s, e) => { if (ElevationButtonClicked != null) ElevationButtonClicked(this, EventArgs.Empty); };
+            elevationBox.Click += (s, e) => SwitchElevation(elevationBox.Checked, ElevationButtonClicked);
             stackedLineGraph.ElevationModeChanged += (s, e) => elevationBox.Checked = stackedLineGraph.ElevationMode;
             addGraphCommands.ListChanged += (s, e) => RebuildAddGraphMenu();
             header.Controls.AddRange(new Control[] { addLogsButton, removeAllButton, addGraphStrip, elevationBox });

@@ -37,7 +37,7 @@ namespace DisplayLog.UI.Views
             nameLabel = new Label { AutoSize = true };
             elevationBox = new CheckBox { AutoSize = true, Text = "Elevation" };
             commandStrip = new ToolStrip { Dock = DockStyle.None, GripStyle = ToolStripGripStyle.Hidden, AutoSize = true };
-            elevationBox.Click += (s, e) => { if (ElevationButtonClicked != null) ElevationButtonClicked(this, EventArgs.Empty); };
+            elevationBox.Click += (s, e) => SwitchElevation(elevationBox.Checked, ElevationButtonClicked);
             stackedLineGraph.ElevationModeChanged += (s, e) =>
             {
                 elevationBox.Checked = stackedLineGraph.ElevationMode;

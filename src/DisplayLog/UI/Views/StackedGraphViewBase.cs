@@ -186,6 +186,26 @@ namespace DisplayLog.UI.Views
 
         #endregion
 
+        #region Function: SwitchElevation
+
+        /// <summary>
+        /// The elevation box changed: every pane goes into or out of elevation mode, and only when
+        /// it is turned on is the recalculation (the given ElevationButtonClicked) raised.
+        /// </summary>
+        protected void SwitchElevation(bool on, EventHandler elevationButtonClicked)
+        {
+            foreach (SingleLineGraph pane in stackedLineGraph)
+            {
+                pane.ElevationAdjuster(on);
+            }
+            if (on && elevationButtonClicked != null)
+            {
+                elevationButtonClicked(this, EventArgs.Empty);
+            }
+        }
+
+        #endregion
+
         #region Properties: GraphIsVisible
 
         /// <summary>
