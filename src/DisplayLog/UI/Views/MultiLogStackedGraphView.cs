@@ -83,6 +83,8 @@ namespace DisplayLog.UI.Views
         {
             addLogsButton.Enabled = addLogs != null && addLogs.CanExecute;
             removeAllButton.Enabled = logList != null && logList.MultiLog != null && GraphIsVisible;
+            // As in the first commit's views, the elevation box shows only with the graph.
+            elevationBox.Visible = GraphIsVisible;
         }
 
         private void RebuildAddGraphMenu()

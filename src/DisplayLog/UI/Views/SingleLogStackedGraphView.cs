@@ -139,6 +139,8 @@ namespace DisplayLog.UI.Views
             commandStrip.Location = new Point(elevationBox.Right + 8, 0);
             stackedLineGraph.Bounds = new Rectangle(0, header, ClientSize.Width, Math.Max(0, ClientSize.Height - header));
             stackedLineGraph.Visible = GraphIsVisible;
+            // As in the first commit's views, the elevation box shows only with the graph.
+            elevationBox.Visible = GraphIsVisible;
         }
     }
 }
