@@ -37,7 +37,7 @@ namespace DisplayLog.UI.Views
             nameLabel = new Label { AutoSize = true };
             elevationBox = new CheckBox { AutoSize = true, Text = "Elevation" };
             commandStrip = new ToolStrip { Dock = DockStyle.None, GripStyle = ToolStripGripStyle.Hidden, AutoSize = true };
-            elevationBox.Click += (s, e) => { if (ElevationButtonClicked != null) ElevationButtonClicked(this, EventArgs.Empty); };
+            elevationBox.Click += (s, e) => SwitchElevation(elevationBox.Checked, ElevationButtonClicked);
             stackedLineGraph.ElevationModeChanged += (s, e) =>
             {
                 elevationBox.Checked = stackedLineGraph.ElevationMode;
@@ -139,6 +139,8 @@ namespace DisplayLog.UI.Views
             commandStrip.Location = new Point(elevationBox.Right + 8, 0);
             stackedLineGraph.Bounds = new Rectangle(0, header, ClientSize.Width, Math.Max(0, ClientSize.Height - header));
             stackedLineGraph.Visible = GraphIsVisible;
+            // As in the first commit's views, the elevation box shows only with the graph.
+            elevationBox.Visible = GraphIsVisible;
         }
     }
 }
