@@ -40,10 +40,10 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             presenters = presenterSelector;
             printController.PrintView = presenters.ActivePresenter;
             presenters.ActivePresenterChanged += HandleActivePresenterChanged;
-            commands.Register(CommandName.FilePrint, MakeCommand(printController.PrintToDefaultPrinter), Keys.Control | Keys.P);
-            commands.Register(CommandName.FileBatchPrint, MakeCommand(printController.PrintAllToDefaultPrinter), Keys.None);
-            commands.Register(CommandName.FilePrintPreview, MakeCommand(printController.PrintToPrinterSelect), Keys.None);
-            commands.Register(CommandName.FilePageSetup, MakeCommand(printController.DoPageSettings), Keys.None);
+            commands.Register(CommandName.FilePrint, MakeCommand(CommandName.FilePrint, printController.PrintToDefaultPrinter), Keys.Control | Keys.P);
+            commands.Register(CommandName.FileBatchPrint, MakeCommand(CommandName.FileBatchPrint, printController.PrintAllToDefaultPrinter), Keys.None);
+            commands.Register(CommandName.FilePrintPreview, MakeCommand(CommandName.FilePrintPreview, printController.PrintToPrinterSelect), Keys.None);
+            commands.Register(CommandName.FilePageSetup, MakeCommand(CommandName.FilePageSetup, printController.DoPageSettings), Keys.None);
         }
 
         /// <summary>
@@ -58,12 +58,13 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             printController.GenericDisplayLog = openCommand;
         }
 
-        private CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO MakeCommand(Action action)
+        private CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI.JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO MakeCommand(CommandName name, Action action)
         {
-            // The caption comes from the menu entry the command is registered under.
+            // The menu shows the command's own caption; the first commit holds no text for these
+            // four, so each is captioned with the name it is registered under.
             return factory.CKGLBGNLIJBCDJMMPMMPPEMABOIMMMJOGPAO(action)
                 .APAPKCPJKCKMLFCIFDNANHMLGJKBLNCJHMHE(OHMMIJMFMBGFHLLCHOMOEPCMDPOGFHOEIIIL.ENJPNOFBMJLFMLPHOJHOIOPFHLEJJMGLCPNI(() => printController.PrintAllowed))
-                .PIAHMIGOOKKMKGMPAMLOOBJINEEFLOOLOAGN("")
+                .PIAHMIGOOKKMKGMPAMLOOBJINEEFLOOLOAGN(name.ToString())
                 .LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO();
         }
 
