@@ -165,6 +165,8 @@ namespace Viewer.Tests
             Assert.True(registered[Fennoro.Mvp.Command.CommandName.FilePrintPreview].Item1.CanExecute);
             registered[Fennoro.Mvp.Command.CommandName.FilePrintPreview].Item1.Execute();
             Assert.Contains("PrintToPrinterSelect", print.Calls);
+            // Each entry is captioned with the name it is registered under.
+            Assert.All(registered, r => Assert.Equal(r.Key.ToString(), r.Value.Item1.Caption));
             Assert.Throws<InvalidOperationException>(() => loader.HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(selector.Object, commands.Object));
         }
 

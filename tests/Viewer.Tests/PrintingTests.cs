@@ -204,5 +204,67 @@ namespace Viewer.Tests
             Assert.True(options.Show(printDoc));
             Assert.Equal(false, view.Values["get_IncludeAllDissipationTestsVisible"]);
         }
+
+        // File > Print of the single-log view: the print document draws the log's stacked graphs
+        // across the page inside the margins, down to the header block at the bottom margin.
+        [Fact]
+        public void SingleLogPageFillsTheMarginsWithTheGraphsAndTheHeader()
+        {
+            var program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            var bootField = program.GetField("bootstrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var settingsField = program.GetField("appSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i18-" + Guid.NewGuid().ToString("N") + ".dat");
+            using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            try
+            {
+                var c = bootstrapper.Container;
+                bootField.SetValue(null, bootstrapper);
+                c.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                settingsField.SetValue(null, c.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
+                var hpt = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[Fennoro.Log.Data.LogType.Hpt];
+                int columns = hpt.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                System.IO.File.WriteAllLines(dat, new[] { 1, 2, 3 }.Select(d => string.Join("\t", Enumerable.Repeat(d.ToString(), columns))));
+                var log = c.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, Fennoro.Log.Data.LogType.Hpt);
+                var logGraph = c.Resolve<Func<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()(log);
+                ((CALLETO.LDCDDKAFEBIAKDNPAPPAHNCCMAFPLKEMHJCB)logGraph).AttachToGraph(new Fennoro.Components.Graphing.StackedLineGraph());
+                var doc = c.Resolve<GARRARIX.IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>();
+                doc.SLDataSet = logGraph;
+                var printDoc = c.Resolve<GARRARIX.GPDFLAFJODMAOIICEBCCOECPHIJFEPDJDLLH>();
+                printDoc.Document = doc;
+                printDoc.PrintType = Fennoro.Apps.DisplayLog.PrintType.SingleLog;
+                // A job of one page drawn into an image (a real job needs a printer): A4 with 1" margins.
+                var margins = new System.Drawing.Rectangle(100, 100, 627, 969);
+                var page = new System.Drawing.Bitmap(827, 1169);
+                using (var g = System.Drawing.Graphics.FromImage(page))
+                {
+                    g.Clear(System.Drawing.Color.White);
+                    Action<string, object> call = (name, args) => typeof(System.Drawing.Printing.PrintDocument)
+                        .GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(printDoc, new[] { args });
+                    var pageArgs = new System.Drawing.Printing.PrintPageEventArgs(g, margins, new System.Drawing.Rectangle(0, 0, 827, 1169), printDoc.DefaultPageSettings);
+                    call("OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+                    call("OnPrintPage", pageArgs);
+                    call("OnEndPrint", new System.Drawing.Printing.PrintEventArgs());
+                    Assert.False(pageArgs.HasMorePages);
+                }
+                // The drawn part of the page and, in colour, the graph lines in it.
+                var ink = Enumerable.Range(0, page.Width).SelectMany(x => Enumerable.Range(0, page.Height).Select(y => new { x, y, c = page.GetPixel(x, y) }))
+                    .Where(p => p.c.GetBrightness() < 0.9f).ToList();
+                var lines = ink.Where(p => p.c.GetSaturation() > 0.5f).ToList();
+                // Nothing is drawn outside the margins; the graphs span them from the top margin
+                // and the header block ends at the bottom margin.
+                var inside = System.Drawing.Rectangle.Inflate(margins, 2, 2);
+                Assert.All(ink, p => Assert.True(inside.Contains(p.x, p.y)));
+                Assert.InRange(lines.Min(p => p.x), margins.Left, margins.Left + margins.Width / 8);
+                Assert.InRange(lines.Max(p => p.x), margins.Right - margins.Width / 20, margins.Right);
+                Assert.InRange(lines.Min(p => p.y), margins.Top, margins.Top + margins.Height / 20);
+                Assert.InRange(ink.Max(p => p.y), margins.Bottom - margins.Height / 20, margins.Bottom + 2);
+            }
+            finally
+            {
+                settingsField.SetValue(null, null);
+                bootField.SetValue(null, null);
+                System.IO.File.Delete(dat);
+            }
+        }
     }
 }
