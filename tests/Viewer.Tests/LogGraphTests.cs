@@ -32,13 +32,10 @@ namespace Viewer.Tests
         [Fact]
         public void LoaderFromTheProgramsContainerOpensALogOfTheChosenType()
         {
-            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             {
                 var c = bootstrapper.Container;
-                int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt]
-                    .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
-                File.WriteAllLines(dat, new[] { 1f, 2f }.Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
+                string dat = WriteHptLog(c, 2);
                 try
                 {
                     var log = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt);
@@ -52,13 +49,11 @@ namespace Viewer.Tests
         [Fact]
         public void OpenedLogGetsItsGraphWhosePanelsFollowTheLogTypesDefaultCharts()
         {
-            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             {
                 var c = bootstrapper.Container;
                 var general = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt];
-                int columns = general.EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
-                File.WriteAllLines(dat, new[] { 1f, 2f, 3f }.Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
+                string dat = WriteHptLog(c, 3);
                 try
                 {
                     var log = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt);
@@ -82,13 +77,10 @@ namespace Viewer.Tests
         [Fact]
         public void LogOpenedTwiceBuildsOneLogGraphEachTime()
         {
-            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             {
                 var c = bootstrapper.Container;
-                int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt]
-                    .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
-                File.WriteAllLines(dat, new[] { 1f, 2f }.Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
+                string dat = WriteHptLog(c, 2);
                 try
                 {
                     // Every log graph takes the panel-graph factory once when it is built: count those.
@@ -109,12 +101,10 @@ namespace Viewer.Tests
         [Fact]
         public void CrossSectionShowsOneChartPerLogInListOrder()
         {
-            var dats = new[] { 1f, 5f }.Select(d => Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat")).ToArray();
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             {
                 var c = bootstrapper.Container;
-                int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt]
-                    .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+                var dats = new[] { WriteHptLog(c, 2), WriteHptLog(c, 3) };
                 try
                 {
                     var loader = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
@@ -123,7 +113,6 @@ namespace Viewer.Tests
                     viewer.AttachToGraph(stack);
                     for (int k = 0; k < dats.Length; k++)
                     {
-                        File.WriteAllLines(dats[k], Enumerable.Range(0, 2 + k).Select(r => string.Join("\t", Enumerable.Range(0, columns).Select(i => (r + 1 + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
                         viewer.Logs.Add(loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[k], LogType.Hpt));
                     }
                     Assert.Equal(2, stack.Count);
@@ -133,6 +122,16 @@ namespace Viewer.Tests
                 }
                 finally { foreach (var dat in dats) { File.Delete(dat); } }
             }
+        }
+
+        // An HPT .dat of the given number of rows (depths 1, 2, …), every column of the layout filled.
+        private static string WriteHptLog(IUnityContainer c, int rows)
+        {
+            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
+            int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt]
+                .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+            File.WriteAllLines(dat, Enumerable.Range(1, rows).Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
+            return dat;
         }
     }
 }
