@@ -135,6 +135,9 @@ namespace Viewer.Tests
                     Assert.Equal(new[] { "Model Length", "Model Length Config" }, prompts);
                     Assert.Equal(30f, NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC.ModelLengths.GetLengths(false)[dat]);
                     Assert.All(window.SingleLog.Graph.Cast<Fennoro.Components.Graphing.SingleLineGraph>(), pane => Assert.True(pane.ElevationMode));
+                    // Drawn at the model length less the depth: 30 ft less 1 and 2 ft.
+                    var depthAxis = window.SingleLog.Graph.XAxis;
+                    Assert.Equal(new[] { 28.0, 29.0 }, new[] { Math.Round(depthAxis.Min, 2), Math.Round(depthAxis.Max, 2) });
                     click();
                     Assert.False(window.SingleLog.Graph.ElevationMode);
                     Assert.Equal(2, prompts.Count);

@@ -190,7 +190,8 @@ namespace DisplayLog.UI.Views
 
         /// <summary>
         /// The elevation box changed: every pane goes into or out of elevation mode, and only when
-        /// it is turned on is the recalculation (the given ElevationButtonClicked) raised.
+        /// it is turned on is the recalculation (the given ElevationButtonClicked) raised; the
+        /// stack is scaled after both, to the model lengths the recalculation has just asked for.
         /// </summary>
         protected void SwitchElevation(bool on, EventHandler elevationButtonClicked)
         {
@@ -202,6 +203,7 @@ namespace DisplayLog.UI.Views
             {
                 elevationButtonClicked(this, EventArgs.Empty);
             }
+            stackedLineGraph.AutoScale();
         }
 
         #endregion

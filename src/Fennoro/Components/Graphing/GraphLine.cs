@@ -198,9 +198,18 @@ namespace Fennoro.Components.Graphing
         public bool UseAltY { get { return useAltY; } set { Set(ref useAltY, value, UseAltYChanged); } }
 
         /// <summary>
-        /// Depth of the surface the elevation is measured from.
+        /// Depth of the surface the elevation is measured from: the log's model length
+        /// (ModelLengths, by FilePath) in the unit of the depth axis; 0 while none is known.
         /// </summary>
-        public float Elevation { get; set; }
+        public float Elevation
+        {
+            get
+            {
+                float length;
+                bool isMetric = owner != null && owner.XAxis.UnitText == DRARENEX.BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.Meters.Symbol;
+                return FilePath != null && NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC.ModelLengths.GetLengths(isMetric).TryGetValue(FilePath, out length) ? length : 0f;
+            }
+        }
 
         public bool ElevationMode
         {
