@@ -26,10 +26,15 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 		{
 			// Runs first so the bootstrapper finds all referenced assemblies already loaded.
 			LoadReferencedAssemblies();
+			_bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
 			// The viewer's parts the wizard uses (the log-type picker, …) read the container through GARRARIX.Program,
-			// and the viewer's handler reports what the window's events throw.
-			Application.ThreadException += GARRARIX.Program.OnThreadException;
-			_bootstrapper = GARRARIX.Program.bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
+			// and the viewer's handler reports what the window's events throw. Run from the viewer (Tools > Merge Logs),
+			// the viewer's own bootstrapper and handler are already there and stay.
+			if (GARRARIX.Program.bootstrapper == null)
+			{
+				Application.ThreadException += GARRARIX.Program.OnThreadException;
+				GARRARIX.Program.bootstrapper = _bootstrapper;
+			}
 			IUnityContainer container = _bootstrapper.Container;
 			Application.EnableVisualStyles();
 			container.Resolve<FMONIIHIDEHANHCPAAGOLKAODHAJAOHLOEDO>().Show();

@@ -132,5 +132,28 @@ namespace Viewer.Tests
             Assert.Equal(path, log?.FilePath);
             Assert.Equal(new[] { 10f, 11f }, log.DataTable.Select(r => r[1]));
         }
+
+        // Tools > Merge Logs runs the same start inside the viewer: the viewer's bootstrapper stays where its parts read it.
+        [Fact]
+        public void MergeLogsFromTheViewerLeavesTheViewersBootstrapperInPlace()
+        {
+            Type program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
+            FieldInfo bootstrapper = program.GetField("bootstrapper", BindingFlags.NonPublic | BindingFlags.Static);
+            EventHandler idle = (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close(); };
+            using (var viewers = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            try
+            {
+                bootstrapper.SetValue(null, viewers);
+                Application.Idle += idle;
+                JNOKIBHJAPLHBLNMPEFHOOGBBNBDEPDKALGI.EOGPGFJLJNOAAPLFDOGLANNEDLKHAHAINBCD();
+                Assert.Same(viewers, bootstrapper.GetValue(null));
+            }
+            finally
+            {
+                Application.Idle -= idle;
+                Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), program.GetMethod("OnThreadException", BindingFlags.NonPublic | BindingFlags.Static));
+                bootstrapper.SetValue(null, null);
+            }
+        }
     }
 }
