@@ -90,8 +90,8 @@ namespace Viewer.Tests
     
 
         // Ticking Elevation on the single-log view (log opened before): the model length is asked
-        // (answered 30), the length table lists it (closed), every pane is in elevation mode;
-        // unticking returns to depth without asking again.
+        // (answered 30), the length table lists it (closed), every pane is in elevation mode and
+        // the log is drawn at length less depth; unticking returns to depth without asking again.
         [Fact]
         public void ElevationBoxAsksTheLogsModelLengthAndSwitchesThePanes()
         {
