@@ -133,7 +133,7 @@ namespace Bravitra.IDFOwnerPlugin.PreparatoryOperations.HPT_SWL_Modules.ViewMode
             if (_hptSwlDoc != null) _hptSwlDoc.Dispose();
             if (_graphsSWaveDoc != null) _graphsSWaveDoc.Dispose();
 
-            if (!disposing)
+            if (disposing)
             {
                 GC.SuppressFinalize(this);
             }
@@ -204,7 +204,7 @@ namespace Bravitra.IDFOwnerPlugin.PreparatoryOperations.HPT_SWL_Modules.ViewMode
                 }
                 // Once a graphs doc exists, its graph is returned even if SLDataSet has changed
                 // since.
-                return _graphsSWaveDoc.Graph;
+                return _graphsSWaveDoc != null ? _graphsSWaveDoc.Graph : null;
             }
         }
 
