@@ -113,7 +113,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
                 .LDKKONNPECFLFEGOANAKMKALHDMBKAMHMIPO<CABEBNEBKNJCBDMEKMDEHKDNNEPLGAALHNHC<T>>()
                     .Initialize(logic, newItem);
 
-            // The counter only grows: removals and reverts never lower it, so keys go by
+            // The counter only grows until a revert resets it: removals never lower it, so keys go by
             // registration order. The first gets F9, the third F11, and from the fifth on no key
             // is given.
             if (loadCommandCount 
@@ -145,6 +145,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
         private void OnReverted(Object sender, EventArgs e)
         {
             loadCommands.Clear();
+            loadCommandCount = 0;
             // All view-select commands are dropped by name, which also covers any without a
             // dictionary entry.
             commandController.Unregister(CommandName.ViewSelect);
