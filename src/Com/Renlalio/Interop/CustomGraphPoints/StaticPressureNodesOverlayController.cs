@@ -102,6 +102,8 @@ namespace Com.Renlalio.Interop.CustomGraphPoints
             {
                 _hydrostaticData.PressureNodesChanged += OnHydroPressureNodesChanged;
             }
+
+            OnRendererGraphChanged(this, EventArgs.Empty);
         }
 
         #endregion
@@ -130,6 +132,11 @@ namespace Com.Renlalio.Interop.CustomGraphPoints
             if (_graph is not null)
             {
                 DisposeOfOverlays();
+                _pressureNodes.UnitChanged += OnHydroUnitChanged;
+                if (_hydrostaticData is not null)
+                {
+                    _hydrostaticData.PressureNodesChanged += OnHydroPressureNodesChanged;
+                }
             }
 
             if (_annotationRenderer.Graph is not null)
