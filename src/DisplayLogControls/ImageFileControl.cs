@@ -170,9 +170,12 @@ namespace DisplayLogControls
 
             if(e.Button == MouseButtons.Right)
             {
-                // e.Location is in this control's client coordinates, so the menu opens where the
-                // click happened.
-                this.ContextMenuStrip.Show(e.Location);
+                // e.Location is in this control's client coordinates, so the menu is shown relative
+                // to this control and opens where the click happened, unless it is already open.
+                if(!this.ContextMenuStrip.Visible)
+                {
+                    this.ContextMenuStrip.Show(this, e.Location);
+                }
             }
         }
 
