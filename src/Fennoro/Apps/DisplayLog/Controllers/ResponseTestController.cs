@@ -432,7 +432,7 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OtherController_LogChanged( object sender, EventArgs e )
 		{
-            // This class never unsubscribes from the control, globalization or the other
+            // This class never unsubscribes from the control or the other
             // controller, so these handlers can still run after Dispose. The flag turns them into
             // no-ops.
             if ( disposed )
@@ -671,12 +671,16 @@ namespace Fennoro.Apps.DisplayLog.Controllers
 			if ( disposed )
 				return;
 
-			if ( responseTestLog != null )
+			if ( disposing )
 			{
-				responseTestLog.DetachFromGraph();
-			}
+				if ( responseTestLog != null )
+				{
+					responseTestLog.DetachFromGraph();
+				}
 
-			responseTestControl.Dispose();
+				globalization.UnitChanged -= Globalization_UnitChanged;
+				responseTestControl.Dispose();
+			}
 			disposed = true;
 
 			if ( disposing )
