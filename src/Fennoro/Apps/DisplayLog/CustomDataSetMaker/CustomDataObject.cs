@@ -236,6 +236,8 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker {
 				}
 			}
 
+			if (customColumn != null) customColumns.Add(customColumn.FullTitle, customColumn);
+
 			// The old format has no shear-wave section, so ShearWave stays null until a set is
 			// saved.
 			return new CustomDataObject(path, customColumns, elevation, swl, null);
