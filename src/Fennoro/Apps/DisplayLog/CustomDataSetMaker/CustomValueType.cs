@@ -100,12 +100,9 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker
         {
             var depth = row.GetColumn(ColumnType.Depth);
 
-            // The indexer on CustomColumns is not null-guarded: if this column is absent from a
-            // detail log, this line throws rather than returning NaN.
-            float? absResult = (row.Log as DetailEntireLog)?
-                .AdditionalData?
-                .CustomColumns[this.Name]?
-                .Points?
+            // If this column is absent from a detail log, or the log has no custom columns, the
+            // lookup yields no points and the result is NaN.
+            float? absResult = RetrieveCustomData(row.Log as DetailEntireLog)?
                 .FirstOrDefault(x => x.EnglishDepth == depth)?
                 .Value;
 
