@@ -164,10 +164,12 @@ namespace Fennoro.Apps.DisplayLog.Groups {
             if(disposed) {
                 return;
             }
-            multiGraphPresenter.Dispose();
-            preLogPresenter.Dispose();
-            postLogPresenter.Dispose();
-            groupView.Dispose();
+            if(disposing) {
+                multiGraphPresenter.Dispose();
+                preLogPresenter.Dispose();
+                postLogPresenter.Dispose();
+                groupView.Dispose();
+            }
             disposed = true;
             if(disposing) {
                 GC.SuppressFinalize(this);
