@@ -68,7 +68,10 @@ namespace Fennoro.Apps.DisplayLog.Seismic
                 _lineSelect.Controls.Add(rb);
             }
 
-            ((RadioButton)_lineSelect.Controls[0]).Checked = true;
+            if(_lineSelect.Controls.Count > 0)
+            {
+                ((RadioButton)_lineSelect.Controls[0]).Checked = true;
+            }
 
             // PreferredSize is read after all buttons are added so the panel fits them; the
             // returned size adds outerMargin on both sides.
