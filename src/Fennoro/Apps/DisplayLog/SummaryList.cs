@@ -234,7 +234,14 @@ namespace Fennoro.Apps.DisplayLog
 			{
 				AddLog(item, DateTime.Now, performLayout: false);
 			}
-			LayoutSummaries();
+			if (base.InvokeRequired)
+			{
+				Invoke((Action)LayoutSummaries);
+			}
+			else
+			{
+				LayoutSummaries();
+			}
 		}
 
 		public void AddLog(Dictionary<string, DateTime> paths)
@@ -245,7 +252,14 @@ namespace Fennoro.Apps.DisplayLog
 			{
 				AddLog(item.Key, item.Value, performLayout: false);
 			}
-			LayoutSummaries();
+			if (base.InvokeRequired)
+			{
+				Invoke((Action)LayoutSummaries);
+			}
+			else
+			{
+				LayoutSummaries();
+			}
 		}
 
 		private void Summary_CloseRequested(object a, LogEventArgs b)
