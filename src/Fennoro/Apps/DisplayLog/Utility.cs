@@ -40,7 +40,7 @@ namespace Fennoro.Apps.DisplayLog
 				zip.Save();
 				zip.Dispose();
 				// The file is moved only after the zip is saved and released.
-				File.Move(diag.FileName, Regex.Replace(diag.FileName, pattern, replacement));
+				File.Move(diag.FileName, Path.Combine(Path.GetDirectoryName(diag.FileName), Regex.Replace(Path.GetFileName(diag.FileName), pattern, replacement)));
 			}
 		}
 	}
