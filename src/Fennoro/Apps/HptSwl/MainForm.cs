@@ -192,6 +192,7 @@ namespace GARRARIX
             if (!isDisposed)
             {
                 isDisposed = true;
+                App.IPOJNEBIAAECKMJNDJALHEEKNFIEJGBOMGFL -= CallerLogWindowPositionChanged;
             }
 
             base.Dispose(a);
