@@ -48,6 +48,7 @@ namespace Fennoro.Components.Graphing
 		private Color _foreColor;
 
 		private bool _usesAutoPrecision;
+		private bool _precisionForcedByLog;
 		private int _precision;
 		private global::GraphSettings.AxisSettingsPage _propertiesEditor;
 		private DOPHJCJBIKDHMOKKNKPHLIOKFBLDPAPPKAAM.BMHNJAHEPIFOBNOHHDDLFKMLMNDAMMIMGJBC _propertiesDialog;
@@ -643,11 +644,8 @@ namespace Fennoro.Components.Graphing
 		{
 			get
 			{
-				// Reports 0 whenever the exponent is not automatic, even though _exponent and
-				// labelMult may hold a manual value. buildTitle reads this getter, so a manual
-				// exponent never appears in the title.
-				if (!_exponentIsAuto)
-					return 0;
+				// Reports the exponent the labels are scaled by, whether automatic or manual.
+				// buildTitle reads this getter, so a manual exponent appears in the title.
 				return _exponent;
 			}
 
@@ -1008,7 +1006,7 @@ namespace Fennoro.Components.Graphing
 			else
 			{
 				int tempPrecision = _usesAutoPrecision ? -(divPwr + Exponent) : _precision;
-				tempPrecision = Math.Min(0, tempPrecision);
+				tempPrecision = Math.Max(0, tempPrecision);
 				string maxLabel;
 				if (_min < 0)
 					maxLabel = _customFormatter.FormatLabel(_max < 0 || _max < -10 * _min ? _min : _max, tempPrecision);
@@ -1065,6 +1063,7 @@ namespace Fennoro.Components.Graphing
 			{
 				Precision = 0;
 				UsesAutoPrecision = false;
+				_precisionForcedByLog = true;
 
 				Min = (float)Math.Floor(Min);
 				Max = (float)Math.Ceiling(Max);
@@ -1097,7 +1096,9 @@ namespace Fennoro.Components.Graphing
 			}
 			else
 			{
-				UsesAutoPrecision = true;
+				if (_precisionForcedByLog)
+					UsesAutoPrecision = true;
+				_precisionForcedByLog = false;
 				resetMinMax = true;
 			}
 
