@@ -46,7 +46,7 @@ namespace Fennoro.Components.Graphing
             
             if (AxisDirection.Horizontal == Direction)
             {
-                bool topOfChart = (Side == AxisSide.Primary && AxisType == AxisType.XAxis) || (Side == AxisSide.Secondary && AxisType == AxisType.XAxis);
+                bool topOfChart = (Side == AxisSide.Secondary && AxisType == AxisType.XAxis);
                 // The 8-pixel gap from the axis edge, taken on each side, is what the +16 in
                 // GetDepth reserves.
                 float nameY = topOfChart ? (axisEdge - lineHeight - 8) : (axisEdge + 8);
