@@ -638,7 +638,7 @@ namespace Fennoro.Components.Graphing
             Rectangle graphAreaInt = Rectangle.Round(graphArea);
 
             // Left/Right bounds
-            Rectangle checkRect = new Rectangle(bound.X, bound.Y, bound.Height, graphAreaInt.X - bound.X);
+            Rectangle checkRect = new Rectangle(bound.X, bound.Y, graphAreaInt.X - bound.X, bound.Height);
 
             if (invalidRect.IntersectsWith(checkRect))
             {
@@ -1021,6 +1021,7 @@ namespace Fennoro.Components.Graphing
                         usesAltY ? AxisSide.Secondary : AxisSide.Primary);
                 }
 
+                if (m == null) continue;
                 a.Draw(g, m, x, y);
             }
 
@@ -1037,6 +1038,7 @@ namespace Fennoro.Components.Graphing
                             usesAltY ? AxisSide.Secondary : AxisSide.Primary);
                     }
 
+                    if (m == null) continue;
                     a.Draw(g, m, x, y);
                 }
             if (m != null)
@@ -1075,10 +1077,13 @@ namespace Fennoro.Components.Graphing
                         offSet);
                 }
 
+                if (m == null) continue;
+
                 a.Draw(g, m, this.XAxis, YAxis);
             }
 
-            m.Dispose();
+            if (m != null)
+                m.Dispose();
         }
         #endregion
         #region Listeners/Control Event Handler
@@ -1356,7 +1361,7 @@ namespace Fennoro.Components.Graphing
                 {
                     adjMouseLoc = priPointOut;
                 }
-                else if (prevType == 1)
+                else if (prevType == 3)
                 {
                     adjMouseLoc = altPointOut;
                 }
