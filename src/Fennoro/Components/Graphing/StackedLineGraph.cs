@@ -158,6 +158,7 @@ namespace Fennoro.Components.Graphing {
 					updatingMargin = false;
 
 					this.graphMinProportionsValid = false;
+					this.OnIntraMarginChanged(  );
 
 					this.DataIsValid = false;
 					this.Invalidate();
@@ -196,10 +197,6 @@ namespace Fennoro.Components.Graphing {
 						this.IntraMargin = this.RecommendedIntraMargin;
 					base.UsesAutoMargins = value;
 				}
-
-				// Because we don't want them to turn to true unless they're
-				// on this line, and not in the base class's code.
-				base.UsesAutoMargins = false;
 			}
 		}
 
