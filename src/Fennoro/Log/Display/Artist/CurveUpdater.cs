@@ -132,6 +132,7 @@ namespace Fennoro.Log.Display.Artist
                     {
                         gl.PointsVisible = true;
                     }
+                    gl.Clear();
                     foreach(var point in points)
                     {
                         float depth = xConverter.CurrentUnit.Symbol ==
