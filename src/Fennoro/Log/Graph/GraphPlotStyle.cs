@@ -212,8 +212,8 @@ namespace Fennoro.Log.Graph
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Equals(IGraphPlotStyle other)
         {
-            // A null argument compares unequal. Only the line, fill and point settings are
-            // compared, so two styles that differ only in their bar settings count as equal.
+            // A null argument compares unequal. The line, fill, point and bar settings are all
+            // compared.
             if (other == null) return false;
             // Colors are compared with Color's ==, which also checks the color name and kind, not
             // only ARGB. So Color.Black and Color.FromArgb(255, 0, 0, 0) are not equal here, even
@@ -230,7 +230,13 @@ namespace Fennoro.Log.Graph
                 && PointsShape == other.PointsShape
                 && PointsSize == other.PointsSize
                 && PointsLineColor == other.PointsLineColor
-                && PointsFillColor == other.PointsFillColor;
+                && PointsFillColor == other.PointsFillColor
+                && BarsVisible == other.BarsVisible
+                && BarsColor == other.BarsColor
+                && BarsAlpha == other.BarsAlpha
+                && BarsBaseline == other.BarsBaseline
+                && BarsWidth == other.BarsWidth
+                && BarsAlignment == other.BarsAlignment;
         }
         /// <summary>Indicates whether the current object is equal to another object of the same type.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
