@@ -285,6 +285,8 @@ namespace Fennoro.Log.Graphing {
 				// Align the new log's peaks to the first log, if needed.
 				if (this.logs.Count <= 1 || !this.peaksAligned)
 					e.Item.ClearMLPeakOffsets();
+				else if (e.ItemIndex == 0)
+					this.UpdatePeakOffsets();
 				else
 					e.Item.UpdateMLPeakOffsets(this.logs[0]);
 				if (this.graph == null)
