@@ -517,7 +517,7 @@ namespace Fennoro.Log.UI
         {
             graphFontSize++;
 
-            if (panelImage != null)
+            if (exporter != null)
                 imageBox.Image = GenerateExportExample();
 
             imageBox.Size = imageBox.PreferredSize;
@@ -531,7 +531,7 @@ namespace Fennoro.Log.UI
             if (graphFontSize > 1)
                 graphFontSize--;
 
-            if (panelImage != null)
+            if (exporter != null)
                 imageBox.Image = GenerateExportExample();
 
             imageBox.Size = imageBox.PreferredSize;
@@ -585,7 +585,7 @@ namespace Fennoro.Log.UI
 
         private void OnTxtWidthChanged(object sender, EventArgs e)
         {
-            if (panelImage != null)
+            if (exporter != null)
             imageBox.Image = GenerateExportExample();
             imageBox.Size = imageBox.PreferredSize;
 
@@ -593,21 +593,21 @@ namespace Fennoro.Log.UI
 
         private void OnTxtHeightChanged(object sender, EventArgs e)
         {
-            if (panelImage != null)
+            if (exporter != null)
             imageBox.Image = GenerateExportExample();
             imageBox.Size = imageBox.PreferredSize;
         }
 
         private void UpdatePreviewOnComboFromChanged(object sender, EventArgs e)
         {
-            if (panelImage != null)
+            if (exporter != null)
             imageBox.Image = GenerateExportExample();
             imageBox.Size = imageBox.PreferredSize;
         }
 
         private void UpdatePreviewOnComboToChanged(object sender, EventArgs e)
         {
-            if (panelImage != null)
+            if (exporter != null)
             imageBox.Image = GenerateExportExample();
             imageBox.Size = imageBox.PreferredSize;
         }
