@@ -249,7 +249,9 @@ public class RspParser : IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.BDABHCANPFJMFCKKKP
 				: (pre + post) / 2;
 		// The stored offset is shifted by 6 and divided by 27.68 before subtracting. For K6050
 		// that is (5.89 + 6) / 27.68 ≈ 0.4296, so a 14.60 average yields about 14.17.
-		float offset = (OFFSET_PSI[probeModel ?? ProbeModel.Unknown] + (float)6) / (float)27.68;
+		if (!OFFSET_PSI.TryGetValue(probeModel ?? ProbeModel.Unknown, out float offsetPsi))
+			return false;
+		float offset = (offsetPsi + (float)6) / (float)27.68;
 		_atm = float.IsNaN(avg)
 			? float.NaN
 			: avg - offset;
