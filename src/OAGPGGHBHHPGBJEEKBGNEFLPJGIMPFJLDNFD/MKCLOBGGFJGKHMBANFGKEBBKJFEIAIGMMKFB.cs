@@ -172,7 +172,10 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
 
         private void View_LogCheckedChanged(object sender, EventArgs e)
         {
-            UpdateGraph();
+            if (crossSection != null)
+            {
+                UpdateGraph();
+            }
         }
 
         private void View_SelectedPriGraphTypeIndexChanged(object sender, EventArgs e)

@@ -176,12 +176,13 @@ namespace Fennoro.PcrDataSal
         }
         void _view_LogCheckedChanged(object sender, EventArgs e)
         {
-            UpdateGraph();
+            if (_crossSection != null)
+                UpdateGraph();
         }
 
         void _view_SelectedPriGraphTypeIndexChanged(object sender, EventArgs e)
         {
-            _altGuard.IfNotBusy(() =>
+            _priGuard.IfNotBusy(() =>
             {
                 if (_crossSection != null)
                     _crossSection.PriValueType = graphableTypes[_view.SelectedPriGraphTypeIndex];
