@@ -188,6 +188,7 @@ namespace Fpc.Variables
             // Subscribing before AttachDictionary means the first UpdateValue already sees the
             // current key.
             this.keyValue.ValueChanged += this.OnKeyChanged;
+            this.dictionaryValue.ValueChanged += this.OnDictionarySourceChanged;
             this.AttachDictionary();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -198,6 +199,15 @@ namespace Fpc.Variables
                 return;
             }
             this.UpdateValue();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnDictionarySourceChanged(object sender, EventArgs ea)
+        {
+            if (this.disposed)
+            {
+                return;
+            }
+            this.AttachDictionary();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AttachDictionary()
@@ -462,7 +472,7 @@ namespace Fpc.Variables
             {
                 // Hides the untyped Value; returns the value type's default when there is no
                 // entry.
-                return (TValue)base.Value;
+                return base.Value == null ? default(TValue) : (TValue)base.Value;
             }
         }
     }
