@@ -417,13 +417,9 @@ namespace GARRARIX
                 }
                 Interlocked.Increment(ref finished);
             }).Start();
-            Stopwatch watch = new Stopwatch();
-            watch.Start();
-            // Spins on this thread until all three workers finish or 500 ms pass, whichever comes
-            // first. A worker still running at the timeout has not set its flag yet, so its graph
-            // is not auto-scaled below.
-            do { } while (Volatile.Read(ref finished) < 3 && watch.ElapsedMilliseconds <= 500L);
-            watch.Stop();
+            // Spins on this thread until all three workers finish, so no worker still changes
+            // graph lines once this thread goes on to auto-scale and paint.
+            do { } while (Volatile.Read(ref finished) < 3);
             // Auto-scaling runs on the calling thread and only for graphs whose worker set its
             // flag. singleLog is non-null whenever refresh[0] is set, because that worker checked
             // it.
