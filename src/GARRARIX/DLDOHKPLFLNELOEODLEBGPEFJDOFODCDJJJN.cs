@@ -259,7 +259,7 @@ namespace GARRARIX {
 				foreach (MELTALIO.CJLCLJEEKHAPFJHKCKKCPCJEPIFDJHGOIJFA gl in glc) { 
 					// Every line still in the collection is detached before it is cleared, so the
 					// shared properties object keeps no reference to it.
-					graphLineProperties.DetachFromGraphLine( gl);
+					graphLineProperties?.DetachFromGraphLine( gl);
 				}
 				} ) );
 		}
@@ -291,7 +291,7 @@ namespace GARRARIX {
 				return;
 			}
 
-			dispatcher.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP( () => dispatcher.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC( () => graphLineProperties.DetachFromGraphLine( e.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF())));
+			dispatcher.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP( () => dispatcher.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC( () => graphLineProperties?.DetachFromGraphLine( e.NCDBKLBPMOENHIHOIIEIIOFAPKEBKCOFEBLF())));
 		}
 
 		/// <summary>
