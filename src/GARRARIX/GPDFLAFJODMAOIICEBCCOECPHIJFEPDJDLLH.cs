@@ -137,9 +137,9 @@ namespace GARRARIX
 							// Stored values are native; the converter maps them into display
 							// units. The peak is drawn from the baseline height up to the peak
 							// height at the same X.
-							baseLineAnnotation.Y = (float)converter.ConvertFromNative(responseLog.UserBaseLines[columnType]);
+							baseLineAnnotation.Y = (float)((converter != null) ? converter.ConvertFromNative(responseLog.UserBaseLines[columnType]) : responseLog.UserBaseLines[columnType]);
 							peakAnnotation.OKKPMCKGENEOOFEPBAFFKEBHCPCKJEDPIHOJ(new PointF(pointF.X, baseLineAnnotation.Y));
-							peakAnnotation.GFLDIPLNHOIIBMALHIKLMECDBHJEIGAPHIBK(new PointF(pointF.X, (float)converter.ConvertFromNative(pointF.Y)));
+							peakAnnotation.GFLDIPLNHOIIBMALHIKLMECDBHJEIGAPHIBK(new PointF(pointF.X, (float)((converter != null) ? converter.ConvertFromNative(pointF.Y) : pointF.Y)));
 						}
 						singleLineGraph.YAxis.Text = responseLog.GetValueTypeTitle(responseLog.GetAllowedValueTypes().ToArray()[prePostResponseDetector]);
 						EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH service = UnityContainerExtensions.Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH(), Array.Empty<ResolverOverride>());
