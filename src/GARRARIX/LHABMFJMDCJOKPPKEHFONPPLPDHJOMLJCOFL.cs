@@ -81,6 +81,7 @@ namespace GARRARIX
 				{
 					detectorComboBox.Visible = false;
 					peaksAlignedCheckBox.Visible = false;
+					clearButton.Visible = false;
 					addButton.Location = new Point((host.Width - addButton.Width) / 2, (host.Height - addButton.Height) / 2);
 					return;
 				}
@@ -102,10 +103,10 @@ namespace GARRARIX
 				peaksAlignedCheckBox.Visible = true;
 				addButton.Visible = true;
 				clearButton.Visible = true;
-				clearButton.Click += delegate
-				{
-					graph.Visible = false;
-				};
+			};
+			clearButton.Click += delegate
+			{
+				graph.Visible = false;
 			};
 
 			// Layout is held while the children are added, then run once explicitly.
