@@ -32,40 +32,29 @@ namespace GARRARIX {
       screenSizeLevel = 4;
       viewShortcutKeys = new Keys[] { Keys.F9, Keys.F10, Keys.F11, Keys.F12 };
       // Images and the icon are static, so they are loaded once from embedded resources and shared
-      // by every instance. They are not disposed with a form.
+      // by every instance. They are not disposed with a form. An image keeps reading from its
+      // source stream, so the image streams stay open.
       Assembly assembly = typeof(LDHCDKJOJBGKCGAMAJGDINPGEOCJCDBHAOAJ).Assembly;
       Stream autoScaleStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18098));
       autoScaleImage = Image.FromStream(autoScaleStream);
-      autoScaleStream.Close();
-      autoScaleStream.Dispose();
       Stream dragStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18190));
       dragImage = Image.FromStream(dragStream);
-      dragStream.Close();
-      dragStream.Dispose();
       Stream newStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18272));
       newImage = Image.FromStream(newStream);
-      newStream.Close(); newStream.Dispose();
       Stream openStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18352));
       openImage = Image.FromStream(openStream);
-      openStream.Close(); openStream.Dispose();
       Stream normalModeStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18434));
       normalModeImage = Image.FromStream(normalModeStream);
-      normalModeStream.Close(); normalModeStream.Dispose();
       Stream printPreviewStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18522));
       printPreviewImage = Image.FromStream(printPreviewStream);
-      printPreviewStream.Close(); printPreviewStream.Dispose();
       Stream printStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18610));
       printImage = Image.FromStream(printStream);
-      printStream.Close(); printStream.Dispose();
       Stream propertiesStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18694));
       propertiesImage = Image.FromStream(propertiesStream);
-      propertiesStream.Close(); propertiesStream.Dispose();
       Stream saveStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18776));
       saveImage = Image.FromStream(saveStream);
-      saveStream.Close(); saveStream.Dispose();
       Stream zoomStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18858));
       zoomImage = Image.FromStream(zoomStream);
-      zoomStream.Close(); zoomStream.Dispose();
       Stream iconStream = assembly.GetManifestResourceStream(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(18940));
       formIcon = new Icon(iconStream);
       iconStream.Close(); iconStream.Dispose();

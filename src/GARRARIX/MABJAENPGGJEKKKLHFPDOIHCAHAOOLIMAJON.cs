@@ -5,6 +5,7 @@ using GARRARIX;
 using HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.IO;
 
 namespace GARRARIX {
     /// <summary>
@@ -19,7 +20,11 @@ namespace GARRARIX {
             // The name is case-sensitive and namespace-qualified; if it does not match, the stream
             // is null and the type initializer fails.
             var stream = typeof(MABJAENPGGJEKKKLHFPDOIHCAHAOOLIMAJON).Assembly.GetManifestResourceStream("GARRARIX.PCLGNLFONLDGGGAJIAFPKGLCEIPEHBBAGJNP.PNG");
-            BDJNLNFCHFIMJOCKBIJDFKHGCJIHOGEMFLEG = Image.FromStream(stream);
+            // The image keeps reading from its source stream, so it gets its own copy that stays open.
+            var imageStream = new MemoryStream();
+            stream.CopyTo(imageStream);
+            imageStream.Position = 0;
+            BDJNLNFCHFIMJOCKBIJDFKHGCJIHOGEMFLEG = Image.FromStream(imageStream);
             stream.Close();
             stream.Dispose();
         }
