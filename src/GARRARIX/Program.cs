@@ -227,21 +227,24 @@ namespace GARRARIX
             AppDomain currentDomain = AppDomain.CurrentDomain;
 
             IEnumerable<AssemblyName> unloadedRefs = null;
+            HashSet<string> attemptedNames = new HashSet<string>();
             Func<IEnumerable<AssemblyName>> func = delegate
             {
                 HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.IMMEKDNGICJFDONLJNIBMOGMGCMCFCJNFBIE();
                 List<string> loadedNames = AppDomain.CurrentDomain.GetAssemblies()
                                                     .Select((Assembly a) => a.FullName).ToList();
                 unloadedRefs = typeof(Program).Assembly.GetReferencedAssemblies()
-                                                          .Where((AssemblyName an) => !loadedNames.Contains(an.FullName));
+                                                          .Where((AssemblyName an) => !loadedNames.Contains(an.FullName) && !attemptedNames.Contains(an.FullName));
                 return unloadedRefs;
             };
             // The unloaded set is rebuilt after every load, and only the first entry is loaded
             // each pass. The loop ends once every direct reference of this assembly matches a
-            // loaded assembly by full name. References of those references are not walked.
+            // loaded assembly by full name or has been loaded once already. References of those
+            // references are not walked.
             while (func().Any())
             {
                 AssemblyName an = unloadedRefs.First();
+                attemptedNames.Add(an.FullName);
                 currentDomain.Load(an);
             }
         }
