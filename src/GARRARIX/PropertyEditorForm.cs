@@ -51,7 +51,7 @@ namespace GARRARIX
         {
             // Makes repeated Dispose calls harmless.
             if (_disposed) return;
-            if (_form != null)
+            if (disposing && _form != null)
             {
                 _form.Dispose();
                 _form = null;
