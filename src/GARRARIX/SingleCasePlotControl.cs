@@ -340,7 +340,7 @@ namespace GARRARIX
 
                 _SeperateLabels.Visible = true;
 
-                _TimeList.Location = new Point(this.Right - (Top_Padding + _TimeList.Width), _CaseList.Top);
+                _TimeList.Location = new Point(this.Width - (Top_Padding + _TimeList.Width), _CaseList.Top);
                 _TimeList.Visible = true;
 
                 // This centres the label vertically against the case list row.
@@ -357,7 +357,7 @@ namespace GARRARIX
                 _TimeList.Visible = false;
                 _DepthListLabel.Visible = false;
 
-                _DepthList.Location = new Point(this.Right - (Top_Padding + _DepthList.Width), _CaseList.Top);
+                _DepthList.Location = new Point(this.Width - (Top_Padding + _DepthList.Width), _CaseList.Top);
                 _CaseListLabel.Left = _DepthList.Left - (Horizontal_Padding + _CaseListLabel.Width);
 
                 PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.FHLEOPIOBJMFFMGLPNEMODLPLMFCEKMEOCED(_CaseListLabel, _DepthList);
