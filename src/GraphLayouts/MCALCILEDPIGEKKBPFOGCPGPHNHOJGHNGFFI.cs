@@ -84,6 +84,7 @@ namespace GraphLayouts
 					graph, bool
 				attach) {
 						AttachToGraphOriginal(graph, attach);
+						disposed = false;
 
 						if (attach) {
 								// The first attach creates the axis settings; later attaches
