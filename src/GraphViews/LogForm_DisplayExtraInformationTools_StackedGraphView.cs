@@ -305,7 +305,7 @@ namespace GraphViews
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddGraphCommands_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (AddGraphCommands.Count == 0)
+            if (AddGraphCommands.Count == 0 && addGraphButton.ContextMenuStrip == null)
             {
                 return;
             }
