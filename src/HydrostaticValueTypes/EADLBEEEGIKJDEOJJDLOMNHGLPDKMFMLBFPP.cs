@@ -79,8 +79,8 @@ namespace HydrostaticValueTypes {
             IList<HydrostaticNode> l = log.HydrostaticData.PressureNodes;
             var userNodes = log.HydrostaticData.GetUserPressureNodes();
             Func<Boolean> has = () => !Single.IsNaN(log.AtmosphericPsi) || (userNodes.Count > 0 && userNodes[0].CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE == 0);
-            // At least two pressure nodes are needed; a null list or a single node gives NaN.
-            if (l == null || 2 > l.Count || 1 == l.Count && !has.Invoke()) {
+            // A null or empty list gives NaN, as does a single node without atmospheric pressure or a surface user node.
+            if (l == null || 1 > l.Count || 1 == l.Count && !has.Invoke()) {
                 return Single.NaN;
             }
             var depth = a.GetColumn(ColumnType.Depth);
