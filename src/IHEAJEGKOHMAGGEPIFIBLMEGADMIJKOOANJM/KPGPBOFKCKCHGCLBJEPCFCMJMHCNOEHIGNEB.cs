@@ -655,15 +655,15 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
             switch (selectedColumn)
             {
                 case 0: // Windlass
-                    return ColumnType.Det1Max;
+                    return ColumnType.WindlassLoad;
                 case 1: // Compression
-                    return ColumnType.Det2Max;
+                    return ColumnType.CompressionPeak;
                 case 2: // Traction
-                    return ColumnType.Det3Max;
+                    return ColumnType.TractionPeak;
                 case 3: // Residual
-                    return ColumnType.Det4Max;
+                    return ColumnType.ResidualTension;
             }
-            return ColumnType.Det4Max;
+            return ColumnType.ResidualTension;
         }
         /// <summary>
         /// Render the graphs when log1data has changed.
