@@ -53,11 +53,10 @@ namespace IHEAJEGKOHMAGGEPIFIBLMEGADMIJKOOANJM
 							   select an;
 				return unloadedRefs;
 			};
-			// Each pass rebuilds the loaded-name list, so the loop ends only when every direct
-			// reference of this assembly matches a loaded one by full name.
-			while (getUnloadedRefs().Any())
+			// Loads once each direct reference of this assembly that does not match a loaded
+			// one by full name.
+			foreach (AssemblyName assemblyName in getUnloadedRefs().ToList())
 			{
-				AssemblyName assemblyName = unloadedRefs.First();
 				appDomain.Load(assemblyName);
 			}
 		}
