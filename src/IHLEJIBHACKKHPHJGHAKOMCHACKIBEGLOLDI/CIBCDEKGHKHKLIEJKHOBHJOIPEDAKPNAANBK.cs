@@ -142,8 +142,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void SelectImageByDepth (float depth)
     {
-      // The depth is passed as given, with no conversion to native units.
-      imageSelectedAtDepth?.Invoke (this, new ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO.OHMAMHDPHMPLHHLILNPJOJDHFKABOIMKJBHK (depth));
+      // The displayed depth is converted to native units before it is passed on.
+      imageSelectedAtDepth?.Invoke (this, new ONJEAIPKBGAIFHDKEAAJNDJLEFGEPDNKFANO.OHMAMHDPHMPLHHLILNPJOJDHFKABOIMKJBHK ((float)GetNativeFromValue (depth)));
     }
 
     /// <summary>
