@@ -232,8 +232,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 		}
 
         /// <summary>
-        /// The finalizer is a safety net for instances that were never disposed. It still disposes
-        /// the module from the finalizer thread.
+        /// The finalizer is a safety net for instances that were never disposed. It leaves the
+        /// module and subscribers untouched on the finalizer thread.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         ~DIFLHHPGNIHFAHIOGPIIJKMEPLILMEANGHHM()
@@ -278,8 +278,11 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [MethodImpl(MethodImplOptions.NoInlining)]
 	    protected virtual void Dispose(bool disposing)
 		{
-			// This also runs from the finalizer. Subscribers can then be called on the finalizer
-			// thread, and the module may already have been finalized.
+			// This also runs from the finalizer. There the module may already have been
+			// finalized, so no subscriber is called and the module is not touched.
+			if (disposing == false)
+				return;
+
 			_onDisposing?.Invoke(this, EventArgs.Empty);
 
 			if (_module != null)

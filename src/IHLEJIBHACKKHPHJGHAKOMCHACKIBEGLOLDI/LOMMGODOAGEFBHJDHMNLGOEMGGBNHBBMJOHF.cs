@@ -72,7 +72,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             _disposed = true;
             // The base log may not be a shear-wave log, in which case GetShearWaveLog returns null
             // and there is nothing to detach or dispose.
-            if (GetShearWaveLog() != null)
+            if (disposing && GetShearWaveLog() != null)
             {
                 GetShearWaveLog().ArrivalSeriesCollection.SetChanged -= OnArrivalSeriesSetChanged;
                 GetShearWaveLog().Dispose();

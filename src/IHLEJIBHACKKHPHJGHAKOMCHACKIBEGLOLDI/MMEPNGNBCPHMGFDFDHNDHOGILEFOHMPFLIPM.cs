@@ -98,7 +98,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
-            logModel.AtmosphericPsiChanged -= OnAtmosphericPsiChanged;
+            if (disposing)
+                logModel.AtmosphericPsiChanged -= OnAtmosphericPsiChanged;
             base.Dispose(disposing);
         }
 
