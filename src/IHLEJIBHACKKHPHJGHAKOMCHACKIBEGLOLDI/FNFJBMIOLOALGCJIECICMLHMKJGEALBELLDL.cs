@@ -139,6 +139,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			// detached or re-attached.
 			base.SetItem(index1, this[index2]);
 			base.SetItem(index2, t);
+			JGOEFDKIOFPHDCBIGGFBHHOJEPNLHBAFDFBA m = this.monitors[index1];
+			this.monitors[index1] = this.monitors[index2];
+			this.monitors[index2] = m;
 			this.NotifySwapped(index1, index2);
 		}
 
