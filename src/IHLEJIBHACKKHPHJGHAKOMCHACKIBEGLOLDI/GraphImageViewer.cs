@@ -92,9 +92,10 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
-            // The image log is disposed before base disposal, and this happens whether disposing
-            // is true or false.
-            imageLog.Dispose();
+            // The image log, when set, is disposed before base disposal, and only when disposing
+            // is true.
+            if (disposing && imageLog != null)
+                imageLog.Dispose();
             base.Dispose(disposing);
         }
 
