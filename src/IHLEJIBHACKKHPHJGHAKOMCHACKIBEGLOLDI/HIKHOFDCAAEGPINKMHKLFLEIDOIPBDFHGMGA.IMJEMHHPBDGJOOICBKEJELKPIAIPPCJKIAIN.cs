@@ -75,8 +75,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             this.graphLatch = latchFactory();
             this.autoScaleLatch = latchFactory();
             logs = logList;
-            // Handlers are attached here and never detached, and Dispose is empty. The log list
-            // and the factory therefore keep this instance reachable.
+            // Handlers are attached here and detached again in Dispose.
             this.primaryDataPointFactory.UnitChanged += OnUnitChanged;
             Logs.ItemsSwapped += OnItemsSwap;
             Logs.Cleared += OnClearLogs;
@@ -406,6 +405,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             {
                 graph.YAxis.RangeChanged -= OnAxisRangeChanged;
                 graph.AltYAxis.RangeChanged -= OnAxisRangeChanged;
+                graph.ElevationModeChanged -= OnElevationModeChanged;
+                graph.LogScaleChanged -= OnLogScaleChanged;
             }
             Graph.AutoScaling -= OnGraphAutoScaling;
             Graph.AutoScaled -= OnGraphAutoScaled;
@@ -672,7 +673,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                         AxisUnitConverter.NCNLMNICMKLPIPEIDCDNGDBENOGMMJDFFPFA(graph.AltYAxis,
                             e.GetOldUnit(AltValueType), e.GetNewUnit(AltValueType));
                         // The secondary line is only repopulated when a second line is present.
-                        if (graph.GraphLines[1] != null)
+                        if (graph.GraphLines.Count > 1)
                         {
                             if (!altInSecLog || Logs[i].SecondaryLog != null)
                             {
@@ -862,9 +863,12 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DetachGraph(XYGraph graph)
         {
-            // Requires priLineProperties to exist. It is created when a chart first gets a line,
-            // and this call assumes the chart has line 0.
-            priLineProperties.DetachFromGraphLine(graph.GraphLines[0]);
+            // Requires priLineProperties to exist when the chart has line 0. It is created when a
+            // chart first gets a line.
+            if (graph.GraphLines.Count > 0)
+            {
+                priLineProperties.DetachFromGraphLine(graph.GraphLines[0]);
+            }
             if (graph.GraphLines.Count > 1)
             {
                 altLineProperties.DetachFromGraphLine(graph.GraphLines[1]);
@@ -1160,11 +1164,23 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
+            DetachFromGraph();
+            this.primaryDataPointFactory.UnitChanged -= OnUnitChanged;
+            Logs.ItemsSwapped -= OnItemsSwap;
+            Logs.Cleared -= OnClearLogs;
+            Logs.ItemRemoved -= OnItemRemoved;
+            Logs.ItemInserted -= OnItemInserted;
+            Logs.AllowedValueTypesChanged -= OnAllowedValueTypesChanged;
+            Logs.ValueTypeTitleChanged -= OnValueTypeTitleChanged;
+            Logs.ValueTypeChanged -= OnValueTypeChanged;
+            Logs.SecondaryLogChanged -= OnSecondaryLogChanged;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateAllGraphs()
         {
+            if (Graph == null)
+                return;
             // A full redraw keeps the X maximum from shrinking, as a single update does.
             float xMax = Graph.XAxis.Max;
             for (int i = 0; i < Graph.Count; ++i)
