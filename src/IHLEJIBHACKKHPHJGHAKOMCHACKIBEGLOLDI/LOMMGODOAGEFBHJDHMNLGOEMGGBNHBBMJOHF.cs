@@ -70,6 +70,13 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             // Set first so ShowForm refuses to open a window once disposal has begun, even if a
             // later step throws.
             _disposed = true;
+            if (disposing && _shearWaveForm != null)
+            {
+                var form = _shearWaveForm;
+                _shearWaveForm = null;
+                form.FormClosing -= OnShearWaveFormClosing;
+                form.Dispose();
+            }
             // The base log may not be a shear-wave log, in which case GetShearWaveLog returns null
             // and there is nothing to detach or dispose.
             if (disposing && GetShearWaveLog() != null)
