@@ -837,6 +837,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 return;
             }
 
+            DetachFromGraph();
+
             if (graphLineProperties != null)
             {
                 graphLineProperties.Dispose();
@@ -847,13 +849,25 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                 graphProperties.Dispose();
                 graphProperties = null;
             }
-            // Only the title subscription is removed here; the SWL point and unit-change
-            // subscriptions stay. Those handlers check disposed, so events arriving after disposal
-            // do nothing.
+            // The title, SWL point and unit-change subscriptions are all removed here.
             if (Cases != null && Cases.Count > 0)
             {
+                foreach (IList<KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI> casesForOneDepth in Cases)
+                {
+                    foreach (KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI @case in casesForOneDepth)
+                    {
+                        @case.SwlPointCleared -= OnSwlPointCleared;
+                        @case.SwlPointSet -= OnSwlPointSet;
+                        @case.SwlPointChanged -= OnSwlPointChanged;
+                    }
+                }
+
                 Cases[depthIndex][caseIndex]
                     .ValueTypeTitleChanged -= OnValueTypeTitleChanged;
+            }
+            if (unitPreferences != null)
+            {
+                unitPreferences.UnitChanged -= OnUnitChanged;
             }
             disposed = true;
             // The finalizer passes false, so finalization is suppressed only for an explicit
