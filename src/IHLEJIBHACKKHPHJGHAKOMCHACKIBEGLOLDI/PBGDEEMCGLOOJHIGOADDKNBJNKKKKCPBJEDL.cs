@@ -187,9 +187,9 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             foreach (string s in line.Split('\t'))
             {
                 string text = s.Trim();
-                // This tests the untrimmed field, so a field of only spaces is not skipped. It
-                // fails every parse below and throws.
-                if (s.Length == 0)
+                // This tests the trimmed field, so a field of only spaces is skipped like an
+                // empty one.
+                if (text.Length == 0)
                 {
                     continue;
                 }
