@@ -108,7 +108,20 @@ namespace IXDAREN {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnClosing(CancelEventArgs e) {
-			Hide();
+			base.OnClosing(e);
+			if (!e.Cancel) {
+				Hide();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnFormClosing(FormClosingEventArgs e) {
+			base.OnFormClosing(e);
+			// A window other than the main one that the user closes is only hidden, so its owner can
+			// show it again; Dispose releases it.
+			if (e.CloseReason == CloseReason.UserClosing && !isMainWindow) {
+				e.Cancel = true;
+			}
 		}
 
 		public AKHHGKMOMCDEHJBPDPCLPBDGOADFIPBFNBAD Content {
@@ -221,7 +234,7 @@ namespace IXDAREN {
 			Size contentMin = content.DesiredMinSize;
 			Size clientMin = new Size(
 				contentMin.Width,
-				toolStrip.Height + contentMin.Height);
+				toolStrip.Bottom + contentMin.Height);
 			Screen screen = Screen.FromControl(this);
 			Size result = new Size(
 				clientMin.Width + (
@@ -237,6 +250,12 @@ namespace IXDAREN {
 		protected override void Dispose(bool disposing) {
 			Console.WriteLine(this);
 			Hide();
+			if (disposing && !disposed) {
+				commands.ELBFIOCEAPBBFIGODIOPBDMPOKPKMKMEHCJH
+					-= OnCommandsChanged;
+			}
+			disposed = true;
+			base.Dispose(disposing);
 		}
 
 		Size EGPAEACIJKOCJODCKNPPJLFADGFDOOFPJOLH.Size {
