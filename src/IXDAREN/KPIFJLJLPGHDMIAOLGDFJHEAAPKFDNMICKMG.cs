@@ -117,6 +117,7 @@ namespace IXDAREN {
       if (disposing) {
         GC.SuppressFinalize(this);
       }
+      base.Dispose(disposing);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
