@@ -121,9 +121,7 @@ namespace RatioHpt.Extensions
 
             if (Path.GetExtension(convertedLog.FilePath) == ".xls" || Path.GetExtension(beforeLog.FilePath) == ".xls")
             {
-                // OpenOrCreate does not truncate an existing file, so leftover bytes from an
-                // earlier, longer archive could remain past the new end.
-                zipZipFileStream = new FileStream(Path.ChangeExtension(outputLogFile, ".zip"), FileMode.OpenOrCreate, FileAccess.Write, FileShare.Write);
+                zipZipFileStream = new FileStream(Path.ChangeExtension(outputLogFile, ".zip"), FileMode.Create, FileAccess.Write, FileShare.Write);
                 afterZipFile = new ZipFile();
                 afterZipFile.AddFile(outputLogFile, "");
             }
@@ -521,9 +519,7 @@ namespace RatioHpt.Extensions
                         }
                         outputStreamWriter.WriteLine();
 
-                        // Unlike RPMDissipationAvg, the second run's cases are shifted here only
-                        // when the converted log has no dissipation cases.
-                        if (printKeys2)
+                        if (!printKeys2)
                         {
                             if (no_axial)
                             {

@@ -68,7 +68,7 @@ namespace InlandHub.Ys.Core {
                 logStreamFile.Dispose();
                 
                 if (System.IO.Path.GetExtension(source) == Protection.StringStore.Get(8392) && System.IO.Path.GetExtension(leftDataFile) == Protection.StringStore.Get(8404)) {
-                    fileStream = new System.IO.FileStream(System.IO.Path.ChangeExtension(fullPath, Protection.StringStore.Get(8416)), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.Write);
+                    fileStream = new System.IO.FileStream(System.IO.Path.ChangeExtension(fullPath, Protection.StringStore.Get(8416)), System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.Write);
                     zipFile = new Ionic.Zip.ZipFile(fileStream);
                     // An empty directory name puts the entry at the root of the archive.
                     zipFile.AddFile(fullPath, "");
@@ -96,10 +96,10 @@ namespace InlandHub.Ys.Core {
                 CopyDissipationFiles(source, leftDataFile, fullPath);
                 CopyBlankFiles(source, leftDataFile, fullPath);
 
-                // When both extensions differ from the stored ones, only the dissipation files are
+                // When either extension differs from the stored one, only the dissipation files are
                 // combined and the method returns before any archive step. The steps after this
                 // point use the archive opened above.
-                if (System.IO.Path.GetExtension(source) != Protection.StringStore.Get(8464) && System.IO.Path.GetExtension(leftDataFile) != Protection.StringStore.Get(8476)) {
+                if (System.IO.Path.GetExtension(source) != Protection.StringStore.Get(8464) || System.IO.Path.GetExtension(leftDataFile) != Protection.StringStore.Get(8476)) {
                     CombineDissipationFiles(source, leftDataFile, fullPath, creationTime);
                     return;
                 }
@@ -390,7 +390,7 @@ namespace InlandHub.Ys.Core {
 
                         dissipationStreamFile.WriteLine();
 
-                        if (firstNotNull) {
+                        if (!firstNotNull) {
                             if (flagWetOrDry) {
                                 foreach (LogModel.LogRow row in mInstance2.DissipationLog.Cases[i][j].DataTable) {
                                     List<float> rows = row.ToList();
