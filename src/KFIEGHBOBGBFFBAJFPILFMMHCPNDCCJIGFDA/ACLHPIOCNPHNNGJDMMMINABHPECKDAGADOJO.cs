@@ -591,7 +591,6 @@ namespace KFIEGHBOBGBFFBAJFPILFMMHCPNDCCJIGFDA
     /// </summary>
     void MPNNFANHLJBIIBECAFNKFMOBCGADENACBDBB.Hide()
     {
-      this.OnHiding();
       this.DialogResult = DialogResult.Cancel;
       this.dispatcher.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(new Action(this.HideDialog));
     }
