@@ -76,6 +76,14 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 
             if (disposing)
             {
+                _ownerMonitor.ValueChanged -= OnOwnerChanged;
+
+                if (_currentOwner != null)
+                {
+                    _detachHandler(_currentOwner);
+                    _currentOwner = null;
+                }
+
                 // The finalizer is suppressed only on the explicit path. The finalizer itself
                 // calls Dispose(false).
                 System.GC.SuppressFinalize(this);
