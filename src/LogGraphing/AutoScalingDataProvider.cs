@@ -606,7 +606,7 @@ namespace LogGraphing {
                     break;
                 }
             }
-            while(global::System.Threading.Interlocked.CompareExchange(ref this.minNewX, x, current)!=current);
+            while(!global::System.Threading.Interlocked.CompareExchange(ref this.minNewX, x, current).Equals(current));
         }
         #endregion 
 
