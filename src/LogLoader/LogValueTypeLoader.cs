@@ -66,12 +66,13 @@ namespace LogLoader
         return;
       Subscription subscription = subscriptions[a];
       subscription.Changed -= handler;
-      // The last handler removed tears down the subscription; the tracked secondary log is left in
-      // secondarySubscriptions and keeps its updates.
+      // The last handler removed tears down the subscription and releases its tracked secondary
+      // log.
       if (!subscription.HasHandlers())
       {
         a.SecondaryLogChanged -= OnSecondaryLogChanged;
         subscriptions.Remove(a);
+        ReleaseSecondaryLog(subscription);
         // Updates keep running while the log is still tracked as another subscription's secondary.
         if (!secondarySubscriptions.ContainsKey(a))
           StopUpdates(a);
@@ -112,25 +113,48 @@ namespace LogLoader
       int num = func1(a.TrackedSecondaryLog) ? (!func1(a.Log.SecondaryLog) ? 1 : 0) : (func1(a.Log.SecondaryLog) ? 1 : 0);
       // The old secondary is released before the new one is taken, so re-tracking the same log
       // stops and then restarts its updates unless it is also directly subscribed.
-      if (a.TrackedSecondaryLog != null)
-      {
-        secondarySubscriptions.Remove(a.TrackedSecondaryLog);
-        if (!subscriptions.ContainsKey(a.TrackedSecondaryLog))
-          StopUpdates(a.TrackedSecondaryLog);
-      }
+      ReleaseSecondaryLog(a);
       a.TrackedSecondaryLog = a.Log.SecondaryLog;
       if (a.TrackedSecondaryLog != null)
       {
-        // A secondary log shared by several primaries maps only to the first subscription that
-        // claimed it, so only that one is notified of its changes.
+        // A secondary log shared by several primaries maps to only one of the subscriptions
+        // tracking it, so only that one is notified of its changes.
         if (!secondarySubscriptions.ContainsKey(a.TrackedSecondaryLog))
+        {
           secondarySubscriptions.Add(a.TrackedSecondaryLog, a);
-        if (!subscriptions.ContainsKey(a.TrackedSecondaryLog))
-          StartUpdates(a.TrackedSecondaryLog);
+          if (!subscriptions.ContainsKey(a.TrackedSecondaryLog))
+            StartUpdates(a.TrackedSecondaryLog);
+        }
       }
       if (num == 0)
         return;
       a.Raise(LogValueTypeChangedKind.Availability);
+    }
+
+    void ReleaseSecondaryLog(Subscription a)
+    {
+      LogInfo log = a.TrackedSecondaryLog;
+      a.TrackedSecondaryLog = null;
+      if (log == null)
+        return;
+      Subscription other = null;
+      foreach (Subscription s in subscriptions.Values)
+      {
+        if (s != a && s.TrackedSecondaryLog == log)
+        {
+          other = s;
+          break;
+        }
+      }
+      Subscription mapped;
+      if (secondarySubscriptions.TryGetValue(log, out mapped) && mapped == a)
+      {
+        secondarySubscriptions.Remove(log);
+        if (other != null)
+          secondarySubscriptions.Add(log, other);
+      }
+      if (other == null && !subscriptions.ContainsKey(log))
+        StopUpdates(log);
     }
 
     protected LogValueTypeLoader()
