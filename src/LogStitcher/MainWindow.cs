@@ -175,7 +175,7 @@ namespace LogStitcher
                 new Label() { Text = "" }, new Label() { Text = "" },
                 new Button() { Text = "&Stitch", Anchor = AnchorStyles.Right }
                 .Act((Button b) => b.Click += (object o, EventArgs e) => {
-                    if (Log1Data.FilePath == OutputPath || Log2Data.FilePath == OutputPath) {
+                    if ((Log1Data != null && Log1Data.FilePath == OutputPath) || (Log2Data != null && Log2Data.FilePath == OutputPath)) {
                         MessageBox.Show("You cannot select one of the source logs as the output log!", "LogStitcher", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
