@@ -25,12 +25,12 @@ namespace LogStitcher.Presenters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Stitch(FixedIntervalLog log1, FixedIntervalLog log2, string fileName1, string fileName2, string outputFile, float depthToSubtract)
         {
-            if (fileName1 == null)
+            if (fileName1 == null || log1 == null)
             {
                 MessageBox.Show("log 1 is null");
                 return false;
             }
-            else if (fileName2 == null)
+            else if (fileName2 == null || log2 == null)
             {
                 MessageBox.Show("log 2 is null");
                 return false;
