@@ -77,7 +77,7 @@ namespace LogViewer {
       this.staticPressureOverlay.UpdateStaticPressureNodesOverlay(east, west, stationary, type);
     }
     public IDissipationLog DissipationLog
-      { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.dissipationLogGraph; } }
+      { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.log?.DissipationLog; } }
     public IHydrostaticData HydrostaticData
       { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.log.HydrostaticData; } }
     public float AtmosphericPsi
