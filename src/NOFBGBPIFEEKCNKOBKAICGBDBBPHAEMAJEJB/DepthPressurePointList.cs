@@ -19,8 +19,8 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB {
             var sortInfo = new { prop = prop, direction = direction };
             // The key is Depth for one name and Pressure for every other name.
             Func<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE, float> getCompVal = p => sortInfo.prop.Name == EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(106526) ? p.Depth : p.Pressure;
-            // Descending just negates the ascending result; a NaN compares equal to any value.
-            Comparison<float> cmpFloat = (x, y) => { var result = x < y ? -1 : x > y ? 1 : 0; return (sortInfo.direction == ListSortDirection.Ascending) ? result : -result; };
+            // Descending just negates the ascending result; a NaN sorts before any number.
+            Comparison<float> cmpFloat = (x, y) => { var result = x.CompareTo(y); return (sortInfo.direction == ListSortDirection.Ascending) ? result : -result; };
             // Only the two accepted property names may be sorted on.
             if(sortInfo.prop.Name != EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(34160) && sortInfo.prop.Name != EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(34174)) throw new ArgumentException();
             // Only a backing List can be sorted in place; otherwise the list reports itself
