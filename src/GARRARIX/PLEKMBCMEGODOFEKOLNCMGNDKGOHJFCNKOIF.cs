@@ -601,6 +601,7 @@ namespace GARRARIX
 				return;
 			}
 			disposed = true;
+			NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.IPOJNEBIAAECKMJNDJALHEEKNFIEJGBOMGFL -= OnDisposeRequested;
 			foreach (object control in Controls)
 			{
 				((Control)control).Dispose();

@@ -398,7 +398,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                 }));
             }
 
-            if (context.Type == GraphContextType.GraphLine)
+            if (context.Type == GraphContextType.GraphLine && context.BDLJPKONIHEMGKKIHIHHKAKPHCMIANDHHPCP()?.Tag is float)
             {
                 menu.Add(new ToolStripMenuItem(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(33940), null, (ob, ev) =>
                 {
@@ -643,7 +643,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
 
                 // Setting SelectedIndex raises ChannelBox_SelectedIndexChanged only when the index
                 // actually changes, so _channel is also assigned directly below.
-                _channelBox.SelectedIndex = _log?.Channel ?? 0;
+                _channelBox.SelectedIndex = _channelBox.Items.Count > 0 ? (_log?.Channel ?? 0) : -1;
                 _channel = _log?.Channel ?? 0;
 
                 UpdateWaveLines();
@@ -886,7 +886,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
                             // GetSamplesInRange uses.
                             var index = (int) ((xVal + strikeTest.PretriggerTime) * strikeTest.SampleRate);
 
-                            g.Add(funcs[d].Invoke(strike, index), xVal);
+                            g.Add(xVal, funcs[d].Invoke(strike, index));
                         }
                     }
                 }
@@ -1030,6 +1030,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
             // Undoes the registration and subscriptions made in the constructor.
             _units.UnitChanged -= Units_UnitChanged;
             _units.PFMEHBMAFGIAPNAJIAJLEMIGOKLCKIDLIAFK(_depthConverter);
+            GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.IPOJNEBIAAECKMJNDJALHEEKNFIEJGBOMGFL -= HostClosing;
 
             foreach (var item in _seriesUIs)
             {
