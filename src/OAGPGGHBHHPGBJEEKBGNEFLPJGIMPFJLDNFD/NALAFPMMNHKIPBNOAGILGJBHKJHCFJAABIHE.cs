@@ -157,9 +157,9 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
                 int.TryParse(result.KBMIABNIMADKJKHGBPCGJNEMMIPOFLOOAFOK, out idx);
             } while (0 >= idx);
 
-            // Reached after either dialog is cancelled as well, so number may be NaN and idx may
-            // be -1 or 0.
-            controller.JDJIKBEEPDPFGAPINJHHDPHDKLLMCGLFHHPD(number, idx);
+            // Reached after either dialog is cancelled as well: the controller skips a NaN number
+            // and an index of -1, which stands for any index a cancelled dialog left.
+            controller.JDJIKBEEPDPFGAPINJHHDPHDKLLMCGLFHHPD(number, idx > 0 ? idx : -1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
