@@ -440,7 +440,7 @@ namespace PhoenixBass.Framework.Graphing
             // it is.
             if(!float.IsNaN(yRange.Minimum))
             {
-               yRange = Range.Create(yRange.Minimum, 0.1f * yRange.Length);
+               yRange = Range.Create(yRange.Minimum, yRange.Length + 0.1f * yRange.Length);
                Range oldRange = Range.FromAxis(graph_.YAxis);
                // The Y axis is only widened, or narrowed once the old maximum is at least 100
                // times the new one. For example, an old max of 500 against a new max of 4
