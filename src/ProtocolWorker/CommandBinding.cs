@@ -38,8 +38,10 @@ namespace ProtocolWorker
         {
             switch (e.Action)
             {
-                case DictionaryChangedAction.AddKey:
                 case DictionaryChangedAction.ChangeKeyValue:
+                    _reversed.Remove(e.OldValue);
+                    goto case DictionaryChangedAction.AddKey;
+                case DictionaryChangedAction.AddKey:
                     // A shortcut may belong to only one command, so binding a key that is already
                     // in use throws.
                     if (_reversed.ContainsKey(e.Value))
