@@ -118,7 +118,7 @@ namespace SoilClassification
             // Maps (friction ratio, ln cone resistance) to canvas pixels with Y flipped, so
             // MaxConeResistance lands at the top (0) and MinConeResistance at the bottom (Height).
             // With limits 1 and 100 and Height 200, a resistance of 10 gives y = 100.
-            this.chartTransform = new MatrixTransform(scaleX, 0.0, 0.0, scaleY, 0.0, (0.0 - logMax) * scaleY);
+            this.chartTransform = new MatrixTransform(scaleX, 0.0, 0.0, scaleY, (0.0 - this.MinFrictionRatio) * scaleX, (0.0 - logMax) * scaleY);
             // Clamping limits sit 0.1% inside each edge, so an off-chart reading is hit tested
             // just within the canvas, in the nearest border region.
             this.minPointX = 0.001 * this.canvas.Width;
@@ -158,7 +158,7 @@ namespace SoilClassification
             int result = 0;
             // The soil type is the integer held in the hit element's Tag. A miss, a hit that is
             // not a FrameworkElement, or a Tag that does not parse gives Invalid.
-            if (r == null || r.VisualHit == null || !(r.VisualHit is FrameworkElement) || !int.TryParse(((FrameworkElement)r.VisualHit).Tag.ToString(), out result))
+            if (r == null || r.VisualHit == null || !(r.VisualHit is FrameworkElement) || !int.TryParse(Convert.ToString(((FrameworkElement)r.VisualHit).Tag), out result))
             {
                 return CptSoilType.Invalid;
             }
