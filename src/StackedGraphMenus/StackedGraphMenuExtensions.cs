@@ -27,7 +27,7 @@ namespace StackedGraphMenus {
                     gi.UserPermissions.GetLogColumnPermissions().StaggerGraphTopLines = false;
                 }
             }
-            if (column != null)
+            if (column != null && gi != null)
             {
                 var graphIndex = gi.IndexOf(column);
                 var valueTypes = graph.GetAllowedValueTypes();
@@ -82,7 +82,7 @@ namespace StackedGraphMenus {
                 }
                 // Image display columns get only the image actions above, without value or
                 // temperature menus.
-                if(column is ImageDisplayColumn)
+                if(column is ImageDisplayColumn || gi == null)
                     return cd;
                 var graphIndex = gi.IndexOf(column);
                 // Unlike the graph menu, these flags are set on whatever the graph count.
