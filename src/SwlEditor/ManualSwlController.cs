@@ -252,7 +252,7 @@ namespace SwlEditor
 				{
 					result = Math.Round(result / 0.05) * 0.05000000074505806;
 				}
-				e.Value = result;
+				e.Value = (float)result;
 			}
 			e.SetParsingApplied(true);
 		}
