@@ -34,17 +34,22 @@ namespace TerminalML.Utils
         }
 
         /// <summary>
-        /// The Resume call does not run if the action throws, so the counter stays suspended after
-        /// an exception.
+        /// The Resume call runs even if the action throws, so the counter does not stay suspended
+        /// after an exception.
         /// </summary>
         public void RunSuspended(
             Action action)
         {
             Suspend();
 
-            action();
-
-            Resume();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Resume();
+            }
         }
 
         public void RunIfNotSuspended(
