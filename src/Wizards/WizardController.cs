@@ -255,13 +255,12 @@ namespace Wizards
             if (!cancelArgs.Cancel)
             {
                 Pages[idx].Commit();
-                // Resets the page after the active one and the last four pages; with fewer than
-                // four pages a negative skip count is treated as zero and resets the first page
-                // instead.
+                // Resets the page after the active one and the last four pages; pages at or
+                // before the active one are left as they are.
                 Pages.Skip(idx + 1).First().Reset();
-                Pages.Skip(Pages.IndexOf(Pages.Last()) - 1).First().Reset();
-                Pages.Skip(Pages.IndexOf(Pages.Last()) - 2).First().Reset();
-                Pages.Skip(Pages.IndexOf(Pages.Last()) - 3).First().Reset();
+                if (Pages.IndexOf(Pages.Last()) - 1 > idx) Pages.Skip(Pages.IndexOf(Pages.Last()) - 1).First().Reset();
+                if (Pages.IndexOf(Pages.Last()) - 2 > idx) Pages.Skip(Pages.IndexOf(Pages.Last()) - 2).First().Reset();
+                if (Pages.IndexOf(Pages.Last()) - 3 > idx) Pages.Skip(Pages.IndexOf(Pages.Last()) - 3).First().Reset();
                 if (Pages.Skip(idx + 1).Any(p => !p.IsSkipped()))
                     ShowPage(Pages.Skip(idx + 1).First(p => !p.IsSkipped()));
                 else
