@@ -345,11 +345,11 @@ namespace ZENRIVAN.Apps.CDLone
 
                 int top = SettingsButton.Top;
                 int bottom = SettingsButton.Bottom + 8;
-                // The Y-axis label is placed on the lower row but the Y-axis combo box on the
-                // upper row, and the X-axis label and combo box the other way round; both combo
-                // boxes start at PriComboBoxLabel.Right.
-                PriComboBoxLabel.Location = new Point(spacer, bottom + ((SettingsButton.Height - PriComboBoxLabel.Height) / 2));
-                AltComboBoxLabel.Location = new Point(spacer, top + ((SettingsButton.Height - AltComboBoxLabel.Height) / 2));
+                // The Y-axis label and combo box are placed on the upper row, and the X-axis
+                // label and combo box on the lower row; both combo boxes start at
+                // PriComboBoxLabel.Right.
+                PriComboBoxLabel.Location = new Point(spacer, top + ((SettingsButton.Height - PriComboBoxLabel.Height) / 2));
+                AltComboBoxLabel.Location = new Point(spacer, bottom + ((SettingsButton.Height - AltComboBoxLabel.Height) / 2));
                 PriComboBox.Location = new Point(PriComboBoxLabel.Right, top + ((SettingsButton.Height - PriComboBox.Height) / 2));
                 AltComboBox.Location = new Point(PriComboBoxLabel.Right, bottom + ((SettingsButton.Height - AltComboBox.Height) / 2));
                 SyncCheck.Location = new Point(PriComboBox.Right + 8, top + ((SettingsButton.Height - SyncCheck.Height) / 2));
