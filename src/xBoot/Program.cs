@@ -41,8 +41,8 @@ namespace xBoot
             IEnumerable<AssemblyName> unloadedRefs = null;
             Func<IEnumerable<AssemblyName>> findUnloadedRefs = () =>
             {
-                var loadedNames = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.FullName).ToList();
-                unloadedRefs = typeof(Program).Assembly.GetReferencedAssemblies().Where(an => !loadedNames.Contains(an.FullName));
+                var loadedNames = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name).ToList();
+                unloadedRefs = typeof(Program).Assembly.GetReferencedAssemblies().Where(an => !loadedNames.Contains(an.Name));
                 return unloadedRefs;
             };
             // Each pass rebuilds the list from what is loaded now, so a reference pulled in by an
