@@ -94,6 +94,32 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void AnOlderLargerArchiveIsReplacedWhole()
+        {
+            // An earlier, larger archive stands where the merge writes its own.
+            using (var old = new ZipFile())
+            {
+                var junk = new byte[100000];
+                new Random(1).NextBytes(junk);
+                old.AddEntry("old.dat", junk);
+                old.Save(Path.Combine(dir, "out.zip"));
+            }
+            foreach (var name in new[] { "run", "before" })
+                using (var zip = new ZipFile())
+                {
+                    zip.AddEntry("notes.dat", name);
+                    zip.Save(Path.Combine(dir, name + ".xls"));
+                }
+            var converted = Run("run.xls", new[] { 0f, 1f, 10f, 1f });
+            var before = Run("before.xls", new[] { 0f, 1f, 10f, 1f });
+
+            Merge(converted, before).CombineToLogFile(converted, before, Path.Combine(dir, "out.xls"));
+
+            using (var zip = ZipFile.Read(Path.Combine(dir, "out.zip")))
+                Assert.Equal(new[] { "out.txt", "out.xls" }, zip.EntryFileNames.OrderBy(n => n).ToArray());
+        }
+
+        [Fact]
         public void BeforeRunDissipationTestsAreShiftedOntoTheConvertedRun()
         {
             var tests = new LogFileDefinition(new[]
