@@ -108,6 +108,16 @@ public class CollectionsBindingTests
     }
 
     [Fact]
+    public void LatchIsFreeAgainAfterAHeldRunThrows()
+    {
+        var latch = new GCOBEEMMAKNIDDDBIAFEAGAGACELFBOAIGLN();
+        var runs = new List<string>();
+        Assert.Throws<InvalidOperationException>(() => latch.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => throw new InvalidOperationException()));
+        latch.GAMMFKNPIMDHGPMLIKKDEEOAIBFENOHOOEIP(() => runs.Add("after"));
+        Assert.Equal(new[] { "after" }, runs);
+    }
+
+    [Fact]
     public void NotifyingDictionaryReportsKeysWithOldAndNewValues()
     {
         var dict = CLONDNKGCJIPBFJGGGIEMJGDMLBFGDEGDOLO.NIGGLCGFGEPLOOIHNGEPHAGIJOMPGNKFFEOI(new Dictionary<string, int>());
