@@ -157,5 +157,41 @@ namespace Viewer.Tests
                 Assert.Equal(new[] { "", "0\t1\t10\t50.123\t", "", "0\t2.5\t5\t40.46\t" }, lines.Skip(1).Take(4).ToArray());
             }
         }
+
+        [Fact]
+        public void BeforeRunDissipationTestsOfMipRunsAreShiftedToo()
+        {
+            var tests = new LogFileDefinition(new[]
+            {
+                new LogFileColumn(ColumnType.Depth, "Depth", "ft", "m", 0.3048f),
+                new LogFileColumn(ColumnType.MIPPressureAvg, "RPM", "rpm", "rpm", 1f),
+                new LogFileColumn(ColumnType.DissipationMotorSpeed, "Motor", "rpm", "rpm", 1f),
+                new LogFileColumn(ColumnType.DissipationPressureAvg, "Pressure", "psi", "psi", 1f),
+            });
+            Func<string, float[], float[][], OverpressurizedPortSweepLog> run = (file, test, rows) =>
+            {
+                var log = new OverpressurizedPortSweepLog(l => new DataTable()) { FilePath = Path.Combine(dir, file), LogType = LogType.MipHpt, LogTypeSpecific = Layout };
+                foreach (var r in rows) log.DataTable.Add(new DataRow(r));
+                var testLog = new LogFile(l => new DataTable()) { LogTypeSpecific = tests };
+                testLog.DataTable.Add(new DataRow(test));
+                log.DissipationLog = new DissipationLog(tests, new IList<ILogFile>[] { new ILogFile[] { testLog } });
+                using (var zip = new ZipFile())
+                {
+                    zip.AddEntry("notes.dat", file);
+                    zip.Save(log.FilePath);
+                }
+                return log;
+            };
+            var converted = run("run.xls", new[] { 0f, 1f, 10f, 50.123f }, new[] { new[] { 0f, 1f, 10f, 1f }, new[] { 1f, 2f, 20f, 1f } });
+            var before = run("before.xls", new[] { 0f, 0.5f, 3f, 40.456f }, new[] { new[] { 0f, 0f, 5f, 1f } });
+
+            Merge(converted, before).CombineToLogFile(converted, before, Path.Combine(dir, "out.xls"));
+
+            using (var zip = ZipFile.Read(Path.Combine(dir, "out.zip")))
+            {
+                var lines = new StreamReader(zip["out.txt"].OpenReader()).ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                Assert.Equal(new[] { "", "0\t1\t10\t50.123\t", "", "0\t2.5\t5\t40.46\t" }, lines.Skip(1).Take(4).ToArray());
+            }
+        }
     }
 }
