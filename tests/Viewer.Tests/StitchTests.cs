@@ -79,6 +79,9 @@ namespace Viewer.Tests
                 ILogFileBase window = form;
                 window.Log1Data = log;
                 Assert.Equal(0.5f, form.Depth);
+                // The axis names the quantity picked in the selector (Windlass first).
+                var overlay = (Fennoro.Components.Graphing.SingleLineGraph)typeof(KPGPBOFKCKCHGCLBJEPCFCMJMHCNOEHIGNEB).GetField("overlayGraph", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal(nameof(ColumnType.WindlassLoad), overlay.YAxis.Text);
 
                 // A failed load clears the log; the window keeps working.
                 window.Log1Data = null;
