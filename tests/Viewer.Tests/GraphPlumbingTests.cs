@@ -216,6 +216,9 @@ namespace Viewer.Tests
             source.UpdateGraph();
             Assert.Equal(20f, stack.XAxis.Min);
             Assert.Equal(30f, stack.XAxis.Max);
+
+            // A row without an X value does not hang the row event.
+            Assert.True(System.Threading.Tasks.Task.Run(() => log.AddRow(new float[] { float.NaN, 25, 3 })).Wait(5000));
         }
 
         private class XYLog : JEOFBDIOHMMMAIMFLJNFKMEFHKAEIEOHJHFJ
