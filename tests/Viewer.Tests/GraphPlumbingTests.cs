@@ -176,6 +176,9 @@ namespace Viewer.Tests
             Assert.Equal(6, graph.YAxis.Precision);
             Assert.Equal(2f, graph.YAxis.Min);
             Assert.Equal(40f, graph.YAxis.Max);
+            // Measuring the axis for a repaint keeps the manual precision.
+            using (var g = Graphics.FromImage(new Bitmap(10, 10))) ((Axis)graph.YAxis).GetDivLength(g, 300);
+            Assert.False(graph.YAxis.UsesAutoPrecision);
         }
 
 
