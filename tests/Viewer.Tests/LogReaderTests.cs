@@ -76,6 +76,20 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void DatFile_FieldOfOnlySpaces_IsSkipped()
+        {
+            GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI format = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
+            int columns = format.NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
+            string dat = Write("spaces.dat", Row(columns, 1) + "\t  ", Row(columns, 2));
+            var reader = new PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL(new NoCompanion());
+
+            List<List<float>> rows = reader.FFFLOMOICALNGEDMGMMDOJMKKLCPDPIPDNCD(dat, format).ToList();
+
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(columns, rows[0].Count);
+        }
+
+        [Fact]
         public void CptFile_AreaFactorsFromTheHeader_KeyedValuesIntoTheirColumns()
         {
             GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI format = LogTypes.HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Cpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP();
