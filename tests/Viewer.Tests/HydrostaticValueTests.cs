@@ -42,7 +42,7 @@ public class HydrostaticValueTests
         public MEFNLJEGIJIBPICMBMHPDJHPINCGOGOPNJJG AdditionalData { get; set; }
         public NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK DissipationLog => null;
         public IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF HydrostaticData => this;
-        public float AtmosphericPsi => float.NaN;
+        public float AtmosphericPsi { get; set; } = float.NaN;
         public event EventHandler AtmosphericPsiChanged;
         public string RspText => "";
         public string ReadRspFile(string path) => "";
@@ -64,6 +64,14 @@ public class HydrostaticValueTests
         Assert.Equal(1.8f, hydrostatic.GetNativeValue(log.Row(4f, 0, 0, 0, 0)), 4);  // 1 + 0.4 * (4 - 2)
         Assert.Equal(1f, hydrostatic.GetNativeValue(log.Row(1f, 0, 0, 0, 0)), 4);    // above the first node
         Assert.True(float.IsNaN(hydrostatic.GetNativeValue(new HptLog(2f, 1f, 0.4f).Row(4f, 0, 0, 0, 0))));
+    }
+
+    [Fact]
+    public void HydrostaticPressureFromASingleNodeOnceTheAtmosphericPressureIsKnown()
+    {
+        var hydrostatic = Uninitialized<HydrostaticPressureValueType>();
+        var log = new HptLog(0f, 14.7f, 0.4f) { AtmosphericPsi = 14.7f };
+        Assert.Equal(15.5f, hydrostatic.GetNativeValue(log.Row(2f, 0, 0, 0, 0)), 4);   // 14.7 + 0.4 * 2
     }
 
     // The HPT average pressure less the hydrostatic pressure, never below 0.0145038 psi (0.1 kPa).
