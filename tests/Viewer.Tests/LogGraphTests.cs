@@ -124,14 +124,44 @@ namespace Viewer.Tests
             }
         }
 
-        // An HPT .dat of the given number of rows (depths 1, 2, …), every column of the layout filled.
-        private static string WriteHptLog(IUnityContainer c, int rows)
+        [Fact]
+        public void CrossSectionFollowsAUnitChangeWhenALogLacksTheAlternateType()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                var dats = new[] { WriteLog(c, LogType.Hpt, 2), WriteLog(c, LogType.EC, 3) };
+                try
+                {
+                    var loader = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
+                    var viewer = c.Resolve<DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII>();
+                    var stack = new Fennoro.Components.Graphing.StackedLineGraph();
+                    viewer.AttachToGraph(stack);
+                    viewer.Logs.Add(loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[0], LogType.Hpt));
+                    var ec = loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[1], LogType.EC);
+                    viewer.Logs.Add(ec);
+                    // An alternate type only the HPT log has, so the EC log's chart keeps one line.
+                    viewer.AltValueType = viewer.Logs.AllowedValueTypes.First(t => t != viewer.PriValueType && !DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(t, ec));
+                    Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count));
+                    var units = c.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>();
+                    units.DefaultUnitType = units.DefaultUnitType == UnitSystem.English ? UnitSystem.Metric : UnitSystem.English;
+                    Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count));
+                }
+                finally { foreach (var dat in dats) { File.Delete(dat); } }
+            }
+        }
+
+        // A .dat of the type's default layout, as WriteHptLog.
+        private static string WriteLog(IUnityContainer c, LogType type, int rows)
         {
             string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
-            int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[LogType.Hpt]
+            int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[type]
                 .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
             File.WriteAllLines(dat, Enumerable.Range(1, rows).Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));
             return dat;
         }
+
+        // An HPT .dat of the given number of rows (depths 1, 2, …), every column of the layout filled.
+        private static string WriteHptLog(IUnityContainer c, int rows) => WriteLog(c, LogType.Hpt, rows);
     }
 }
