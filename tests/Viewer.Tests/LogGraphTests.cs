@@ -151,6 +151,32 @@ namespace Viewer.Tests
             }
         }
 
+        [Fact]
+        public void CrossSectionRemovesALogWhoseChartHasNoLines()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                var dats = new[] { WriteLog(c, LogType.Hpt, 2), WriteLog(c, LogType.EC, 3) };
+                try
+                {
+                    var loader = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
+                    var viewer = c.Resolve<DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII>();
+                    var stack = new Fennoro.Components.Graphing.StackedLineGraph();
+                    viewer.AttachToGraph(stack);
+                    viewer.Logs.Add(loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[0], LogType.Hpt));
+                    var ec = loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[1], LogType.EC);
+                    viewer.Logs.Add(ec);
+                    // A primary type only the HPT log has and no alternate: the EC log's chart has no line.
+                    viewer.PriValueType = viewer.Logs.AllowedValueTypes.First(t => !DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(t, ec));
+                    Assert.Equal(new[] { 1, 0 }, stack.Select(g => g.GraphLines.Count));
+                    viewer.Logs.RemoveAt(1);
+                    Assert.Single(Assert.Single(stack).GraphLines);
+                }
+                finally { foreach (var dat in dats) { File.Delete(dat); } }
+            }
+        }
+
         // A .dat of the type's default layout, as WriteHptLog.
         private static string WriteLog(IUnityContainer c, LogType type, int rows)
         {
