@@ -27,11 +27,17 @@ namespace Viewer.Tests
                 var view = new Stub<IStaticPressureDialogView>();
                 EventHandler<RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>> validate = null;
                 view.Values["add_RowValidating"] = (Action<EventHandler<RowValidatingEventArgs<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>>>)(h => validate = h);
+                EventHandler<Fennoro.Apps.DisplayLog.DAL.HandledDataGridViewCellParsingEventArgs> parse = null;
+                view.Values["add_CellParsing"] = (Action<EventHandler<Fennoro.Apps.DisplayLog.DAL.HandledDataGridViewCellParsingEventArgs>>)(h => parse = h);
                 container.RegisterInstance<IStaticPressureDialogView>(view.Object);
 
                 // Built as the single-log presenter gets it: by the container.
                 var controller = container.Resolve<SwlEditor.ManualSwlController>();
                 var nodes = (IList<FCKAGJAHIINEILFOAIHJMFICFFBKECGLHIHE>)view.Values["get_PressureNodes"];
+                // A number typed into a float cell comes back as a float.
+                var typed = new Fennoro.Apps.DisplayLog.DAL.HandledDataGridViewCellParsingEventArgs(0, "Pressure", "2.5", typeof(float));
+                parse(view.Object, typed);
+                Assert.Equal(2.5f, Assert.IsType<float>(typed.Value));
 
                 var log = new Stub<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH>();
                 log.Values["get_AtmosphericPsi"] = 14.7f;
