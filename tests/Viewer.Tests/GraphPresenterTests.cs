@@ -47,6 +47,7 @@ namespace Viewer.Tests
             Assert.False(valueType.IsAvailableForLog(LogWithColumn(new CustomColumnObject("Other", "pct"))));
             Assert.Equal(42f, valueType.GetNativeValue(new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(log, new List<float> { 10f })));
             Assert.True(float.IsNaN(valueType.GetNativeValue(new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(log, new List<float> { 11f }))));
+            Assert.True(float.IsNaN(valueType.GetNativeValue(new FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL(LogWithColumn(new CustomColumnObject("Other", "pct")), new List<float> { 10f }))));
             Assert.Same(column.Points, valueType.RetrieveCustomData(log));
             Assert.Equal(valueType, new CustomValueType(valueType, "Moisture", "pct"));
             // Custom types are listed sorted (the cross-section presenter sorts a list of value types).
