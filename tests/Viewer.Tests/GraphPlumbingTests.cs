@@ -176,6 +176,9 @@ namespace Viewer.Tests
             Assert.Equal(6, graph.YAxis.Precision);
             Assert.Equal(2f, graph.YAxis.Min);
             Assert.Equal(40f, graph.YAxis.Max);
+            // Measuring the axis for a repaint keeps the manual precision.
+            using (var g = Graphics.FromImage(new Bitmap(10, 10))) ((Axis)graph.YAxis).GetDivLength(g, 300);
+            Assert.False(graph.YAxis.UsesAutoPrecision);
         }
 
 
@@ -216,6 +219,9 @@ namespace Viewer.Tests
             source.UpdateGraph();
             Assert.Equal(20f, stack.XAxis.Min);
             Assert.Equal(30f, stack.XAxis.Max);
+
+            // A row without an X value does not hang the row event.
+            Assert.True(System.Threading.Tasks.Task.Run(() => log.AddRow(new float[] { float.NaN, 25, 3 })).Wait(5000));
         }
 
         private class XYLog : JEOFBDIOHMMMAIMFLJNFKMEFHKAEIEOHJHFJ

@@ -94,6 +94,32 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void AnOlderLargerArchiveIsReplacedWhole()
+        {
+            // An earlier, larger archive stands where the merge writes its own.
+            using (var old = new ZipFile())
+            {
+                var junk = new byte[100000];
+                new Random(1).NextBytes(junk);
+                old.AddEntry("old.dat", junk);
+                old.Save(Path.Combine(dir, "out.zip"));
+            }
+            foreach (var name in new[] { "run", "before" })
+                using (var zip = new ZipFile())
+                {
+                    zip.AddEntry("notes.dat", name);
+                    zip.Save(Path.Combine(dir, name + ".xls"));
+                }
+            var converted = Run("run.xls", new[] { 0f, 1f, 10f, 1f });
+            var before = Run("before.xls", new[] { 0f, 1f, 10f, 1f });
+
+            Merge(converted, before).CombineToLogFile(converted, before, Path.Combine(dir, "out.xls"));
+
+            using (var zip = ZipFile.Read(Path.Combine(dir, "out.zip")))
+                Assert.Equal(new[] { "out.txt", "out.xls" }, zip.EntryFileNames.OrderBy(n => n).ToArray());
+        }
+
+        [Fact]
         public void BeforeRunDissipationTestsAreShiftedOntoTheConvertedRun()
         {
             var tests = new LogFileDefinition(new[]
@@ -128,6 +154,42 @@ namespace Viewer.Tests
             {
                 var lines = new StreamReader(zip["out.txt"].OpenReader()).ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
                 // The converted run ends at RPM 2: the before run's test continues from there.
+                Assert.Equal(new[] { "", "0\t1\t10\t50.123\t", "", "0\t2.5\t5\t40.46\t" }, lines.Skip(1).Take(4).ToArray());
+            }
+        }
+
+        [Fact]
+        public void BeforeRunDissipationTestsOfMipRunsAreShiftedToo()
+        {
+            var tests = new LogFileDefinition(new[]
+            {
+                new LogFileColumn(ColumnType.Depth, "Depth", "ft", "m", 0.3048f),
+                new LogFileColumn(ColumnType.MIPPressureAvg, "RPM", "rpm", "rpm", 1f),
+                new LogFileColumn(ColumnType.DissipationMotorSpeed, "Motor", "rpm", "rpm", 1f),
+                new LogFileColumn(ColumnType.DissipationPressureAvg, "Pressure", "psi", "psi", 1f),
+            });
+            Func<string, float[], float[][], OverpressurizedPortSweepLog> run = (file, test, rows) =>
+            {
+                var log = new OverpressurizedPortSweepLog(l => new DataTable()) { FilePath = Path.Combine(dir, file), LogType = LogType.MipHpt, LogTypeSpecific = Layout };
+                foreach (var r in rows) log.DataTable.Add(new DataRow(r));
+                var testLog = new LogFile(l => new DataTable()) { LogTypeSpecific = tests };
+                testLog.DataTable.Add(new DataRow(test));
+                log.DissipationLog = new DissipationLog(tests, new IList<ILogFile>[] { new ILogFile[] { testLog } });
+                using (var zip = new ZipFile())
+                {
+                    zip.AddEntry("notes.dat", file);
+                    zip.Save(log.FilePath);
+                }
+                return log;
+            };
+            var converted = run("run.xls", new[] { 0f, 1f, 10f, 50.123f }, new[] { new[] { 0f, 1f, 10f, 1f }, new[] { 1f, 2f, 20f, 1f } });
+            var before = run("before.xls", new[] { 0f, 0.5f, 3f, 40.456f }, new[] { new[] { 0f, 0f, 5f, 1f } });
+
+            Merge(converted, before).CombineToLogFile(converted, before, Path.Combine(dir, "out.xls"));
+
+            using (var zip = ZipFile.Read(Path.Combine(dir, "out.zip")))
+            {
+                var lines = new StreamReader(zip["out.txt"].OpenReader()).ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
                 Assert.Equal(new[] { "", "0\t1\t10\t50.123\t", "", "0\t2.5\t5\t40.46\t" }, lines.Skip(1).Take(4).ToArray());
             }
         }
