@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ = InsituValueTypes.IntPair;
-using EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP = Model.ThickSegment;
 
 namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 {
@@ -12,6 +10,6 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
     {
         int MinLayerThickness { get; set; }
 
-        IEnumerable<EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP> CGNFLAKNEFJCDJKHFNONJMIHDKHIOBJECFGK(IEnumerable<CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ> pointsIn, int depthIncrement);
+        IEnumerable<Model.ThickSegment> CGNFLAKNEFJCDJKHFNONJMIHDKHIOBJECFGK(IEnumerable<InsituValueTypes.IntPair> pointsIn, int depthIncrement);
     }
 }

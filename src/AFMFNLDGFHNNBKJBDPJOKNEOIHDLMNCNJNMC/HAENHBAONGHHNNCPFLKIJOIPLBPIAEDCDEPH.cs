@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ = InsituValueTypes.IntPair;
-using EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP = Model.ThickSegment;
 namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 {
 	public class HAENHBAONGHHNNCPFLKIJOIPLBPIAEDCDEPH : CCOBKPAPCNJOLDBINDJOLBJBNLNHMEBMGGCD
@@ -37,7 +35,7 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 			return roundedUp;
 		}
 
-		public IEnumerable<EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP> CGNFLAKNEFJCDJKHFNONJMIHDKHIOBJECFGK(IEnumerable<CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ> pointsIn, int depthIncrement)
+		public IEnumerable<Model.ThickSegment> CGNFLAKNEFJCDJKHFNONJMIHDKHIOBJECFGK(IEnumerable<InsituValueTypes.IntPair> pointsIn, int depthIncrement)
 		{
 			if (depthIncrement <= 0)
 			{
@@ -55,12 +53,12 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 			int halfStepMin = HalfRoundedUp(-depthIncrement);
 			// Explicit try/finally disposes the enumerator even when the caller stops iterating
 			// early.
-			IEnumerator<CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ> pointEnum = pointsIn.GetEnumerator();
+			IEnumerator<InsituValueTypes.IntPair> pointEnum = pointsIn.GetEnumerator();
 			try
 			{
 				while (pointEnum.MoveNext())
 				{
-					CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ point = pointEnum.Current;
+					InsituValueTypes.IntPair point = pointEnum.Current;
 					layerTempPointScaledZ3 = point.CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE;
 					if (layerTempPointScaledZ2 == layerStartPointScaledZ)
 					{
@@ -108,7 +106,7 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 						// emitted after the loop.
 						if (layerStartZ >= 0)
 						{
-							yield return new EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP(layerStartZ, prevLayerStartPointZ, layerStartPointScaledZ);
+							yield return new Model.ThickSegment(layerStartZ, prevLayerStartPointZ, layerStartPointScaledZ);
 						}
 						layerStartZ = layerEndPointScaledZ;
 						layerStartPointScaledZ = layerTempPointScaledZ2;
@@ -133,11 +131,11 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 			{
 				if (layerStartZ >= 0)
 				{
-					yield return new EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP(layerStartZ, layerTempPointScaledZ3 + halfStepMax, layerStartPointScaledZ);
+					yield return new Model.ThickSegment(layerStartZ, layerTempPointScaledZ3 + halfStepMax, layerStartPointScaledZ);
 				}
 				else
 				{
-					yield return new EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP(System.Math.Max(0, layerTempPointScaledZ3 + halfStepMin), layerTempPointScaledZ3 + halfStepMax, layerTempPointScaledZ2);
+					yield return new Model.ThickSegment(System.Math.Max(0, layerTempPointScaledZ3 + halfStepMin), layerTempPointScaledZ3 + halfStepMax, layerTempPointScaledZ2);
 				}
 			}
 		}

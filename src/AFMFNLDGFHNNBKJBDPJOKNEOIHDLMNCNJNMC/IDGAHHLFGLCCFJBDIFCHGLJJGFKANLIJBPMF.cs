@@ -3,16 +3,15 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
     using DRARENEX;
     using System;
     using System.Linq;
-    using IMKHLGDMJGMHEEDAIJKGJFGLMDPIMFIDMHJG = ISoilLayerBuilder;
     using System.Runtime.CompilerServices;
 
     public class IDGAHHLFGLCCFJBDIFCHGLJJGFKANLIJBPMF : LLBEMEOJKFIGCNFHJFBIIFLMCIPNHPNEEKLE
     {
         private bool isInitialized;
-        private IMKHLGDMJGMHEEDAIJKGJFGLMDPIMFIDMHJG settings;
+        private ISoilLayerBuilder settings;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IDGAHHLFGLCCFJBDIFCHGLJJGFKANLIJBPMF HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(IMKHLGDMJGMHEEDAIJKGJFGLMDPIMFIDMHJG source)
+        public IDGAHHLFGLCCFJBDIFCHGLJJGFKANLIJBPMF HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI(ISoilLayerBuilder source)
         {
             // This can run only once per instance; a second call throws before the settings
             // reference or its subscription is replaced.

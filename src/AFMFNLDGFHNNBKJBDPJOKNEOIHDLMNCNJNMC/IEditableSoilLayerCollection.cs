@@ -1,4 +1,3 @@
-using EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP = Model.ThickSegment;
 using Fennoro.Log;
 using Fennoro.Log.Data.Cpt;
 
@@ -9,7 +8,7 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
     /// </summary>
     public interface IEditableSoilLayerCollection : GCJBIFJNLFDNOFFHEDIBJMCDPFMGGJLOAKIK
     {
-        void Insert(EPGNIMGGLAIODJOFNICGMNHNNIKIIJFDKDNP layer);
+        void Insert(Model.ThickSegment layer);
         void Clear();
     }
 }

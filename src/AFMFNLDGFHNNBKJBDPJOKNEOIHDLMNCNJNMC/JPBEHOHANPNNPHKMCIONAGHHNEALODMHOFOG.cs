@@ -1,29 +1,24 @@
 using DRARENEX;
 using System;
 using System.Collections.Generic;
-using CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ = InsituValueTypes.IntPair;
-using LOFDFAMAAMIBAHBHIOJJGKFKNECDBPAHECEA = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.IEditableSoilLayerCollection;
-using MGIMBPEBCGGDGGCHGAFCDHLPGPDEEPOJJBBI = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilLayerDetector;
-using NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilLayerCollection;
-using OJMEKHMBLMGNMOGCLLGNHBKPAPFBKLLCKGNL = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilClassificationChart;
 
 namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 {
-    public class JPBEHOHANPNNPHKMCIONAGHHNEALODMHOFOG : MGIMBPEBCGGDGGCHGAFCDHLPGPDEEPOJJBBI
+    public class JPBEHOHANPNNPHKMCIONAGHHNEALODMHOFOG : ISoilLayerDetector
     {
         private readonly CCOBKPAPCNJOLDBINDJOLBJBNLNHMEBMGGCD _layerDetector;
         
-        private readonly Func<LOFDFAMAAMIBAHBHIOJJGKFKNECDBPAHECEA> _treeBuilderFactory;
+        private readonly Func<IEditableSoilLayerCollection> _treeBuilderFactory;
         
-        private readonly Func<GCJBIFJNLFDNOFFHEDIBJMCDPFMGGJLOAKIK, NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI> _treeReaderFactory;
+        private readonly Func<GCJBIFJNLFDNOFFHEDIBJMCDPFMGGJLOAKIK, ISoilLayerCollection> _treeReaderFactory;
 
         private readonly KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD _primaryValueType;
         private readonly KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD _secondaryValueType;
 
         private bool _initialized;
-        private OJMEKHMBLMGNMOGCLLGNHBKPAPFBKLLCKGNL _classifier;
+        private ISoilClassificationChart _classifier;
 
-        public JPBEHOHANPNNPHKMCIONAGHHNEALODMHOFOG(Func<LOFDFAMAAMIBAHBHIOJJGKFKNECDBPAHECEA> treeBuilderFactory, Func<GCJBIFJNLFDNOFFHEDIBJMCDPFMGGJLOAKIK, NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI> treeReaderFactory, CCOBKPAPCNJOLDBINDJOLBJBNLNHMEBMGGCD layerDetector, DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE valueTypes)
+        public JPBEHOHANPNNPHKMCIONAGHHNEALODMHOFOG(Func<IEditableSoilLayerCollection> treeBuilderFactory, Func<GCJBIFJNLFDNOFFHEDIBJMCDPFMGGJLOAKIK, ISoilLayerCollection> treeReaderFactory, CCOBKPAPCNJOLDBINDJOLBJBNLNHMEBMGGCD layerDetector, DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE valueTypes)
         {
             if (treeBuilderFactory == null || treeReaderFactory == null || layerDetector == null)
             {
@@ -44,7 +39,7 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
             set { _layerDetector.MinLayerThickness = value; }
         }
 
-        public void Initialize(OJMEKHMBLMGNMOGCLLGNHBKPAPFBKLLCKGNL classifier)
+        public void Initialize(ISoilClassificationChart classifier)
         {
             if (_initialized)
             {
@@ -61,11 +56,11 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
             _classifier = classifier;
         }
 
-        private IEnumerable<CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ> CreateSamples(IEnumerable<FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL> rows)
+        private IEnumerable<InsituValueTypes.IntPair> CreateSamples(IEnumerable<FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL> rows)
         {
             foreach (var row in rows)
             {
-                yield return new CBHHNELIJCHNDOEDJHNNOJGFGFBDEFHIAGLJ
+                yield return new InsituValueTypes.IntPair
                 {
                     CJIEBJCFLDNDKCDAOGAAGBNNBHLLIOPBILLE = (int)Math.Round(row.GetColumn(Fennoro.Log.Data.ColumnType.Depth) * 1000.0),
                     IHPOOCDCLJIMELPHMOPCEFGKMKPOFKFLPBHI = (int)_classifier.GetSoilType
@@ -77,7 +72,7 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
             }
         }
 
-        public NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI BuildLayers(MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB log)
+        public ISoilLayerCollection BuildLayers(MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB log)
         {
             if (log == null)
             {

@@ -1,25 +1,21 @@
 using System;
 using System.Collections.Generic;
-using IMKHLGDMJGMHEEDAIJKGJFGLMDPIMFIDMHJG = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilLayerBuilder;
-using MGIMBPEBCGGDGGCHGAFCDHLPGPDEEPOJJBBI = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilLayerDetector;
-using NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilLayerCollection;
-using OJMEKHMBLMGNMOGCLLGNHBKPAPFBKLLCKGNL = AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC.ISoilClassificationChart;
 
 namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
 {
-    public class LPGAKDOFGBEJGJJFHCPGANHEDJKFCJJABIKP : IMKHLGDMJGMHEEDAIJKGJFGLMDPIMFIDMHJG
+    public class LPGAKDOFGBEJGJJFHCPGANHEDJKFCJJABIKP : ISoilLayerBuilder
     {
-        readonly MGIMBPEBCGGDGGCHGAFCDHLPGPDEEPOJJBBI innerProvider;
-        Dictionary<DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB, NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI> cache;
+        readonly ISoilLayerDetector innerProvider;
+        Dictionary<DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB, ISoilLayerCollection> cache;
         System.EventHandler minLayerThicknessChanged;
-        public LPGAKDOFGBEJGJJFHCPGANHEDJKFCJJABIKP(MGIMBPEBCGGDGGCHGAFCDHLPGPDEEPOJJBBI provider)
+        public LPGAKDOFGBEJGJJFHCPGANHEDJKFCJJABIKP(ISoilLayerDetector provider)
         {
-            cache = new Dictionary<DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB, NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI>();
+            cache = new Dictionary<DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB, ISoilLayerCollection>();
             // The inner provider is required. Every member delegates to it.
             if (provider == null) { throw new ArgumentNullException(); }
             this.innerProvider = provider;
         }
-        public void Initialize(OJMEKHMBLMGNMOGCLLGNHBKPAPFBKLLCKGNL settings)
+        public void Initialize(ISoilClassificationChart settings)
         {
             this.innerProvider.Initialize(settings);
         }
@@ -73,10 +69,10 @@ namespace AFMFNLDGFHNNBKJBDPJOKNEOIHDLMNCNJNMC
                 this.minLayerThicknessChanged(this, System.EventArgs.Empty);
             }
         }
-        public NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI BuildLayers(DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB cone)
+        public ISoilLayerCollection BuildLayers(DRARENEX.MAKBGJOKIMJHMPACAKHNPKPFOEECOJCEFGAB cone)
         {
             if (cone == null) { throw new ArgumentNullException(); }
-            NELINFDKIKGGEPMMOBFOOANNGEJABJGBAAEI result = null;
+            ISoilLayerCollection result = null;
             // A stored result, even null, is returned without asking the inner provider again.
             if (!this.cache.TryGetValue(cone, out result))
             {
