@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Fennoro.Apps.DisplayLog;
 using Microsoft.Practices.Unity;
 using System.Runtime.CompilerServices;
-using OPEHAEJCPACINHNPJLMFPHIDGICHPKPFIEHA = Fennoro.Apps.DisplayLog.Views.HptDissipationSingleCaseControl;
-using OCNCLJFDLNNIGAJFEMGDPCDGOPNMCHNKCCGG = Fennoro.Apps.HptDissipation.MultiCaseMainForm;
 
 namespace GARRARIX
 {
@@ -15,8 +13,8 @@ namespace GARRARIX
     /// </summary>
     public class HOMGLEIOHKIPBHOAMHFBBBENKOJANHIBHGCF : LDHCDKJOJBGKCGAMAJGDINPGEOCJCDBHAOAJ
     {
-        private OPEHAEJCPACINHNPJLMFPHIDGICHPKPFIEHA m_singleCaseView;
-        private OCNCLJFDLNNIGAJFEMGDPCDGOPNMCHNKCCGG m_multiCaseView;
+        private Fennoro.Apps.DisplayLog.Views.HptDissipationSingleCaseControl m_singleCaseView;
+        private Fennoro.Apps.HptDissipation.MultiCaseMainForm m_multiCaseView;
         readonly ToolStripMenuItem m_singleLogMenuItem;
         readonly bool m_initialized;
         readonly IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC m_log;
@@ -54,8 +52,8 @@ namespace GARRARIX
 
           Doc = hb;
 
-          m_singleCaseView = new OPEHAEJCPACINHNPJLMFPHIDGICHPKPFIEHA(_log);
-            m_multiCaseView = new OCNCLJFDLNNIGAJFEMGDPCDGOPNMCHNKCCGG(_log);
+          m_singleCaseView = new Fennoro.Apps.DisplayLog.Views.HptDissipationSingleCaseControl(_log);
+            m_multiCaseView = new Fennoro.Apps.HptDissipation.MultiCaseMainForm(_log);
 
             // Both views are registered up front. Switching only changes CurrentView.
             AELILLNGJJCGLADKKHDCNNEBKAFOFMPEKOIJ(m_singleCaseView);

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA;
 using Microsoft.Practices.Unity;
-using FBIOJOBICCBDAOLNANLNFMFLNIPFIPANOLOF = HydrostaticValueTypes.HptValueTypes;
 
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
@@ -37,7 +36,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 
 			// Each key is cast to string and used as the Unity registration name, so a non-string
 			// key throws InvalidCastException and an unregistered name makes Resolve throw.
-			foreach (object key in FBIOJOBICCBDAOLNANLNFMFLNIPFIPANOLOF.ByKey.Keys)
+			foreach (object key in HydrostaticValueTypes.HptValueTypes.ByKey.Keys)
 			{
 				registry.CLGEGEKKHKADPMGJECJMMPJEKEHLCCFIECGA(container.Resolve<DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>((string)key));
 			}
