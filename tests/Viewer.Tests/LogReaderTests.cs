@@ -16,7 +16,7 @@ namespace Viewer.Tests
         private static readonly LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO LogTypes = new LAOHKPNLIEHEMOKPPEINNCIBJDDNKJGKHOLO(
             new DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP(vt => new KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(vt, new FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH())));
 
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "logreader-" + Guid.NewGuid().ToString("N"));
 
         public LogReaderTests() { Directory.CreateDirectory(dir); }
 

@@ -95,7 +95,7 @@ namespace Viewer.Tests
         [Fact]
         public void ElevationBoxAsksTheLogsModelLengthAndSwitchesThePanes()
         {
-            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i17-" + Guid.NewGuid().ToString("N") + ".dat");
+            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "elevation-" + Guid.NewGuid().ToString("N") + ".dat");
             var program = typeof(AINNCPDDOKHIMLHLGJGOIFAENBGIBCGHCDBE).Assembly.GetType("GARRARIX.Program");
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())

@@ -213,7 +213,7 @@ namespace Viewer.Tests
             var program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
             var bootField = program.GetField("bootstrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             var settingsField = program.GetField("appSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i18-" + Guid.NewGuid().ToString("N") + ".dat");
+            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N") + ".dat");
             using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             try
             {
