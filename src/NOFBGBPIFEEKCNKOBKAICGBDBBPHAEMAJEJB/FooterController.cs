@@ -98,7 +98,7 @@ namespace NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB
             boundView.Logo = document.Logo ?? MABJAENPGGJEKKKLHFPDOIHCAHAOOLIMAJON.BDJNLNFCHFIMJOCKBIJDFKHGCJIHOGEMFLEG;
             // The empty string marks a custom logo whose file path is unknown; null marks the
             // default or no logo.
-            logoFilename = document.Logo == null || (object)document.Logo == (object)MABJAENPGGJEKKKLHFPDOIHCAHAOOLIMAJON.BDJNLNFCHFIMJOCKBIJDFKHGCJIHOGEMFLEG ? null : "";
+            logoFilename = document.Logo == null || document.Logo == MABJAENPGGJEKKKLHFPDOIHCAHAOOLIMAJON.BDJNLNFCHFIMJOCKBIJDFKHGCJIHOGEMFLEG ? null : "";
         }
 
         public DPLFODFABAOAANIJKPEDPBMIFLHIOJIIKKPN FIDKLNDGCDHADJEHDJAOGHCODJNGJCBNKCIH(bool apply)
