@@ -8,7 +8,7 @@ namespace GARRARIX
     /// Dialog for naming the reaction of each of four detectors; getters hand back trimmed names,
     /// with null for a blank entry.
     /// </summary>
-    public class DetectorNamesDialog : Form, DEFBBBDMOJCGBFFHMGFPNKDOLFMHKMIGDBDG
+    public class DetectorNamesDialog : Form, IDetectorNamesDialog
     {
         private const int MaxNameLength = 10;
 
@@ -29,7 +29,7 @@ namespace GARRARIX
         /// True only when the dialog closes with OK, so a Cancel or closing the window counts as
         /// declined.
         /// </summary>
-        bool DEFBBBDMOJCGBFFHMGFPNKDOLFMHKMIGDBDG.Show() { return ShowDialog() == DialogResult.OK; }
+        bool IDetectorNamesDialog.Show() { return ShowDialog() == DialogResult.OK; }
 
 
         public string Detector1Name

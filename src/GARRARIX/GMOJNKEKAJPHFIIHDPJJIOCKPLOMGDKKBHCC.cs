@@ -16,7 +16,7 @@ namespace GARRARIX
 
     /// <summary>For internal use only.</summary>
     public class GMOJNKEKAJPHFIIHDPJJIOCKPLOMGDKKBHCC
-        : FJHDIMCCNGMIGPMPNAMHAOGHJFLFHJLPCGKD, KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
+        : ILogPrintView, KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
     {
         #region -- Data members: Fields -----------------------------------------
         private readonly HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ depthConverter;

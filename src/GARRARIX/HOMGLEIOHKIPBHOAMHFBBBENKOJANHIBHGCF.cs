@@ -18,7 +18,7 @@ namespace GARRARIX
         readonly ToolStripMenuItem m_singleLogMenuItem;
         readonly bool m_initialized;
         readonly IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC m_log;
-        readonly PIBGHPFMAPBLFDNHPDNHFEMFLDGOOBDDGIID m_exporter;
+        readonly ILogPrintDialog m_exporter;
         private bool m_disposed;
 
 
@@ -29,7 +29,7 @@ namespace GARRARIX
 
           // The public constructor chains here, so the exporter is always resolved from the
           // container before anything else runs.
-          m_exporter = UnityContainerExtensions.Resolve<PIBGHPFMAPBLFDNHPDNHFEMFLDGOOBDDGIID>(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH());
+          m_exporter = UnityContainerExtensions.Resolve<ILogPrintDialog>(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

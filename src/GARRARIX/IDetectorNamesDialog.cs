@@ -5,7 +5,7 @@ namespace GARRARIX
     /// <summary>
     /// Dialog for editing the names of four detectors.
     /// </summary>
-    public interface DEFBBBDMOJCGBFFHMGFPNKDOLFMHKMIGDBDG
+    public interface IDetectorNamesDialog
     {
         /// <summary>
         /// Returns true only when the user confirms; otherwise the names should be ignored.

@@ -9,7 +9,7 @@ namespace GARRARIX
     public class IFFMMNNPCKGLNAEDHFCADKKGEGJKDDPHEKJN : FIJEKPKEECEOOFFOABHKEGONHKFIFMHJJBJD
     {
         private readonly OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.MIFEKEAHHBCBPNFBEFHOCJDPBDCKHMMFNKJP attributeContainer;
-        private readonly FHPLKCFCEOKMGGHBNFIFEDIIJGNDGMFDCJDH line;
+        private readonly IMultiLogPrintView line;
 
         // Image resolution in dpi
         private const float ImageResolution = 96.0f;
@@ -18,7 +18,7 @@ namespace GARRARIX
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IFFMMNNPCKGLNAEDHFCADKKGEGJKDDPHEKJN(OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.MIFEKEAHHBCBPNFBEFHOCJDPBDCKHMMFNKJP argAttrubuteContainer, FHPLKCFCEOKMGGHBNFIFEDIIJGNDGMFDCJDH lineToUpdate)
+        public IFFMMNNPCKGLNAEDHFCADKKGEGJKDDPHEKJN(OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD.MIFEKEAHHBCBPNFBEFHOCJDPBDCKHMMFNKJP argAttrubuteContainer, IMultiLogPrintView lineToUpdate)
         {
             if (argAttrubuteContainer == null || lineToUpdate == null)
                 throw new ArgumentNullException();

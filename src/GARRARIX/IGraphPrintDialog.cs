@@ -7,7 +7,7 @@ namespace GARRARIX
     /// <summary>
     /// Dialog that prints a graph with the given base attribute name.
     /// </summary>
-    public interface FLAFCHGHIJLKDDFDOOJCPMANBADOFENIFBFH
+    public interface IGraphPrintDialog
     {
         void Show(MELTALIO.IXYGraph graph, string baseAttrName);
     }

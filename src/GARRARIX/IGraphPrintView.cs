@@ -7,7 +7,7 @@ namespace GARRARIX
     /// <summary>
     /// Print view for a graph labelled by a base attribute name.
     /// </summary>
-    public interface FLOAHGOANFENJLKABDDPNHDJLACAEBMFKKBG : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
+    public interface IGraphPrintView : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
     {
         MELTALIO.IXYGraph Graph { get; set; }
         

@@ -6,7 +6,7 @@ namespace GARRARIX
     /// <summary>
     /// Dialog that prints one log's graph using the chosen print type.
     /// </summary>
-    public interface PIBGHPFMAPBLFDNHPDNHFEMFLDGOOBDDGIID
+    public interface ILogPrintDialog
     {
         void Show(MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK graph, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC log, PrintType printType);
     }

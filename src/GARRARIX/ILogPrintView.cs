@@ -8,7 +8,7 @@ namespace GARRARIX
     /// <summary>
     /// Print view for a single log; PrintType selects what is printed.
     /// </summary>
-    public interface FJHDIMCCNGMIGPMPNAMHAOGHJFLFHJLPCGKD : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
+    public interface ILogPrintView : KJFEMDHOLEKMCMKLDHGMPNJKABGEPFEMFGME
     {
         MELTALIO.CGNOHOLEFJNELJPNKCKCJAPFCMIDLPHOCMCK Graph { get; set; }
         
