@@ -6,7 +6,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 	public static class DetectorsExtensions
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC AssignDefaultNames(this JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC obj)
+		public static IDetectorList AssignDefaultNames(this IDetectorList obj)
 		{
 			// Overwrites every entry with a one-based name, so index 0 becomes "-R1" and index 2
 			// becomes "-R3".

@@ -13,7 +13,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// (same name, another extension) whose columns fit a format of the log's time type, read as
     /// SWL cases by Permeability.SwlCheck. A log without such a file has no dissipation log (null).
     /// </summary>
-    public class DissipationLogReader : MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL
+    public class DissipationLogReader : IDissipationLogReader
     {
         private static readonly IDictionary<LogType, LogType> TimeLogTypes = new Dictionary<LogType, LogType>
         {
@@ -24,13 +24,13 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             { LogType.OipHpt, LogType.OipHptTime }
         };
 
-        private readonly BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM versionDetector;
+        private readonly ILogVersionDetector versionDetector;
 
         private readonly FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL logTypes;
 
         private readonly Func<Permeability.SwlCheck> swlLogFactory;
 
-        public DissipationLogReader(BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM versionDetector, FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL logTypes, Func<Permeability.SwlCheck> swlLogFactory)
+        public DissipationLogReader(ILogVersionDetector versionDetector, FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL logTypes, Func<Permeability.SwlCheck> swlLogFactory)
         {
             if (versionDetector == null || logTypes == null || swlLogFactory == null)
             {

@@ -14,7 +14,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// <summary>Represents a dissipation test log with its hydrostatic data and atmospheric pressure.</summary>
     internal class DissipationTestLog : Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific.FfdLog, FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, JLKAGLMOHOEMCMLHGJAOBPNDCHHMGBDJGDBE, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG
     {
-        private readonly MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL _dissipationLogFactory;
+        private readonly IDissipationLogReader _dissipationLogFactory;
         private readonly BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC _atmosphericSource;
         private readonly Func<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF> _hydrostaticDataFactory;
         private IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF _hydrostaticData;
@@ -40,7 +40,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         public DissipationTestLog(Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH> dataTableFactory,
             Func<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF> hydrostaticDataFactory,
             NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN settings,
-            MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL dissipationLogFactory,
+            IDissipationLogReader dissipationLogFactory,
             BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC atmosphericSource)
             : base(dataTableFactory, settings)
         {

@@ -1,7 +1,7 @@
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     // for DL7600. imposes read-only properties
-    public interface JOLOMKIMEPFHPGLPEJILFBPDPODOMHEIHJMA : NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN
+    public interface IAreaFactorReader : NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN
     {
         /// <summary>
         /// Both area factors are read-only, because they come from the data that was read.

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
-    public interface JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC :
+    public interface IDetectorList :
         ICollection<string>,
         IList<string>,
         IEnumerable,

@@ -5,7 +5,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// Builds a dissipation log from a path, linked to its parent set, using the given number
     /// format.
     /// </summary>
-    public interface MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL
+    public interface IDissipationLogReader
     {
         NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK HHDNGPGKIIPCGHCNHAFCAOFEMCHCMDPICLEL(string p0, FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH p1, NumberFormatInfo p2);
     }

@@ -4,7 +4,7 @@ using System.IO;
 namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 {
     // interface primarily for HL8610 DynamicLog
-    public interface EBOOMMJLHCNOGIPNIFBCELKDNAJDMCKHMJJE :
+    public interface IDissipationTest :
         KAHMHMAGIGCHLIALJCANIPGBAJPNEPBKKMGI,
         KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
     {

@@ -7,7 +7,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// Resolves which format version a log file uses so callers can choose a matching reader;
     /// GetLogVersion returns the version held by the detector.
     /// </summary>
-    public interface BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM
+    public interface ILogVersionDetector
     {
         /// <summary>
         /// hasHeadersModifier lets the caller adjust a count based on whether the file carries

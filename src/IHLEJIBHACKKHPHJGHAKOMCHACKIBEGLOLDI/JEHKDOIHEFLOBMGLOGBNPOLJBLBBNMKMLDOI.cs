@@ -13,7 +13,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     {
         private readonly Func<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF> hydrostaticDataFactory;
         private IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF hydrostaticData;
-        private readonly MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL applicationSettingsProvider;
+        private readonly IDissipationLogReader applicationSettingsProvider;
         private NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK dissipationLog;
         private static IList<LogType> supportedLogTypes;
         private readonly BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC atmosphericPsiCalculator;
@@ -24,7 +24,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             Func<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, DRARENEX.PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH> dataTableFactory,
             Func<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF> hydrostaticDataFactory,
             NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN logLineRepository,
-            MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL applicationSettingsProvider,
+            IDissipationLogReader applicationSettingsProvider,
             BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC atmosphericPsiCalculator)
             : base(dataTableFactory, logLineRepository)
         {

@@ -200,7 +200,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             }
         }
 
-        public JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC Detectors
+        public IDetectorList Detectors
         {
             get
             {
@@ -221,7 +221,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         /// The current log.
         /// </returns>
         public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON InitDetectorsAndParent(
-            JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC detectors,
+            IDetectorList detectors,
             GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD parentLog)
         {
             // Returns this wrapper rather than the base log, so chained calls keep going through

@@ -31,7 +31,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             dissipationLogGraphFactory;
 
         private FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH logModel;
-        private readonly MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE staticPressureOverlay;
+        private readonly IStaticPressureNodesOverlay staticPressureOverlay;
         private DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC dissipationLogGraph;
         private EventHandler atmosphericPsiChanged;
 
@@ -41,7 +41,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
             ISingleLogStackedGraphSettings kESettings,
             DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE gSettings,
             IUnityContainer actualContainer,
-            MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE overlay,
+            IStaticPressureNodesOverlay overlay,
             Func<NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK, ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC, DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC> dissipationLogFactory) :
             base(
                 logGraphFactory,

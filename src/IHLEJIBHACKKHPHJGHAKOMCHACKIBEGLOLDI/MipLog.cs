@@ -11,16 +11,16 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 	/// </summary>
 	public class MipLog : LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
 	{
-		private readonly JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC _detectors;
+		private readonly IDetectorList _detectors;
 
-		private readonly LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP _valueTypeTitles;
+		private readonly IValueTypeTitleProvider _valueTypeTitles;
 
 		private readonly OEKCJHEEHEDANJFKLKAPBIJEHBKHJBIJIEGP _responseTests;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MipLog(
 			Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH> dataTableFactory, NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN options,
-			JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC detectors, OEKCJHEEHEDANJFKLKAPBIJEHBKHJBIJIEGP responseTests, LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP valueTypeTitles)
+			IDetectorList detectors, OEKCJHEEHEDANJFKLKAPBIJEHBKHJBIJIEGP responseTests, IValueTypeTitleProvider valueTypeTitles)
 			: base(dataTableFactory, options)
 		{
 			if (detectors == null || responseTests == null || valueTypeTitles == null)
@@ -52,7 +52,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			_responseTests.Initialize(datFilename, _detectors, this);
 		}
 
-		public JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC Detectors
+		public IDetectorList Detectors
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get

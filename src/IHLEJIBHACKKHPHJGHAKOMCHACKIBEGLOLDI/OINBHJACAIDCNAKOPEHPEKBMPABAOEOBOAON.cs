@@ -13,8 +13,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
         IDictionary<ColumnType, PointF> Peaks { get; }
         string InfText { get; }
         DateTime Date { get; }
-        JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC Detectors { get; }
-        OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON InitDetectorsAndParent(JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC p0, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD p1);
+        IDetectorList Detectors { get; }
+        OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON InitDetectorsAndParent(IDetectorList p0, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD p1);
         GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD ParentLog { get; }
         string CompoundName { get; set; }
         event EventHandler CompoundNameChanged;

@@ -15,7 +15,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
     /// StaticPressureNodesOverlayController). The sea-level node is left out while the atmospheric
     /// pressure is unknown. Marks follow changes of the nodes and of the atmospheric pressure.
     /// </summary>
-    public class StaticPressureNodesOverlay : MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE
+    public class StaticPressureNodesOverlay : IStaticPressureNodesOverlay
     {
         private const string MarkName = "StaticPressureNode";
         private readonly EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH units;

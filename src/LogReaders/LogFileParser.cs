@@ -13,7 +13,7 @@ namespace LogReaders
         /// <summary>
         /// Returns the format whose column count matches the file, or null when none does.
         /// </summary>
-        public static GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI Parse(BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM versionDetector, string filePath, LogType logType)
+        public static GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI Parse(ILogVersionDetector versionDetector, string filePath, LogType logType)
         {
             return versionDetector.BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(filePath, logType, hasHeaders => 0);
         }

@@ -14,7 +14,7 @@ using System.Text.RegularExpressions;
 
 namespace LogReaders
 {
-	using Localization = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM;
+	using Localization = IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.ILogVersionDetector;
 
 	/// <summary>
 	/// Class for opening PELRARO, CPT and Gregg log files.

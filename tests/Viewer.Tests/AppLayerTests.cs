@@ -40,7 +40,7 @@ namespace Viewer.Tests
             File.WriteAllLines(Path.ChangeExtension(dat, "bin.response.xml"), rows);
 
             var tests = container.Resolve<OEKCJHEEHEDANJFKLKAPBIJEHBKHJBIJIEGP>();
-            tests.Initialize(dat, container.Resolve<JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC>(), null);
+            tests.Initialize(dat, container.Resolve<IDetectorList>(), null);
 
             Assert.Null(tests.PostResponse);
             OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON pre = tests.PreResponse;

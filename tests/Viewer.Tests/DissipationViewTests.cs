@@ -55,7 +55,7 @@ namespace Viewer.Tests
 
             // Pressures drawn in psi, the English unit.
             container.Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>().DefaultUnitType = UnitSystem.English;
-            var format = container.Resolve<BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM>().BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
+            var format = container.Resolve<ILogVersionDetector>().BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
             EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN log = container.Resolve<Func<LogType, EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>>()(LogType.Hpt);
             log.InitLog(dat, format, "", null, null);
             return ((FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH)log).DissipationLog;

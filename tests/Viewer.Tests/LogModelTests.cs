@@ -199,7 +199,7 @@ namespace Viewer.Tests
 
             var ratio = container.Resolve<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>("Tension");
             Assert.Equal(110f / 1000f / 5100f, ratio.GetNativeValue(cpt.DataTable[0]), 6);
-            Assert.IsType<Fennoro.Log.Util.DetectorColumnTitleProvider>(container.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP>());
+            Assert.IsType<Fennoro.Log.Util.DetectorColumnTitleProvider>(container.Resolve<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.IValueTypeTitleProvider>());
 
             // A converter registered through the converter registry follows the unit preferences.
             container.RegisterInstance<IUnitSettingsCore>(new Settings());

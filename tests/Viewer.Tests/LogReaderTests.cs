@@ -145,8 +145,8 @@ namespace Viewer.Tests
             UnityConfiguration.Configure(container);
 
             Assert.IsType<PBGDEEMCGLOOJHIGOADDKNBJNKKKKCPBJEDL>(container.Resolve<NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN>());
-            Assert.IsType<LKFINGPLIOGLKLKIICBLCOFOAMDMBPFDLHMH>(container.Resolve<BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM>());
-            Assert.IsType<PNBAHODEPIAGDMLLIKDEGKFCHIINAJAJDIAN>(container.Resolve<JOLOMKIMEPFHPGLPEJILFBPDPODOMHEIHJMA>());
+            Assert.IsType<LKFINGPLIOGLKLKIICBLCOFOAMDMBPFDLHMH>(container.Resolve<ILogVersionDetector>());
+            Assert.IsType<PNBAHODEPIAGDMLLIKDEGKFCHIINAJAJDIAN>(container.Resolve<IAreaFactorReader>());
             Assert.NotSame(container.Resolve<BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC>(), container.Resolve<BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC>());
             Assert.Same(container.Resolve<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO>(), container.Resolve<FNDIAGDINFFBDEKLCLDGJJEIFMFDMPLIKLMO>());
         }
@@ -217,7 +217,7 @@ namespace Viewer.Tests
                 Assert.IsAssignableFrom<JLKAGLMOHOEMCMLHGJAOBPNDCHHMGBDJGDBE>(ffd);
                 Assert.Throws<ArgumentException>(() => ffd.InitLog(dat, logTypes[LogType.Hpt].EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP(), "", null, null));
 
-                var format = container.Resolve<BEELPOAGDHBEHKNOBEBFHJJPDJHLCHOAPNIM>().BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
+                var format = container.Resolve<ILogVersionDetector>().BAJBIENKIBPPOHNPPLCFEGFBELIENBGFDOHL(dat, LogType.Hpt, hasHeaders => 0);
                 EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN log = container.Resolve<Func<LogType, EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>>()(LogType.Hpt);
                 log.InitLog(dat, format, "", null, null);
 

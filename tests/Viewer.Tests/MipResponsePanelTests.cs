@@ -65,7 +65,7 @@ namespace Viewer.Tests
             string file = Path.Combine(dir, name + ".bin.response.xml");
             File.WriteAllLines(file, rows);
             var response = container.Resolve<Func<string, OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON>>()(file)
-                .InitDetectorsAndParent(container.Resolve<JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC>().AssignDefaultNames(), null);
+                .InitDetectorsAndParent(container.Resolve<IDetectorList>().AssignDefaultNames(), null);
             return container.Resolve<Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ>>()(response);
         }
 

@@ -40,7 +40,7 @@ namespace Viewer.Tests
             File.WriteAllLines(file, Enumerable.Range(0, 3).Select(r => string.Join("\t", Enumerable.Range(1, columns.Count - 1)
                 .Select(i => (i == det1 ? (r == 1 ? peak : 1f) : i == time ? r * 2.5f : 0f).ToString(CultureInfo.InvariantCulture)))));
             var response = container.Resolve<Func<string, OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON>>()(file)
-                .InitDetectorsAndParent(container.Resolve<JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC>().AssignDefaultNames(), null);
+                .InitDetectorsAndParent(container.Resolve<IDetectorList>().AssignDefaultNames(), null);
             return container.Resolve<Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ>>()(response);
         }
 

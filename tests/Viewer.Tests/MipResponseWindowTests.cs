@@ -55,7 +55,7 @@ namespace Viewer.Tests
             if (inf != null)
                 File.WriteAllText(Path.ChangeExtension(file, ".INF"), inf);
             var response = container.Resolve<Func<string, OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON>>()(file)
-                .InitDetectorsAndParent(container.Resolve<JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC>().AssignDefaultNames(), null);
+                .InitDetectorsAndParent(container.Resolve<IDetectorList>().AssignDefaultNames(), null);
             return container.Resolve<Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ>>()(response);
         }
 

@@ -23,7 +23,7 @@ namespace Fennoro.Log
                 .RegisterType<Fennoro.Log.Data.Providers.Masked.IMaskedDataProvider>(new InjectionFactory(c => c.Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>()))
                 .RegisterType<ECUFlasher.Logger.IExportSizeView, Fennoro.Log.UI.TimeGraphExporterForm>()
                 .RegisterType<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.EPNOAFAJMAJBLIFDOAAJIPJBLIDFNGGJGLKD, Fennoro.Log.Graphing.MLGraph>()
-                .RegisterType<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP, DetectorColumnTitleProvider>()
+                .RegisterType<IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.IValueTypeTitleProvider, DetectorColumnTitleProvider>()
                 .RegisterType<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>("Tip", new InjectionFactory(c => new AreaCorrectedTip(
                     c.Resolve<Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ>>(), c.Resolve<DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB>(), ConeAreaFactors(c))))
                 .RegisterType<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>("Friction", new InjectionFactory(c => new AreaCorrectedFriction(

@@ -36,7 +36,7 @@ namespace Fennoro.Apps.DisplayLog.Log
             _responseFactory = responseFactory;
         }
 
-		public void Initialize(string datFilename, JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC detectors, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD parentLog)
+		public void Initialize(string datFilename, IDetectorList detectors, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD parentLog)
 		{
             // Runs at most once per instance; a second call throws.
             if (initialized) throw new InvalidOperationException();
