@@ -64,7 +64,7 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
                     c.IsRegistered<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>(logType.ToString())
                         ? c.Resolve<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN>(logType.ToString())
                         : c.Resolve<LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF>())
-                .RegisterType<IDetectorList, FEGCEPOFPEHFJCLCIMNIONDMFCFCDGANLMPJ>()
+                .RegisterType<IDetectorList, MipDetectorCollection>()
                 // The log lists (overlay, cross-section, SWL): each keeps the logs of one version family.
                 .RegisterType(typeof(GGELBNGPBHNBDPCEHANAPHPKNNABHFFGMPLN<>), typeof(FNFJBMIOLOALGCJIECICMLHMKJGEALBELLDL<>))
                 .RegisterType<EMGDDCODHLNJMODGGGBOBOMDFLKCBIOAGNGN, MipLog>(LogType.Mip.ToString())
