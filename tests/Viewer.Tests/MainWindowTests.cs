@@ -106,6 +106,8 @@ namespace Viewer.Tests
                 program.GetField("bootstrapper", flags).SetValue(null, bootstrapper);
                 c.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
                 program.GetField("appSettings", flags).SetValue(null, c.Resolve<Fennoro.Apps.DisplayLog.IDLAppSettings>());
+                // The depths below are in feet, whatever unit system the saved settings hold.
+                c.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>().DefaultUnitType = Fennoro.Log.Data.UnitSystem.English;
                 int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[Fennoro.Log.Data.LogType.Hpt]
                     .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
                 System.IO.File.WriteAllLines(dat, new[] { "1.0", "2.0" }.Select(d => string.Join("\t", Enumerable.Repeat(d, columns))));
