@@ -144,8 +144,11 @@ namespace Viewer.Tests
                     viewer.AltValueType = viewer.Logs.AllowedValueTypes.First(t => t != viewer.PriValueType && !DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(t, ec));
                     Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count));
                     var units = c.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>();
-                    units.DefaultUnitType = units.DefaultUnitType == UnitSystem.English ? UnitSystem.Metric : UnitSystem.English;
-                    Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count));
+                    var before = units.DefaultUnitType;
+                    units.DefaultUnitType = before == UnitSystem.English ? UnitSystem.Metric : UnitSystem.English;
+                    // The unit system is saved in the user's settings: the one found is put back for the tests after.
+                    try { Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count)); }
+                    finally { units.DefaultUnitType = before; }
                 }
                 finally { foreach (var dat in dats) { File.Delete(dat); } }
             }
