@@ -13,7 +13,7 @@ namespace Viewer.Tests
 {
     public class AppLayerTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "j7-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "applayer-" + Guid.NewGuid().ToString("N"));
 
         public AppLayerTests() { Directory.CreateDirectory(dir); }
 

@@ -18,7 +18,7 @@ namespace Viewer.Tests
 {
     public class DissipationViewTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "j3-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "dissipation-" + Guid.NewGuid().ToString("N"));
         private readonly EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA();
 
         public DissipationViewTests()

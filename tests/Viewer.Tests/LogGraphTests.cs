@@ -127,35 +127,35 @@ namespace Viewer.Tests
         [Fact]
         public void CrossSectionFollowsAUnitChangeWhenALogLacksTheAlternateType()
         {
-            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            WithHptAndEcLogs((c, viewer, stack, ec) =>
             {
-                var c = bootstrapper.Container;
-                var dats = new[] { WriteLog(c, LogType.Hpt, 2), WriteLog(c, LogType.EC, 3) };
-                try
-                {
-                    var loader = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
-                    var viewer = c.Resolve<DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII>();
-                    var stack = new Fennoro.Components.Graphing.StackedLineGraph();
-                    viewer.AttachToGraph(stack);
-                    viewer.Logs.Add(loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[0], LogType.Hpt));
-                    var ec = loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[1], LogType.EC);
-                    viewer.Logs.Add(ec);
-                    // An alternate type only the HPT log has, so the EC log's chart keeps one line.
-                    viewer.AltValueType = viewer.Logs.AllowedValueTypes.First(t => t != viewer.PriValueType && !DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(t, ec));
-                    Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count));
-                    var units = c.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>();
-                    var before = units.DefaultUnitType;
-                    units.DefaultUnitType = before == UnitSystem.English ? UnitSystem.Metric : UnitSystem.English;
-                    // The unit system is saved in the user's settings: the one found is put back for the tests after.
-                    try { Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count)); }
-                    finally { units.DefaultUnitType = before; }
-                }
-                finally { foreach (var dat in dats) { File.Delete(dat); } }
-            }
+                // An alternate type only the HPT log has, so the EC log's chart keeps one line.
+                viewer.AltValueType = viewer.Logs.AllowedValueTypes.First(t => t != viewer.PriValueType && !DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(t, ec));
+                Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count));
+                var units = c.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>();
+                var before = units.DefaultUnitType;
+                units.DefaultUnitType = before == UnitSystem.English ? UnitSystem.Metric : UnitSystem.English;
+                // The unit system is saved in the user's settings: the one found is put back for the tests after.
+                try { Assert.Equal(new[] { 2, 1 }, stack.Select(g => g.GraphLines.Count)); }
+                finally { units.DefaultUnitType = before; }
+            });
         }
 
         [Fact]
         public void CrossSectionRemovesALogWhoseChartHasNoLines()
+        {
+            WithHptAndEcLogs((c, viewer, stack, ec) =>
+            {
+                // A primary type only the HPT log has and no alternate: the EC log's chart has no line.
+                viewer.PriValueType = viewer.Logs.AllowedValueTypes.First(t => !DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(t, ec));
+                Assert.Equal(new[] { 1, 0 }, stack.Select(g => g.GraphLines.Count));
+                viewer.Logs.RemoveAt(1);
+                Assert.Single(Assert.Single(stack).GraphLines);
+            });
+        }
+
+        // The cross-section with an HPT log and an EC log, each in its own chart.
+        private static void WithHptAndEcLogs(Action<IUnityContainer, DLCDHKEPMGBINHDCHPEBBLIAHDKGIGCCDCII, Fennoro.Components.Graphing.StackedLineGraph, DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG> body)
         {
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             {
@@ -170,11 +170,7 @@ namespace Viewer.Tests
                     viewer.Logs.Add(loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[0], LogType.Hpt));
                     var ec = loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[1], LogType.EC);
                     viewer.Logs.Add(ec);
-                    // A primary type only the HPT log has and no alternate: the EC log's chart has no line.
-                    viewer.PriValueType = viewer.Logs.AllowedValueTypes.First(t => !DRARENEX.ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.CPAPHHOMMLADPJDCFJOADLCADPPPJOHEMEJF(t, ec));
-                    Assert.Equal(new[] { 1, 0 }, stack.Select(g => g.GraphLines.Count));
-                    viewer.Logs.RemoveAt(1);
-                    Assert.Single(Assert.Single(stack).GraphLines);
+                    body(c, viewer, stack, ec);
                 }
                 finally { foreach (var dat in dats) { File.Delete(dat); } }
             }
@@ -183,7 +179,7 @@ namespace Viewer.Tests
         // A .dat of the type's default layout, as WriteHptLog.
         private static string WriteLog(IUnityContainer c, LogType type, int rows)
         {
-            string dat = Path.Combine(Path.GetTempPath(), "j6-" + Guid.NewGuid().ToString("N") + ".dat");
+            string dat = Path.Combine(Path.GetTempPath(), "loggraph-" + Guid.NewGuid().ToString("N") + ".dat");
             int columns = c.Resolve<DRARENEX.FILGAAEMJOOFMLMFKDOMLDEMLEBHFCIABOGL>().HEOAEAFNLCMMLBKFIMMBFGAHIFKBJKICJIHC()[type]
                 .EPFIJKPNEEHLHAEAKBEJPICJLFCJOPKMMLCP().NMOHLPBLKJHOFCELBNGPJLPKGOEMHFDEKDPP().Count;
             File.WriteAllLines(dat, Enumerable.Range(1, rows).Select(d => string.Join("\t", Enumerable.Range(0, columns).Select(i => (d + i / 10f).ToString("0.0", CultureInfo.InvariantCulture)))));

@@ -39,7 +39,7 @@ namespace Viewer.Tests
             var program = typeof(GARRARIX.NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN).Assembly.GetType("GARRARIX.Program");
             var bootField = program.GetField("bootstrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             var settingsField = program.GetField("appSettings", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j9-" + Guid.NewGuid().ToString("N") + ".dat");
+            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "runtime-" + Guid.NewGuid().ToString("N") + ".dat");
             using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             try
             {
@@ -69,7 +69,7 @@ namespace Viewer.Tests
         [Fact]
         public void MipLogsGraphEnablesMipDetectors()
         {
-            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j9-" + Guid.NewGuid().ToString("N") + ".dat");
+            string dat = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "runtime-" + Guid.NewGuid().ToString("N") + ".dat");
             using (var bootstrapper = new EJFKAKBACNAHMOGIKAECEHEOFNDEKEHEOELD.NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
             try
             {
