@@ -94,7 +94,7 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         void OnOwnerChanged(object sender, System.EventArgs e)
         {
             // After disposal, owner changes are ignored, so no further attach or detach calls
-            // happen even while the subscription remains.
+            // happen.
             if (_disposed)
             {
                 return;
