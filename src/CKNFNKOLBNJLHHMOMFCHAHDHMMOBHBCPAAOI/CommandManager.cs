@@ -93,10 +93,10 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
         {
             if (control == null || command == null)
                 throw new ArgumentNullException();
-            // A control can carry only one command in its Tag. Any earlier binding is removed
-            // first so that two commands never drive the same control.
+            // A control can carry only one command in its Tag. An earlier binding to another
+            // command is removed first so that two commands never drive the same control.
             var command1 = control.Tag as JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO;
-            if (command1 != null && bindings.ContainsKey(command1))
+            if (command1 != null && command1 != command && bindings.ContainsKey(command1))
                 Unbind(control);
             // GetBoundItems subscribes to the command's change events the first time the command
             // is seen. Every later binding shares that single subscription.
@@ -115,7 +115,7 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
             if (item == null || command == null)
                 throw new ArgumentNullException();
             var command1 = item.Tag as JNIAGBAMBFIKCIEOMFHANFANNHMPCDBODDKO;
-            if (command1 != null && bindings.ContainsKey(command1))
+            if (command1 != null && command1 != command && bindings.ContainsKey(command1))
                 Unbind(item);
             var l = GetBoundItems(command);
             if (l.Contains(item))

@@ -82,6 +82,10 @@ namespace Viewer.Tests
             Assert.False(manager.ProcessCmdKey(ref msg, Keys.Control | Keys.O));
             Assert.Equal(1, open.Runs);
 
+            // Binding the item again to its own command keeps the command's shortcut.
+            manager.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(item, open);
+            Assert.Equal(Keys.Control | Keys.O, manager.GetShortcut(open));
+
             // Unbinding the last item unbinds the command, which drops its shortcut too.
             open.SetCanExecute(true);
             manager.IGHENCDCDHGCFKIGMOIGPKNJMAAEFPFDIDMA(item);
