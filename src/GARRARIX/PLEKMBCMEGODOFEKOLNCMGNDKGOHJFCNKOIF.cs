@@ -457,7 +457,7 @@ namespace GARRARIX
 					}
 					else
 					{
-						panelHeight = graphTop + graphArea.Top - (graph.Height - graphArea.Bottom) + sidePanelHeight;
+						panelHeight = graphTop + graphArea.Top + (graph.Height - graphArea.Bottom) + sidePanelHeight;
 					}
 					return new Size(width, Math.Max(graphHeight, panelHeight));
 				}

@@ -148,6 +148,19 @@ namespace Viewer.Tests
             Assert.Equal("Benzene", View(post).CompoundName);
         }
 
+        // With the detector list hidden (the post panel), the panel at its minimum size still holds
+        // the side stack, which is centred on the plot area.
+        [Fact]
+        public void ThePanelAtItsMinimumSizeHoldsTheSideStack()
+        {
+            var post = Panels()[1];
+            post.Log = Test("post");
+            var view = (Control)post.View;
+            view.Size = View(post).DesiredMinSize;
+            view.PerformLayout();
+            Assert.True(view.Controls.Cast<Control>().Where(c => c.Visible).All(c => c.Top >= 0 && c.Bottom <= view.Height));
+        }
+
         // The graph menu: a baseline can always be set at the clicked height; once one is set the
         // peak can be set at the clicked point and both removed; the last items show the test's
         // information and add it to the multi-log view.
