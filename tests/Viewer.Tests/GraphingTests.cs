@@ -132,6 +132,18 @@ namespace Viewer.Tests
             Assert.Equal(before, AxisRange.FromAxis(graph.YAxis));
         }
 
+        // A linear axis over less than one unit is still divided inside its range.
+        [Fact]
+        public void AnAxisBelowOneUnitIsDividedInsideItsRange()
+        {
+            var graph = new SingleLineGraph();
+            graph.YAxis.Min = 0;
+            graph.YAxis.Max = 0.5f;
+            using (var bmp = new Bitmap(1, 1))
+            using (var g = Graphics.FromImage(bmp))
+                Assert.True(graph.YAxis.GetDivLength(g, 300) < 0.5f);
+        }
+
         [Fact]
         public void YAxesAreAccepted()
         {

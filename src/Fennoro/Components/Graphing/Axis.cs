@@ -1112,11 +1112,11 @@ namespace Fennoro.Components.Graphing
 			else
 				fontHeight = (int)Math.Floor(drawLength / (EstimateMaxLabelLength(g) * 2));
 
-			// Largest candidate step is one power of ten below the range, and never below 1 (pwr
-			// is clamped to 0). Example: Range 250 gives log10 2.39, floor 2, minus 1, so pwr 1
-			// and the first step tried is 10.
+			// The first step tried is one power of ten below the range, and never below one
+			// decade on a log axis (pwr is clamped to 0). Example: Range 250 gives log10 2.39,
+			// floor 2, minus 1, so pwr 1 and the first step tried is 10; range 0.5 tries 0.01.
 			pwr = (int)Math.Floor(Math.Log(dataDiff, 10)) - 1;
-			if (pwr < 0)
+			if (pwr < 0 && Parent.Logarithmic)
 				pwr = 0;
 
 			float divLen;
