@@ -89,6 +89,10 @@ namespace GARRARIX
 							singleLineGraph.YAxis.UnitText = UnityContainerExtensions.Resolve<DRARENEX.EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>(NOBLNNELCIHHEAONHHCLHLMHNPAOMKMELCAN.PMMFGJDHOFODKAHEAOMCDNGNBFMPHCBMMPDH(), Array.Empty<ResolverOverride>()).GetUnit(postLog.GetAllowedValueTypes().ToArray()[prePostResponseDetector]).Symbol;
 							singleLineGraph.GraphLines.Add(lineObj);
 						}
+						if (converter != null)
+						{
+							HPGLDJAALPOJKHNIPABOFAGAJPHONMHDAEIK.PFMEHBMAFGIAPNAJIAJLEMIGOKLCKIDLIAFK(converter);
+						}
 					}
 					else
 					{

@@ -146,6 +146,10 @@ namespace GARRARIX
 						singleLineGraph.YAxis.UnitText = service.GetUnit(responseLog.GetAllowedValueTypes().ToArray()[prePostResponseDetector]).Symbol;
 						singleLineGraph.GraphLines.Add(graphLine);
 					}
+					if (converter != null)
+					{
+						HPGLDJAALPOJKHNIPABOFAGAJPHONMHDAEIK.PFMEHBMAFGIAPNAJIAJLEMIGOKLCKIDLIAFK(converter);
+					}
 				}
 				else
 				{

@@ -109,6 +109,47 @@ namespace Viewer.Tests
             }
         }
 
+        // File > Print of two tests whose detector has a user baseline and peak: the converter
+        // each test's marks are placed with is registered with the units service and released
+        // again, so the service holds no more converters after the job than before it.
+        [Fact]
+        public void PrePostPrintReleasesTheBaselineConverters()
+        {
+            var doc = container.Resolve<IIAAOABBOHCLBPGBPIHNBKPMAFHKPLJENDMN>();
+            doc.MipResponse.PreLog = Test("pre", 9f);
+            doc.MipResponse.PostLog = Test("post", 4f);
+            var window = new Window();
+            window.SetDoc(doc.MipResponse);
+            var presenter = container.Resolve<IMipResponsePresenter>();
+            presenter.InitParent(window);
+            foreach (var log in new[] { doc.MipResponse.PreLog, doc.MipResponse.PostLog })
+            {
+                log.UserBaseLines[ColumnType.Det1] = 1f;
+                log.UserPeaks[ColumnType.Det1] = new PointF(2.5f, 4f);
+            }
+            var options = new Stub<NOFBGBPIFEEKCNKOBKAICGBDBBPHAEMAJEJB.OFIFBPEAIKJCPEGMJHMEGCBAEHDKAMJEGLBO>();
+            options.Values["get_PrePostResponseDetectors"] = new[] { doc.MipResponse.PreLog.GetAllowedValueTypes().ToList().FindIndex(v => (v as FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ)?.ColumnType == ColumnType.Det1) };
+            var printDoc = container.Resolve<GPDFLAFJODMAOIICEBCCOECPHIJFEPDJDLLH>(new Unity.Resolution.ParameterOverride("options", options.Object));
+            printDoc.Document = doc;
+            printDoc.PrintType = Fennoro.Apps.DisplayLog.PrintType.MipResponsePrePost;
+            var units = container.Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>();
+            var converters = (System.Collections.ICollection)units.GetType().GetField("converters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(units);
+            int before = converters.Count;
+            using (var page = new Bitmap(827, 1169))
+            using (var g = Graphics.FromImage(page))
+            {
+                Action<string, object> call = (name, args) => typeof(System.Drawing.Printing.PrintDocument).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(printDoc, new[] { args });
+                var pageArgs = new System.Drawing.Printing.PrintPageEventArgs(g, new Rectangle(100, 100, 627, 969), new Rectangle(0, 0, 827, 1169), printDoc.DefaultPageSettings);
+                call("OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+                // The pre test's page, then the post test's.
+                call("OnPrintPage", pageArgs);
+                call("OnPrintPage", pageArgs);
+                call("OnEndPrint", new System.Drawing.Printing.PrintEventArgs());
+            }
+            Assert.Equal(before, converters.Count);
+            presenter.Dispose();
+        }
+
         // A zoom or pan on one graph moves the other with it, until the presenter is disposed.
         [Fact]
         public void ScaleChangesOnOneGraphFollowOnTheOtherUntilDisposed()
