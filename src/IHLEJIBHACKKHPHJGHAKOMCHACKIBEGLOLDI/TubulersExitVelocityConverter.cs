@@ -184,7 +184,8 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI
 			{
 				ColumnType.FlowAvg,
 				ColumnType.EC,
-				ColumnType.HptAvg
+				ColumnType.HptAvg,
+				ColumnType.Depth
 			}.AsReadOnly();
 		}
 
