@@ -99,6 +99,31 @@ namespace Viewer.Tests
         }
     
         [Fact]
+        public void NewSecondaryLogRefillsThePanelLineThatReadsIt()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                var dats = new[] { WriteLog(c, LogType.Hpt, 2), WriteLog(c, LogType.EC, 3), WriteLog(c, LogType.EC, 4) };
+                try
+                {
+                    var loader = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>();
+                    var hpt = loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[0], LogType.Hpt);
+                    var ec = loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[1], LogType.EC);
+                    var graph = c.Resolve<Func<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, Fennoro.Log.Graph.ILogStackedGraph>>()(hpt);
+                    var stack = new Fennoro.Components.Graphing.StackedLineGraph();
+                    graph.AttachToGraph(stack);
+                    graph.SecondaryLog = ec;
+                    // The first chart's alternate line shows a type only the EC log has.
+                    graph.SetGraphTypes(0, graph.GetGraphPrimaryType(0), c.Resolve<DRARENEX.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>().ValueTypes.First(t => t.IsAvailableForLog(ec) && !t.IsAvailableForLog(hpt)));
+                    graph.SecondaryLog = loader.CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dats[2], LogType.EC);
+                    Assert.Equal(4, stack[0].GraphLines[1].Count);
+                }
+                finally { foreach (var dat in dats) { File.Delete(dat); } }
+            }
+        }
+
+        [Fact]
         public void CrossSectionShowsOneChartPerLogInListOrder()
         {
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())

@@ -1199,8 +1199,8 @@ namespace Fennoro.Log.Graph
                         {
                             usesSecondaryFields = true;
                             gl = silg.GraphLines[0];
-                            // This adds a second entry for a line that is already bound, so a
-                            // repeated attach throws on the duplicate key.
+                            // The line's old style binding is released before it is bound again.
+                            _plotStyleBindings[gl].Dispose(); _plotStyleBindings.Remove(gl);
                             BindPlotStyle(priType, gl);
                             PopulateGraphLine(gl, priType);
                         }
@@ -1208,6 +1208,7 @@ namespace Fennoro.Log.Graph
                         {
                             usesSecondaryFields = true;
                             gl = silg.GraphLines[1];
+                            _plotStyleBindings[gl].Dispose(); _plotStyleBindings.Remove(gl);
                             BindPlotStyle(altType, gl);
                             PopulateGraphLine(gl, altType);
                         }
