@@ -146,7 +146,8 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual void Dispose(bool disposing)
         {
-            // Dispose may run more than once. The finalizer also disposes the synchronizer.
+            // Dispose may run more than once. Only an explicit Dispose disposes the synchronizer:
+            // the finalizer leaves that managed object untouched.
             if (disposed)
             {
                 return;
@@ -154,10 +155,10 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 
             disposed = true;
 
-            synchronizer.Dispose();
-
             if (disposing)
             {
+                synchronizer.Dispose();
+
                 // Only an explicit Dispose suppresses finalization, because the finalizer path is
                 // already finalizing.
                 System.GC.SuppressFinalize(this);

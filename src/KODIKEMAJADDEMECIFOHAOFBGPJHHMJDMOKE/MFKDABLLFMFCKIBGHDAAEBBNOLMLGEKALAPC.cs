@@ -109,13 +109,14 @@ namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
 				return;
 			}
 			_disposed = true;
-			// Stored bindings are disposed in the order they were added.
-			foreach (IDisposable disposable in _bindings)
-			{
-				disposable.Dispose();
-			}
+			// Stored bindings are disposed in the order they were added, by an explicit Dispose
+			// only: on the finalizer thread they may already be finalized, so they are not touched.
 			if (disposing)
 			{
+				foreach (IDisposable disposable in _bindings)
+				{
+					disposable.Dispose();
+				}
 				// Only an explicit Dispose suppresses finalization; the finalizer path passes
 				// false and skips this.
 				GC.SuppressFinalize(this);

@@ -51,6 +51,17 @@ public class CollectionsBindingTests
     }
 
     [Fact]
+    public void TransformedListKeepsFollowingWhenItsContextIsCollected()
+    {
+        var source = new ObservableItemCollection<int>();
+        // The context is made and dropped in a frame of its own, so the collector finds no reference to it.
+        var copy = ((Func<MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<int>>)(() => source.Transform(Context(), i => i * 10)))();
+        for (int n = 0; n < 3; n++) { GC.Collect(); GC.WaitForPendingFinalizers(); }
+        source.Add(5);
+        Assert.Equal(new[] { 50 }, copy);
+    }
+
+    [Fact]
     public void PropertyBindingFollowsTheWholeChainAndReplacedLinks()
     {
         var owner = new Node();
