@@ -75,6 +75,33 @@ namespace Viewer.Tests
         }
     
         [Fact]
+        public void LogGraphMovedToAnotherGraphStillReportsGraphChanges()
+        {
+            // Graph changes are posted to the UI thread, as in the program: the window's message loop delivers them.
+            var previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                string dat = WriteHptLog(c, 2);
+                try
+                {
+                    var graph = c.Resolve<Func<DRARENEX.NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>()(c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt));
+                    int changes = 0;
+                    graph.GraphChanged += (s, e) => changes++;
+                    graph.AttachToGraph(new Fennoro.Components.Graphing.StackedLineGraph());
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.NotEqual(0, changes);
+                    changes = 0;
+                    graph.AttachToGraph(new Fennoro.Components.Graphing.StackedLineGraph());
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.NotEqual(0, changes);
+                }
+                finally { File.Delete(dat); System.Threading.SynchronizationContext.SetSynchronizationContext(previous); }
+            }
+        }
+
+        [Fact]
         public void LogOpenedTwiceBuildsOneLogGraphEachTime()
         {
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())

@@ -553,6 +553,9 @@ namespace Fennoro.Log.Graph
         public void AttachToGraph(IStackedLineGraph graph)
         {
             if (Graph != null) { DetachFromGraph(); }
+            // DetachFromGraph unsubscribes from GraphChanged, so it is subscribed again here, once.
+            _logGraphCommon.GraphChanged -= OnGraphChanged;
+            _logGraphCommon.GraphChanged += OnGraphChanged;
             // This must be read before _logGraphCommon.AttachToGraph, which calls
             // AttachToGraphCore and fills the lists.
             var needsDefaultGraphs = priSLGraphTypes == null;
@@ -616,7 +619,7 @@ namespace Fennoro.Log.Graph
         public void DetachFromGraph()
         {
             // This unsubscribes from GraphChanged even when no graph is attached, so after Dispose
-            // this object no longer forwards graph changes.
+            // this object no longer forwards graph changes; AttachToGraph subscribes again.
             if (_logGraphCommon != null) { _logGraphCommon.GraphChanged -= OnGraphChanged; }
             if (Graph == null) { return; }
             Graph.GraphRemoved -= SlGraph_GraphRemoved;
