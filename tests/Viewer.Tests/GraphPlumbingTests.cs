@@ -160,6 +160,27 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void ObjectFileStore_LoadsSavedStylesAndRefusesOtherFrameworkTypes()
+        {
+            var binder = (System.Runtime.Serialization.SerializationBinder)Activator.CreateInstance(
+                typeof(Fennoro.Log.Storage.ObjectFileStore).GetNestedType("RestrictedBinder", System.Reflection.BindingFlags.NonPublic));
+            Func<object, object> saveAndLoad = saved =>
+            {
+                var stream = new MemoryStream();
+                new BinaryFormatter().Serialize(stream, saved);
+                stream.Position = 0;
+                return new BinaryFormatter { Binder = binder }.Deserialize(stream);
+            };
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => saveAndLoad(new System.Collections.Hashtable { { "a", 1 } }));
+
+            var style = new Fennoro.Log.Graph.GraphPlotStyle { LineColor = Color.Red, LineStyle = System.Drawing.Drawing2D.DashStyle.Dash };
+            var styles = new Dictionary<LogType, Dictionary<string, Fennoro.Log.Graph.IGraphPlotStyle>> { { LogType.EC, new Dictionary<string, Fennoro.Log.Graph.IGraphPlotStyle> { { "a", style } } } };
+            var loaded = (Dictionary<LogType, Dictionary<string, Fennoro.Log.Graph.IGraphPlotStyle>>)saveAndLoad(styles);
+            Assert.Equal(Color.Red, loaded[LogType.EC]["a"].LineColor);
+            Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, loaded[LogType.EC]["a"].LineStyle);
+        }
+
+        [Fact]
         public void AxisPage_AppliesEveryPrecisionItemAndTheRange()
         {
             var graph = new SingleLineGraph();

@@ -77,14 +77,19 @@ namespace Fennoro.Log.Storage
             if (ns.StartsWith("Fennoro.", StringComparison.Ordinal))
                 return true;
 
-            if (ns == "System")
-                return type.FullName != "System.DelegateSerializationHolder";
-
-            return ns == "System.Collections" ||
-                ns == "System.Collections.Generic" ||
-                ns == "System.Globalization" ||
-                ns == "System.Drawing";
+            return type.IsPrimitive || type == typeof(string) || type == typeof(DateTime) ||
+                Array.IndexOf(FrameworkTypes, type.FullName) >= 0;
         }
+
+        // The framework types the program's saved objects hold besides plain values: lists,
+        // dictionaries with their default key comparers, colours and line styles.
+        private static readonly string[] FrameworkTypes =
+        {
+            "System.Collections.Generic.List`1", "System.Collections.Generic.Dictionary`2",
+            "System.Collections.Generic.KeyValuePair`2", "System.Collections.Generic.GenericEqualityComparer`1",
+            "System.Collections.Generic.EnumEqualityComparer`1", "System.Collections.Generic.ObjectEqualityComparer`1",
+            "System.Drawing.Color", "System.Drawing.Drawing2D.DashStyle"
+        };
 
         private sealed class RestrictedBinder : SerializationBinder
         {
