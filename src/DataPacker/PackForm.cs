@@ -137,7 +137,9 @@ namespace DataPacker
             // Labels for the listed files stack downward from just below the README label, 5
             // pixels apart.
             int y = readmeFileLabel.Bottom + 5;
-            if(dataFiles != null) {
+            // The rows are built at the first paint after a choice; the choice handlers dispose them.
+            bool build = fileLabels.All(l => l.IsDisposed);
+            if(build && dataFiles != null) {
                 foreach(string fileName in dataFiles.Select(x => Path.GetFileName(x))) {
                     // A .ctph file is shown in the README label itself instead of getting its own
                     // row.
@@ -157,7 +159,7 @@ namespace DataPacker
                     y = fileLabel.Bottom + 5;
                 }
             }
-            if(autosaveFiles != null) {
+            if(build && autosaveFiles != null) {
                 // The autosave list starts its own stack below the autosave label, independent of
                 // the data file rows.
                 y = autosaveFileLabel.Bottom + 5;

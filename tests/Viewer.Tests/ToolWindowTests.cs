@@ -35,7 +35,16 @@ public class ToolWindowTests
             Assert.Equal(new[] { "au12345.001", "au12345.ads" }, pick("au12345.ads", "^au[0-9]{5}$"));
             Assert.Empty(pick("au1234.ads", "^au[0-9]{5}$"));
             using (var form = new PackForm())
+            {
                 Assert.NotNull(form.Icon);
+                // A repaint keeps one row for each listed file.
+                typeof(PackForm).GetField("dataFiles", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, Directory.GetFiles(dir).ToList());
+                MethodInfo paint = typeof(PackForm).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance);
+                using (var g = form.CreateGraphics())
+                    for (int i = 0; i < 2; i++)
+                        paint.Invoke(form, new object[] { new System.Windows.Forms.PaintEventArgs(g, form.ClientRectangle) });
+                Assert.Equal(8, form.Controls.OfType<System.Windows.Forms.Label>().Count(l => l.Text.Contains(".")));
+            }
         }
         finally
         {
