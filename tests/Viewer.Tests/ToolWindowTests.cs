@@ -239,5 +239,14 @@ public class ToolWindowTests
         Assert.IsType<Fennoro.Log.UI.TimeGraphExporterForm>(dialog.View);
         Assert.IsType<GraphExportController>(container.Resolve<IGraphExportController>());
         ((IDisposable)dialog.View).Dispose();
+        // A range counted from the last graph ends at it.
+        using (var view = new Fennoro.Log.UI.TimeGraphExporterForm())
+        {
+            view.UseExporterAndUnits(new Exporter { Graph = new Exporter() }, new Units());
+            view.GraphNames = new[] { "a", "b", "c" };
+            view.GraphRangeStart = 2;
+            view.GraphRangeCount = 2;
+            Assert.Equal(1, view.GraphRangeCount);
+        }
     }
 }

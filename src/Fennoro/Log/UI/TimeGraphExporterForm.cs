@@ -214,10 +214,10 @@ namespace Fennoro.Log.UI
             {
                 if (graphNames.Count == 0) throw new InvalidOperationException();
                 // Only counts from 1 to the current maximum are accepted; the end is placed
-                // relative to the start combo.
+                // relative to the start combo and clamped to the last item.
                 if (value < 1 || value > MaxGraphRangeCount) throw new ArgumentOutOfRangeException();
 
-                invoker.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => comboTo.SelectedIndex = comboFrom.SelectedIndex + (value - 1));
+                invoker.INOGNFDGKMHFEFMKFJLDHJBAPMGEOFAOOGAC(() => comboTo.SelectedIndex = Math.Min(comboFrom.SelectedIndex + (value - 1), comboTo.Items.Count - 1));
             }
         }
 
