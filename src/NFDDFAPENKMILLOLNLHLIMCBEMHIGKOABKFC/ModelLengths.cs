@@ -85,7 +85,7 @@ namespace NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC
             if (fullPath != null)
             {
                 meterLengths.Add(fullPath, result);
-                feetLengths.Add(fullPath, (float)(3.28084 * result));
+                feetLengths[fullPath] = (float)(3.28084 * result);
             }
             if (result > maxLength)
             {
@@ -105,7 +105,7 @@ namespace NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC
             if (fullPath != null)
             {
                 feetLengths.Add(fullPath, result);
-                meterLengths.Add(fullPath, (float)(0.3048 * result));
+                meterLengths[fullPath] = (float)(0.3048 * result);
             }
             if (result > maxLength)
             {
@@ -122,8 +122,8 @@ namespace NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC
             float s = 0;
             if (data != null && Regex.IsMatch(data, "(\\[.+\\]..+.+.+,.+,.+)"))
             {
-                td = Regex.Split(Regex.Match(data, "(\\[.+\\]..+.+.+,.+,.+)").ToString(), ",")[3];
-                ts = Regex.Split(Regex.Match(data, "(<(if|doby).+>)").ToString(), "'")[1];
+                td = Regex.Split(Regex.Match(data, "(\\[.+\\]..+.+.+,.+,.+)").ToString(), ",").ElementAtOrDefault(3);
+                ts = Regex.Split(Regex.Match(data, "(<(if|doby).+>)").ToString(), "'").ElementAtOrDefault(1);
             }
             if(float.TryParse(td, out d) && d != 0 && fullPath != null && !feetLengths.ContainsKey(fullPath))
             {
@@ -172,10 +172,10 @@ namespace NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC
                     string config = sr.ReadToEnd();
                     string ssm = "";
                     float ssl = 0;
-                    if (Regex.IsMatch(config, "([AaPpPpPpPpLl][RrAaEe][HhCc][<\\(\\?\\_\\-\\+=!\\[\\{\"']?((.{0,20}[<\\(\\?\\_\\-\\+=!\\[\\{\"']?)?(([Vv]\\d\\d\\d\\d\\d\\d\\.\\d)|([Cc][e\\x80][\\s\\S])))([>\\)\\?\\_\\-\\+=!\\]\\}\"']?=.{0,20})?[>\\)\\?\\_\\-\\+=!\\]\\}\"']?)+(.+[<\\(\\?\\_\\-\\+=!\\[\\{\"']?(([Cc][e\\x80][\\s\\S])|(\\d\\d\\d\\d\\d\\d\\.\\d)|([Pp]\\#[\\s\\S])|([Ss]\\#[\\s\\S])|([Bb]([Cc][\\s\\S])))\\d?[>\\)\\?\\_\\-\\+=!\\]\\}\"']?.{0,20}[>\\)\\?\\_\\-\\+=!\\]\\}\"']?)+"))
+                    if (Regex.IsMatch(config, "([AaPpPpPpPpLl][RrAaEe][HhCc][<\\(\\?_\\-\\+=!\\[\\{\"']?((.{0,20}[<\\(\\?_\\-\\+=!\\[\\{\"']?)?(([Vv]\\d\\d\\d\\d\\d\\d\\.\\d)|([Cc][e\\x80][\\s\\S])))([>\\)\\?_\\-\\+=!\\]\\}\"']?=.{0,20})?[>\\)\\?_\\-\\+=!\\]\\}\"']?)+(.+[<\\(\\?_\\-\\+=!\\[\\{\"']?(([Cc][e\\x80][\\s\\S])|(\\d\\d\\d\\d\\d\\d\\.\\d)|([Pp]\\#[\\s\\S])|([Ss]\\#[\\s\\S])|([Bb]([Cc][\\s\\S])))\\d?[>\\)\\?_\\-\\+=!\\]\\}\"']?.{0,20}[>\\)\\?_\\-\\+=!\\]\\}\"']?)+"))
                     {
-                        string ssf = Regex.Split(Regex.Match(config, "(([Cc][e\\x80][\\s\\S])|(\\d\\d\\d\\d\\d\\d\\.\\d)|([Pp]\\#[\\s\\S])|([Ss]\\#[\\s\\S])|([Bb]([Cc][\\s\\S])))\\d?[>\\)\\?\\_\\-\\+=!\\]\\}\"']?.{0,20}[>\\)\\?\\_\\-\\+=!\\]\\}\"']?", RegexOptions.None).ToString(), "\\D")[4];
-                        ssm = Regex.Split(Regex.Match(config, "ðlÊc(\\d\\d\\d\\d\\d\\d\\.\\d)(.Ëc)?(\\d\\d\\d\\d\\d\\d\\.\\d)?").ToString(), "[ÐêÏÜËÌÎÍÊËUP]")[2];
+                        string ssf = Regex.Split(Regex.Match(config, "(([Cc][e\\x80][\\s\\S])|(\\d\\d\\d\\d\\d\\d\\.\\d)|([Pp]\\#[\\s\\S])|([Ss]\\#[\\s\\S])|([Bb]([Cc][\\s\\S])))\\d?[>\\)\\?_\\-\\+=!\\]\\}\"']?.{0,20}[>\\)\\?_\\-\\+=!\\]\\}\"']?", RegexOptions.None).ToString(), "\\D").ElementAtOrDefault(4);
+                        ssm = Regex.Split(Regex.Match(config, "ðlÊc(\\d\\d\\d\\d\\d\\d\\.\\d)(.Ëc)?(\\d\\d\\d\\d\\d\\d\\.\\d)?").ToString(), "[ÐêÏÜËÌÎÍÊËUP]").ElementAtOrDefault(2);
                         if (float.TryParse(ssf, NumberStyles.Any, CultureInfo.InvariantCulture, out length) && float.TryParse(ssm, NumberStyles.Any, CultureInfo.InvariantCulture, out ssl))
                         {
                             if (!feetLengths.ContainsKey(fullPath))

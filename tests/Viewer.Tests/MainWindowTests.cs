@@ -143,6 +143,15 @@ namespace Viewer.Tests
                     click();
                     Assert.False(window.SingleLog.Graph.ElevationMode);
                     Assert.Equal(2, prompts.Count);
+                    // Inf data: a bracketed line's fourth field gives the feet, a quoted tag the
+                    // meters; the unit missing is asked (30). A .e model whose metadata lacks the
+                    // second length falls back to the inf data.
+                    Func<string, string, bool, float> get = (path, data, metric) => NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC.ModelLengths.GetLength("x", path, data, metric);
+                    Assert.Equal(25f, get(dat + "a", "[a] b c,1,2,25", false));
+                    Assert.Equal(30f, get(dat + "b", "<if x='0'> [a] b c,1,2,25", true));
+                    Assert.Equal(30f, get(dat + "c", "<if x='25'> [a] b c,1,2,0", false));
+                    using (var zip = new Ionic.Zip.ZipFile()) { zip.AddEntry(System.IO.Path.GetFileName(dat) + "_metadata.edef", "Arc V123456.7 x 123456.7 ft"); zip.Save(dat + ".e"); }
+                    Assert.Equal(25f, get(dat + ".e", "[a] b c,1,2,25", false));
                 }
             }
             finally
@@ -150,6 +159,7 @@ namespace Viewer.Tests
                 program.GetField("appSettings", flags).SetValue(null, null);
                 program.GetField("bootstrapper", flags).SetValue(null, null);
                 System.IO.File.Delete(dat);
+                System.IO.File.Delete(dat + ".e");
             }
         }
 
