@@ -18,7 +18,7 @@ namespace Quarovan.DeepEnd.Plugins
         private readonly CptR86Settings mySettings;
 
         private static readonly IList<ColumnType> ourRequiredTypes =
-            new List<ColumnType> { ColumnType.Depth, ColumnType.QcMPa, ColumnType.Depth }.AsReadOnly();
+            new List<ColumnType> { ColumnType.Depth, ColumnType.QcMPa, ColumnType.Friction }.AsReadOnly();
 
         private static readonly IDictionary<EnumUiListItem, FennoroMeasure> ourUnitParams = DictionaryHelper.AsReadOnly(new Dictionary
             <EnumUiListItem, FennoroMeasure>
