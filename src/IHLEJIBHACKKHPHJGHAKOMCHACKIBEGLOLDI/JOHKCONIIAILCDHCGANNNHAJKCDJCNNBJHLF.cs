@@ -953,6 +953,18 @@ namespace IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI {
 
             this.Logs.Clear();
 
+            // The constructor's handlers go once Clearing has run, so the provider and the log
+            // list no longer reach this object.
+            this.Provider.UnitChanged -= this.Provider_UnitChanged;
+            this.Logs.ItemsSwapped -= this.Logs_ItemsSwapped;
+            this.Logs.Clearing -= this.Logs_Clearing;
+            this.Logs.ItemRemoved -= this.Logs_ItemRemoved;
+            this.Logs.ItemInserted -= this.Logs_ItemInserted;
+            this.Logs.AllowedValueTypesChanged -= this.Logs_AllowedValueTypesChanged;
+            this.Logs.ValueTypeTitleChanged -= this.Logs_ValueTypeTitleChanged;
+            this.Logs.ValueTypeChanged -= this.Logs_ValueTypeChanged;
+            this.Logs.SecondaryLogChanged -= this.Logs_SecondaryLogChanged;
+
             this.disposed = true;
             if (disposing) {
                 // The finalizer path passes false and only sets the flag. It does not suppress

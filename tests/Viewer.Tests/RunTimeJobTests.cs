@@ -56,6 +56,9 @@ namespace Viewer.Tests
                 overlay.AttachToGraph(stack);
                 overlay.Logs.Add(Unity.UnityContainerExtensions.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>(c)(log));
                 Assert.Equal(Columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[hpt.NHJDBCOPKAEPNPFDFBIKLHKPIDJNKCJNEHHC()].Name, stack.XAxis.Text);
+                // Once disposed, the overlay leaves the log list: a log added after threw ObjectDisposedException.
+                overlay.Dispose();
+                overlay.Logs.Add(Unity.UnityContainerExtensions.Resolve<Func<NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, IHLEJIBHACKKHPHJGHAKOMCHACKIBEGLOLDI.FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH>>(c)(log));
             }
             finally
             {
