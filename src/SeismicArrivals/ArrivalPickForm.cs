@@ -108,9 +108,10 @@ namespace SeismicArrivals
             arrivalMessageLabel.Location = new Point(15, 15);
             Controls.Add(arrivalMessageLabel);
 
-            // Setting the index raises SelectedIndexChanged, which draws the first trace. This
-            // assignment throws if no depth has any strikes.
-            arrivalStrikeSelectBox.SelectedIndex = 0;
+            // Setting the index raises SelectedIndexChanged, which draws the first trace. When no
+            // depth has any strikes the list is empty and nothing is selected.
+            if (arrivalStrikeSelectBox.Items.Count > 0)
+                arrivalStrikeSelectBox.SelectedIndex = 0;
 
             //
             // commentsButton
@@ -133,6 +134,7 @@ namespace SeismicArrivals
                 // up to 2.
                 int index = (int)Math.Ceiling((double)(-context.Location.Y));
                 if (index < 0) { return; }
+                if (arrivalStrikeSelectBox.SelectedItem == null) { return; }
                 // The dragged trace index is captured here, so "use this trace" applies to the row
                 // under the cursor at the moment the menu opened.
                 Candidate selection = (Candidate)arrivalStrikeSelectBox.SelectedItem;
@@ -194,8 +196,8 @@ namespace SeismicArrivals
         {
             if (activeLine != null)
             {
-                Candidate selection = (Candidate)arrivalStrikeSelectBox.SelectedItem;
-                IEnumerable<StrikeData> strikes = selection.Strikes;
+                Candidate? selection = arrivalStrikeSelectBox.SelectedItem as Candidate?;
+                IEnumerable<StrikeData> strikes = selection?.Strikes;
                 PointF pointA = activeLine.PointA;
                 float y = pointA.Y;
                 pointA = activeLine.PointB;
@@ -314,6 +316,7 @@ namespace SeismicArrivals
 
         private void CommentsButtonClick(object sender, EventArgs e)
         {
+            if (arrivalStrikeSelectBox.SelectedItem == null) { return; }
             var strike = (Candidate)arrivalStrikeSelectBox.SelectedItem;
             var comment = new StringBuilder(strike.Text);
             // AppendLine of a newline adds a blank line after the candidate's title.
