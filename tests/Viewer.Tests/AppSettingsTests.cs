@@ -160,5 +160,25 @@ namespace Viewer.Tests
             }
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void ManualSwlSetIsNotLoadedWhenTheUserDeclines()
+        {
+            var set = new List<ManualSwlData> { new ManualSwlData(1f, 2f) };
+            var data = new CustomDataObject("well.zip", null, null,
+                new CustomSwlObject(null, "a", null, new Dictionary<string, IList<ManualSwlData>> { { "a", set } }), null);
+            // The default set loads without a question; the next load is declined.
+            Assert.Same(set, data.LoadManualSwlDataSet(false, false));
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList())
+                        box.DialogResult = System.Windows.Forms.DialogResult.No;
+                };
+                timer.Start();
+                Assert.Null(data.LoadManualSwlDataSet(true, true));
+            }
+        }
     }
 }

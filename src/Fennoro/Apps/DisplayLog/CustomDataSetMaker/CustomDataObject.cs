@@ -284,13 +284,12 @@ namespace Fennoro.Apps.DisplayLog.CustomDataSetMaker {
 					using (SwlDataSetLoadEditor editor = new SwlDataSetLoadEditor(this)) {
 						_loadedManualSwlDataSet = editor.GetManualSwlData();
 					}
-				}
+				} else return null;
 			} else {
 				_loadedManualSwlDataSet = Swl.DefaultManualSwlDataSet;
 			}
 
-			// The lookup is guarded because a cancelled or declined dialog leaves the name from an
-			// earlier load, which is reused here.
+			// The lookup is guarded because a cancelled pick leaves no name.
 			if (_loadedManualSwlDataSet != null && Swl.ManualDataSets.ContainsKey(_loadedManualSwlDataSet))
 				ret = Swl.ManualDataSets[_loadedManualSwlDataSet];
 
