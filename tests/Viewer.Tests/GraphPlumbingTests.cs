@@ -178,6 +178,25 @@ namespace Viewer.Tests
             var loaded = (Dictionary<LogType, Dictionary<string, Fennoro.Log.Graph.IGraphPlotStyle>>)saveAndLoad(styles);
             Assert.Equal(Color.Red, loaded[LogType.EC]["a"].LineColor);
             Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, loaded[LogType.EC]["a"].LineStyle);
+
+            // Loading picks a file and only reads it: a file another reader holds open loads too.
+            string path = Path.GetTempFileName();
+            using (var file = File.Create(path)) new BinaryFormatter().Serialize(file, "saved");
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }
+                };
+                timer.Start();
+                Assert.Equal("saved", Fennoro.Log.Storage.ObjectFileStore.LoadFromFile());
+            }
+            File.Delete(path);
         }
 
         [Fact]

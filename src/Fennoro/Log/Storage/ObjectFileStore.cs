@@ -25,7 +25,7 @@ namespace Fennoro.Log.Storage
             }
 
 
-            using (FileStream fs = new FileStream(filename, FileMode.Open))
+            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
             {
                 return formatter.Deserialize(fs);
             }
