@@ -798,7 +798,7 @@ namespace GraphLineConfig
 			TabPage lineTab = initLineTab(top, left, c.Font, graphics);
 			TabPage fillTab = initFillTab(top, left, c.Font, graphics);
 			TabPage pointsTab = initPointsTab(top, left, c.Font, graphics);
-			initBarsTab(top, left, c.Font, graphics);
+			TabPage barsTab = initBarsTab(top, left, c.Font, graphics);
 
 			Label nameLab = new Label();
 			TextBox nameTb = new TextBox();
@@ -830,7 +830,7 @@ namespace GraphLineConfig
 			ControlFactory.InitCheckBox(useY, new Point(useX.Left, useX.Bottom + left), "Alternate Y Axis:", "Determines if the line should be plotted on the top axis", c.Font, graphics);
 			maxW = Math.Max(maxW, useY.Width);
 
-			// Find max size for the three tabs
+			// Find max size for the four tabs
 			Size s = lineTab.ClientSize;
 			int maxWidth = s.Width;
 			int maxHeight = s.Height;
@@ -840,10 +840,14 @@ namespace GraphLineConfig
 			s = pointsTab.ClientSize;
 			maxWidth = Math.Max(maxWidth, s.Width);
 			maxHeight = Math.Max(maxHeight, s.Height);
+			s = barsTab.ClientSize;
+			maxWidth = Math.Max(maxWidth, s.Width);
+			maxHeight = Math.Max(maxHeight, s.Height);
 
 			tabs.Controls.Add(lineTab);
 			tabs.Controls.Add(fillTab);
 			tabs.Controls.Add(pointsTab);
+			tabs.Controls.Add(barsTab);
 			tabs.Font = c.Font;
 			ControlFactory.FitTabControl(tabs, new Size(maxWidth, maxHeight), graphics);
 
