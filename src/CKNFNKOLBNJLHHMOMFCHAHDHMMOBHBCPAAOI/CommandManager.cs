@@ -164,8 +164,9 @@ namespace CKNFNKOLBNJLHHMOMFCHAHDHMMOBHBCPAAOI
                 return;
             // When the item is the last one bound, the whole command is unbound. That also unhooks
             // the command's events and drops its shortcut, so a command with no bound items holds
-            // no entry in either collection.
-            if (l.Count == 1)
+            // no entry in either collection. An item still tagged with a command that no longer
+            // lists it is only detached.
+            if (l.Count == 1 && l.Contains(item))
                 Unbind(command);
             else
             {

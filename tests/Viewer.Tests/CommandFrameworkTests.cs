@@ -91,6 +91,18 @@ namespace Viewer.Tests
             manager.IGHENCDCDHGCFKIGMOIGPKNJMAAEFPFDIDMA(item);
             Assert.Equal(Keys.None, manager.GetShortcut(open));
             Assert.False(manager.ProcessCmdKey(ref msg, Keys.Control | Keys.O));
+
+            // An item left tagged by unbinding its command, bound elsewhere, leaves the command's
+            // one bound item and shortcut alone.
+            var stale = new ToolStripMenuItem();
+            manager.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(stale, open);
+            manager.Unbind(open);
+            manager.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(item, open);
+            manager.SetShortcut(open, Keys.Control | Keys.O);
+            manager.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(stale, new TestCommand());
+            Assert.Equal(Keys.Control | Keys.O, manager.GetShortcut(open));
+            item.PerformClick();
+            Assert.Equal(2, open.Runs);
         }
 
         [Fact]
