@@ -33,7 +33,7 @@ namespace StackedGraphMenus {
                 var valueTypes = graph.GetAllowedValueTypes();
                 // A null entry is placed ahead of the allowed value types, so the menu always has
                 // one more entry than there are types; with three allowed types it shows four.
-                cd.Add((IOPicCommand)commandFactory.CreateMenu().Initialize("CraimsSetValueDisplayType", Enumerable.Repeat<LogValueType>(null, 1).Concat(valueTypes).Select(vt => commandFactory.Create<ICommandSetTempDisplayType>().Configure(graph, vt, graphIndex))));
+                cd.Add((IOPicCommand)commandFactory.CreateMenu().Initialize("CremTempDisplayType", Enumerable.Repeat<LogValueType>(null, 1).Concat(valueTypes).Select(vt => commandFactory.Create<ICommandSetTempDisplayType>().Configure(graph, vt, graphIndex))));
             }
             return cd;
         }
