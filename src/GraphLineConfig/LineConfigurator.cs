@@ -503,7 +503,7 @@ namespace GraphLineConfig
 
 			// width
 			ControlFactory.InitLabel(widthLabel, new Point(visibleCheck.Left, visibleCheck.Bottom + left), "Bar Width:", "Determines the bar's width, in terms of the X axis", defaultFont, graphics);
-			ControlFactory.InitTextBox(widthTb, new Point(transLab.Right + left, visibleCheck.Bottom + left), ((float)GraphLine.BarsWidth).ToString(), "", defaultFont, graphics);
+			ControlFactory.InitTextBox(widthTb, new Point(widthLabel.Right + left, visibleCheck.Bottom + left), ((float)GraphLine.BarsWidth).ToString(), "", defaultFont, graphics);
 			widthTb.Width = 5 * (int)ControlHelper.GetCharWidth(graphics, defaultFont);
 			widthTb.TextChanged += BarWidthTextTextChanged;
 			ControlHelper.AlignLabel(widthLabel, widthTb);

@@ -319,8 +319,10 @@ namespace Viewer.Tests
             // base, and a second fill tab was not added.
             var tabs = panel.Controls.OfType<TabControl>().Single();
             Assert.Equal(4, tabs.TabPages.Count);
-            // The bars page, the tallest, added last, fits with its bottom margin.
+            // The bars page, the tallest, added last, fits with its bottom margin; its width box
+            // follows its own label and fits too.
             Assert.True(tabs.TabPages[3].Controls.Cast<Control>().Max(k => k.Bottom) + 5 <= tabs.DisplayRectangle.Height);
+            Assert.True(tabs.TabPages[3].Controls.Cast<Control>().Max(k => k.Right) <= tabs.DisplayRectangle.Width);
             var fill = tabs.TabPages[1].Controls.OfType<TextBox>().Single();
             Assert.Equal("3", fill.Text);
             tabs.TabPages[1].Controls.OfType<CheckBox>().Single().Checked = true;
