@@ -151,6 +151,30 @@ namespace Viewer.Tests
         }
 
         [Fact]
+        public void TitleChangeOfAPanelTypeThatIsNoColumnRetitlesThePanel()
+        {
+            using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())
+            {
+                var c = bootstrapper.Container;
+                string dat = WriteHptLog(c, 2);
+                try
+                {
+                    c.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                    var hpt = c.Resolve<OGOEKBKLOLPPALDKHIHMKOALENCLBOEMEOIG>().CLKGGDAIIJFOJBAGKLHMNDIAIGCHLJABLBDG(dat, LogType.Hpt);
+                    var graph = c.Resolve<Func<DRARENEX.KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, Fennoro.Log.Graph.ILogStackedGraph>>()(hpt);
+                    var stack = new Fennoro.Components.Graphing.StackedLineGraph();
+                    graph.AttachToGraph(stack);
+                    // The first panel shows the hydrostatic pressure, and the log reports a new title for it.
+                    var vt = c.Resolve<DRARENEX.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>().ValueTypes.OfType<HydrostaticValueTypes.HydrostaticPressureValueType>().First();
+                    graph.SetGraphType(0, vt);
+                    typeof(DRARENEX.KPAIEDOKOEOHNBNNCJMCPGPLPPLADECJJHDB).GetMethod("OnValueTypeTitleChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(hpt, new object[] { vt });
+                    Assert.Equal(graph.GetValueTypeTitle(vt), stack[0].YAxis.Text);
+                }
+                finally { File.Delete(dat); }
+            }
+        }
+
+        [Fact]
         public void CrossSectionShowsOneChartPerLogInListOrder()
         {
             using (var bootstrapper = new NACIONFDFFMADEFGJEGCJFBIKBBJHMHBDPAA())

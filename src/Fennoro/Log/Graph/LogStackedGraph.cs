@@ -824,9 +824,9 @@ namespace Fennoro.Log.Graph
                         foreach (var r in priRecs)
                         {
                             Graph[r.Ind].YAxis.Text = GetValueTypeTitle(e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN());
-                            // This assumes that any value type used as a panel's primary type is a
-                            // ColumnValueType. Any other type fails this cast.
-                            ColumnType ctype = ((ColumnValueType)e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN()).ColumnType;
+                            // A panel's primary type need not be a ColumnValueType (hydrostatic and
+                            // other derived types are not); those have no column type to check.
+                            ColumnType? ctype = (e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN() as ColumnValueType)?.ColumnType;
                             if (ctype == ColumnType.Fluorescence || ctype == ColumnType.Fluorescence2)
                                 UpdateGraphTitle(Graph[r.Ind], priSLGraphTypes[r.Ind], altSLGraphTypes[r.Ind]);
                         }
