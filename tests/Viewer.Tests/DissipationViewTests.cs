@@ -174,6 +174,16 @@ namespace Viewer.Tests
                 Application.DoEvents();
                 Assert.Equal(1, log.MultiCaseGraph.DepthInd);
                 Assert.Single(lines);
+
+                // Units changed twice while detached: reattached, the axis is carried over from the unit it was drawn in.
+                var graph = view.HFLAFPPPJLPCOCCDEFPICJAPNPOOJJFHPLKO();
+                float max = graph.YAxis.Max;
+                log.MultiCaseGraph.DetachFromGraph();
+                var units = bootstrapper.Container.Resolve<EPBIDACALODAGJAJOAHBLFNJMPIGHPKCOCIH>();
+                units.DefaultUnitType = UnitSystem.Metric;
+                units.DefaultUnitType = UnitSystem.English;
+                log.MultiCaseGraph.AttachToGraph(graph);
+                Assert.Equal(max, graph.YAxis.Max);
             }
         }
         [Fact]

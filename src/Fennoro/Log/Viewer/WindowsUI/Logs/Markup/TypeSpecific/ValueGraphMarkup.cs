@@ -63,7 +63,7 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
         private DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ mDepthConverter;
 
         /// <summary>
-        /// The unit of the displayed values before a unit change
+        /// The unit of the displayed values before the first unit change
         /// that happened while no graph was attached.
         /// </summary>
         private DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC mOldValueUnit;
@@ -433,9 +433,9 @@ namespace Fennoro.Log.Viewer.WindowsUI.Logs.Markup.TypeSpecific
                     return;
                 }
 
-                // While detached, the old unit is kept so the next AttachToGraph can convert the
-                // axis.
-                this.mOldValueUnit = e.GetOldUnit(this.ValueType);
+                // While detached, the unit before the first change is kept so the next
+                // AttachToGraph can convert the axis from the unit it was drawn in.
+                this.mOldValueUnit ??= e.GetOldUnit(this.ValueType);
             }
         }
 
