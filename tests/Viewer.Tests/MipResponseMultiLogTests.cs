@@ -81,6 +81,11 @@ namespace Viewer.Tests
                 Assert.True(presenter.ContentVisible);
                 Assert.Equal(new List<ColumnType> { ColumnType.Det1, ColumnType.Det2, ColumnType.Det3, ColumnType.Det4 },
                     view.Detectors.Select(d => ((FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ)d).ColumnType).ToList());
+                // A log put back before the other gets its line at its own index (line i draws log i).
+                var b = doc.MultiLog.Logs[1];
+                doc.MultiLog.Logs.RemoveAt(1);
+                doc.MultiLog.Logs.Insert(0, b);
+                Assert.Equal(doc.MultiLog.Logs.Select(l => l.Name), doc.MultiLog.Graph.GraphLines.Select(l => l.Name));
 
                 view.ClearButton.PerformClick();
                 Assert.Empty(doc.MultiLog.Logs);

@@ -300,6 +300,13 @@ namespace Fennoro.Log.Graphing {
 		private void LogPlot_Attach(ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM.LCEDCJADKNNEAPFJEMLAPKCBOECIBBDGDMII<MLLog> e) {
 			var ml = e.Item;
 			var gl = this.graph!.GraphLines.Add();
+			// Line i draws log i, so a log inserted before the end moves its line to its index,
+			// sorting with the line it goes before.
+			if (e.ItemIndex < this.graph.GraphLines.Count - 1) {
+				this.graph.GraphLines.Remove(gl);
+				gl.Order = this.graph.GraphLines[e.ItemIndex].Order;
+				this.graph.GraphLines.Insert(e.ItemIndex, gl);
+			}
 
 			this.LogPlot_Attach(ml, gl);
 			ml.PopulateGraphLine(gl, this.valueType!);
