@@ -1013,8 +1013,8 @@ namespace Fennoro.Log.Graph
                 ISingleLineGraph silg;
                 if (type == ColumnDisplayType.OipSingleImageDisplay)
                 {
-                    // This is null when the base log gives no images, so the property accesses
-                    // further down would fail for that panel.
+                    // When the base log gives no images, this is a panel with an empty image
+                    // source, set up below as any other.
                     silg = AddSingleImageDisplay(graph, _defaultGraphSettings);
                 }
                 else if (type == ColumnDisplayType.OipMultiImageDisplay)
