@@ -184,8 +184,11 @@ namespace GARRARIX
 						detectorComboBox.SelectedIndex = list.TakeWhile((FHPFNIBECIOMCNILIIADIDDCHACPHOAKDEBF d) => d.Column != oldDetector).Count<FHPFNIBECIOMCNILIIADIDDCHACPHOAKDEBF>();
 						return;
 					}
-					// Requires value to hold at least one detector; SelectedIndex = 0 on an empty
-					// list throws ArgumentOutOfRangeException.
+					// An empty list has nothing to select.
+					if (list.Count == 0)
+					{
+						return;
+					}
 					detectorComboBox.SelectedIndex = 0;
 					OnSelectedDetectorChanged();
 				}));

@@ -117,6 +117,11 @@ namespace Viewer.Tests
             Assert.Equal(ColumnType.Det4, post.SelectedDetector.ColumnType);
             Assert.Equal(ColumnType.Det4, ((CALLETO.GKEGPMAAJMGLPNOJCJMBLJMBPDEOLKFHCIPJ)test).GraphDataType is FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ vt ? vt.ColumnType : ColumnType.None);
 
+            // A list with no detectors leaves nothing selected.
+            View(pre).Detectors = Enumerable.Empty<FHPFNIBECIOMCNILIIADIDDCHACPHOAKDEBF>();
+            Assert.Empty(View(pre).Detectors);
+            Assert.Null(View(pre).SelectedDetector);
+
             Assert.Throws<InvalidOperationException>(() => pre.Initialize(ResponseTestTime.Pre, window, post));
             Assert.Throws<InvalidEnumArgumentException>(() => container.Resolve<IMipLogPresenter>().Initialize((ResponseTestTime)99, window, pre));
         }
