@@ -324,7 +324,7 @@ namespace NFDDFAPENKMILLOLNLHLIMCBEMHIGKOABKFC
 
         public static void WriteModelLength(string fullPath)
         {
-            if (fullPath == null || Path.GetExtension(fullPath) != ".xml") {return;}
+            if (fullPath == null || Path.GetExtension(fullPath) != ".e") {return;}
             string td = null;
             string mp = null;
             do

@@ -152,6 +152,13 @@ namespace Viewer.Tests
                     Assert.Equal(30f, get(dat + "c", "<if x='25'> [a] b c,1,2,0", false));
                     using (var zip = new Ionic.Zip.ZipFile()) { zip.AddEntry(System.IO.Path.GetFileName(dat) + "_metadata.edef", "Arc V123456.7 x 123456.7 ft"); zip.Save(dat + ".e"); }
                     Assert.Equal(25f, get(dat + ".e", "[a] b c,1,2,25", false));
+                    // A length asked for a .e model is written into the model archive.
+                    Assert.Equal(30f, get(dat + ".e", null, true));
+                    using (var zip = Ionic.Zip.ZipFile.Read(dat + ".e"))
+                    using (var reader = new System.IO.StreamReader(zip[System.IO.Path.GetFileName(dat) + ".toml"].OpenReader()))
+                    {
+                        Assert.StartsWith("ModelLength = 30.000m", reader.ReadToEnd());
+                    }
                 }
             }
             finally
